@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+ 
+namespace ElleLix.HistClient.Database
+{
+    // quality rules
+    [ComVisible(true)]
+    public enum aaQualityRules : int
+    {
+        // quality of an extended state is used explicitly
+        Extended = 0,
+        // comparison is of 'good' (OK, Substituted, and so on) vs 'not good'
+        Good = 1,
+        // application defined
+        ApplicationSetting = 2,
+        // server default, a combination of other modes
+        ServerDefault = 3,
+        // application will be optimistic when matching quality values
+        Optimistic = 4
+    }
+}

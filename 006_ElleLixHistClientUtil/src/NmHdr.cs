@@ -1,0 +1,12 @@
+namespace ElleLix.HistClient.Util
+{
+    /// <summary>
+    /// The header that starts every WM_NOTIFY payload. code holds the notification ID.
+    /// </summary>
+    internal struct NMHDR
+    {
+        public System.IntPtr hwndFrom;
+        public int idFrom;
+        public int code;
+    }
+}

@@ -1,0 +1,6 @@
+namespace melretro.GBI.Common.Models
+{
+    internal class Itemplatestring
+    {
+    }
+}
