@@ -8,7 +8,7 @@ using ElleLix;
 using ArchestrA.Core;
 using ArchestrA.EngineGatewayAPI;
 using ArchestrA.GRAccess;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 using ElleLix.Database.ConnectionManager;
 using System.Data;
 using System.Threading;

@@ -23,7 +23,7 @@ using ElleLix.HistClient.UI;
 using ElleLix.HistClient.UI.RTTrendProperties;
 using RTTProperties = ElleLix.HistClient.UI.RTTrendProperties;
 
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 
 namespace ElleLix.HistClient.UI
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using ElleLix.HistClient.Database;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.HistClient.Util;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 
 namespace ElleLix.HistClient.UI
 {

@@ -7,7 +7,7 @@ using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.HistClient.Util;
 using ElleLix.HistClient.Database;
 using ArchestrA.Common.Util;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 
 
 namespace ElleLix.HistClient.UI

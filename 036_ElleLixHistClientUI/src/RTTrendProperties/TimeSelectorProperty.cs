@@ -1,6 +1,6 @@
 using System;
 using ArchestrA.Common.Util;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 
 namespace ElleLix.HistClient.UI.RTTrendProperties
 {

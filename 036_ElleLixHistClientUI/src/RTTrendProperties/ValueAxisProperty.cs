@@ -1,5 +1,5 @@
 using System;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 
 
 namespace ElleLix.HistClient.UI.RTTrendProperties

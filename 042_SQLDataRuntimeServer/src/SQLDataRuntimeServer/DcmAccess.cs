@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Runtime.InteropServices;
 
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 using ArchestrA.Core;
 using ElleLix.RuntimeServices;
 using ElleLix.Database;
@@ -159,7 +159,7 @@ namespace SQLDataRuntimeServer
         }
         catch (System.Exception e)
         {
-            ArchestrA.Diagnostics.Logger.LogWarning("SetDCMConnectionTimeout(): Failed to set connection timeout. " + e.Message + Environment.NewLine + e.StackTrace);
+            ElleLix.Diagnostics.Logger.LogWarning("SetDCMConnectionTimeout(): Failed to set connection timeout. " + e.Message + Environment.NewLine + e.StackTrace);
             return false;
         }
 
@@ -184,7 +184,7 @@ namespace SQLDataRuntimeServer
         }
         catch (System.Exception e)
         {
-            ArchestrA.Diagnostics.Logger.LogWarning("SetMaxConnections(): Failed to set connection timeout. " + e.Message + Environment.NewLine + e.StackTrace);
+            ElleLix.Diagnostics.Logger.LogWarning("SetMaxConnections(): Failed to set connection timeout. " + e.Message + Environment.NewLine + e.StackTrace);
             return false;
         }
 

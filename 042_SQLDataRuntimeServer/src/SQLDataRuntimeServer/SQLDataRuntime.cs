@@ -1,6 +1,6 @@
 using ArchestrA.Core;
 using ElleLix.Database.ConnectionManager;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 using ArchestrA.MessageExchange;
 using ElleLix.RuntimeServices;
 using SqlDataCommon;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 using ElleLix.HistClient.Util;
 using System.Data;
 using System.Data.SqlClient;

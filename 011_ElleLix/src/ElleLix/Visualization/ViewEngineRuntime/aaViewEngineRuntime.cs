@@ -18,7 +18,7 @@ using Microsoft.Win32;
 
 using ElleLix;
 using ArchestrA.Core;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 using ArchestrA.MessageExchange;
 using ArchestrA.MessageExchange.Internal;
 using ArchestrA.Security;

@@ -9,7 +9,7 @@ using System.Resources;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Transactions;
-using ArchestrA.Diagnostics;
+using ElleLix.Diagnostics;
 using ViewCommonRuntimeLib;
 using ElleLix.Visualization.Synchronization;
 using ArchestrA.MessageExchange.Internal;
