@@ -5,18 +5,23 @@ using System;
 using System.Collections.Generic;
 using ArchestrA.QuickScript.Runtime;
 
-namespace ArchestrA.Core
+namespace ElleLix.Core
 {
-    /// <summary>Why an object is started (038, and the runtime objects 011 and 042).</summary>
+    /// <summary>Why an object is started (038, and the runtime objects 011 and 042). The runtime-engine
+    /// stand-in defines this same enum in Runtime.cs (ElleLix.Core, reached through "using
+    /// ArchestrA.Core" plus a global using of ElleLix.Core): once both are merged, one definition stays.</summary>
     public enum ESTARTUPCONTEXT
     {
-        INITIAL_START = 0,
-        S_FRESH = INITIAL_START,
-        DEPLOY = 1,
-        ENABLED = 2,
-        aaSTARTUPCONTEXT_ONSCAN = 3,
+        S_FRESH = 0,
+        aaSTARTUPCONTEXT_ONSCAN = 1,
+        DEPLOY = 2,
+        ENABLED = 3,
+        INITIAL_START = 4,
     }
+}
 
+namespace ArchestrA.Core
+{
     /// <summary>One attribute of the engine's store: its value and quality (0 good, 1 uncertain,
     /// 2 initializing, 3 bad).</summary>
     public sealed class MxAttribute

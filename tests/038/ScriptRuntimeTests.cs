@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using ArchestrA.Core;
+using ElleLix.Core;
 using ElleLix.Scripting;
 using ElleLix.Tests.ScriptPackage;
 using ScriptNative;
