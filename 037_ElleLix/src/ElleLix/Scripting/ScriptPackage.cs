@@ -152,7 +152,12 @@ namespace ElleLix.Scripting
 						// the outer type's CreateType needs them; the handler is removed
 						// afterwards.
 						Build(nameHierarchy, TypeBuilder, typeBuilders);
-						RecurseNestedTypes(TypeBuilder.CreateType());
+						Type scriptType = TypeBuilder.CreateType();
+						// Mono raises no TypeResolve for nested types: create the ones still open.
+						foreach(TypeBuilder nestedTypeBuilder in typeBuilders.Values)
+							if(!nestedTypeBuilder.IsCreated())
+								nestedTypeBuilder.CreateType();
+						RecurseNestedTypes(scriptType);
 						AppDomain.CurrentDomain.TypeResolve -= resolveEventHandler;
 					}
 					else
