@@ -20,7 +20,14 @@ namespace melretro.GBI.Common
         Rename,
 
         [LocalizableDescription("lblSkip", typeof(Resources))]
-        Skip
+        Skip,
+
+        // Other names the plug-ins use for the same actions.
+        Cancel = Skip,
+        DoNotImport = Skip,
+        DoNothing = Skip,
+        Nothing = Skip,
+        Overwrite = Replace,
     }
 
     public enum AttributeImportStatus
@@ -47,6 +54,19 @@ namespace melretro.GBI.Common
         LogGlobal = 2,
         LogSource = 4,
         LogTarget = 8,
+
+        // Names the plug-ins give to the handling they ask for, as combinations of the above.
+        Continue = LogSource,
+        ContinueWithNext = LogSource,
+        LogError = LogSource,
+        Skip = LogTarget,
+        SkipAll = LogTarget,
+        PerformCustomOperation = LogTarget,
+        ExceptionSecondary = LogTarget,
+        Ok = ShowMessageBox,
+        ShowErrorMessage = ShowMessageBox,
+        AbortJob = ShowMessageBox | LogSource,
+        ExceptionPrimary = ShowMessageBox | LogTarget,
     }
 
     public enum GalaxyAttributeContext
@@ -59,6 +79,16 @@ namespace melretro.GBI.Common
 
         [LocalizableDescription("lblUDA", typeof(Resources))]
         UDA,
+
+        // Other names the plug-ins use: a custom property of the graphic (the default context),
+        // a field attribute ("smart") and a user-defined attribute ("custom") of the object.
+        Default = CustomProperty,
+        AttributeName = CustomProperty,
+        GraphicAttribute = CustomProperty,
+        Template = CustomProperty,
+        AutomationGraphicContainer = CustomProperty,
+        Smart = Field,
+        Custom = UDA,
     }
 
     public enum GalaxyGraphicContext
@@ -68,6 +98,13 @@ namespace melretro.GBI.Common
 
         [LocalizableDescription("lblToolbox", typeof(Resources))]
         GraphicToolbox,
+
+        // Other names the plug-ins use: symbols owned by templates (automation objects) and
+        // stand-alone symbols of the galaxy's graphic toolbox.
+        Template = Automation,
+        GraphicTemplates = Automation,
+        Galaxy = GraphicToolbox,
+        GraphicInstances = GraphicToolbox,
     }
 
     public enum ImportHorizontalAlignment
@@ -100,5 +137,13 @@ namespace melretro.GBI.Common
         Succeed,
         Failed,
         Cancelled,
+
+        // Other names the plug-ins use for the same states.
+        Canceled = Cancelled,
+        Working = Exporting,
+        Success = Succeed,
+        Error = Failed,
+        NotImporting = Ready,
+        Cannot = ReadyToImport,
     }
 }

@@ -1,4 +1,3 @@
-using melretro.GBI.Common.PlugIns;
 
 namespace melretro.GBI.Common.Interfaces
 {

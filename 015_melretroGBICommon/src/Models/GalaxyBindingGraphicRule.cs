@@ -267,8 +267,8 @@ namespace melretro.GBI.Common.Models
             set
             {
                 RaisePropertyChanging(() => SourceThumbnail);
-                // The path is passed by ref so saving can assign where the image was written.
-                GalaxyUtils.SaveThumbnail(value, ref sourceThumbnailPath);
+                // Saving assigns the path where the image was written.
+                GalaxyUtils.SaveThumbnail(value, out sourceThumbnailPath);
                 RaisePropertyChanged(() => SourceThumbnail);
             }
         }
@@ -279,7 +279,7 @@ namespace melretro.GBI.Common.Models
             set
             {
                 RaisePropertyChanging(() => TargetThumbnail);
-                GalaxyUtils.SaveThumbnail(value, ref targetThumbnailPath);
+                GalaxyUtils.SaveThumbnail(value, out targetThumbnailPath);
                 RaisePropertyChanged(() => TargetThumbnail);
             }
         }

@@ -7,7 +7,7 @@ namespace melretro.GBI.Common.Models
     /// Base for graphic and attribute rules. Key is the fixed source name; BindingKey is the target
     /// name, always passed through the name correction before it is stored.
     /// </summary>
-    public class GalaxyBindingRule : ObservableObject, IGalaxyRule, IBindable, IKeyed, IImportable
+    public class GalaxyBindingRule : MVVMHelper.ObservableObject, IGalaxyRule, IBindable, IKeyed, IImportable
     {
         #region Variables
         private bool? m_existsInGalaxy;

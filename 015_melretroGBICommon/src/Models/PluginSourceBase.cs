@@ -1,6 +1,5 @@
 using melretro.GBI.Common.Interfaces;
 using melretro.GBI.Common.Localization;
-using melretro.GBI.Common.Serialization;
 using System;
 using System.Collections.Generic;
 using System.Windows;

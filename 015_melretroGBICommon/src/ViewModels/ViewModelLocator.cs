@@ -1,7 +1,7 @@
 using melretro.GBI.Common.DataService;
 using melretro.GBI.Common.Interfaces;
 using GalaSoft.MvvmLight.Ioc;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace melretro.GBI.Common.ViewModels
 {

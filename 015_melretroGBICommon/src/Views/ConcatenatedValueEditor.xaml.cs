@@ -16,5 +16,10 @@ namespace melretro.GBI.Common.Views
         {
             InitializeComponent();
         }
+
+        private void OnOk(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
     }
 }

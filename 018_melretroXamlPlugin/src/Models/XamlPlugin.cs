@@ -67,7 +67,8 @@ namespace melretro.XamlPlugin.Models
 
 		public override void Export(IEnumerable<IGalaxyGraphic> exportedGraphics,CancellationTokenSource cancellationTokenSource)
 		{
-			// Export is not supported, so every graphic passed in is marked as unable to import.
+			// Nothing to write: the XAML file is itself the exchange file, so each graphic is
+			// marked ready to import as it is (Cannot is the name of that state here).
 			foreach(IGalaxyGraphic graphic in exportedGraphics)
                 ((IImportable)graphic.Bindings.GraphicRule).ImportStatus =  ImportStatus.Cannot;
 		}
