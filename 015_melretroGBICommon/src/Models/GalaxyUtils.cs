@@ -38,7 +38,7 @@ namespace melretro.GBI.Common.Models
         #endregion
 
         #region public methods
-        public static List<FrameworkElement> GetRenderedElements(FrameworkElement container)
+        public static List<FrameworkElement> GetRenderedElements(this FrameworkElement container)
         {
             List<FrameworkElement> list = new List<FrameworkElement>();
 
