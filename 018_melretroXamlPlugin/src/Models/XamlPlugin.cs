@@ -206,7 +206,7 @@ namespace melretro.XamlPlugin.Models
 				FileInfo exchangeFile = generateGraphicPath(fi);
 
 				//Import as a new GalaxyGraphicBase
-				if (fi != null)
+				if (exchangeFile != null)
 				{
 					// The graphic is named after the file name with its extension removed.
 					GalaxyGraphicBase graphic = new GalaxyGraphicBase(fi.Name.Replace(fi.Extension, string.Empty))
