@@ -25,7 +25,7 @@ namespace melretro.WMFPlugin.Models
     /// Represents a WMF plugin
     /// </summary>
     [GBIPluginAttribute("96A92ED7-6BC6-4C5D-A55B-6A3F6E1F2B55")]
-    public class WMFPlugin : XamlPlugin
+    public class WMFPlugin : XamlPlugin.Models.XamlPlugin
     {
         List<string> _RemoveFiles = new List<string>();
 
@@ -205,7 +205,14 @@ namespace melretro.WMFPlugin.Models
             string output=string.Empty;
             DispatcherHelper.UIDispatcher.Invoke(() =>
             {
-                
+                // The metafile becomes a Viewbox around a Canvas, at most 1980 on its longer
+                // side, with clipped shapes broken out into paths and text trimmed; it is saved
+                // as XAML in the temp folder and removed on Disconnect.
+                Viewbox viewBox = ResizeFMECavasMax1980(new WmfConverter().Read(filename));
+                ProcessGraphicElements(viewBox);
+                output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileNameWithoutExtension(filename) + ".xaml");
+                File.WriteAllText(output, System.Windows.Markup.XamlWriter.Save(viewBox));
+                _RemoveFiles.Add(output);
             });
 
             return output;
