@@ -33,7 +33,7 @@ namespace melretro.XamlPlugin.Localization
         /// <summary>The files that could not be read follow.</summary>
         public static string msgErrorReadingFiles => ResourceManager.GetString("msgErrorReadingFiles", Culture);
 
-        /// <summary>What the source page shows before files are opened.</summary>
+        /// <summary>The connect button's text: Open {0} (the plug-in's key)...</summary>
         public static string msgConnectXaml => ResourceManager.GetString("msgConnectXaml", Culture);
     }
 }
