@@ -690,5 +690,23 @@ namespace melretro.AutoCadPlugin.Localization {
                 return ResourceManager.GetString(StringResources.bl(1296821894), resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up the prefix of a layout's ID (DwgLayout.ID).
+        /// </summary>
+        public static string DwgLayoutStars {
+            get {
+                return ResourceManager.GetString("DwgLayoutStars", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up the number format of a layout's index in its ID (DwgLayout.ID).
+        /// </summary>
+        public static string DwgLayoutNumberFormat {
+            get {
+                return ResourceManager.GetString("DwgLayoutNumberFormat", resourceCulture);
+            }
+        }
     }
 }

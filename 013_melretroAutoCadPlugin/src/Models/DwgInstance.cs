@@ -18,8 +18,13 @@ namespace melretro.AutoCadPlugin.Models
     /// <summary>
     /// One placement of a block on a layer, carrying its own attribute values and import state.
     /// </summary>
-    public class DwgInstance : DwgElement, IBindable, IImportable
+    public class DwgInstance : DwgElement, IInstance, IImportable
     {
+        /// <summary>
+        /// Joins the block name and the running number in an instance key, e.g. "PUMP_00003".
+        /// </summary>
+        public const string SEPERATOR = "_";
+
         DwgBlock block;
         DwgLayer layer;
         DwgLayouts layouts;

@@ -17,7 +17,7 @@ namespace melretro.AutoCadPlugin.ViewModels
     /// Root view model of the plugin: exposes the open drawing's file name, blocks and layouts, and
     /// tracks which tree item is shown in the detail pane.
     /// </summary>
-    public class DwgContentViewModel : ViewModelGeneric<AutoCadPlugin>
+    public class DwgContentViewModel : ViewModelGeneric<Models.AutoCadPlugin>
     {
         public const string BlocksPropertyName = "Blocks";
 
@@ -36,7 +36,7 @@ namespace melretro.AutoCadPlugin.ViewModels
             counter++;
         }
 
-        public override AutoCadPlugin Model
+        public override Models.AutoCadPlugin Model
         {
             get
             {
