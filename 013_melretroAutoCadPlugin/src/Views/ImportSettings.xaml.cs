@@ -28,5 +28,9 @@ namespace melretro.AutoCadPlugin.Views {
                 return ret;
             }
         }
+
+        private void OnOk(object sender, RoutedEventArgs e) {
+            DialogResult = true;
+        }
     }
 }
