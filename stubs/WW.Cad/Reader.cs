@@ -353,7 +353,8 @@ namespace WW.Cad.IO
                         Height = Real(record, 40, 1),
                         ReferenceRectangleWidth = Real(record, 41, 0),
                         AttachmentPoint = Int(record, 71, 1),
-                        Rotation = Radians(Real(record, 50, 0)),
+                        // MTEXT gives its rotation in radians (50) or as its X-axis direction (11, 21).
+                        Rotation = record.Any(p => p.Key == 50) || !record.Any(p => p.Key == 11) ? Real(record, 50, 0) : System.Math.Atan2(Real(record, 21, 0), Real(record, 11, 1)),
                         // Long text comes in 3 pieces before the final 1.
                         Text = string.Concat(record.Where(p => p.Key == 3).Select(p => p.Value)) + (Text(record, 1) ?? string.Empty),
                         Style = model.GetTextStyle(Text(record, 7)),

@@ -1768,9 +1768,9 @@ namespace melretro.AutoCadPlugin.Models
             {
                 this.xmlWriter = writer;
                 this.m_containerExporter = exporter;
-                // ToDictionary throws when two instances share a BindingKey, so the keys must be
-                // unique when this factory is built.
-                this.m_Instances = this.m_containerExporter.m_dwgContent.Instances.ToDictionary(p => p.BindingKey);
+                // Keyed by the instance key, the value the reader tags each insert with (the binding
+                // key differs from it once made compatible or renamed).
+                this.m_Instances = this.m_containerExporter.m_dwgContent.Instances.ToDictionary(p => p.Key);
             }
 
             /// <summary>
@@ -1785,8 +1785,8 @@ namespace melretro.AutoCadPlugin.Models
 
                 if (dxfInsert.ExtendedDataCollection.Count > 0 && dxfInsert.ExtendedDataCollection[dxfInsert.ExtendedDataCollection.Count - 1].AppId.Name == DxfAppId.Xdata)
                 {
-                    // The first value of the last xdata record is used as the DwgInstance
-                    // BindingKey. An unknown key makes the dictionary lookup in EndInsert throw.
+                    // The first value of the last xdata record is the DwgInstance key. An unknown
+                    // key makes the dictionary lookup in EndInsert throw.
                     m_XtendedData = dxfInsert.ExtendedDataCollection[dxfInsert.ExtendedDataCollection.Count - 1].Values[0].ToString();
                     return;
                 }
