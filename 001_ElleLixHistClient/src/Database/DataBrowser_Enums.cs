@@ -19,6 +19,15 @@ namespace ElleLix.HistClient.Database
 		/// source on its own.
 		/// </summary>
 		Both                = 2,     // Combine Extension and ManualHistory
+		/// <summary>
+		/// The history table is an extension table, so runtime history is the extension tables.
+		/// </summary>
+		RuntimeHistoryOnly  = ExtensionTablesOnly,
+		/// <summary>
+		/// Marks summary rows in the source column; the numbers there follow aaSource, where
+		/// Summary is 2.
+		/// </summary>
+		SummaryHistoryOnly  = aaSource.Summary,
 	}
 #endregion
 
@@ -44,6 +53,9 @@ namespace ElleLix.HistClient.Database
 		Error,
 		LoggedOff,
 		LoggingOn,
+		LoggedOnWithError,
+		Disconnected,
+		Connected = LoggedOn,
 	};
 #endregion
 
@@ -56,6 +68,32 @@ namespace ElleLix.HistClient.Database
 		isSvrSQLServer = 1,
 		isSvrNotInSQL = 2,
 		isSvrLGHServer = 3,
+		// The numbers of SERVER_TYPE in the saved server list
+		Remote = isSvrPdssrv,
+		LocalWinPlatObj = isSvrSQLServer,
+		PreviewWinPlatObject = isSvrNotInSQL,
+		LocalGalaxyHost = isSvrLGHServer,
+		// History servers
+		Regular = isSvrSQLServer,
+		Melnovo = isSvrSQLServer,
+		INSQL = isSvrSQLServer,
+		HistorianInSQL = isSvrSQLServer,
+		ArchestrAHistorian = isSvrSQLServer,
+		AH = isSvrSQLServer,
+		// Local history files of the galaxy host
+		LGH = isSvrLGHServer,
+		ElleLix = isSvrLGHServer,
+		LocalHistorian = isSvrLGHServer,
+		ITHistorical = isSvrLGHServer,
+		InTouch = isSvrLGHServer,
+		aaInTouch = isSvrLGHServer,
+		Pseudo = 4,
+		File = 5,
+		EH = 6,
+		HSTCS = 7,
+		WWRuntime = 8,
+		WWSqlServer = 9,
+		WWIOLTrending = 10,
 	}
 #endregion
 
@@ -69,6 +107,11 @@ namespace ElleLix.HistClient.Database
         ByAddress = 2,
 		BySourceTag = 3,
 		BySourceServer = 4,
+		TagName = ByName,
+		Description = ByDescription,
+		IOAddress = ByAddress,
+		SourceTag = BySourceTag,
+		SourceServer = BySourceServer,
 	}
 #endregion
 
@@ -98,15 +141,22 @@ namespace ElleLix.HistClient.Database
     {
         Min = 0,
         Max = 1,
+        // A name added for callers shares its value with the name the history queries send, and
+        // ToString picks one of the two by a binary search over the values in declaration order:
+        // each added name sits where that search still lands on the sent name.
+        TimeWeighted = 2,
         Average = 2,
         Total = 3,
         Percent = 4,
+        AverageContained = 5,
         AvgContained = 5,   
         MinContained = 6,
         MaxContained = 7,
         TotalContained = 8,
         PercentContained = 9,
-        ApplicationSetting = 10
+        ApplicationSetting = 10,
+        LastKnownValue = 11,
+        InterpolatedState = 12
     }
 #endregion
 
@@ -147,7 +197,11 @@ namespace ElleLix.HistClient.Database
 		/// <summary>
 		/// The value 6 is skipped. Summary stays at 7, so a new member must not take 7.
 		/// </summary>
-		Summary = 7
+		Summary = 7,
+		DAS = 8,
+		UNDEFINED = UnknownTag,
+		ANALOG = Analog,
+		Digital = Discrete
     }
 #endregion
 
@@ -155,7 +209,11 @@ namespace ElleLix.HistClient.Database
     [System.Runtime.InteropServices.ComVisible(true)]
     public enum aaTimeStampRules
     {
+        // A name added for callers shares its value with the name the history queries send, and
+        // ToString picks one of the two by a binary search over the values in declaration order:
+        // each added name sits where that search still lands on the sent name.
         Start = 0,
+        EndTime = 1,
         End = 1,
         ApplicationSetting = 2,
         ServerDefault = 3
@@ -173,7 +231,12 @@ namespace ElleLix.HistClient.Database
         Green = 1,
         Yellow = 2,
         Orange = 3,
-        Red = 4
+        Red = 4,
+        Off = Gray,
+        Yes = Green,
+        Partially = Yellow,
+        Mostly = Orange,
+        No = Red
 	}
 #endregion
 
@@ -183,7 +246,14 @@ namespace ElleLix.HistClient.Database
 	{
         IncompatibleVersion     = 0,
         GetDatabaseObjects      = 1,
-        MissingDatabaseObjects  = 2
+        MissingDatabaseObjects  = 2,
+        Failure                 = IncompatibleVersion,
+        Information             = IncompatibleVersion,
+        History_Version         = IncompatibleVersion,
+        MoreInformationRequired = GetDatabaseObjects,
+        QueryInsert             = GetDatabaseObjects,
+        ObjectsStillMissing     = MissingDatabaseObjects,
+        ServerCredentials       = MissingDatabaseObjects
 	}
 #endregion
 }

@@ -8,6 +8,9 @@ namespace ElleLix.HistClient.Database
     {
         ReplicatedTag = 0,
         ReplicatedEntity = 1,
-        None = 2
+        None = 2,
+        SourceTag = ReplicatedTag,
+        ReplicationEntity = ReplicatedEntity,
+        UndefinedReplication = None
     }
 }

@@ -23,6 +23,20 @@ namespace ElleLix.HistClient.Database
         ValueState = 11,
         RoundTrip = 12,
         ApplicationSetting = 13,
-        None=14
+        None=14,
+        ValueStateTime = 15,
+        EntryExit = 16,
+        BestFitAdv = 17,
+        FullTrusted = 18,
+        BestFitAdvTrusted = 19,
+        RTRetrieval = 20,
+        // A name added for callers shares its value with the name the history queries send, and
+        // ToString picks one of the two by a binary search over the values in declaration order:
+        // each added name sits where that search still lands on the sent name.
+        CycleCount = Cyclic,
+        FullResolution = Full,
+        ValueStateSingle = ValueState,
+        Visualization = RoundTrip,
+        AppSpecific = ApplicationSetting
     }
 }

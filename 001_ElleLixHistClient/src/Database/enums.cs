@@ -42,7 +42,15 @@ namespace ElleLix.HistClient.Database
         /// <summary>
         /// Filters based on summary tags
         /// </summary>
-        Summary = 7
+        Summary = 7,
+
+        AllTags = All,
+        AnalogTags = Analog,
+        DiscreteTags = Discrete,
+        StringTags = String,
+        ComplexTags = Complex,
+        EventTags = Event,
+        AllSummaryTags = Summary
     };
     /// <summary>
     /// Annotations Filter Types
@@ -66,6 +74,7 @@ namespace ElleLix.HistClient.Database
     {
         InSql9 = 0,
         InSql10 = 1,
+        AddIn = InSql10,
     }
 
 }

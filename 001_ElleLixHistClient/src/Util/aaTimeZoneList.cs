@@ -4,6 +4,7 @@
     using System.Collections;
     using Microsoft.Win32;
     using System.Globalization;
+    using System.Security;
     using System.Security.Permissions;
     using ElleLix.Diagnostics;
     #endregion
