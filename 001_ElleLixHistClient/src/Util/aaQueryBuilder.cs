@@ -58,12 +58,30 @@ namespace ElleLix.HistClient.Util
 	    /// </summary>
 	    private static readonly int	s_UseNQuote = GetProfileInt( "HistClient", "UseNQuote", 0 );
 
-	    [ DllImport("kernel32.dll"), SuppressUnmanagedCodeSecurity() ]
-	    static extern private int GetProfileInt(
+	    [ DllImport("kernel32.dll", EntryPoint = "GetProfileInt"), SuppressUnmanagedCodeSecurity() ]
+	    static extern private int GetProfileIntNative(
 			string lpAppName,	// pointer to section name
 			string lpKeyName,	// pointer to key name
 			int    nDefault 	// default value if app name not found
 			);
+
+	    /// <summary>
+	    /// Where kernel32 is not there (Mono), the stand-in reads the same win.ini section.
+	    /// </summary>
+	    static private int GetProfileInt(string lpAppName, string lpKeyName, int nDefault)
+	    {
+	        try
+	        {
+	            return GetProfileIntNative(lpAppName, lpKeyName, nDefault);
+	        }
+	        catch (DllNotFoundException)
+	        {
+	        }
+	        catch (EntryPointNotFoundException)
+	        {
+	        }
+	        return WindowsApi.Kernel32.GetProfileInt(lpAppName, lpKeyName, nDefault);
+	    }
 
     	public aaQueryBuilder()
     	{

@@ -64,13 +64,13 @@ namespace ElleLix.HistClient.Util {
                     TimeZoneRegistryPath + registryName);
 
                 // A missing key or value makes this throw, and the permission is still reverted.
-                m_displayName = hkey.GetValue("Display").ToString();
-                m_standardName = hkey.GetValue("Std").ToString();
-                m_daylightName = hkey.GetValue("Dlt").ToString();
+                m_displayName = GetZoneValue(hkey, registryName, "Display").ToString();
+                m_standardName = GetZoneValue(hkey, registryName, "Std").ToString();
+                m_daylightName = GetZoneValue(hkey, registryName, "Dlt").ToString();
 
-                byte[] tzi = hkey.GetValue("TZI") as byte[];
+                byte[] tzi = GetZoneValue(hkey, registryName, "TZI") as byte[];
 
-                hkey.Close();
+                if (hkey != null) hkey.Close();
 
                 // TZI holds the bias at byte 0, the standard bias at 4, the daylight bias at 8,
                 // and two 16-byte transition dates at 12 (standard) and 28 (daylight). Biases are
@@ -399,9 +399,10 @@ namespace ElleLix.HistClient.Util {
             {
                 RegistryKey hkey = Registry.LocalMachine.OpenSubKey(TimeZoneRegistryPath);
 
-                string[] names = hkey.GetSubKeyNames();
+                // Without the Windows time zone keys (Mono), the stand-in names the system's zones.
+                string[] names = hkey != null ? hkey.GetSubKeyNames() : WindowsApi.TimeZoneRegistry.GetSubKeyNames();
 
-                hkey.Close();
+                if (hkey != null) hkey.Close();
 
                 aaTimeZone[] result = new aaTimeZone[names.Length];
 
@@ -420,6 +421,15 @@ namespace ElleLix.HistClient.Util {
             }
         }
 		
+        /// <summary>
+        /// A value of the zone's registry key, or, where the registry has no time zone keys
+        /// (Mono), the same value from the stand-in.
+        /// </summary>
+        private static object GetZoneValue(RegistryKey hkey, string registryName, string valueName)
+        {
+            return hkey != null ? hkey.GetValue(valueName) : WindowsApi.TimeZoneRegistry.GetValue(registryName, valueName);
+        }
+
         #endregion Static Methods
     }
 }

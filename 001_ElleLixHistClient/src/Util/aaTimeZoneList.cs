@@ -172,11 +172,12 @@ namespace ElleLix.HistClient.Util
                 string timeZoneKeyName = TIMEZONEREGISTRYPATH;
                 RegistryKey key =
                     Registry.LocalMachine.OpenSubKey(timeZoneKeyName);
-                String intValue = key.GetValue("StandardName").ToString();
+                // Without the Windows key (Mono), the stand-in names the machine's zone.
+                String intValue = (key != null ? key.GetValue("StandardName") : WindowsApi.TimeZoneRegistry.GetInformationValue("StandardName")).ToString();
                 // Registry strings can carry trailing null characters, which would spoil the
                 // lookup key.
                 output = intValue.Trim(new char[] { '\0' });
-                key.Close();
+                if (key != null) key.Close();
             }
             catch (Exception e)
             {
@@ -199,9 +200,10 @@ namespace ElleLix.HistClient.Util
                 string timeZoneKeyName = TIMEZONEREGISTRYPATH;
                 RegistryKey key =
                     Registry.LocalMachine.OpenSubKey(timeZoneKeyName);
-                String intValue = key.GetValue("TimeZoneKeyName").ToString();
+                // Without the Windows key (Mono), the stand-in names the machine's zone.
+                String intValue = (key != null ? key.GetValue("TimeZoneKeyName") : WindowsApi.TimeZoneRegistry.GetInformationValue("TimeZoneKeyName")).ToString();
                 output = intValue.Trim(new char[] { '\0' });
-                key.Close();
+                if (key != null) key.Close();
             }
             catch (Exception e)
             {
