@@ -190,6 +190,10 @@ namespace ElleLix.HistClient.Database
     {
         UnknownTag = 0,
         Analog = 1,
+        // A name added for callers shares its value with the name the tag's Type text is looked
+        // up by, and ToString picks one of the two by a binary search over the values in
+        // declaration order: each added name sits where that search still lands on that name.
+        Digital = 2,
         Discrete = 2,
         String = 3,
         Complex = 4,
@@ -200,8 +204,7 @@ namespace ElleLix.HistClient.Database
 		Summary = 7,
 		DAS = 8,
 		UNDEFINED = UnknownTag,
-		ANALOG = Analog,
-		Digital = Discrete
+		ANALOG = Analog
     }
 #endregion
 
