@@ -50,8 +50,8 @@ namespace ElleLix.Visualization.Synchronization
             // full paths to the same roots passed to FindDiffgram; otherwise the prefix test fails
             // and absolute paths are stored. Example: base "C:\Src" with "c:\src\Sub\a.txt" gives
             // "Sub\a.txt".
-            m_strSrcFolderPath = strSrcPath.ToUpper();
-            m_strDestFolderPath = strDestPath.ToUpper();
+            m_strSrcFolderPath = strSrcPath;
+            m_strDestFolderPath = strDestPath;
             m_astrExcludedFiles = astrExcludedFiles;
 
             m_lstDeletedFolders = new ArrayList();

@@ -16,7 +16,9 @@ namespace ElleLix.Visualization.Synchronization
 		eSyncOperationAlreadyCancelled,
 		eSyncOperationInvalidParams,
 		eSyncOperationFailed,
-		eUndefined
+		eUndefined,
+		// The name 028 uses.
+		NoSyncErrorSeen = eNoError
 	}
 
 	//These error codes have have significance for the Implementors of the ISyncFolder interface.
@@ -48,10 +50,10 @@ namespace ElleLix.Visualization.Synchronization
 			string[] astrExcludedFiles)
 		{
 			m_strMoniker = strMoniker;
-			// Paths and excluded names are upper-cased so that later comparisons ignore case, as
-			// Windows file names do.
-			m_strSrcFolderPath = strSrcPath.ToUpper();
-			m_strDestFolderPath = strDestPath.ToUpper();
+			// Excluded names are upper-cased so that later comparisons ignore case, as Windows file
+			// names do. Paths keep their case: a case-sensitive file system finds them only so.
+			m_strSrcFolderPath = strSrcPath;
+			m_strDestFolderPath = strDestPath;
 			m_astrExcludedFiles = ToUpperStringArray(astrExcludedFiles);
 			// The temp folder is named after the moniker, so two jobs with the same moniker share
 			// one staging folder.

@@ -17,7 +17,10 @@ namespace ElleLix.Visualization.Synchronization
 		eSyncTransferring,			
 		eSyncMerging,
 		eSyncComplete,
-		eSyncUndefined
+		eSyncUndefined,
+		// The names 028 uses.
+		SyncOperationNotInProgress = eSyncIdle,
+		SyncOperationCompletedSuccessfully = eSyncComplete
 	}
 
 	//The different states in which a FolderSyncOp can be w.r.t User Cancellation
