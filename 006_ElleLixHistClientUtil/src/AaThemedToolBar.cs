@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
-using ArchestrA.CommonUI.ThemeColor;
-using ArchestrA.Client.Controls;
-using ArchestrA.AF.Vista.Shared;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 

@@ -20,7 +20,7 @@ public class aaCSVParser
 	#region Private data
 
     private static aaLocalizer s_localizer = aaLocalizer.GetLocalizer(
-        "ArchestrA.HistClient.Util.Localization");
+        "ElleLix.HistClient.Util.Localization");
 
     private const char   s_doubleQuote                = '"';
     private const string s_doubleQuoteAsString        = "\"";

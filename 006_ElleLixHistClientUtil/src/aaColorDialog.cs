@@ -14,9 +14,10 @@ namespace ElleLix.HistClient.Util {
 /// </summary>
 public class aaColorDialog : System.Windows.Forms.ColorDialog,IDisposable
 {
-    [DllImport("user32.DLL")] [SuppressUnmanagedCodeSecurity] private static extern int SetParent(IntPtr hWndChild, IntPtr hWndNewParent);
+    // user32 where the windows are native, the managed controls under Mono.
+    private static int SetParent(IntPtr hWndChild, IntPtr hWndNewParent) { return WindowsFunction.SetParent(hWndChild, hWndNewParent).ToInt32(); }
 
-    [DllImport("user32.DLL")] [SuppressUnmanagedCodeSecurity] private static extern bool MoveWindow(IntPtr hWnd,int X,int Y,int nWidth,int nHeight,bool bRepaint);
+    private static bool MoveWindow(IntPtr hWnd,int X,int Y,int nWidth,int nHeight,bool bRepaint) { return WindowsFunction.MoveWindow(hWnd, X, Y, nWidth, nHeight, bRepaint ? 1 : 0); }
 
     private Label m_lblOpacityPercentage;
     private NumericUpDown m_nudOpacityPercentage;
@@ -73,6 +74,26 @@ public class aaColorDialog : System.Windows.Forms.ColorDialog,IDisposable
     }
 
     private const int WM_INITDIALOG=0x0110;
+
+    /// <summary>
+    /// Mono's managed colour dialog calls no hook procedure: its window (hwndOwner here) gets
+    /// the opacity controls as the native dialog does on WM_INITDIALOG.
+    /// </summary>
+    protected override bool RunDialog(IntPtr hwndOwner)
+    {
+        bool result=base.RunDialog(hwndOwner);
+        if (!WindowsFunction.NativeWindows)
+        {
+            HookProc(hwndOwner,WM_INITDIALOG,IntPtr.Zero,IntPtr.Zero);
+            // That window has no room below its buttons: it grows to show the controls.
+            Control dialog=Control.FromHandle(hwndOwner);
+            if (dialog!=null && dialog.ClientSize.Height<this.m_nudOpacityPercentage.Bottom+8)
+            {
+                dialog.ClientSize=new Size(dialog.ClientSize.Width,this.m_nudOpacityPercentage.Bottom+8);
+            }
+        }
+        return result;
+    }
 
     [PermissionSet(SecurityAction.Demand,Name="Execution")]
     protected override IntPtr HookProc(IntPtr hWnd,int msg,IntPtr wParam,IntPtr lParam)

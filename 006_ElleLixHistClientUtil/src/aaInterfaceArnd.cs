@@ -29,7 +29,23 @@ namespace ElleLix.HistClient.Util
         Dash,
         Dot,
         DashDot,
-        DashDotDot
+        DashDotDot,
+        // The names 036 uses.
+        DashStyleSolid = Solid,
+        DashStyleDash = Dash,
+        DashStyleDot = Dot,
+        DashStyleDashDot = DashDot,
+        DashStyleDashDotDot = DashDotDot
+    }
+
+    /// <summary>
+    /// How a trend shows a pen's values; the numbers are stored (0 Decimal, 1 Scientific).
+    /// </summary>
+    public enum aaTrendValueFormat
+    {
+        Decimal,
+        Scientific,
+        Standard
     }
 
 }

@@ -7,7 +7,6 @@ using System.Net;
 using System.Data;
 using System.IO;
 using System.Xml;
-using ElleLix.Util;
 
 
 namespace ElleLix.HistClient.Util

@@ -222,6 +222,15 @@ namespace ElleLix.HistClient.Util.UI
 				bool selected) 
 			{
 				IntPtr mem = IntPtr.Zero;
+				if (!WindowsFunction.NativeWindows)
+				{
+					// A managed list view selects through its items.
+					ListViewItem item = this.Items[index];
+					item.Selected = selected;
+					item.Focused = selected;
+					this.EnsureVisible(index);
+					return;
+				}
 				try 
 				{
 					// Deselecting clears both the selected and focused bits, because stateMask
@@ -256,7 +265,79 @@ namespace ElleLix.HistClient.Util.UI
 			/// Sets the number of virtual items in the list view.
 			/// </summary>
 			void SetVirtualItemCount(){
+			if (!WindowsFunction.NativeWindows)
+			{
+				// A managed list view (Mono) has no owner-data style: its virtual mode asks for
+				// the rows through OnRetrieveVirtualItem.
+				this.VirtualMode = true;
+				this.VirtualListSize = this.itemCount;
+				return;
+			}
 			WindowsFunction.WrapperSendMessage(Handle, NativeMethods.LVM_SETITEMCOUNT, this.itemCount, 0);
+			}
+
+			/// <summary>
+			/// A managed list view asks here for a row, as the native one does with LVN_GETDISPINFO:
+			/// the text of each column, the image and the indent come from the Query* events.
+			/// </summary>
+			protected override void OnRetrieveVirtualItem(RetrieveVirtualItemEventArgs e)
+			{
+				string[] texts = new string[Math.Max(1, this.Columns.Count)];
+				for (int subItem = 0; subItem < texts.Length; subItem++)
+				{
+					string text = null;
+					if (this.QueryItemText != null)
+						this.QueryItemText(e.ItemIndex, subItem, out text);
+					texts[subItem] = text ?? string.Empty;
+				}
+				ListViewItem item = new ListViewItem(texts);
+				int image = 0;
+				if (this.QueryItemImage != null)
+					this.QueryItemImage(e.ItemIndex, 0, out image);
+				item.ImageIndex = image;
+				int indent = 0;
+				if (this.QueryItemIndent != null)
+					this.QueryItemIndent(e.ItemIndex, out indent);
+				item.IndentCount = indent;
+				e.Item = item;
+				base.OnRetrieveVirtualItem(e);
+			}
+
+			/// <summary>A managed list view's cache hint (LVN_ODCACHEHINT).</summary>
+			protected override void OnCacheVirtualItems(CacheVirtualItemsEventArgs e)
+			{
+				if (QueryCacheHint != null)
+				{
+					QueryCacheHint(e.StartIndex, e.EndIndex);
+				}
+				base.OnCacheVirtualItems(e);
+			}
+
+			/// <summary>A managed list view's incremental search (LVN_ODFINDITEM).</summary>
+			protected override void OnSearchForVirtualItem(SearchForVirtualItemEventArgs e)
+			{
+				if (this.QueryFindItem != null)
+				{
+					e.Index = this.QueryFindItem(e.StartIndex, e.Text);
+				}
+				base.OnSearchForVirtualItem(e);
+			}
+
+			/// <summary>
+			/// A managed list view starts a drag with its own item: the owner is asked for the
+			/// dragged items, as with LVN_BEGINDRAG.
+			/// </summary>
+			protected override void OnItemDrag(ItemDragEventArgs e)
+			{
+				ListViewItem dragged = e.Item as ListViewItem;
+				if (!WindowsFunction.NativeWindows && dragged != null)
+				{
+					object items = null;
+					if (this.QueryDragItems != null)
+						this.QueryDragItems(dragged.Index, out items);
+					e = new ItemDragEventArgs(e.Button, items);
+				}
+				base.OnItemDrag(e);
 			}
 
 			/// <summary>
