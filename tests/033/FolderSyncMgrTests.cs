@@ -32,7 +32,8 @@ namespace ElleLix.Tests.FolderSync
             return path;
         }
 
-        private ESyncOperationStatus WaitWhile(string moniker, ESyncOperationStatus busy1, ESyncOperationStatus busy2, out string message)
+        /// <summary>Polls until the job is complete (it may still report idle just after the start).</summary>
+        private ESyncOperationStatus WaitForCompletion(string moniker, out string message)
         {
             ESyncOperationStatus status;
             DateTime end = DateTime.Now.AddSeconds(20);
@@ -41,7 +42,7 @@ namespace ElleLix.Tests.FolderSync
                 Thread.Sleep(20);
                 status = m_sync.GetSyncOperationStatus(moniker, out message);
             }
-            while ((status == busy1 || status == busy2) && DateTime.Now < end);
+            while (status != ESyncOperationStatus.eSyncComplete && DateTime.Now < end);
             return status;
         }
 
@@ -62,8 +63,7 @@ namespace ElleLix.Tests.FolderSync
 
             Assert.Equal(ESyncErrorCode.eNoError, m_sync.StartSyncOperation(moniker, src, dst, new[] { "log" }, out string message));
             string error;
-            Assert.Equal(ESyncOperationStatus.eSyncComplete,
-                WaitWhile(moniker, ESyncOperationStatus.eSyncTransferring, ESyncOperationStatus.eSyncMerging, out error));
+            Assert.Equal(ESyncOperationStatus.eSyncComplete, WaitForCompletion(moniker, out error));
 
             Assert.Equal("alpha", File.ReadAllText(Path.Combine(dst, "Alpha.txt")));
             Assert.Equal("beta", File.ReadAllText(Path.Combine(dst, "Sub", "Deep", "Beta.txt")));
@@ -90,12 +90,14 @@ namespace ElleLix.Tests.FolderSync
             Assert.Equal(ESyncErrorCode.eNoError,
                 m_sync.StartSyncOperation(moniker, Path.Combine(m_root, "Missing"), Path.Combine(m_root, "Target"), null, out string message));
             string error = "";
+            ESyncOperationStatus status = ESyncOperationStatus.eSyncIdle;
             DateTime end = DateTime.Now.AddSeconds(20);
             while (error == "" && DateTime.Now < end)
             {
                 Thread.Sleep(20);
-                Assert.Equal(ESyncOperationStatus.eSyncTransferring, m_sync.GetSyncOperationStatus(moniker, out error));
+                status = m_sync.GetSyncOperationStatus(moniker, out error);
             }
+            Assert.Equal(ESyncOperationStatus.eSyncTransferring, status);
             Assert.Contains("Missing", error);
             Assert.Equal(ESyncErrorCode.eSyncTransferNotCompleted, m_sync.AcknowledgeSyncCompletion(moniker, out message));
 
