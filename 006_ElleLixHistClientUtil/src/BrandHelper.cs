@@ -120,6 +120,10 @@ namespace ElleLix.HistClient.Util {
             // Other exceptions, including failure to create the COM object, reach the caller.
             string brandName = BrandIxvoto;
             try {
+                // There is no COM where Windows Forms are managed (Mono): the default brand stays.
+                if (!WindowsFunction.NativeWindows) {
+                    return brandName;
+                }
                 // The COM object is created by CLSID before the path check, so it is created even
                 // when there is no brand folder.
                 Interop.aaBrandingManager.BrandingManager brandingManagerObject = 

@@ -1,6 +1,6 @@
 // Stand-in for the branding manager COM interop assembly: the interface of the COM class
-// (CLSID F4C9757C-F2A6-4F58-A3C6-524AF553E77C) that 006's BrandHelper creates. There is no COM
-// here, so creating the class fails and BrandHelper keeps its default brand.
+// (CLSID F4C9757C-F2A6-4F58-A3C6-524AF553E77C) that 006's BrandHelper creates where COM exists.
+// Under Mono there is no COM: BrandHelper keeps its default brand.
 using System.Runtime.InteropServices;
 
 namespace Interop.aaBrandingManager
