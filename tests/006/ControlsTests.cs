@@ -83,6 +83,7 @@ namespace ElleLix.Tests.HistClientUtil
                 tabs.TabPages.Add("Pens");
                 aaTabControlExtender extender = new aaTabControlExtender();
                 extender.SetUserDrawnTabs(tabs, true);
+                extender.SetUserPainted(tabs.TabPages[0], true);
                 form.Controls.Add(panel);
                 form.Controls.Add(tabs);
                 form.Controls.Add(toolBar);
@@ -91,7 +92,20 @@ namespace ElleLix.Tests.HistClientUtil
 
                 Assert.Equal(SystemColors.Window, panel.BackColor);
                 Assert.Equal(SystemColors.Control, panel.BackEndColor);
-                Assert.True(extender.GetUserDrawnTabs(tabs));
+                Assert.Equal(TabDrawMode.OwnerDrawFixed, tabs.DrawMode);
+                using (Bitmap bitmap = new Bitmap(tabs.Width, tabs.Height))
+                {
+                    tabs.DrawToBitmap(bitmap, new Rectangle(Point.Empty, tabs.Size));
+                    Rectangle tab = tabs.GetTabRect(0);
+                    Assert.Equal(SystemColors.Window.ToArgb(), bitmap.GetPixel(tab.Left + 2, tab.Top + 2).ToArgb());
+                }
+                TabPage page = tabs.TabPages[0];
+                using (Bitmap bitmap = new Bitmap(page.Width, page.Height))
+                {
+                    page.DrawToBitmap(bitmap, new Rectangle(Point.Empty, page.Size));
+                    Assert.InRange(Math.Abs(bitmap.GetPixel(2, 0).B - SystemColors.Window.B), 0, 4);
+                    Assert.InRange(Math.Abs(bitmap.GetPixel(2, page.Height - 1).B - SystemColors.Control.B), 0, 4);
+                }
                 using (Bitmap bitmap = new Bitmap(panel.Width, panel.Height))
                 {
                     panel.DrawToBitmap(bitmap, new Rectangle(Point.Empty, panel.Size));
