@@ -78,7 +78,10 @@ namespace ElleLix.Tests.HistClientUtil
             using (Form form = new Form { ClientSize = new Size(300, 200) })
             {
                 aaThemedPanel panel = new aaThemedPanel { Dock = DockStyle.Fill };
-                aaThemedToolBar toolBar = new aaThemedToolBar();
+                aaThemedToolBar toolBar = new aaThemedToolBar { ImageList = new ImageList() };
+                toolBar.ImageList.Images.Add(new Bitmap(16, 16));
+                // A drop-down button draws its arrow from the embedded arrow images.
+                toolBar.Buttons.Add(new ToolBarButton { Style = ToolBarButtonStyle.DropDownButton, ImageIndex = 0 });
                 TabControl tabs = new TabControl { Dock = DockStyle.Bottom, Height = 60 };
                 tabs.TabPages.Add("Pens");
                 aaTabControlExtender extender = new aaTabControlExtender();
@@ -117,8 +120,9 @@ namespace ElleLix.Tests.HistClientUtil
                 using (Bitmap bitmap = new Bitmap(toolBar.Width, toolBar.Height))
                 {
                     toolBar.DrawToBitmap(bitmap, new Rectangle(Point.Empty, toolBar.Size));
-                    Assert.InRange(Math.Abs(bitmap.GetPixel(10, 0).B - SystemColors.ControlLightLight.B), 0, 4);
-                    Assert.InRange(Math.Abs(bitmap.GetPixel(10, toolBar.Height - 2).B - SystemColors.Control.B), 0, 4);
+                    int x = toolBar.Width - 10;
+                    Assert.InRange(Math.Abs(bitmap.GetPixel(x, 0).B - SystemColors.ControlLightLight.B), 0, 4);
+                    Assert.InRange(Math.Abs(bitmap.GetPixel(x, toolBar.Height - 2).B - SystemColors.Control.B), 0, 4);
                 }
             }
         }
