@@ -11,7 +11,7 @@ namespace ArchestraEditorFramework
     /// "value" property and follows its "valuereadonly" property. Edits are written back only by
     /// InternalSaveData.
     /// </summary>
-    public class aaTextBox2 : aaTextBoxBase, IaaControl
+    public class aaTextBox : aaTextBoxBase, IaaControl
     {
         /// <summary>
         /// Attribute Name
@@ -394,7 +394,7 @@ namespace ArchestraEditorFramework
         /// OnInitialize
         /// </summary>
         /// <remarks></remarks>
-        public aaTextBox2()
+        public aaTextBox()
         {
             InitializeComponent();
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
@@ -476,7 +476,7 @@ namespace ArchestraEditorFramework
         private void InitializeComponent()
         {
             // 
-            // aaTextBox2
+            // aaTextBox
             // 
         }
 

@@ -13,7 +13,7 @@ namespace ArchestraEditorFramework
 	/// <summary>
 	/// Summary description for aaSecurityClassificationIcon.
 	/// </summary>
-	public class aaSecurityClassificationIcon2 : System.Windows.Forms.PictureBox, IaaControl
+	public class aaSecurityClassificationIcon : System.Windows.Forms.PictureBox, IaaControl
 	{
 
 		protected const string m_Property = "securityclassification";
@@ -68,7 +68,7 @@ namespace ArchestraEditorFramework
 					m_ParentForm.SetToolTip(this, m_Attribute);
 				}
 				// Load Image
-				Type oType = Type.GetType("UserDefinedEditor.UserDefinedEditor");
+				Type oType = typeof(aaBaseEditorForm);
 				if (oType != null)
 				{
 					Assembly FLibAssembly = Assembly.GetAssembly(oType);
@@ -456,7 +456,7 @@ namespace ArchestraEditorFramework
 		private static int BITMAP_SIZE = 20;
 		private static int STRIPE_WIDTH = iconSize + 5;
 
-		public aaSecurityClassificationIcon2()
+		public aaSecurityClassificationIcon()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
@@ -635,7 +635,7 @@ namespace ArchestraEditorFramework
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(aaSecurityClassificationIcon2));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(aaSecurityClassificationIcon));
 			this.scMenu = new System.Windows.Forms.ContextMenu();
 
 			this.Cursor = System.Windows.Forms.Cursors.Hand;
@@ -665,7 +665,7 @@ namespace ArchestraEditorFramework
         /// <summary>
         /// Sets the group owner of the control
         /// </summary>
-        public void SetGroupSecurityOwner(aaSecurityClassificationGroupIcon2 SecurityGroupOwner)
+        public void SetGroupSecurityOwner(aaSecurityClassificationGroupIcon SecurityGroupOwner)
         {
             m_SecurityGroupOwner = SecurityGroupOwner;
         }
@@ -687,7 +687,7 @@ namespace ArchestraEditorFramework
             }
         }
  
-        protected aaSecurityClassificationGroupIcon2 m_SecurityGroupOwner = null;
+        protected aaSecurityClassificationGroupIcon m_SecurityGroupOwner = null;
 
         private void aaSecurityClassificationIcon_Click(object sender, System.EventArgs e)
         {

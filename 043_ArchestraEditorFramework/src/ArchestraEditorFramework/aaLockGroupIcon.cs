@@ -9,7 +9,7 @@ namespace ArchestraEditorFramework
 	/// <summary>
 	/// Summary description for aaLockGroupIcon.
 	/// </summary>
-	public class aaLockGroupIcon2 : System.Windows.Forms.PictureBox,IaaControl
+	public class aaLockGroupIcon : System.Windows.Forms.PictureBox,IaaControl
 	{
 		protected aaBaseEditorForm m_ParentForm = null;
 		
@@ -77,7 +77,7 @@ namespace ArchestraEditorFramework
 			if (m_ParentForm != null)
 			{
 				// Get the assembly of the User Defined Editor.
-				Type editorFormType = System.Type.GetType("UserDefinedEditor.UserDefinedEditor");
+				Type editorFormType = typeof(aaBaseEditorForm);
 
 				if (editorFormType != null)
 				{
@@ -211,7 +211,7 @@ namespace ArchestraEditorFramework
 					if (Parent != null)
 					{
 						// Searches the whole control tree under Parent, nested containers
-						// included, so every aaLockIcon2 there reports to this group icon.
+						// included, so every aaLockIcon there reports to this group icon.
 						_CascadeInitializeGroupLocking(Parent.Controls);
 					}
 				}
@@ -289,7 +289,7 @@ namespace ArchestraEditorFramework
 		#endregion
 
 		#region constructors/destructors
-		public aaLockGroupIcon2()
+		public aaLockGroupIcon()
 		{
 			InitializeComponent();
 
@@ -427,7 +427,7 @@ namespace ArchestraEditorFramework
             {
                 foreach (Control c in CurrentControl)
                 {
-                    aaLockIcon2 l = c as aaLockIcon2;
+                    aaLockIcon l = c as aaLockIcon;
                     if (l != null)
                     {
                         try
@@ -466,7 +466,7 @@ namespace ArchestraEditorFramework
 		{
 			foreach (Control c in CurrentControl)
 			{
-				aaLockIcon2 l = c as aaLockIcon2;
+				aaLockIcon l = c as aaLockIcon;
 				if (l != null)
 				{
 					try
@@ -515,7 +515,7 @@ namespace ArchestraEditorFramework
 
 			foreach (Control c in CurrentControl)
 			{
-				aaLockIcon2 l = c as aaLockIcon2;
+				aaLockIcon l = c as aaLockIcon;
 				if (l != null)
 				{
 					try

@@ -8,7 +8,7 @@ namespace ArchestraEditorFramework
 	/// <summary>
 	/// Summary description for aaCheckBox.
 	/// </summary>
-	public class aaCheckBox2 : System.Windows.Forms.CheckBox, IaaControl
+	public class aaCheckBox : System.Windows.Forms.CheckBox, IaaControl
 	{
 		/// <summary>
 		/// Both sub-item names must stay lowercase. DataChange lowercases the incoming SubItem
@@ -410,7 +410,7 @@ namespace ArchestraEditorFramework
 		}
 
 		/// <summary>
-		/// Hides Control.Enabled. Only calls made through an aaCheckBox2 reference go through this
+		/// Hides Control.Enabled. Only calls made through an aaCheckBox reference go through this
 		/// read-only check.
 		/// </summary>
 		public new bool Enabled
@@ -439,7 +439,7 @@ namespace ArchestraEditorFramework
 		#endregion
 
 		#region constructors/destructors
-		public aaCheckBox2()
+		public aaCheckBox()
 		{
 			InitializeComponent();
 			

@@ -12,7 +12,7 @@ namespace ArchestraEditorFramework
 	/// <summary>
 	/// Summary description for aaLockIcon.
 	/// </summary>
-    public class aaLockIcon2 : PictureBox, IaaControl
+    public partial class aaLockIcon : PictureBox, IaaControl
 	{
         protected const string m_Property = "lock";
         protected const string m_PropertyReadOnly = "lockreadonly";
@@ -82,7 +82,7 @@ namespace ArchestraEditorFramework
                 }
 
                 Type sBasicUIAssemblyType;
-                sBasicUIAssemblyType = Type.GetType("UserDefinedEditor.UserDefinedEditor");
+                sBasicUIAssemblyType = typeof(aaBaseEditorForm);
                 if (sBasicUIAssemblyType != null)
                 {
                     Assembly aA;
@@ -598,7 +598,7 @@ namespace ArchestraEditorFramework
         protected bool m_bDataChange;
         protected string m_Attribute;
         protected aaBaseEditorForm m_ParentForm;
-        protected aaLockGroupIcon2 m_GroupLockOwner;
+        protected aaLockGroupIcon m_GroupLockOwner;
         protected bool m_bDirty;
         protected int m_State;
         private System.ComponentModel.IContainer components;
@@ -612,7 +612,7 @@ namespace ArchestraEditorFramework
         // DESCRIPTION :
         //
         //################################################################
-        public aaLockIcon2()
+        public aaLockIcon()
         {
             InitializeComponent();
             this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
@@ -707,7 +707,7 @@ namespace ArchestraEditorFramework
         //              or state changes to allow setting of group lock control
         //              status.
         //################################################################
-        public void SetGroupLockOwner(aaLockGroupIcon2 GroupLockOwner)
+        public void SetGroupLockOwner(aaLockGroupIcon GroupLockOwner)
         {
             m_GroupLockOwner = GroupLockOwner;
         }

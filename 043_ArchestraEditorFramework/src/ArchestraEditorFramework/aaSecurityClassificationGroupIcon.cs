@@ -12,10 +12,10 @@ using ArchestraEditorFramework;
 namespace ArchestraEditorFramework
 {
 	/// <summary>
-	/// aaSecurityClassificationGroupIcon2 shows the combined security classification of the
-	/// aaSecurityClassificationIcon2 controls grouped with it and lets the user set them all at once.
+	/// aaSecurityClassificationGroupIcon shows the combined security classification of the
+	/// aaSecurityClassificationIcon controls grouped with it and lets the user set them all at once.
     /// </summary>
-	public class aaSecurityClassificationGroupIcon2 : System.Windows.Forms.PictureBox, IaaControl
+	public class aaSecurityClassificationGroupIcon : System.Windows.Forms.PictureBox, IaaControl
 	{
 		private System.ComponentModel.IContainer components;
 		protected aaBaseEditorForm m_ParentForm;
@@ -92,7 +92,7 @@ namespace ArchestraEditorFramework
 			if( m_ParentForm != null )
 			{
 				// get the assembly of the Editor that is using this control
-				Type TheType = Type.GetType("UserDefinedEditor.UserDefinedEditor");
+				Type TheType = typeof(aaBaseEditorForm);
 				if (TheType != null)
 				{
 					Assembly TheAssem = Assembly.GetAssembly(TheType);
@@ -350,7 +350,7 @@ namespace ArchestraEditorFramework
 		}
 		//======================================Interfacing with Editor Framework============================================
 		// constructor
-		public aaSecurityClassificationGroupIcon2()
+		public aaSecurityClassificationGroupIcon()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
@@ -627,7 +627,7 @@ namespace ArchestraEditorFramework
 				{
 					// Non-icon controls are searched as well, so icons inside panels or group
 					// boxes get the new state too.
-					aaSecurityClassificationIcon2 SecurityIcon = SubControl as aaSecurityClassificationIcon2;
+					aaSecurityClassificationIcon SecurityIcon = SubControl as aaSecurityClassificationIcon;
 					if( SecurityIcon != null )
 					{
 						// set the subcontrol's security state to the state that this control is being set to have
@@ -666,7 +666,7 @@ namespace ArchestraEditorFramework
 		{
 			foreach( Control SubControl in CurrentControl )
 			{
-				aaSecurityClassificationIcon2 SecurityIcon = SubControl as aaSecurityClassificationIcon2;
+				aaSecurityClassificationIcon SecurityIcon = SubControl as aaSecurityClassificationIcon;
 				if( SecurityIcon != null )
 				{
 					// set the subcontrol's group security to this control.  This will allow new icons
@@ -717,7 +717,7 @@ namespace ArchestraEditorFramework
 			int SecurityState = 0;
 			foreach( Control SubControl in CurrentControl )
 			{
-				aaSecurityClassificationIcon2 SubSecurityIcon = SubControl as aaSecurityClassificationIcon2;
+				aaSecurityClassificationIcon SubSecurityIcon = SubControl as aaSecurityClassificationIcon;
 				if( SubSecurityIcon != null )
 				{
 					try
