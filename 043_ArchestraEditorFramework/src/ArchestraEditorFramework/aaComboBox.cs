@@ -31,6 +31,7 @@ namespace ArchestraEditorFramework
 		public aaComboBox()
 		{
 			DropDownStyle = ComboBoxStyle.DropDownList;
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			m_bEditorEnabled = base.Enabled;
 		}
 

@@ -31,6 +31,11 @@ namespace ArchestraEditorFramework
 		protected E_AACONTROLSTYLE m_eControlStyle = E_AACONTROLSTYLE.eAACONTROLSTYLE_DATABIND | E_AACONTROLSTYLE.eAACONTROLSTYLE_DATALINKGET | E_AACONTROLSTYLE.eAACONTROLSTYLE_DATALINKSET;
 		private bool m_bDataChange;
 
+		public aaCustomUpDown()
+		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+		}
+
 		[Category("Archestra")] public event InitializedEventHandler Initialized;
 		[Category("Archestra")] public event DataChangedEventHandler DataChanged;
 		[Category("Archestra")] public event AppliedEventHandler Applied;

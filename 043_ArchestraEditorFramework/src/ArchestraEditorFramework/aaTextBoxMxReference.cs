@@ -42,6 +42,7 @@ namespace ArchestraEditorFramework
 
 		public aaTextBoxMxReference()
 		{
+			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			m_BrowseButton.Text = "...";
 			m_BrowseButton.Width = 24;
 			m_BrowseButton.Dock = DockStyle.Right;
