@@ -410,6 +410,22 @@ namespace ArchestraEditorFramework
 		}
 
 		/// <summary>
+		/// Sets the state through CheckState, so CheckStateChanged is raised with CheckedChanged on
+		/// every runtime (Mono's CheckBox.Checked raises only CheckedChanged).
+		/// </summary>
+		public new bool Checked
+		{
+			get
+			{
+				return base.Checked;
+			}
+			set
+			{
+				CheckState = value ? CheckState.Checked : CheckState.Unchecked;
+			}
+		}
+
+		/// <summary>
 		/// Hides Control.Enabled. Only calls made through an aaCheckBox reference go through this
 		/// read-only check.
 		/// </summary>
