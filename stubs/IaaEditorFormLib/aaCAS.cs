@@ -135,7 +135,7 @@ namespace IaaEditorFormLib
                 case "enumstringarray": return a.Enum;
                 case "valuereadonly": return Flag(a, prop) || lockedInParent || ObjectReadOnly;
                 case "lockreadonly": return Flag(a, prop) || lockedInParent || !IsTemplate || ObjectReadOnly;
-                case "securityclassificationreadonly": return Flag(a, prop) || lockedInParent || ObjectReadOnly;
+                case "securityclassificationreadonly": return Flag(a, prop) || lockedInParent || !IsTemplate || ObjectReadOnly;
                 default: return a.Properties.TryGetValue(prop, out string v) ? v : null;
             }
         }
@@ -356,7 +356,10 @@ namespace IaaEditorFormLib
             {
                 if (FilePath != null)
                 {
-                    m_Object.Document.Save(FilePath);
+                    using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(FilePath, new System.Xml.XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false) }))
+                    {
+                        m_Object.Document.Save(writer);
+                    }
                 }
             }
             catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)

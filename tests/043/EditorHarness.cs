@@ -29,7 +29,6 @@ namespace ElleLix.Tests.Editors
             m_Window.Controls.Add(editor);
             m_Window.Show();
             editor.Open(Cas, readOnly);
-            Application.DoEvents();
         }
 
         /// <summary>A sample object file Host editor ships (stubs/Host/samples).</summary>

@@ -260,8 +260,8 @@ namespace ArchestraEditorFramework
 				else if (strProp == m_PropertyReadOnly)
 				{
 					// Read-only changes from the attribute are applied only when the form is
-					// writable and the editor last enabled this control. A true value clears
-					// m_bCASEnabled but leaves the control enabled. A null value disables it.
+					// writable and the editor last enabled this control. A true or null value
+					// disables it.
 					if ((!m_ParentForm.ReadOnly) && (m_bEditorEnabled == true))
 					{
 						if (Val != null)
@@ -270,6 +270,7 @@ namespace ArchestraEditorFramework
 							if (bSecurityClassReadOnly)
 							{
 								m_bCASEnabled = false;
+								base.Enabled = false;
 							}
 							else
 							{
