@@ -48,7 +48,7 @@ namespace Host
                 {
                     types = Assembly.LoadFrom(path).GetTypes();
                 }
-                catch (BadImageFormatException)
+                catch (Exception ex) when (ex is BadImageFormatException || ex is FileLoadException)
                 {
                     continue;
                 }

@@ -44,7 +44,8 @@ namespace ArchestraEditorFramework
 		{
 			SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 			m_BrowseButton.Text = "...";
-			m_BrowseButton.Width = 24;
+			m_BrowseButton.Width = 28;
+			m_BrowseButton.Padding = Padding.Empty;
 			m_BrowseButton.Dock = DockStyle.Right;
 			m_BrowseButton.Click += delegate { m_TextBox.Browse(); };
 			m_TextBox.Dock = DockStyle.Fill;
