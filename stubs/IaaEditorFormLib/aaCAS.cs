@@ -8,6 +8,14 @@
 //     <attribute name="ScanGroupList" type="string"><item>SG1</item><item>SG2</item></attribute>
 //   </object>
 //
+// A device-integration object declares its primitive commands, each with the attributes a new
+// primitive gets:
+//     <command name="_ScanGroupAdd" list="ScanGroupList" action="add">
+//       <attribute name="UpdateRate" type="integer" value="1000" /></command>
+//     <command name="_ScanGroupRemove" list="ScanGroupList" action="remove" />  ("old,new" renames)
+// and its item lists: "<p>.AliasDatabase" takes "ADD:alias\t@\t&reference" (the alias joins
+// "<p>.ItemList"), "<p>._AliasReference" answers the reference of the alias last written to it,
+// "<p>._ItemRemove" removes aliases.
 // Other XML attributes of an <attribute> element (valuereadonly, lockreadonly, hasbuffer,
 // attributecategory, ...) are further properties. Phrase tables are the files beside the object file
 // whose root is <dictionary name="Archestra:area2.aadct"><phrase id="10000">General</phrase>...
@@ -47,6 +55,9 @@ namespace IaaEditorFormLib
         private readonly List<Attribute> m_Order = new List<Attribute>();
         private readonly Dictionary<string, Attribute> m_Attributes = new Dictionary<string, Attribute>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Dictionary<string, string>> m_Dictionaries = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, XElement> m_Commands = new Dictionary<string, XElement>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> m_AliasQueries = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private const string TokenDelimiter = "\t@\t&";
         private readonly XElement m_Object;
         private readonly string m_Folder;
         private int m_LastError;
@@ -62,32 +73,42 @@ namespace IaaEditorFormLib
         {
             m_Object = objectElement;
             m_Folder = folder;
+            foreach (XElement command in objectElement.Elements("command"))
+            {
+                m_Commands[(string)command.Attribute("name")] = command;
+            }
             foreach (XElement element in objectElement.Elements("attribute"))
             {
-                Attribute a = new Attribute { Name = (string)element.Attribute("name") };
-                foreach (XAttribute x in element.Attributes())
-                {
-                    switch (x.Name.LocalName.ToLowerInvariant())
-                    {
-                        case "name": break;
-                        case "type": a.Type = x.Value.ToLowerInvariant(); break;
-                        case "lock": a.Lock = x.Value; break;
-                        case "security": a.Security = x.Value; break;
-                        case "enum": a.Enum = x.Value.Split('|'); break;
-                        case "value": break;
-                        default: a.Properties[x.Name.LocalName] = x.Value; break;
-                    }
-                }
-                if (element.Elements("item").Any())
-                {
-                    a.Value = element.Elements("item").Select(i => Convert(a.Type, i.Value)).ToArray();
-                }
-                else if (element.Attribute("value") != null)
-                {
-                    a.Value = Convert(a.Type, (string)element.Attribute("value"));
-                }
-                Add(a);
+                Add(Parse(element, ""));
             }
+        }
+
+        /// <summary>An attribute from its element; <paramref name="prefix"/> goes before its name.</summary>
+        private static Attribute Parse(XElement element, string prefix)
+        {
+            Attribute a = new Attribute { Name = prefix + (string)element.Attribute("name") };
+            foreach (XAttribute x in element.Attributes())
+            {
+                switch (x.Name.LocalName.ToLowerInvariant())
+                {
+                    case "name": break;
+                    case "type": a.Type = x.Value.ToLowerInvariant(); break;
+                    case "lock": a.Lock = x.Value; break;
+                    case "security": a.Security = x.Value; break;
+                    case "enum": a.Enum = x.Value.Split('|'); break;
+                    case "value": break;
+                    default: a.Properties[x.Name.LocalName] = x.Value; break;
+                }
+            }
+            if (element.Elements("item").Any())
+            {
+                a.Value = element.Elements("item").Select(i => Convert(a.Type, i.Value)).ToArray();
+            }
+            else if (element.Attribute("value") != null)
+            {
+                a.Value = Convert(a.Type, (string)element.Attribute("value"));
+            }
+            return a;
         }
 
         /// <summary>The object file Commit writes to (null for an object read from XML alone).</summary>
@@ -120,6 +141,11 @@ namespace IaaEditorFormLib
                 case "ww:objectreadonly": return ObjectReadOnly;
                 case "_basedon": if (!m_Attributes.ContainsKey(attribute)) return (string)m_Object.Attribute("basedOn") ?? ""; break;
                 case "hierarchicalname": if (!m_Attributes.ContainsKey(attribute)) return Tagname; break;
+            }
+            if (prop == "value" && attribute.EndsWith("_AliasReference", StringComparison.OrdinalIgnoreCase))
+            {
+                string prefix = attribute.Substring(0, attribute.Length - "_AliasReference".Length);
+                return m_AliasQueries.TryGetValue(prefix, out string alias) ? ReferenceOf(prefix, alias) : "";
             }
             if (!m_Attributes.TryGetValue(attribute, out Attribute a))
             {
@@ -166,6 +192,23 @@ namespace IaaEditorFormLib
             if (string.Equals(attribute, "_command", StringComparison.OrdinalIgnoreCase))
             {
                 return Command(System.Convert.ToString(value, CultureInfo.InvariantCulture));
+            }
+            if (m_Commands.TryGetValue(attribute, out XElement declared))
+            {
+                return PrimitiveCommand(declared, value);
+            }
+            if (prop == "value" && attribute.EndsWith("_AliasReference", StringComparison.OrdinalIgnoreCase))
+            {
+                m_AliasQueries[attribute.Substring(0, attribute.Length - "_AliasReference".Length)] = System.Convert.ToString(value);
+                return ErrorNone;
+            }
+            if (prop == "value" && attribute.EndsWith("_ItemRemove", StringComparison.OrdinalIgnoreCase))
+            {
+                return RemoveItems(attribute.Substring(0, attribute.Length - "_ItemRemove".Length), value);
+            }
+            if (prop == "value" && attribute.EndsWith("AliasDatabase", StringComparison.OrdinalIgnoreCase) && value is string add && add.StartsWith("ADD:"))
+            {
+                return AddItem(attribute.Substring(0, attribute.Length - "AliasDatabase".Length), add.Substring(4));
             }
             if (!m_Attributes.TryGetValue(attribute, out Attribute a))
             {
@@ -301,6 +344,133 @@ namespace IaaEditorFormLib
                 default:
                     return ErrorBadCommand;
             }
+        }
+
+        /// <summary>Adds primitives to, removes them from or renames them in a declared list.</summary>
+        private int PrimitiveCommand(XElement command, object value)
+        {
+            Attribute list = Find((string)command.Attribute("list"));
+            if (list == null)
+            {
+                return ErrorUnknownAttribute;
+            }
+            List<object> names = (list.Value as object[] ?? new object[0]).ToList();
+            IEnumerable<string> arguments = value is Array many && !(value is string) ? many.Cast<object>().Select(v => System.Convert.ToString(v)) : new[] { System.Convert.ToString(value) };
+            foreach (string argument in arguments)
+            {
+                if (string.Equals((string)command.Attribute("action"), "add", StringComparison.OrdinalIgnoreCase))
+                {
+                    if (argument == "" || Has(names, argument))
+                    {
+                        return ErrorBadCommand;
+                    }
+                    names.Add(argument);
+                    foreach (XElement template in command.Elements("attribute"))
+                    {
+                        Add(Parse(template, argument + "."));
+                    }
+                }
+                else
+                {
+                    string[] rename = argument.Split(',');
+                    int index = names.FindIndex(n => string.Equals(System.Convert.ToString(n), rename[0], StringComparison.OrdinalIgnoreCase));
+                    if (index < 0 || (rename.Length > 1 && (rename[1] == "" || Has(names, rename[1]))))
+                    {
+                        return ErrorBadCommand;
+                    }
+                    foreach (Attribute child in m_Order.Where(c => c.Name.StartsWith(rename[0] + ".", StringComparison.OrdinalIgnoreCase)).ToList())
+                    {
+                        m_Attributes.Remove(child.Name);
+                        if (rename.Length > 1)
+                        {
+                            child.Name = rename[1] + child.Name.Substring(rename[0].Length);
+                            m_Attributes[child.Name] = child;
+                        }
+                        else
+                        {
+                            m_Order.Remove(child);
+                        }
+                    }
+                    if (rename.Length > 1)
+                    {
+                        names[index] = rename[1];
+                    }
+                    else
+                    {
+                        names.RemoveAt(index);
+                    }
+                }
+            }
+            list.Value = names.ToArray();
+            return ErrorNone;
+        }
+
+        /// <summary>"alias\t@\t&amp;reference" into a primitive's item list (a known alias gets the new reference).</summary>
+        private int AddItem(string prefix, string pair)
+        {
+            int split = pair.IndexOf(TokenDelimiter, StringComparison.Ordinal);
+            string alias = split < 0 ? pair : pair.Substring(0, split);
+            if (alias.Trim() == "")
+            {
+                return ErrorBadValue;
+            }
+            Attribute items = Find(prefix + "ItemList") ?? NewAttribute(prefix + "ItemList");
+            Attribute database = Find(prefix + "AliasDatabase") ?? NewAttribute(prefix + "AliasDatabase");
+            List<object> aliases = (items.Value as object[] ?? new object[0]).ToList();
+            if (!Has(aliases, alias))
+            {
+                aliases.Add(alias);
+            }
+            items.Value = aliases.ToArray();
+            database.Value = (database.Value as object[] ?? new object[0]).Where(e => !IsEntryOf(e, alias)).Concat(new object[] { split < 0 ? alias + TokenDelimiter : pair }).ToArray();
+            return ErrorNone;
+        }
+
+        private int RemoveItems(string prefix, object value)
+        {
+            Attribute items = Find(prefix + "ItemList");
+            if (items == null)
+            {
+                return ErrorUnknownAttribute;
+            }
+            string[] gone = (value is Array many && !(value is string) ? many.Cast<object>() : new[] { value }).Select(v => System.Convert.ToString(v)).ToArray();
+            items.Value = (items.Value as object[] ?? new object[0]).Where(n => !gone.Contains(System.Convert.ToString(n), StringComparer.OrdinalIgnoreCase)).ToArray();
+            Attribute database = Find(prefix + "AliasDatabase");
+            if (database != null)
+            {
+                database.Value = (database.Value as object[] ?? new object[0]).Where(e => !gone.Any(g => IsEntryOf(e, g))).ToArray();
+            }
+            return ErrorNone;
+        }
+
+        private string ReferenceOf(string prefix, string alias)
+        {
+            object entry = (Find(prefix + "AliasDatabase")?.Value as object[] ?? new object[0]).FirstOrDefault(e => IsEntryOf(e, alias));
+            string text = System.Convert.ToString(entry ?? "");
+            int split = text.IndexOf(TokenDelimiter, StringComparison.Ordinal);
+            return split < 0 ? "" : text.Substring(split + TokenDelimiter.Length);
+        }
+
+        private static bool Has(IEnumerable<object> names, string name)
+        {
+            return names.Any(n => string.Equals(System.Convert.ToString(n), name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        private static bool IsEntryOf(object entry, string alias)
+        {
+            return System.Convert.ToString(entry).StartsWith(alias + TokenDelimiter, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private Attribute Find(string name)
+        {
+            return name != null && m_Attributes.TryGetValue(name, out Attribute a) ? a : null;
+        }
+
+        private Attribute NewAttribute(string name)
+        {
+            Attribute a = new Attribute { Name = name, Value = new object[0] };
+            Add(a);
+            return a;
         }
 
         /// <summary>"IntegerAttr" -> "integer", "DiscreteAttr" -> "boolean".</summary>

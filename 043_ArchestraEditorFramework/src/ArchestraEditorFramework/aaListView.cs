@@ -141,7 +141,6 @@ namespace ArchestraEditorFramework
 			{
 				Items[index].Selected = true;
 				Items[index].Focused = true;
-				Items[index].EnsureVisible();
 			}
 		}
 
