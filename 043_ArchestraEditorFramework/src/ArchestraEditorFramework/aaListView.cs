@@ -225,12 +225,13 @@ namespace ArchestraEditorFramework
 			StartEdit(item.SubItems[col].Text);
 		}
 
-		protected override void OnMouseUp(MouseEventArgs e)
+		/// <summary>A click on the selected row edits the cell under the mouse (a subclass may swallow the click).</summary>
+		protected override void OnClick(EventArgs e)
 		{
-			base.OnMouseUp(e);
-			if (!m_bDoubleClickEdit && e.Button == MouseButtons.Left && SelectedItems.Count == 1)
+			base.OnClick(e);
+			if (!m_bDoubleClickEdit && SelectedItems.Count == 1)
 			{
-				BeginEditAt(e.Location);
+				BeginEditAt(PointToClient(Control.MousePosition));
 			}
 		}
 
