@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ArchestraEditorFramework;
 using Microsoft.Win32;
-using ServerNameCombo;
+using DISourceCombo;
 using aaScanGroupControl;
 using DeviceIntegration;
 
@@ -26,7 +26,7 @@ namespace OPCClientEditor
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(OPCClientEditor));
             this.generalTabPage = new ArchestraEditorFramework.aaTabPage();
             this.serverNodeBrowseButton = new ArchestraEditorFramework.aaButton();
-            this.serverNameComboBox = new ServerNameCombo.aaComboTextBox();
+            this.serverNameComboBox = new DISourceCombo.aaComboTextBox();
             this.serverNameSecurityIcon = new ArchestraEditorFramework.aaSecurityClassificationIcon();
             this.serverNodeSecurityIcon = new ArchestraEditorFramework.aaSecurityClassificationIcon();
             this.restartResetSecurityLabel = new ArchestraEditorFramework.aaLabel();

@@ -577,9 +577,8 @@ namespace OPCClientEditor
             // load images from the resource that this assembly uses.
             try
             {
-                // Gets the framework assembly from a type lookup by name; when the lookup fails,
-                // _t is null and no images are loaded.
-                Type _t = Type.GetType("ArchestraEditorFramework.aaBaseEditorForm");
+                // The images are in the framework assembly.
+                Type _t = typeof(ArchestraEditorFramework.aaBaseEditorForm);
 
                 if (_t != null)
                 {

@@ -9,7 +9,7 @@ namespace OPCClientEditor
 	using System.Collections;
 	using System.Threading;
 	using System.Runtime.InteropServices;
-	using ServerNameCombo;
+	using DISourceCombo;
 	using DeviceIntegration;
 	using Microsoft.Win32;
 
@@ -116,7 +116,7 @@ namespace OPCClientEditor
 		private ArchestraEditorFramework.aaLabel blockWriteHeadLabel;
 		private ArchestraEditorFramework.aaSecurityClassificationIcon restartResetSecuritySecurityIcon;
 		private ArchestraEditorFramework.aaLabel restartResetSecurityLabel;
-		private ServerNameCombo.aaComboTextBox serverNameComboBox;
+		private DISourceCombo.aaComboTextBox serverNameComboBox;
 		private ArchestraEditorFramework.aaButton serverNodeBrowseButton;
 		private ArchestraEditorFramework.aaLockIcon SGListLock;
 		private ArchestraEditorFramework.aaLockIcon SGAttrListLock;

@@ -1554,7 +1554,7 @@ namespace DDESuiteLinkClientEditor
 			{
 				// Add "supplied" button images
 				// Requires the aaBaseEditorFramework interop for type information
-				Type	t = System.Type.GetType("ArchestraEditorFramework.aaBaseEditorForm");
+				Type	t = typeof(ArchestraEditorFramework.aaBaseEditorForm);
 				if (t != null)
 				{
 					Assembly	asm = System.Reflection.Assembly.GetAssembly(t);	
