@@ -1543,6 +1543,7 @@ namespace OPCClientEditor
             // 
             this.Dictionary = "Archestra:OPCClient4.aaDCT";
             this.Name = "OPCClientEditor";
+            this.Size = new System.Drawing.Size(640, 640);
             this.EditorLoaded += new ArchestraEditorFramework.EditorLoadedEventHandler(this.OPCClientEditor_EditorLoaded);
             this.MainTabControl.ResumeLayout(false);
             this.generalTabPage.ResumeLayout(false);

@@ -939,6 +939,7 @@ namespace DDESuiteLinkClientEditor
             // DDESuiteLinkClientEditor
             // 
             this.Dictionary = "Archestra:DDESuiteLinkClient3.aaDCT";
+            this.Size = new System.Drawing.Size(640, 640);
             this.Name = "DDESuiteLinkClientEditor";
             this.EditorLoaded += new ArchestraEditorFramework.EditorLoadedEventHandler(this.DDESuiteLinkClientEditor_EditorLoaded);
             this.MainTabControl.ResumeLayout(false);

@@ -517,6 +517,7 @@ namespace InTouchProxyEditor
 																		  this.CaptionPanel});
 			this.Dictionary = "Archestra:InTouchProxy4.aaDCT";
 			this.Name = "InTouchProxyEditor";
+			this.Size = new System.Drawing.Size(640, 640);
 			this.EditorLoaded += new ArchestraEditorFramework.EditorLoadedEventHandler(this.InTouchProxyEditor_EditorLoaded);
 			this.CaptionPanel.ResumeLayout(false);
 			this.MainTabControl.ResumeLayout(false);

@@ -1356,6 +1356,7 @@ namespace RedundantDIObjectEditor
             // 
             this.Dictionary = "Archestra:RedundantDIObject2.aaDCT";
             this.Name = "RedundantDIObjectEditor";
+            this.Size = new System.Drawing.Size(640, 640);
             this.EditorLoaded += new ArchestraEditorFramework.EditorLoadedEventHandler(this.RedundantDIObjectEditor_EditorLoaded);
             this.MainTabControl.ResumeLayout(false);
             this.generalTabPage.ResumeLayout(false);

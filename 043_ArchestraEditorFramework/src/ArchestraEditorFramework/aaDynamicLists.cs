@@ -7,17 +7,19 @@ namespace ArchestraEditorFramework
 {
 	/// <summary>
 	/// The item list of one primitive of a device-integration object: alias and item reference
-	/// pairs. The aliases are "&lt;primitive&gt;.ItemList"; an alias's reference is read by writing the
+	/// pairs (columns "Attribute" and, with ShowRef, "Item Reference"). The aliases are
+	/// "&lt;primitive&gt;.ItemList" (plain "ItemList" before a primitive is set or for "": the
+	/// object's own list); an alias's reference is read by writing the
 	/// alias to "&lt;primitive&gt;._AliasReference" and reading it back. Pairs are added to
 	/// "&lt;primitive&gt;.AliasDatabase" as "ADD:alias\t@\t&amp;reference" and removed through
 	/// "&lt;primitive&gt;._ItemRemove".
 	/// </summary>
 	public class aaDynamicAttributeList : aaListViewEx, IaaControl
 	{
-		private const string ItemList = ".ItemList";
-		private const string AliasReference = "._AliasReference";
-		private const string AliasDatabase = ".AliasDatabase";
-		private const string ItemRemove = "._ItemRemove";
+		private const string ItemList = "ItemList";
+		private const string AliasReference = "_AliasReference";
+		private const string AliasDatabase = "AliasDatabase";
+		private const string ItemRemove = "_ItemRemove";
 		private const string TokenDelimiter = "\t@\t&";
 
 		private string m_Primitive;
@@ -45,11 +47,17 @@ namespace ArchestraEditorFramework
 		[Category("Archestra"), DefaultValue(E_AACONTROLSTYLE.eMonotone)]
 		public E_AACONTROLSTYLE ControlStyle { get { return m_eControlStyle; } set { m_eControlStyle = value; } }
 
-		/// <summary>Shows the items of a primitive ("" or null empties the list).</summary>
+		/// <summary>Shows the items of a primitive ("" or null: the object's own, if it has any).</summary>
 		public void SetPrimitive(object primitive)
 		{
 			m_Primitive = Convert.ToString(primitive);
 			Populate();
+		}
+
+		/// <summary>"&lt;primitive&gt;.&lt;name&gt;", or the object's own attribute without a primitive.</summary>
+		private string Attr(string name)
+		{
+			return string.IsNullOrEmpty(m_Primitive) ? name : m_Primitive + "." + name;
 		}
 
 		public void AddList(object[] names)
@@ -59,14 +67,14 @@ namespace ArchestraEditorFramework
 
 		public void AddList(object[] names, object[] refs)
 		{
-			if (m_ParentForm == null || m_ParentForm.ReadOnly || string.IsNullOrEmpty(m_Primitive) || names == null)
+			if (m_ParentForm == null || m_ParentForm.ReadOnly || names == null)
 			{
 				return;
 			}
 			for (int i = 0; i < names.Length; i++)
 			{
 				string reference = refs != null && i < refs.Length ? Convert.ToString(refs[i]) : "";
-				m_ParentForm.SetData(m_Primitive + AliasDatabase, "ADD:" + Convert.ToString(names[i]) + TokenDelimiter + reference);
+				m_ParentForm.SetData(Attr(AliasDatabase), "ADD:" + Convert.ToString(names[i]) + TokenDelimiter + reference);
 			}
 			m_ParentForm.MarkDirty();
 			Populate();
@@ -76,7 +84,7 @@ namespace ArchestraEditorFramework
 		/// <summary>Removes the selected items after asking; true when any was removed.</summary>
 		public bool RemoveItem()
 		{
-			if (m_ParentForm == null || m_ParentForm.ReadOnly || string.IsNullOrEmpty(m_Primitive) || SelectedItems.Count == 0)
+			if (m_ParentForm == null || m_ParentForm.ReadOnly || SelectedItems.Count == 0)
 			{
 				return false;
 			}
@@ -92,7 +100,7 @@ namespace ArchestraEditorFramework
 			{
 				names.Add(item.Text);
 			}
-			m_ParentForm.SetData(m_Primitive + ItemRemove, "", names.ToArray());
+			m_ParentForm.SetData(Attr(ItemRemove), "", names.ToArray());
 			m_ParentForm.MarkDirty();
 			Populate();
 			SelectFirstItem();
@@ -102,11 +110,11 @@ namespace ArchestraEditorFramework
 		private void Populate()
 		{
 			Items.Clear();
-			if (m_ParentForm == null || string.IsNullOrEmpty(m_Primitive))
+			if (m_ParentForm == null)
 			{
 				return;
 			}
-			Array aliases = m_ParentForm.GetData(m_Primitive + ItemList) as Array;
+			Array aliases = m_ParentForm.GetData(Attr(ItemList)) as Array;
 			if (aliases == null)
 			{
 				return;
@@ -116,8 +124,8 @@ namespace ArchestraEditorFramework
 				ListViewItem item = new ListViewItem(Convert.ToString(alias));
 				if (m_bShowRef)
 				{
-					m_ParentForm.SetData(m_Primitive + AliasReference, "", alias);
-					item.SubItems.Add(Convert.ToString(m_ParentForm.GetData(m_Primitive + AliasReference)));
+					m_ParentForm.SetData(Attr(AliasReference), "", alias);
+					item.SubItems.Add(Convert.ToString(m_ParentForm.GetData(Attr(AliasReference))));
 				}
 				Items.Add(item);
 			}
@@ -131,7 +139,7 @@ namespace ArchestraEditorFramework
 		/// <summary>A new alias replaces the old one with the same reference; a new reference replaces the old.</summary>
 		private void List_Editing(object sender, EditingEventArgs e)
 		{
-			if (m_ParentForm == null || m_ParentForm.ReadOnly || string.IsNullOrEmpty(m_Primitive))
+			if (m_ParentForm == null || m_ParentForm.ReadOnly)
 			{
 				return;
 			}
@@ -139,14 +147,14 @@ namespace ArchestraEditorFramework
 			string reference = e.Item.SubItems.Count > 1 ? e.Item.SubItems[1].Text : "";
 			if (e.Col == 0)
 			{
-				m_ParentForm.SetData(m_Primitive + ItemRemove, "", new object[] { alias });
+				m_ParentForm.SetData(Attr(ItemRemove), "", new object[] { alias });
 				alias = e.NewText;
 			}
 			else
 			{
 				reference = e.NewText;
 			}
-			m_ParentForm.SetData(m_Primitive + AliasDatabase, "ADD:" + alias + TokenDelimiter + reference);
+			m_ParentForm.SetData(Attr(AliasDatabase), "ADD:" + alias + TokenDelimiter + reference);
 			m_ParentForm.MarkDirty();
 			Populate();
 		}
@@ -158,6 +166,16 @@ namespace ArchestraEditorFramework
 			{
 				ReadOnly = ReadOnly || m_ParentForm.ReadOnly;
 			}
+			if (Columns.Count == 0)
+			{
+				int width = Math.Max(80, ClientSize.Width / (m_bShowRef ? 2 : 1) - 2);
+				Columns.Add("Attribute", width, HorizontalAlignment.Left);
+				if (m_bShowRef)
+				{
+					Columns.Add("Item Reference", width, HorizontalAlignment.Left);
+				}
+			}
+			Populate();
 			OnInitialized(EventArgs.Empty);
 		}
 
