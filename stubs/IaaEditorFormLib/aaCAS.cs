@@ -132,6 +132,10 @@ namespace IaaEditorFormLib
         #region reads
         public object get_Data(string attribute, string property)
         {
+            if (DIQuery(attribute, property, out object answer))
+            {
+                return answer;
+            }
             string prop = string.IsNullOrEmpty(property) ? "value" : property.ToLowerInvariant();
             switch (attribute.ToLowerInvariant())
             {
@@ -185,6 +189,10 @@ namespace IaaEditorFormLib
 
         private int Write(string attribute, string prop, object value)
         {
+            if (DIRequest(attribute, value))
+            {
+                return ErrorNone;
+            }
             if (ObjectReadOnly)
             {
                 return ErrorReadOnly;

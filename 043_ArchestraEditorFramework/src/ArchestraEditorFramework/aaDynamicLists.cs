@@ -8,8 +8,8 @@ namespace ArchestraEditorFramework
 	/// <summary>
 	/// The item list of one primitive of a device-integration object: alias and item reference
 	/// pairs (columns "Attribute" and, with ShowRef, "Item Reference"). The aliases are
-	/// "&lt;primitive&gt;.ItemList" (plain "ItemList" before a primitive is set or for "": the
-	/// object's own list); an alias's reference is read by writing the
+	/// "&lt;primitive&gt;.ItemList" (plain "ItemList" for the primitive "", the object's own list,
+	/// which is shown until another is set); an alias's reference is read by writing the
 	/// alias to "&lt;primitive&gt;._AliasReference" and reading it back. Pairs are added to
 	/// "&lt;primitive&gt;.AliasDatabase" as "ADD:alias\t@\t&amp;reference" and removed through
 	/// "&lt;primitive&gt;._ItemRemove".
@@ -22,7 +22,7 @@ namespace ArchestraEditorFramework
 		private const string ItemRemove = "_ItemRemove";
 		private const string TokenDelimiter = "\t@\t&";
 
-		private string m_Primitive;
+		private string m_Primitive = "";
 		private string m_Dictionary = "";
 		private string m_RemoveMsgPhraseIDs = "";
 		private bool m_bShowRef = true;
@@ -47,17 +47,17 @@ namespace ArchestraEditorFramework
 		[Category("Archestra"), DefaultValue(E_AACONTROLSTYLE.eMonotone)]
 		public E_AACONTROLSTYLE ControlStyle { get { return m_eControlStyle; } set { m_eControlStyle = value; } }
 
-		/// <summary>Shows the items of a primitive ("" or null: the object's own, if it has any).</summary>
+		/// <summary>Shows the items of a primitive ("": the object's own; null empties the list).</summary>
 		public void SetPrimitive(object primitive)
 		{
-			m_Primitive = Convert.ToString(primitive);
+			m_Primitive = primitive == null ? null : Convert.ToString(primitive);
 			Populate();
 		}
 
 		/// <summary>"&lt;primitive&gt;.&lt;name&gt;", or the object's own attribute without a primitive.</summary>
 		private string Attr(string name)
 		{
-			return string.IsNullOrEmpty(m_Primitive) ? name : m_Primitive + "." + name;
+			return m_Primitive == "" ? name : m_Primitive + "." + name;
 		}
 
 		public void AddList(object[] names)
@@ -67,7 +67,7 @@ namespace ArchestraEditorFramework
 
 		public void AddList(object[] names, object[] refs)
 		{
-			if (m_ParentForm == null || m_ParentForm.ReadOnly || names == null)
+			if (m_ParentForm == null || m_ParentForm.ReadOnly || m_Primitive == null || names == null)
 			{
 				return;
 			}
@@ -84,7 +84,7 @@ namespace ArchestraEditorFramework
 		/// <summary>Removes the selected items after asking; true when any was removed.</summary>
 		public bool RemoveItem()
 		{
-			if (m_ParentForm == null || m_ParentForm.ReadOnly || SelectedItems.Count == 0)
+			if (m_ParentForm == null || m_ParentForm.ReadOnly || m_Primitive == null || SelectedItems.Count == 0)
 			{
 				return false;
 			}
@@ -110,7 +110,7 @@ namespace ArchestraEditorFramework
 		private void Populate()
 		{
 			Items.Clear();
-			if (m_ParentForm == null)
+			if (m_ParentForm == null || m_Primitive == null)
 			{
 				return;
 			}
@@ -139,7 +139,7 @@ namespace ArchestraEditorFramework
 		/// <summary>A new alias replaces the old one with the same reference; a new reference replaces the old.</summary>
 		private void List_Editing(object sender, EditingEventArgs e)
 		{
-			if (m_ParentForm == null || m_ParentForm.ReadOnly)
+			if (m_ParentForm == null || m_ParentForm.ReadOnly || m_Primitive == null)
 			{
 				return;
 			}
