@@ -488,6 +488,21 @@ namespace DISourceCombo
 		}
 
 		/// <summary>
+		/// Mono's ComboBox hands its BackColor on to its inner text box, which rejects a transparent
+		/// one; the combo keeps the colour, the text box its own.
+		/// </summary>
+		protected override void OnBackColorChanged(EventArgs e)
+		{
+			try
+			{
+				base.OnBackColorChanged(e);
+			}
+			catch (ArgumentException)
+			{
+			}
+		}
+
+		/// <summary>
 		/// Event fields are dropped after base disposal, so subscribers are no longer referenced by
 		/// this control.
 		/// </summary>
