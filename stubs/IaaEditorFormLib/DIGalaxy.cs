@@ -8,7 +8,8 @@
 // and the browsers show what the sample data holds (DIBrowsers.cs):
 //   "IExternalBrowser:InTouchTagBrowser.ITTagBrowserControl" (property: application folder)
 //   "IExternalBrowser:OPCItemBrowser.OPCItemBrowserCtrl"     (property: <OPCBrowser2.0> request)
-//   "beo:AttributeBrowser"                                   (property: the current reference)
+//   "beo:AttributeBrowser"                                   (property: the current reference;
+//                                                             the galaxy's objects and attributes)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,7 +58,8 @@ namespace IaaEditorFormLib
             }
             if (string.Equals(attribute, "beo:AttributeBrowser", StringComparison.OrdinalIgnoreCase))
             {
-                answer = DIBrowsers.BrowseAttributes(property, Galaxy().SelectMany(o => o.Elements("attribute").Select(a => (string)o.Attribute("tagname") + "." + (string)a.Attribute("name"))));
+                answer = DIBrowsers.BrowseAttributes(property, Galaxy().SelectMany(o => new[] { (string)o.Attribute("tagname") }
+                    .Concat(o.Elements("attribute").Select(a => (string)o.Attribute("tagname") + "." + (string)a.Attribute("name")))));
                 return true;
             }
             if (!m_DIRequests.TryGetValue(attribute, out object argument))

@@ -86,7 +86,7 @@ namespace ElleLix.Tests.DeviceIntegration
                 int answered = DI.Answer(() => DI.ClickOn(h.Get<Button>("SGItemImportBtn")),
                     DI.File(csv, "Open"), DI.Click("OK"), DI.Click("Yes"));
                 Assert.Equal(3, answered);
-                Assert.Equal(new object[] { "Speed", "Level", "Temp", "Flow, total" }, ((object[])h.Data("tagname.ItemList")).OrderBy(x => x.ToString() == "Speed" ? 0 : x.ToString() == "Level" ? 1 : 2).ToArray());
+                Assert.Equal(new object[] { "Speed", "Level", "Temp", "Flow, total" }, (object[])h.Data("tagname.ItemList"));
                 h.Editor.SetData("tagname._AliasReference", "Level");
                 Assert.Equal("Tank2Level", h.Data("tagname._AliasReference"));
                 h.Editor.SetData("tagname._AliasReference", "Flow, total");

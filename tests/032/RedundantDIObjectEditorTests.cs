@@ -46,6 +46,24 @@ namespace ElleLix.Tests.DeviceIntegration
         }
 
         [Fact]
+        public void TheAttributeBrowserPicksASource()
+        {
+            using (DIEditor h = Open())
+            {
+                ComboBox primary = h.Get<ComboBox>("aaPrimaryDIObject");
+                primary.Focus();
+                Assert.Equal(1, DI.Answer(() => DI.Call(primary, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.N)), form =>
+                {
+                    ListBox list = DI.All<ListBox>(form).First();
+                    Assert.Equal("OPCClient_Mixer1", list.SelectedItem);
+                    list.SelectedItem = "InTouchProxy_001";
+                    DI.Click("OK")(form);
+                }));
+                Assert.Equal("InTouchProxy_001", h.Data("DISourcePrimary"));
+            }
+        }
+
+        [Fact]
         public void AttributesAreCopiedFromPrimaryAndBackupWithoutDuplicates()
         {
             using (DIEditor h = Open())
