@@ -6,7 +6,6 @@ using ArchestraEditorFramework;
 
 namespace DiscreteDeviceEditor
 {
-	[Guid("6CAED93B-990A-4415-BB32-11ADDE872F18"), ProgId("Archestra.DiscreteDevice.3"), ClassInterface(ClassInterfaceType.AutoDual)]
 	public partial class DiscreteDeviceEditor : aaBaseEditorForm
 	{
 		private void DiscreteDeviceEditor_EditorLoaded(object sender, System.EventArgs e)
