@@ -73,7 +73,7 @@ namespace Host
             Form window = new Form();
             string title = cas.Tagname + " - " + progId + (readOnly ? " (read-only)" : "");
             window.Text = title;
-            window.ClientSize = new Size(Math.Max(editor.Width, 480), editor.Height + 40);
+            window.ClientSize = new Size(Math.Max(editor.Width, 640), Math.Max(editor.Height, 600) + 40);
 
             Panel buttons = new Panel { Dock = DockStyle.Bottom, Size = new Size(window.ClientSize.Width, 40) };
             Button apply = new Button { Text = "Apply", Size = new Size(80, 26), Anchor = AnchorStyles.Top | AnchorStyles.Right, Enabled = false };

@@ -142,6 +142,10 @@ namespace IaaEditorFormLib
                 case "_basedon": if (!m_Attributes.ContainsKey(attribute)) return (string)m_Object.Attribute("basedOn") ?? ""; break;
                 case "hierarchicalname": if (!m_Attributes.ContainsKey(attribute)) return Tagname; break;
             }
+            if (ReadComposite(attribute, prop, out object composite))
+            {
+                return composite;
+            }
             if (prop == "value" && attribute.EndsWith("_AliasReference", StringComparison.OrdinalIgnoreCase))
             {
                 string prefix = attribute.Substring(0, attribute.Length - "_AliasReference".Length);
@@ -188,6 +192,10 @@ namespace IaaEditorFormLib
             if (ObjectReadOnly)
             {
                 return ErrorReadOnly;
+            }
+            if (WriteComposite(attribute, prop, value, out int composite))
+            {
+                return composite;
             }
             if (string.Equals(attribute, "_command", StringComparison.OrdinalIgnoreCase))
             {

@@ -46,6 +46,13 @@ namespace ArchestraEditorFramework
 		[Category("Archestra")]
 		public E_AACONTROLSTYLE ControlStyle { get { return m_eControlStyle; } set { m_eControlStyle = value; } }
 
+		/// <summary>The number shown; a value outside Minimum..Maximum is taken as the nearest bound.</summary>
+		public new decimal Value
+		{
+			get { return base.Value; }
+			set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
+		}
+
 		void IaaControl.Initialize(aaBaseEditorForm ParentForm)
 		{
 			m_ParentForm = ParentForm;
