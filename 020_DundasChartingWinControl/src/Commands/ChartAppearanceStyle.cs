@@ -40,5 +40,7 @@ namespace Dundas.Charting.WinControl.Commands
         GreenBlue,
         // Dundas 
         Dundas,
+        // A style the user can't pick
+        NotChangeable,
     }
 }

@@ -23,6 +23,8 @@ namespace Dundas.Charting.WinControl.ToolBox
 		/// Drop button
 		/// </summary>
 		DropButton,
+
+		Normal = Button,
 	}
 
 	/// <summary>
@@ -46,5 +48,7 @@ namespace Dundas.Charting.WinControl.ToolBox
 		/// click styles after this one to keep the existing values intact.
 		/// </summary>
 		Horizontal,
+
+		Normal = None,
 	}
 }
