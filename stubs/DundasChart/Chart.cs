@@ -18,7 +18,8 @@ namespace Dundas.Charting.WinControl
 	public delegate void ToolTipEventHandler(object sender, ToolTipEventArgs e);
 
 	[DesignerSerializer(typeof(Design.WinChartDesignerSerializer), typeof(CodeDomSerializer))]
-	public class Chart : Control, ISupportInitialize
+	[ProvideProperty("Command", typeof(Component))]
+	public class Chart : Control, ISupportInitialize, IExtenderProvider
 	{
 		[ThreadStatic]
 		internal static ITypeDescriptorContext controlCurrentContext;
@@ -47,8 +48,11 @@ namespace Dundas.Charting.WinControl
 			serviceContainer.AddService(typeof(Chart), this);
 			serviceContainer.AddService(typeof(ChartImage), chartPicture);
 			serviceContainer.AddService(typeof(ImageLoader), chartPicture.common.ImageLoader);
-			UI = new ChartUI(chartPicture);
+			// The picture must know its UI before the UI is given the picture: the toolbar and the
+			// commands reach the UI through the picture while they initialize.
+			UI = new ChartUI();
 			chartPicture.chartUI = UI;
+			UI.Chart = chartPicture;
 			selection.Initialize(this);
 		}
 
@@ -269,6 +273,22 @@ namespace Dundas.Charting.WinControl
 
 		#endregion
 
+		#region Commands of external controls (extender property "Command")
+
+		/// <summary>Buttons, tool bar buttons and menu items can run chart commands.</summary>
+		public bool CanExtend(object extendee) { return UI.CanExtend(extendee); }
+
+		public CommandUI GetCommand(Component control) { return UI.GetCommand(control); }
+
+		/// <summary>Binds the control to the command named in p (unbinds it for null or "").</summary>
+		public void SetCommand(Component control, CommandUI p) { UI.SetCommand(control, p); }
+
+		public bool ShouldSerializeCommand(Component control) { return UI.ShouldSerializeCommand(control); }
+
+		public void ResetCommand(Component control) { UI.ResetCommand(control); }
+
+		#endregion
+
 		#region Invalidation, initialization
 
 		public new void Invalidate()
@@ -282,7 +302,13 @@ namespace Dundas.Charting.WinControl
 
 		public void BeginInit() { UI.BeginInit(); }
 
-		public void EndInit() { UI.EndInit(); }
+		public void EndInit()
+		{
+			UI.EndInit();
+			// The toolbar skips building its buttons while the chart initializes.
+			if (UI.Toolbar.Enabled)
+				UI.Toolbar.ShowToolBar();
+		}
 
 		protected override void Dispose(bool disposing)
 		{

@@ -180,6 +180,13 @@ namespace Dundas.Charting.WinControl
 			int sep = name.IndexOf("::", StringComparison.Ordinal);
 			if (sep > 0)
 			{
+				// Images embedded as files ("<base>.<name>.bmp") come first, then resource tables.
+				System.IO.Stream stream = typeof(ImageLoader).Assembly.GetManifestResourceStream(name.Substring(0, sep) + "." + name.Substring(sep + 2) + ".bmp");
+				if (stream != null)
+					image = new Bitmap(stream);
+			}
+			if (image == null && sep > 0)
+			{
 				ResourceManager rm = new ResourceManager(name.Substring(0, sep), typeof(ImageLoader).Assembly);
 				image = rm.GetObject(name.Substring(sep + 2)) as Image;
 			}
