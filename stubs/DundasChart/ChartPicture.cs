@@ -345,6 +345,10 @@ namespace Dundas.Charting.WinControl
 			Chart chart = Chart;
 			List<Series> all = chart.Series.Cast<Series>().ToList();
 			List<Series> series = all.Where(s => s.Enabled && (s.ChartArea == area.Name || (chart.ChartAreas.GetIndex(s.ChartArea) < 0 && chart.ChartAreas.IndexOf(area) == 0))).ToList();
+			// Error bar series take their values from the series they are linked to.
+			foreach (Series s in series)
+				if (s.Type == SeriesChartType.ErrorBar)
+					Formulas.FormulaEngine.ComputeErrorBars(s, chart);
 			if (area.ShadowOffset > 0)
 				using (Brush b = new SolidBrush(Color.FromArgb(64, 0, 0, 0))) g.FillRectangle(b, areaRect.X + area.ShadowOffset, areaRect.Y + area.ShadowOffset, areaRect.Width, areaRect.Height);
 

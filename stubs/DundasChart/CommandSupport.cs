@@ -156,11 +156,13 @@ namespace Dundas.Charting.WinControl
 						break;
 					case ChartElementType.AxisLabels:
 					case ChartElementType.AxisLabelImage:
-						if (hit.Axis != null)
+						// Plain labels carry their axis as the hit object, custom labels their own.
+						Axis labelAxis = hit.Axis ?? hit.Object as Axis ?? (hit.Object as CustomLabel)?.axis;
+						if (labelAxis != null)
 						{
 							info.ElementType = ContextElementType.AxisLabel;
-							info.contextObject = hit.Axis.LabelStyle;
-							info.contextObjectNoLabel = hit.Axis;
+							info.contextObject = labelAxis.LabelStyle;
+							info.contextObjectNoLabel = labelAxis;
 							return info;
 						}
 						target = null;

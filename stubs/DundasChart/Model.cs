@@ -237,10 +237,16 @@ namespace Dundas.Charting.WinControl
 		public int MarkerSize { get; set; } = 5;
 		public Color MarkerColor { get; set; } = Color.Empty;
 		public Color MarkerBorderColor { get; set; } = Color.Empty;
-		public string ToolTip { get; set; } = "";
-		public string LabelToolTip { get; set; } = "";
-		public string LegendToolTip { get; set; } = "";
-		public string LegendText { get; set; } = "";
+		// A data point's texts default to its series' texts.
+		private string toolTip, labelToolTip, legendToolTip, legendText;
+		private string Inherited(string own, Func<Series, string> ofSeries)
+		{
+			return own ?? (!(this is Series) && series != null ? ofSeries(series) : "");
+		}
+		public string ToolTip { get { return Inherited(toolTip, s => s.ToolTip); } set { toolTip = value; } }
+		public string LabelToolTip { get { return Inherited(labelToolTip, s => s.LabelToolTip); } set { labelToolTip = value; } }
+		public string LegendToolTip { get { return Inherited(legendToolTip, s => s.LegendToolTip); } set { legendToolTip = value; } }
+		public string LegendText { get { return legendText ?? ""; } set { legendText = value; } }
 
 		/// <summary>Custom attributes as "Name=Value, Name=Value".</summary>
 		public string CustomAttributes
