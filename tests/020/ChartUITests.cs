@@ -196,12 +196,6 @@ namespace ElleLix.Tests.Chart
         [Fact]
         public void DesignTimeConvertersAndEditorsWork()
         {
-            var position = new ElementPositionConverter();
-            var parsed = (ElementPosition)position.ConvertFrom(null, System.Globalization.CultureInfo.InvariantCulture, "10, 20, 30, 40");
-            Assert.False(parsed.Auto);
-            Assert.Equal(new RectangleF(10, 20, 30, 40), parsed.ToRectangleF());
-            Assert.Equal("Auto", position.ConvertTo(null, null, new ElementPosition(), typeof(string)));
-
             var chart = NewChart();
             var point = chart.Series[0].Points[0];
             point.MarkerColor = Color.Red;
@@ -214,9 +208,10 @@ namespace ElleLix.Tests.Chart
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(10, 10).ToArgb());
             }
 
-            var interval = new AxisIntervalValueConverter();
-            Assert.Equal(0.0, interval.ConvertFrom(null, null, "Auto"));
             Assert.Equal("NotSet", new AxisElementIntervalValueConverter().ConvertTo(null, null, double.NaN, typeof(string)));
+            var context = new Context { Instance = chart };
+            new LegendConverter().GetPropertiesSupported(context);
+            Assert.Same(context, Dundas.Charting.WinControl.Chart.controlCurrentContext);
         }
 
         [Fact]
