@@ -30,6 +30,7 @@ namespace Dundas.Charting.WinControl
 				Chart.Series.Add(series);
 			}
 			Chart.UI.Toolbar.Enabled = true;
+			Chart.UI.ContextMenu.Enabled = true;
 			Chart.EndInit();
 
 			// An external tool bar and a context menu bound to chart commands.

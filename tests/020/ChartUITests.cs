@@ -31,6 +31,7 @@ namespace ElleLix.Tests.Chart
                 chart.Series.Add(series);
             }
             chart.UI.Toolbar.Enabled = toolbar;
+            chart.UI.ContextMenu.Enabled = true;
             chart.EndInit();
             return chart;
         }
