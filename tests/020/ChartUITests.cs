@@ -68,8 +68,14 @@ namespace ElleLix.Tests.Chart
             var bar = Field<Dundas.Charting.WinControl.ToolBox.CoolBar>(toolbar, "coolBar");
             Assert.Equal(toolbar.Items.Count, bar.Items.Count);
 
-            // The toolbar takes room from the chart areas while it is enabled.
+            // Outside the chart the toolbar sits above the title; inside, below it.
             Paint(chart);
+            Assert.True(toolbar.coolBarDock.Bottom <= chart.Titles[0].lastRectangle.Top);
+            toolbar.Placement = ToolbarPlacement.InsideChart;
+            Paint(chart);
+            Assert.True(toolbar.coolBarDock.Top >= chart.Titles[0].lastRectangle.Bottom);
+
+            // The toolbar takes room from the chart areas while it is enabled.
             float withToolbar = chart.ChartAreas[0].plotRectangle.Top;
             toolbar.Enabled = false;
             Paint(chart);
