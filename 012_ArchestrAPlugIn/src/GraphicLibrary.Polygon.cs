@@ -11,7 +11,7 @@ using ElleLix.Visualization.GraphicLibrary;
 /// <summary>
 /// Holds every polyline group of a shape; order is kept as added.
 /// </summary>
-internal sealed class PolylineGroupList : List<PolylineGroup>
+internal sealed partial class PolylineGroupList : List<PolylineGroup>
 {
 }
 

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using melretro.ArchestrAPlugIn.Localization;
 using melretro.GBI.Common;
-using melretro.GBI.Common.Helpers;
 using melretro.GBI.Common.Interfaces;
 using melretro.GBI.Common.Models;
 using MVVMHelper;

@@ -11,7 +11,7 @@ namespace melretro.ArchestrAPlugIn
     /// Settings for one embedded symbol. Only ContextualElement raises change notifications; the
     /// other properties do not.
     /// </summary>
-    public class EmbeddedConfigurationInfo : ObservableObject
+    public class EmbeddedConfigurationInfo : MVVMHelper.ObservableObject
     {
         private SubstituteStringInfos _substitutionInfos;
         private WizardOptionInfos _wizardInfos;

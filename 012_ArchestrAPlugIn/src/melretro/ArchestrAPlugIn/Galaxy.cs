@@ -122,7 +122,7 @@ namespace melretro.ArchestrAPlugIn
             return Connected;
         }
 
-        private bool Connect(string nodeName, string galaxyName, string userId = "", string password = "")
+        internal bool Connect(string nodeName, string galaxyName, string userId = "", string password = "")
         {
             // Reconnecting always drops the current session first, so one Galaxy instance never
             // holds two repository logins.

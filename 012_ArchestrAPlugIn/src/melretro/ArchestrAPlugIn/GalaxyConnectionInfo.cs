@@ -12,5 +12,10 @@ namespace melretro.ArchestrAPlugIn
     }
     public string NodeName { get; }
     public string GalaxyName { get; }
+
+    /// <summary>
+    /// The node the client logs in from to reach the repository: the repository node.
+    /// </summary>
+    public string ClientName => NodeName;
   }
 }

@@ -11,7 +11,7 @@ namespace melretro.ArchestrAPlugIn
   /// One placeholder key in the embedded note and the value to put in its place: literal text, the
   /// instance name, or an attribute value.
   /// </summary>
-  public class SubstituteStringInfo : ObservableObject
+  public class SubstituteStringInfo : MVVMHelper.ObservableObject
   {
     public SubstituteStringInfo(string key, EmbeddedConfigurationInfo configInfo)
     {

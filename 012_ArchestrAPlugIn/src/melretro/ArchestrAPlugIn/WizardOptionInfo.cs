@@ -6,7 +6,7 @@ namespace melretro.ArchestrAPlugIn
   /// <summary>
   /// One wizard option: its key, the allowed values and the one currently selected.
   /// </summary>
-  public class WizardOptionInfo : ObservableObject
+  public class WizardOptionInfo : MVVMHelper.ObservableObject
   {
     public WizardOptionInfo(string key, Dictionary<string , string> values, string defaultValue)
     {

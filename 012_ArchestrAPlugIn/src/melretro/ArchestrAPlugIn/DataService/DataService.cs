@@ -1,7 +1,6 @@
 using System;
 using ArchestrA.Configuration;
 using melretro.ArchestrAPlugIn.Interfaces;
-using melretro.ArchestrAPlugIn.Configuration;
 
 namespace melretro.ArchestrAPlugIn.DataService
 {

@@ -449,5 +449,292 @@ namespace melretro.ArchestrAPlugIn.Localization {
                 return ResourceManager.GetString("msgSavingObject", resourceCulture);
             }
         }
+            /// <summary>
+        ///   Looks up a localized string similar to xmlns.
+        /// </summary>
+        public static string attrXmlns {
+            get {
+                return ResourceManager.GetString("attrXmlns", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Name.
+        /// </summary>
+        public static string attrs_GElemName {
+            get {
+                return ResourceManager.GetString("attrs_GElemName", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to FontFamily.
+        /// </summary>
+        public static string attrs_font_family2 {
+            get {
+                return ResourceManager.GetString("attrs_font_family2", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to 0000.
+        /// </summary>
+        public static string fmtFourDigitNumber {
+            get {
+                return ResourceManager.GetString("fmtFourDigitNumber", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ..
+        /// </summary>
+        public static string fmtSplitter {
+            get {
+                return ResourceManager.GetString("fmtSplitter", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HiddenLinePath.
+        /// </summary>
+        public static string hiddenLinePath {
+            get {
+                return ResourceManager.GetString("hiddenLinePath", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to HiddenPath.
+        /// </summary>
+        public static string hiddenPath {
+            get {
+                return ResourceManager.GetString("hiddenPath", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to path.
+        /// </summary>
+        public static string importKeyCanvas {
+            get {
+                return ResourceManager.GetString("importKeyCanvas", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to ellipse.
+        /// </summary>
+        public static string importKeyEllipse {
+            get {
+                return ResourceManager.GetString("importKeyEllipse", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to rectangle.
+        /// </summary>
+        public static string importKeyImage {
+            get {
+                return ResourceManager.GetString("importKeyImage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to label.
+        /// </summary>
+        public static string importKeyLabel {
+            get {
+                return ResourceManager.GetString("importKeyLabel", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to polyline.
+        /// </summary>
+        public static string importKeyPolyGon {
+            get {
+                return ResourceManager.GetString("importKeyPolyGon", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to canvas.
+        /// </summary>
+        public static string importKeyPolyLine {
+            get {
+                return ResourceManager.GetString("importKeyPolyLine", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to polygon.
+        /// </summary>
+        public static string importKeyRectangle {
+            get {
+                return ResourceManager.GetString("importKeyRectangle", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to line.
+        /// </summary>
+        public static string importTypeLine {
+            get {
+                return ResourceManager.GetString("importTypeLine", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to embedded.
+        /// </summary>
+        public static string importTypePath {
+            get {
+                return ResourceManager.GetString("importTypePath", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to image.
+        /// </summary>
+        public static string importTypeUserControl {
+            get {
+                return ResourceManager.GetString("importTypeUserControl", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to _Graph.
+        /// </summary>
+        public static string lbl_graphic {
+            get {
+                return ResourceManager.GetString("lbl_graphic", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to xmlns:x.
+        /// </summary>
+        public static string licenseOwnerDefinition {
+            get {
+                return ResourceManager.GetString("licenseOwnerDefinition", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Symbol:.
+        /// </summary>
+        public static string modPrefixConstant {
+            get {
+                return ResourceManager.GetString("modPrefixConstant", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Me..
+        /// </summary>
+        public static string modPrefixCustomProperty {
+            get {
+                return ResourceManager.GetString("modPrefixCustomProperty", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Action cancelled.
+        /// </summary>
+        public static string msgActionCancelled {
+            get {
+                return ResourceManager.GetString("msgActionCancelled", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to {0} is a reserved name ({1}).
+        /// </summary>
+        public static string msgObjectNameIsReserved {
+            get {
+                return ResourceManager.GetString("msgObjectNameIsReserved", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to The symbol file is invalid.
+        /// </summary>
+        public static string msgSymbolFileIsInvalid {
+            get {
+                return ResourceManager.GetString("msgSymbolFileIsInvalid", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to $.
+        /// </summary>
+        public static string namePrefix {
+            get {
+                return ResourceManager.GetString("namePrefix", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to x.
+        /// </summary>
+        public static string nsInstanceOwnerKey {
+            get {
+                return ResourceManager.GetString("nsInstanceOwnerKey", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to d.
+        /// </summary>
+        public static string nsPrefixXmlSchemaDefault {
+            get {
+                return ResourceManager.GetString("nsPrefixXmlSchemaDefault", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to wpf.
+        /// </summary>
+        public static string nsPrefixXmlSchemaWPF {
+            get {
+                return ResourceManager.GetString("nsPrefixXmlSchemaWPF", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to http://schemas.microsoft.com/winfx/2006/xaml/presentation.
+        /// </summary>
+        public static string nsXmlSchemaWPF {
+            get {
+                return ResourceManager.GetString("nsXmlSchemaWPF", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to /Resources/Resource/*.
+        /// </summary>
+        public static string trailXpthToGraphicsItem {
+            get {
+                return ResourceManager.GetString("trailXpthToGraphicsItem", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to  | /x:Resources/x:Resource/*.
+        /// </summary>
+        public static string trialAdditionalForDefaultNamespaceIsOwned {
+            get {
+                return ResourceManager.GetString("trialAdditionalForDefaultNamespaceIsOwned", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to /d:Resources/d:Resource/*.
+        /// </summary>
+        public static string trialXpthToGraphicItemWithDefaultNamespace {
+            get {
+                return ResourceManager.GetString("trialXpthToGraphicItemWithDefaultNamespace", resourceCulture);
+            }
+        }
     }
 }
