@@ -350,7 +350,7 @@ namespace ArchestrA.Configuration.Internal
         /// <summary>
         /// Creates a symbol or an object (CREATE from a category or a template, DERIVE a template from a
         /// template). A name ending in "." asks for a unique name: the repository appends a number.
-        /// Unless the attributes carry "CheckForExistence", an existing name answers RESULT_ALREADY_EXISTS.
+        /// Any other name that exists answers RESULT_ALREADY_EXISTS.
         /// </summary>
         public int EditCategoryObject(string folderName, string tagname, string category, EACTION action, MxValueClass attributes, out string output)
         {

@@ -592,8 +592,9 @@ namespace melretro.ArchestrAPlugIn
                         ErrorReporter.Log(String.Format(EncodedStrings.DecodeString(144680461), ex.Message));
                     }
                     // The package manager is a COM object. Its reference is released explicitly
-                    // rather than left to the finalizer.
-                    Marshal.ReleaseComObject(ssDb);
+                    // rather than left to the finalizer (where it is one: the stand-in is managed).
+                    if (Marshal.IsComObject(ssDb))
+                        Marshal.ReleaseComObject(ssDb);
                     ssDb = null;
 
 

@@ -449,7 +449,8 @@ namespace melretro.ArchestrAPlugIn.Localization {
                 return ResourceManager.GetString("msgSavingObject", resourceCulture);
             }
         }
-            /// <summary>
+        
+        /// <summary>
         ///   Looks up a localized string similar to xmlns.
         /// </summary>
         public static string attrXmlns {

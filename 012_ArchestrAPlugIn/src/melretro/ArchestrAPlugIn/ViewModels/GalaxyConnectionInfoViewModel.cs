@@ -149,7 +149,8 @@ namespace melretro.ArchestrAPlugIn.ViewModels
       }
 
       // Clean up
-      Marshal.ReleaseComObject(packageManager);
+      if (Marshal.IsComObject(packageManager))
+        Marshal.ReleaseComObject(packageManager);
       packageManager = null;
 
       return galaxies;
