@@ -6,9 +6,9 @@ using ElleLix.Diagnostics;
 namespace melretro.ArchestrAPlugIn
 {
     /// <summary>
-    /// The plug-in's log of repository problems: Log writes a trace line, AddError and Report keep
-    /// the message and write it as an error. Messages naming an exception type added to the filter
-    /// (repository data exceptions) are left out.
+    /// The plug-in's log of repository problems: Log writes a trace line, AddError keeps the
+    /// message and writes it as an error, Report also shows it. Messages naming an exception type
+    /// added to the filter (repository data exceptions) are left out.
     /// </summary>
     public static class ErrorReporter
     {
@@ -48,6 +48,7 @@ namespace melretro.ArchestrAPlugIn
         public static void Report(string message)
         {
             AddError(message);
+            System.Windows.Forms.MessageBox.Show(message);
         }
     }
 }
