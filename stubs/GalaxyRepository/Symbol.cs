@@ -162,17 +162,16 @@ namespace ElleLix.Visualization.GraphicLibrary
             return group;
         }
 
-        /// <summary>Copies the elements of another container (a group) into this one.</summary>
+        /// <summary>Moves an element (a group: its elements) out of the group it is in, to the top of the symbol.</summary>
         public void AddElementsFromOtherContainer(aaGraphicElement other, string name)
         {
-            if (other is aaGraphicContainer c)
-                foreach (var e in c.ToList())
-                {
-                    c.RemoveGraphicElement(e);
-                    e.ParentContainer = this;
-                    m_Elements.Add(e);
-                }
+            var moved = other is aaGroup g ? g.ToList() : new List<aaGraphicElement> { other };
             RemoveGraphicElement(other);
+            foreach (var e in moved)
+            {
+                e.ParentContainer = this;
+                m_Elements.Add(e);
+            }
         }
 
         public void GetEmbeddedVisualElements(ArrayList elements)
