@@ -84,6 +84,7 @@ namespace ElleLix.Tests.Chart
             Command legend = chart.UI.Commands.FindCommand(ChartCommandType.ToggleLegend);
             Assert.True(legend.Execute(null, ""));
             Assert.False(chart.Legends[0].Enabled);
+            chart.Dispose();
         }
 
         [Fact]
