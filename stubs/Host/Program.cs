@@ -17,7 +17,7 @@ namespace Host
             AppDomain.CurrentDomain.AssemblyResolve += ResolveBySimpleName;
             if (args.Length == 0)
             {
-                Console.Error.WriteLine("usage: Host <control|editor|engine|client> ...");
+                Console.Error.WriteLine("usage: Host <control|editor|engine|client|script> ...");
                 return 2;
             }
             string name = "Host." + CultureInfo.InvariantCulture.TextInfo.ToTitleCase(args[0].ToLowerInvariant()) + "Mode";
