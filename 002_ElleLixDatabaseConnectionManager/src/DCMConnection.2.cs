@@ -15,6 +15,11 @@ namespace ElleLix.Database.ConnectionManager
         Disconnected = 1,
         Connecting = 2,
         Connected = 3,
+        // names used by the SQL data object (042) and the SQL grid (040)
+        Idle = Created,
+        InProgress = Connecting,
+        dcmCONSTATUSSUCCESS = Connected,
+        dcmCONSTATUSFAILED = Disconnected,
     }
 
     public enum DCMProviderType
@@ -22,6 +27,8 @@ namespace ElleLix.Database.ConnectionManager
         SqlClient = 0,
         OracleClient = 1,
         Oledb = 2,
+        SqlServer_MSDASQL = SqlClient,
+        dcmMSSQL = SqlClient,
     }
 
     public delegate void OnCommandExecuteCompletedDelegate(DCMCommandExecuteCompletedEventArgs args);
@@ -33,6 +40,13 @@ namespace ElleLix.Database.ConnectionManager
         Aborted = 3,
         Queued = 4,
         Executing = 5,
+        Success_With_Info = 6,
+        Completed = Success,
+        Error = Failed,
+        Canceled = Aborted,
+        Pending = Queued,
+        Querying = Executing,
+        dcmCMDSUCCESS = Success,
     }
 
     /// <summary>
@@ -43,6 +57,8 @@ namespace ElleLix.Database.ConnectionManager
         StoredProcedure = 0,
         TableDirect = 1,
         Text = 2,
+        SQLStatement = Text,
+        dcmTSQLCommand = Text,
     }
 
     public enum DCMExecuteType
@@ -50,6 +66,12 @@ namespace ElleLix.Database.ConnectionManager
         NonQuery = 0,
         Query = 1,
         DataSetUpdate = 2,
+        // a transaction runs its Update commands as non-queries
+        Update = NonQuery,
+        Asynchronous = Query,
+        Synchronous = Query,
+        dcmExecute = Query,
+        dcmExecuteParams = DataSetUpdate,
     }
 
     /// <summary>
@@ -79,6 +101,7 @@ namespace ElleLix.Database.ConnectionManager
         Aborted = 3,
         Queued = 4,
         Executing = 5,
+        dcmTRANSTATUSCOMMITTED = Success,
     }
 
     public delegate void DCMTransactionExecuteCompletedEventHandler(object sender, DCMTransactionExecuteCompletedEventArgs e);

@@ -1130,7 +1130,15 @@ namespace ElleLix.Database.ConnectionManager
                }
                Logger.LogTrace(String.Format("ImpersonateFR..."));
                IntPtr hTokenDuplicate = IntPtr.Zero;
-               hTokenDuplicate = ImpersonateFR(m_ImpersonateUserName, m_ImpersonatePassword, m_ImpersonateDomainName, m_ImpersonateToken);               
+               try
+               {
+                  hTokenDuplicate = ImpersonateFR(m_ImpersonateUserName, m_ImpersonatePassword, m_ImpersonateDomainName, m_ImpersonateToken);
+               }
+               catch (DllNotFoundException ex)
+               {
+                  // LogonUser lives in ADVAPI32.dll, which only Windows has: no token, so the open fails.
+                  Logger.LogWarning(String.Format("Unable to impersonate user '{0}\\{1}': {2}", m_ImpersonateDomainName, m_ImpersonateUserName, ex.Message));
+               }
                Logger.LogTrace(String.Format("ImpersonateFR Done."));
                // m_bDoLogon is cleared only after a usable token is obtained. After a failed logon
                // the flag stays set, so the next open tries again.

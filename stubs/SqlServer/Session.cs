@@ -216,7 +216,7 @@ namespace SqlServer
                     else if (u != null && Starters.Contains(u))
                     {
                         bool cont =
-                            (u == "SELECT" && (first == "INSERT" || first == "CREATE" || first == "ALTER" || first == "DECLARE"
+                            (u == "SELECT" && (first == "INSERT" || first == "WITH" || first == "CREATE" || first == "ALTER" || first == "DECLARE"
                                 || prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS") || prev.Is("FOR")))
                             || (u == "SET" && (first == "UPDATE" || prev.Is("DELETE") || prev.Is("UPDATE")))
                             || ((u == "DELETE" || u == "UPDATE") && prev.Is("ON"))
