@@ -43,10 +43,21 @@ namespace SqlServer
 
         public string Database { get; private set; }
 
+        readonly string m_loginDatabase;
+
         public Session(string folder, string database)
         {
             m_folder = folder;
             Open(database);
+            m_loginDatabase = Database;
+        }
+
+        /// <summary>Back to the state of a new login: its database, no open transaction, counts on.</summary>
+        public void Reset()
+        {
+            if (m_conn.AutoCommitOff()) RunRaw("ROLLBACK");
+            if (!string.Equals(Database, m_loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(m_loginDatabase);
+            m_noCount = false;
         }
 
         public string PathOf(string database)

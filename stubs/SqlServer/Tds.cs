@@ -116,6 +116,8 @@ namespace SqlServer
                 byte[] msg;
                 while (ReadMessage(out type, out msg))
                 {
+                    // a pooled connection handed to a new user asks for a reset first
+                    if ((m_status & 0x18) != 0 && m_session != null) m_session.Reset();
                     switch (type)
                     {
                         case 18: Send(PreLoginResponse()); break;
@@ -147,6 +149,8 @@ namespace SqlServer
             }
         }
 
+        byte m_status;
+
         bool ReadMessage(out byte type, out byte[] payload)
         {
             var ms = new MemoryStream();
@@ -156,6 +160,7 @@ namespace SqlServer
             while (true)
             {
                 if (!ReadExact(header, 8)) return false;
+                if (ms.Length == 0) m_status = header[1];
                 type = header[0];
                 int len = (header[2] << 8) | header[3];
                 byte[] body = new byte[len - 8];

@@ -1,0 +1,82 @@
+using System.Data;
+using System.Threading;
+using System.Threading.Tasks;
+using ElleLix.HistClient.Database;
+using Xunit;
+
+namespace ElleLix.Tests.SqlDataProvider
+{
+    [Collection("DCM")]
+    public class SqlDataProviderTests
+    {
+        private readonly SqlServerFixture m_sql;
+
+        public SqlDataProviderTests(SqlServerFixture sql)
+        {
+            m_sql = sql;
+        }
+
+        private aaSQLDataProvider Provider(string database)
+        {
+            return new aaSQLDataProvider
+            {
+                ServerName = m_sql.Server,
+                DBName = database,
+                IntegratedSecurity = false,
+                UserName = "sa",
+                Password = "sa",
+                LoginTimeout = 10,
+                QueryTimeout = 30,
+            };
+        }
+
+        [Fact]
+        public void GetSQLDataSetReturnsTheRows()
+        {
+            m_sql.Exec("sqlprov", "CREATE TABLE Alarms(id int, tag nvarchar(50)); INSERT INTO Alarms VALUES (1, 'T1'); INSERT INTO Alarms VALUES (2, 'T2'); INSERT INTO Alarms VALUES (3, 'T3')");
+            using (aaSQLDataProvider provider = Provider("sqlprov"))
+            {
+                DataSet ds = provider.GetSQLDataSet("SELECT TOP 2 tag FROM Alarms ORDER BY id DESC");
+                Assert.Equal(new object[] { "T3", "T2" }, new[] { ds.Tables[0].Rows[0][0], ds.Tables[0].Rows[1][0] });
+                Assert.Equal(2, ds.Tables[0].Rows.Count);
+            }
+        }
+
+        [Fact]
+        public async Task GetSQLDataSetAsyncRaisesCompleted()
+        {
+            m_sql.Exec("sqlprovasync", "CREATE TABLE T(v int); INSERT INTO T VALUES (42)");
+            using (aaSQLDataProvider provider = Provider("sqlprovasync"))
+            {
+                var done = new ManualResetEventSlim();
+                DataSet result = null;
+                provider.GetSQLDataSetCompleted += (s, e) => { result = e.DataSet; done.Set(); };
+                provider.GetSQLDataSetAsync("SELECT v FROM T");
+                Assert.True(await Task.Run(() => done.Wait(20000)));
+                Assert.Equal(42, result.Tables[0].Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void TestConnectionFindsOnlyAnExistingDatabase()
+        {
+            m_sql.Exec("sqlprovtest", "CREATE TABLE T(v int)");
+            using (aaSQLDataProvider provider = Provider("sqlprovtest"))
+            {
+                Assert.True(provider.TestConnection());
+                // the pooled connection went to master for the test and comes back reset
+                Assert.NotNull(provider.GetSQLDataSet("SELECT v FROM T"));
+            }
+            using (aaSQLDataProvider provider = Provider("nosuchdb"))
+                Assert.False(provider.TestConnection());
+        }
+
+        [Fact]
+        public void AFailingQueryGivesNoDataSet()
+        {
+            m_sql.Exec("sqlproverr", "CREATE TABLE T(v int)");
+            using (aaSQLDataProvider provider = Provider("sqlproverr"))
+                Assert.Null(provider.GetSQLDataSet("SELECT v FROM Missing"));
+        }
+    }
+}
