@@ -67,10 +67,11 @@ namespace SqlServer
             Exec(s.Connection, "ATTACH DATABASE @p0 AS \"" + database.Replace("\"", "\"\"") + "\"", path);
         }
 
-        /// <summary>Creates each database that has a seed script (seed/NAME.sql beside the program) and no file yet.</summary>
+        /// <summary>Creates each database that has a seed script (seed/NAME.sql beside the program, or beside a test run) and no file yet.</summary>
         public static void Seed(string folder)
         {
             string seeds = Path.Combine(Path.GetDirectoryName(typeof(Catalog).Assembly.Location), "seed");
+            if (!Directory.Exists(seeds)) seeds = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed");
             if (!Directory.Exists(seeds)) return;
             foreach (string script in Directory.GetFiles(seeds, "*.sql"))
             {

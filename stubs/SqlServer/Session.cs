@@ -126,6 +126,7 @@ namespace SqlServer
         /// <summary>Runs a batch; each statement's outcome goes to emit as it completes.</summary>
         public void Execute(string sql, Dictionary<string, object> vars, Action<Outcome> emit)
         {
+            if (HistoryTsql.Run(this, sql, vars, emit)) return;
             m_vars = vars ?? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             if (m_vars.Comparer != StringComparer.OrdinalIgnoreCase)
                 m_vars = new Dictionary<string, object>(m_vars, StringComparer.OrdinalIgnoreCase);

@@ -1,7 +1,11 @@
+using System;
+using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using ElleLix.HistClient.Database;
+using ElleLix.HistClient.Util;
 using Xunit;
 
 namespace ElleLix.Tests.SqlDataProvider
@@ -77,6 +81,26 @@ namespace ElleLix.Tests.SqlDataProvider
             m_sql.Exec("sqlproverr", "CREATE TABLE T(v int)");
             using (aaSQLDataProvider provider = Provider("sqlproverr"))
                 Assert.Null(provider.GetSQLDataSet("SELECT v FROM Missing"));
+        }
+
+        [Fact]
+        public void GetHistorianReturnsTheTagsValuesInTheRange()
+        {
+            m_sql.Exec("Runtime", "INSERT INTO Tag (TagName, TagType) VALUES ('Prov.Level', 1);" +
+                "INSERT INTO History (DateTime, TagName, Value, vValue, Quality, QualityDetail, OPCQuality) VALUES " +
+                "('20260308 10:00:00', 'Prov.Level', 1.5, 1.5, 0, 192, 192), ('20260308 11:00:00', 'Prov.Level', 2.5, 2.5, 0, 192, 192), " +
+                "('20260309 11:00:00', 'Prov.Level', 9, 9, 0, 192, 192)");
+            var options = new aaRetrievalOptions(aaRetrievalSource.RuntimeHistoryOnly, aaRetrievalMode.Delta, 0, 100, 0,
+                aaInterpolationType.ServerDefault, 0, 0, aaRetrievalVersion.Latest, aaTimeStampRules.ServerDefault,
+                aaQualityRules.ServerDefault, aaStateCalculation.Average, "", 0, 0, 1000);
+            DateTime start = new DateTime(2026, 3, 8).AddMinutes(-TimeZoneInfo.Local.GetUtcOffset(new DateTime(2026, 3, 8)).TotalMinutes);
+            var tags = new ArrayList { new aaTag("Prov.Level", null) { TypeAsTagType = aaTagType.Analog } };
+            using (aaSQLDataProvider provider = Provider("Runtime"))
+            {
+                DataSet ds = provider.GetHistorian(tags, options, start, start.AddDays(1));
+                Assert.Equal(new[] { 1.5, 2.5 }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["aaDV"])).ToArray());
+                Assert.All(ds.Tables[0].Rows.Cast<DataRow>(), r => Assert.Equal("Prov.Level", r["aaN"]));
+            }
         }
     }
 }
