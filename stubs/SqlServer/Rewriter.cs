@@ -48,6 +48,12 @@ namespace SqlServer
                     }
                     continue;
                 }
+                // T-SQL joins strings with +: next to a string literal it becomes SQLite's ||
+                if (k.IsSym("+") && ((i > 0 && t[i - 1].Kind == Tok.String) || (i + 1 < t.Count && t[i + 1].Kind == Tok.String)))
+                {
+                    t[i] = Sym("||");
+                    continue;
+                }
                 if (k.Kind == Tok.Word && k.Text.StartsWith("@")) { usedVars.Add(k.Text); continue; }
                 if (k.Kind == Tok.Word && k.Text.StartsWith("#")) { t[i] = new Token(Tok.Quoted, k.Text); continue; }
                 if (create)
@@ -58,6 +64,7 @@ namespace SqlServer
                         continue;
                     }
                     if (u == "CLUSTERED" || u == "NONCLUSTERED") { t.RemoveAt(i--); continue; }
+                    if (k.IsSym(",") && i + 1 < t.Count && t[i + 1].IsSym(")")) { t.RemoveAt(i--); continue; }
                     if (u == "ON" && i + 1 < t.Count && (t[i + 1].Is("PRIMARY") || (t[i + 1].Kind == Tok.Quoted && t[i + 1].Text.Equals("PRIMARY", StringComparison.OrdinalIgnoreCase)))
                         && !(i + 2 < t.Count && t[i + 2].Is("KEY")))
                     {
@@ -95,6 +102,21 @@ namespace SqlServer
                     switch (u)
                     {
                         case "ISNULL": t[i] = W("IFNULL"); break;
+                        case "CHARINDEX":
+                            {
+                                var args = SplitArgs(t, i + 1, close);
+                                if (args.Count == 2)
+                                {
+                                    var repl = new List<Token> { W("instr"), Sym("(") };
+                                    repl.AddRange(args[1]);
+                                    repl.Add(Sym(","));
+                                    repl.AddRange(args[0]);
+                                    repl.Add(Sym(")"));
+                                    t.RemoveRange(i, close - i + 1);
+                                    t.InsertRange(i, repl);
+                                }
+                                break;
+                            }
                         case "LEN": t[i] = W("LENGTH"); break;
                         case "SCOPE_IDENTITY": t[i] = W("last_insert_rowid"); break;
                         case "GETDATE":
@@ -210,7 +232,14 @@ namespace SqlServer
                         else break;
                     }
                     List<Token> repl = null;
-                    if (parts.Count == 3)
+                    if (parts.Count == 3 && Qualified(parts[0], parts[1]) != null && parts[0].Length > 0 && parts[1].Length > 0)
+                    {
+                        // schema.object.column
+                        repl = Qualified(parts[0], parts[1]);
+                        repl.Add(Sym("."));
+                        repl.Add(new Token(Tok.Quoted, parts[2]));
+                    }
+                    else if (parts.Count == 3)
                     {
                         string obj = parts[2];
                         if (string.Equals(parts[0], "master", StringComparison.OrdinalIgnoreCase) && Catalog.IsMasterView(obj)) repl = new List<Token> { W(obj) };

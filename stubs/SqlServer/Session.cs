@@ -282,6 +282,9 @@ namespace SqlServer
                 case "EXECUTE":
                     Exec(t);
                     return;
+                case "ALTER":
+                    if (AlterConstraint(t)) return;
+                    break;
                 case "CREATE":
                 case "DROP":
                     if (t.Count > 2 && t[1].Is("DATABASE")) { CreateOrDropDatabase(s.First == "CREATE", t[2].Text); return; }
@@ -309,6 +312,43 @@ namespace SqlServer
                     }
             }
             Query(t);
+        }
+
+        /// <summary>
+        /// ALTER TABLE child [WITH CHECK] ADD CONSTRAINT name FOREIGN KEY (col) REFERENCES parent (col) [ON DELETE CASCADE]
+        /// and ALTER TABLE t [NO]CHECK CONSTRAINT name: SQLite adds no constraints to a table after it is
+        /// created, so a cascading delete becomes a trigger on the parent and the rest is accepted as is.
+        /// </summary>
+        bool AlterConstraint(List<Token> t)
+        {
+            int add = t.FindIndex(x => x.Is("ADD"));
+            int fk = t.FindIndex(x => x.Is("FOREIGN"));
+            if (t.Any(x => x.Is("CONSTRAINT")) && (t.FindIndex(x => x.Is("CHECK") || x.Is("NOCHECK")) is int c && c > 0 && c + 1 < t.Count && t[c + 1].Is("CONSTRAINT")))
+                return true;
+            if (add < 0 || fk < 0) return false;
+            int refs = t.FindIndex(x => x.Is("REFERENCES"));
+            if (refs < 0) return false;
+            bool cascade = t.Select((x, i) => i + 2 < t.Count && x.Is("ON") && t[i + 1].Is("DELETE") && t[i + 2].Is("CASCADE")).Any(b => b);
+            if (!cascade) return true;
+            Func<int, List<Token>> name = at =>
+            {
+                var n = new List<Token>();
+                for (int i = at; i < t.Count && (t[i].Kind == Tok.Word || t[i].Kind == Tok.Quoted || t[i].IsSym(".")) && !t[i].Is("WITH") && !t[i].Is("ADD"); i++) n.Add(t[i]);
+                return n;
+            };
+            Func<int, string> column = at =>
+            {
+                int open = t.FindIndex(at, x => x.IsSym("("));
+                return t[open + 1].Text;
+            };
+            var child = name(2);
+            int parentAt = refs + 1;
+            var parent = name(parentAt);
+            string childCol = column(fk), parentCol = column(refs);
+            string trigger = "fk_" + Lexer.Join(child, 0, child.Count).Replace("\"", "").Replace(".", "_") + "_" + childCol;
+            RunRaw("CREATE TRIGGER IF NOT EXISTS \"" + trigger + "\" AFTER DELETE ON " + Rewriter.Rewrite(this, parent, new HashSet<string>())
+                + " BEGIN DELETE FROM " + Rewriter.Rewrite(this, child, new HashSet<string>()) + " WHERE \"" + childCol + "\" = OLD.\"" + parentCol + "\"; END");
+            return true;
         }
 
         static Token W(string s) { return new Token(Tok.Word, s); }
