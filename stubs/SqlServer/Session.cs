@@ -2,6 +2,7 @@
 // statement on SQLite (Microsoft.Data.Sqlite), rewriting only what SQLite spells otherwise.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -40,8 +41,12 @@ namespace SqlServer
         Action<Outcome> m_emit;
         long m_lastRowCount;
         bool m_noCount;
+        bool m_browse;
 
         public string Database { get; private set; }
+
+        /// <summary>SQLSTANDIN_TRACE=1 prints each statement as SQLite runs it.</summary>
+        static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
 
         readonly string m_loginDatabase;
 
@@ -58,6 +63,7 @@ namespace SqlServer
             if (m_conn.AutoCommitOff()) RunRaw("ROLLBACK");
             if (!string.Equals(Database, m_loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(m_loginDatabase);
             m_noCount = false;
+            m_browse = false;
         }
 
         public string PathOf(string database)
@@ -274,6 +280,7 @@ namespace SqlServer
                         return;
                     }
                     if (t.Count > 2 && t[1].Is("NOCOUNT")) m_noCount = t[2].Is("ON");
+                    if (t.Count > 2 && t[1].Is("NO_BROWSETABLE")) m_browse = t[2].Is("ON");
                     return;
                 case "SELECT":
                     if (t.Count > 2 && t[1].Text.StartsWith("@") && t[2].IsSym("=")) { AssignSelect(t); return; }
@@ -515,6 +522,7 @@ namespace SqlServer
         {
             var used = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             string sql = Rewriter.Rewrite(this, t, used);
+            if (Trace) Console.Error.WriteLine("[sql] " + sql + " {" + string.Join(", ", used.Select(v => v + "=" + (m_vars.TryGetValue(v, out object o) ? o : "?"))) + "}");
             affected = -1;
             if (sql.IndexOf("databases", StringComparison.OrdinalIgnoreCase) >= 0) Catalog.RefreshDatabases(this);
             using (var cmd = m_conn.CreateCommand())
@@ -531,7 +539,12 @@ namespace SqlServer
                     using (var reader = cmd.ExecuteReader())
                     {
                         ResultSet rs = null;
-                        if (reader.FieldCount > 0) rs = Read(reader);
+                        if (reader.FieldCount > 0)
+                        {
+                            DataTable schema = m_browse ? reader.GetSchemaTable() : null;
+                            rs = Read(reader);
+                            if (schema != null) BrowseInfo(rs, schema);
+                        }
                         affected = reader.RecordsAffected;
                         return rs;
                     }
@@ -545,6 +558,34 @@ namespace SqlServer
         #endregion
 
         #region Result typing
+
+        /// <summary>
+        /// With NO_BROWSETABLE on (a client asking for key information, as a command builder does),
+        /// the base table, base column and key of each column go with the result.
+        /// </summary>
+        static void BrowseInfo(ResultSet rs, DataTable schema)
+        {
+            rs.Tables = new List<string>();
+            rs.ColumnTable = new List<byte>();
+            rs.ColumnStatus = new List<byte>();
+            rs.BaseColumns = new List<string>();
+            foreach (DataRow row in schema.Rows)
+            {
+                string table = row["BaseTableName"] as string;
+                string column = row["BaseColumnName"] as string;
+                int index = string.IsNullOrEmpty(table) ? -1 : rs.Tables.IndexOf(table);
+                if (!string.IsNullOrEmpty(table) && index < 0) { rs.Tables.Add(table); index = rs.Tables.Count - 1; }
+                byte status = 0;
+                if (index < 0) status |= 0x04;
+                if (row["IsKey"] is bool key && key) status |= 0x08;
+                if (!string.IsNullOrEmpty(column) && column != (string)row["ColumnName"]) status |= 0x20;
+                rs.ColumnTable.Add((byte)(index + 1));
+                rs.ColumnStatus.Add(status);
+                rs.BaseColumns.Add(column);
+                int ordinal = rs.ColumnStatus.Count - 1;
+                if (row["IsAutoIncrement"] is bool auto && auto && ordinal < rs.Columns.Count) rs.Columns[ordinal].Identity = true;
+            }
+        }
 
         static ResultSet Read(SqliteDataReader reader)
         {

@@ -18,6 +18,7 @@ namespace SqlServer
         public string Name;
         public ColType Type;
         public bool Max;
+        public bool Identity;
         public Column(string name, ColType type) { Name = name; Type = type; }
     }
 
@@ -26,6 +27,10 @@ namespace SqlServer
     {
         public List<Column> Columns = new List<Column>();
         public List<object[]> Rows = new List<object[]>();
+        // base tables and per-column table, status and base name, sent when a client asks for browse information
+        public List<string> Tables;
+        public List<byte> ColumnTable, ColumnStatus;
+        public List<string> BaseColumns;
     }
 
     /// <summary>An error to send to the client as an ERROR token.</summary>
@@ -311,6 +316,7 @@ namespace SqlServer
             if (r.Result != null)
             {
                 w.ColMetadata(r.Result.Columns);
+                if (r.Result.Tables != null) w.BrowseInfo(r.Result);
                 foreach (var row in r.Result.Rows) w.Row(r.Result.Columns, row);
                 w.Done(0x0011, 0xC1, r.Result.Rows.Count, doneToken == 0xFD ? (byte)0xFD : (byte)0xFF);
             }
@@ -654,10 +660,31 @@ namespace SqlServer
             foreach (var c in cols)
             {
                 Int(0);
-                UShort(0x0001 | 0x0008);
+                UShort((ushort)(0x0001 | 0x0008 | (c.Identity ? 0x0010 : 0)));
                 TypeInfo(c);
                 BVarChar(c.Name.Length > 128 ? c.Name.Substring(0, 128) : c.Name);
             }
+        }
+
+        /// <summary>TABNAME and COLINFO: the base tables and, per column, its table, key flag and base name.</summary>
+        public void BrowseInfo(ResultSet rs)
+        {
+            var names = new TdsWriter();
+            foreach (string t in rs.Tables) { names.Byte(1); names.USVarChar(t); }
+            Byte(0xA4);
+            UShort((ushort)names.Length);
+            Bytes(names.ToArray());
+            var info = new TdsWriter();
+            for (int i = 0; i < rs.ColumnStatus.Count; i++)
+            {
+                info.Byte((byte)(i + 1));
+                info.Byte(rs.ColumnTable[i]);
+                info.Byte(rs.ColumnStatus[i]);
+                if ((rs.ColumnStatus[i] & 0x20) != 0) info.BVarChar(rs.BaseColumns[i]);
+            }
+            Byte(0xA5);
+            UShort((ushort)info.Length);
+            Bytes(info.ToArray());
         }
 
         public void Row(List<Column> cols, object[] row)

@@ -129,6 +129,28 @@ namespace ElleLix.Tests.Dcm
         }
 
         [Fact]
+        public void DataSetUpdateWritesTheChangedRows()
+        {
+            using (DCMConnection conn = Connect("dcmupdate", "CREATE TABLE T(id int IDENTITY(1,1) PRIMARY KEY, name nvarchar(20)); INSERT INTO T(name) VALUES ('a'); INSERT INTO T(name) VALUES ('b')"))
+            {
+                DCMCommand read = Command(conn, DCMExecuteType.Query, "SELECT id, name FROM T ORDER BY id");
+                read.Execute();
+                DataSet ds = read.CommandDataSet;
+                ds.Tables[0].Rows[0]["name"] = "A";
+                ds.Tables[0].Rows[1].Delete();
+                ds.Tables[0].Rows.Add(null, "c");
+
+                DCMCommand write = Command(conn, DCMExecuteType.DataSetUpdate, "SELECT id, name FROM T");
+                write.CommandDataSet = ds;
+                write.Execute();
+                Assert.Equal(DCMCommandStatus.Success, write.CommandStatus);
+
+                read.Execute();
+                Assert.Equal(new object[] { "A", "c" }, read.CommandDataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            }
+        }
+
+        [Fact]
         public void TransactionCommitsAllCommands()
         {
             using (DCMConnection conn = Connect("dcmtrans", "CREATE TABLE T(v int)"))
