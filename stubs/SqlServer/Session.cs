@@ -42,6 +42,7 @@ namespace SqlServer
         long m_lastRowCount;
         bool m_noCount;
         bool m_browse;
+        int m_rowLimit;
 
         public string Database { get; private set; }
 
@@ -64,6 +65,7 @@ namespace SqlServer
             if (!string.Equals(Database, m_loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(m_loginDatabase);
             m_noCount = false;
             m_browse = false;
+            m_rowLimit = 0;
         }
 
         public string PathOf(string database)
@@ -281,6 +283,7 @@ namespace SqlServer
                     }
                     if (t.Count > 2 && t[1].Is("NOCOUNT")) m_noCount = t[2].Is("ON");
                     if (t.Count > 2 && t[1].Is("NO_BROWSETABLE")) m_browse = t[2].Is("ON");
+                    if (t.Count > 2 && t[1].Is("ROWCOUNT")) m_rowLimit = Convert.ToInt32(Scalar(t.Skip(2).ToList()));
                     return;
                 case "SELECT":
                     if (t.Count > 2 && t[1].Text.StartsWith("@") && t[2].IsSym("=")) { AssignSelect(t); return; }
@@ -503,6 +506,8 @@ namespace SqlServer
             ResultSet rs = RunSql(t, out long affected);
             if (rs != null)
             {
+                // SET ROWCOUNT n stops a query after n rows
+                if (m_rowLimit > 0 && rs.Rows.Count > m_rowLimit) rs.Rows.RemoveRange(m_rowLimit, rs.Rows.Count - m_rowLimit);
                 m_lastRowCount = rs.Rows.Count;
                 m_emit(new Outcome { Result = rs });
             }
