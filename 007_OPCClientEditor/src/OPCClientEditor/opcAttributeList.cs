@@ -17,6 +17,8 @@ namespace OPCClientEditor
 			m_browseButton = browseButton;
             editControl = null;
             timer = new System.Timers.Timer();
+            // The elapsed handler hides a control: it runs on the list's thread.
+            timer.SynchronizingObject = this;
             timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Elapsed);
 		}
 
