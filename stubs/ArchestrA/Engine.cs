@@ -163,7 +163,7 @@ namespace ArchestrA.Engine
             {
                 return;
             }
-            string text = what + " #" + write.ResponseId + " " + write.Name + "=" + write.Text + ": " + status.Category;
+            string text = what + " #" + write.ResponseId + " " + write.Name + "=" + write.Text + ": " + (status.Category == MxStatusCategory.MxCategoryOk ? "MxCategoryOk" : status.Category.ToString());
             if (status.detail != 0)
             {
                 text += " " + status.detail + " (" + Primitive.GetStatusDescription(status.detail) + ")";

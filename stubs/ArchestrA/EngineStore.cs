@@ -221,6 +221,18 @@ namespace ArchestrA.Engine
                 case MxDataType.MxString:
                 case MxDataType.MxBigString:
                     r.PutString(source.GetString()); return r;
+                case MxDataType.MxTime:
+                    // A time written as a 64-bit count (FILETIME) is kept as that time.
+                    if (source.GetDataType() != MxDataType.MxElapsedTime)
+                    {
+                        return source.Clone();
+                    }
+                    VB_LARGE_INTEGER li = source.GetElapsedTime();
+                    VBFILETIME ft;
+                    ft.HighDateTime = li.HighPart;
+                    ft.LowDateTime = li.LowPart;
+                    r.PutTime(ref ft);
+                    return r;
                 default: return source.Clone();
             }
         }

@@ -117,12 +117,12 @@ namespace ElleLix.Core
             switch (type)
             {
                 case MxDataType.MxTime:
-                    return DateTime.FromFileTimeUtc((long)value).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
+                    return DateTime.FromFileTimeUtc((long)value).ToString("yyyy-MM-ddTHH:mm:ss.fffZ", CultureInfo.InvariantCulture);
                 case MxDataType.MxElapsedTime:
                     return TimeSpan.FromTicks((long)value).ToString();
                 case MxDataType.MxStatusType:
                     MxStatus st = (MxStatus)value;
-                    return st.Category + (st.detail != 0 ? "/" + st.detail : "");
+                    return (st.Category == MxStatusCategory.MxCategoryOk ? "MxCategoryOk" : st.Category.ToString()) + (st.detail != 0 ? "/" + st.detail : "");
                 case MxDataType.MxFloat:
                     return ((float)value).ToString("R", CultureInfo.InvariantCulture);
                 case MxDataType.MxDouble:
