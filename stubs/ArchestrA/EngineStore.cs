@@ -39,7 +39,8 @@ namespace ArchestrA.Engine
 
         public override string ToString()
         {
-            string text = Name + " = " + Value.GetString();
+            string value = System.Text.RegularExpressions.Regex.Replace(Value.GetString(), @"\s*\n\s*", " ");
+            string text = Name + " = " + (value.Length > 120 ? value.Substring(0, 117) + "..." : value);
             return Quality == EngineStore.QualityGood ? text : text + "  (quality " + Quality + ")";
         }
     }
