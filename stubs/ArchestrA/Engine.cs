@@ -9,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using ElleLix.Core;
+using ElleLix.Core.Values;
 
 namespace ArchestrA.Engine
 {

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using ElleLix.Core;
+using ElleLix.Core.Values;
 using ElleLix.MessageExchange;
 
 namespace ArchestrA.Engine

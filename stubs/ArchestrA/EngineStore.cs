@@ -20,6 +20,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using ElleLix.Core;
+using ElleLix.Core.Values;
 
 namespace ArchestrA.Engine
 {

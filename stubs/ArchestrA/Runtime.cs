@@ -6,7 +6,8 @@
 // The product's code names these types under two namespaces (ArchestrA.Core and ElleLix.Core)
 // and mixes them in one signature, which needs type identity: the types are defined once here,
 // in ElleLix.Core, and a project that writes "using ArchestrA.Core" adds
-// "global using ElleLix.Core;" (a <Using Include="ElleLix.Core" /> item) so both names reach them.
+// "global using ElleLix.Core;" (a <Using Include="ElleLix.Core" /> item) so both names reach them
+// (and ElleLix.Core.Values for MxValue: see RuntimeMxValue.cs).
 using System;
 
 namespace ArchestrA.Core
@@ -68,14 +69,7 @@ namespace ElleLix.Core
         public int responseId;
     }
 
-    public enum ESTARTUPCONTEXT
-    {
-        S_FRESH = 0,
-        aaSTARTUPCONTEXT_ONSCAN = 1,
-        DEPLOY = 2,
-        ENABLED = 3,
-        INITIAL_START = 4,
-    }
+    // ESTARTUPCONTEXT (the startup context) is defined in Script.cs.
 
     public struct StartupInfo
     {

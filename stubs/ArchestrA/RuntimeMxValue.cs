@@ -1,5 +1,8 @@
 // Stand-in for the platform SDK's attribute value (IMxValue, MxValue, MxValueClass): a tagged
 // variant holding one value of an MxDataType, or a one-dimensional array of such values.
+// MxValue and MxValueClass stand in ElleLix.Core.Values, not ElleLix.Core, so that they do not
+// clash with the script stand-in's ScriptNative.MxValue where both namespaces are imported
+// (stubs/Host/ScriptMode.cs); a runtime part adds <Using Include="ElleLix.Core.Values" />.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -36,6 +39,10 @@ namespace ElleLix.Core
         void PutElement(int index, IMxValue element);
     }
 
+}
+
+namespace ElleLix.Core.Values
+{
     public class MxValue : IMxValue
     {
         private MxDataType type = MxDataType.MxNoData;
