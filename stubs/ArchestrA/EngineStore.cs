@@ -266,16 +266,17 @@ namespace ArchestrA.Engine
             }
             int dot = reference.IndexOf('.');
             string obj = dot < 0 ? "" : reference.Substring(0, dot);
+            string attribute = reference.Substring(dot + 1);
             if (obj.Equals("me", StringComparison.OrdinalIgnoreCase))
             {
                 obj = context ?? Tagname;
-                reference = obj + reference.Substring(dot);
+                reference = obj + "." + attribute;
             }
             lock (Sync)
             {
                 if (obj.Equals(Tagname, StringComparison.OrdinalIgnoreCase))
                 {
-                    return Find(reference.Substring(dot + 1));
+                    return Find(attribute);
                 }
                 EngineAttribute a;
                 return references.TryGetValue(reference, out a) ? a : null;
