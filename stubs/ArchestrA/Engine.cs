@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using ElleLix.Core;
 using ElleLix.Core.Values;
 
@@ -84,15 +85,35 @@ namespace ArchestrA.Engine
         /// <summary>Initialize, Startup (fresh after deploy) and on scan.</summary>
         public void Start(ESTARTUPCONTEXT context = ESTARTUPCONTEXT.S_FRESH)
         {
-            Primitive.Initialize(Store.PrimitiveId, Site);
-            var info = new StartupInfo { startupContext = context };
-            Primitive.Startup(ref info);
-            Primitive.SetScanState(true);
+            Call(() =>
+            {
+                Primitive.Initialize(Store.PrimitiveId, Site);
+                var info = new StartupInfo { startupContext = context };
+                Primitive.Startup(ref info);
+                Primitive.SetScanState(true);
+            });
         }
 
         public void Scan()
         {
-            Primitive.Execute();
+            Call(Primitive.Execute);
+        }
+
+        /// <summary>Calls the primitive as the engine thread does: with no synchronization
+        /// context, so that what the object starts completes on pool threads, not on the caller's
+        /// context (a test runner's, a window's).</summary>
+        private static void Call(Action call)
+        {
+            SynchronizationContext caller = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                call();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(caller);
+            }
         }
 
         /// <summary>A client writes <paramref name="text"/> to this object's attribute <paramref name="name"/>:
@@ -121,7 +142,7 @@ namespace ArchestrA.Engine
                 var handle = new AttributeHandle { shPrimitiveId = a.Primitive, shAttributeId = a.Id, shPropertyId = PropertyValue };
                 var info = new SetInfo { callContext = context, responseId = write.ResponseId };
                 var status = new MxStatus { success = -1 };
-                Primitive.SetHandler(ref handle, ref info, value, ref status);
+                Call(() => Primitive.SetHandler(ref handle, ref info, value, ref status));
                 write.Status = status;
             }
             else
@@ -188,16 +209,19 @@ namespace ArchestrA.Engine
         /// their (managed) site there throws: the engine catches it as the primitive's failure.</summary>
         public void Stop()
         {
-            Primitive.SetScanState(false);
-            try
+            Call(() =>
             {
-                Primitive.Shutdown();
-            }
-            catch (ArgumentException ex)
-            {
-                Log?.WriteLine("Shutdown: " + ex.Message);
-            }
-            (Primitive as IDisposable)?.Dispose();
+                Primitive.SetScanState(false);
+                try
+                {
+                    Primitive.Shutdown();
+                }
+                catch (ArgumentException ex)
+                {
+                    Log?.WriteLine("Shutdown: " + ex.Message);
+                }
+                (Primitive as IDisposable)?.Dispose();
+            });
         }
     }
 }
