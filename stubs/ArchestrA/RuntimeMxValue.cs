@@ -27,12 +27,9 @@ namespace ElleLix.Core
         void PutTime(ref VBFILETIME value);
         VB_LARGE_INTEGER GetElapsedTime();
         void PutElapsedTime(ref VB_LARGE_INTEGER value);
-        MxDataType GetMxDataType();
         void PutMxDataType(MxDataType value);
         short GetMxDataQuality();
         void PutMxDataQuality(ref short value);
-        MxStatus GetMxStatus();
-        void PutMxStatus(ref MxStatus value);
         void GetDimensionCount(out short count);
         void GetDimensionSize(out int size);
         void GetElement(int index, IMxValue element);
