@@ -236,10 +236,10 @@ namespace SqlServer
                     else if (u != null && Starters.Contains(u))
                     {
                         bool cont =
-                            (u == "SELECT" && (first == "INSERT" || first == "WITH" || first == "CREATE" || first == "ALTER" || first == "DECLARE"
+                            (u == "SELECT" && ((first == "INSERT" && !s.T.Any(x => x.Is("VALUES"))) || first == "WITH" || first == "CREATE" || first == "ALTER" || first == "DECLARE"
                                 || prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS") || prev.Is("FOR")))
                             || (u == "SET" && (first == "UPDATE" || prev.Is("DELETE") || prev.Is("UPDATE")))
-                            || ((u == "DELETE" || u == "UPDATE") && prev.Is("ON"))
+                            || ((u == "DELETE" || u == "UPDATE") && prev.Is("ON") && first != "SET")
                             || (u == "IF" && (prev.Is("TABLE") || prev.Is("VIEW") || prev.Is("INDEX") || prev.Is("TRIGGER")))
                             || (u == "DROP" && first == "ALTER")
                             || ((u == "TRAN" || u == "TRANSACTION") && (first == "COMMIT" || first == "ROLLBACK"));
