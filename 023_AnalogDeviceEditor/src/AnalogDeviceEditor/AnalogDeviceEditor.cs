@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using ArchestraEditorFramework;
 namespace AnalogDeviceEditor
 {
-	[Guid("AEC03A56-5802-46af-8484-A7D3BC8F5CC9")]
-	[ProgId("Archestra.AnalogDevice.3")]
-	[ClassInterface(ClassInterfaceType.AutoDual)]
 	public partial class AnalogDeviceEditor : aaBaseEditorForm
 	{
 	#region Event Handlers
