@@ -146,6 +146,10 @@ namespace IaaEditorFormLib
             {
                 return composite;
             }
+            if (ReadUserDefined(attribute, prop, out object userDefined))
+            {
+                return userDefined;
+            }
             if (prop == "value" && attribute.EndsWith("_AliasReference", StringComparison.OrdinalIgnoreCase))
             {
                 string prefix = attribute.Substring(0, attribute.Length - "_AliasReference".Length);
@@ -199,7 +203,7 @@ namespace IaaEditorFormLib
             }
             if (string.Equals(attribute, "_command", StringComparison.OrdinalIgnoreCase))
             {
-                return Command(System.Convert.ToString(value, CultureInfo.InvariantCulture));
+                return UserDefinedCommand(System.Convert.ToString(value, CultureInfo.InvariantCulture));
             }
             if (m_Commands.TryGetValue(attribute, out XElement declared))
             {
