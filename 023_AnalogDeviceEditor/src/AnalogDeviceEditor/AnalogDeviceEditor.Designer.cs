@@ -45,7 +45,7 @@ namespace AnalogDeviceEditor
 			{
 				value.Text = text;
 			}
-			int w = value is CheckBox ? 280 : value is aaTextBoxMxReference ? 240 : 100;
+			int w = value is CheckBox ? 280 : value is aaTextBoxMxReference ? 240 : value is ComboBox ? 130 : 100;
 			Put(parent, value, valueX, y, w, 22);
 			Bind(value, attr);
 			int ix = valueX + w + 4;
