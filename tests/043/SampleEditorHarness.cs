@@ -19,11 +19,18 @@ namespace ElleLix.Tests.Editors
         private readonly Form m_Window;
 
         public SampleEditorHarness(aaBaseEditorForm editor, string objectSample, params string[] dictionarySamples)
+            : this(editor, objectSample, null, dictionarySamples)
+        {
+        }
+
+        /// <summary>As above, with the object file's text changed by <paramref name="edit"/> first.</summary>
+        public SampleEditorHarness(aaBaseEditorForm editor, string objectSample, Func<string, string> edit, params string[] dictionarySamples)
         {
             string folder = Path.Combine(Path.GetTempPath(), "editors-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             ObjectFile = Path.Combine(folder, "object.xml");
-            File.Copy(EditorHarness.SampleFile(objectSample), ObjectFile);
+            string xml = File.ReadAllText(EditorHarness.SampleFile(objectSample));
+            File.WriteAllText(ObjectFile, edit == null ? xml : edit(xml));
             foreach (string dictionary in dictionarySamples)
             {
                 File.Copy(EditorHarness.SampleFile(dictionary), Path.Combine(folder, dictionary));

@@ -243,6 +243,24 @@ namespace ElleLix.Tests.UserDefined
         }
 
         [Fact]
+        public void AReadOnlyObjectTakesNoChanges()
+        {
+            using (SampleEditorHarness h = new SampleEditorHarness(new _UserDefinedEditor(), "043-UserDefined_001.xml",
+                xml => xml.Replace("<object tagname=\"Tank_001\"", "<object readonly=\"true\" tagname=\"Tank_001\""),
+                "043-userdefined4.aadct.xml", "043-BaseEditor.aadct.xml"))
+            {
+                Select(Own(h), "Level");
+                Assert.False(h.Get<Button>("btnAddAnalog").Enabled);
+                Assert.False(h.Get<Button>("btnAddBool").Enabled);
+                Assert.False(h.Get<Button>("deleteAttrButton").Enabled);
+                Assert.False(h.Get<TextBox>("attrNameTextBox").Enabled);
+                Assert.False(h.Get<ComboBox>("typeComboBox").Enabled);
+                Assert.False(h.Get<CheckBox>("bufferedCheckBox").Enabled);
+                Assert.False(h.Get<Panel>("historyPanel").Enabled);
+            }
+        }
+
+        [Fact]
         public void SectionsCollapseAndOpen()
         {
             using (SampleEditorHarness h = Open())
