@@ -104,10 +104,14 @@ namespace Host
                     MessageBox.Show(window, error, title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             };
+            // Commands (add, delete, change type) go straight to the store without making the editor dirty.
+            EventHandler storeChanged = delegate { apply.Enabled = editor.Dirty || cas.Dirty; };
+            Application.Idle += storeChanged;
             close.Click += delegate { window.Close(); };
             window.Load += delegate { editor.Open(cas, readOnly); };
             window.FormClosed += delegate
             {
+                Application.Idle -= storeChanged;
                 editor.CloseEditor();
                 cas.Dispose();
             };
