@@ -5,7 +5,6 @@ namespace ElleLix.AlarmGrid.Entity.Configuration
 
 	using ElleLix.AlarmGrid;
 	using ElleLix.AlarmGrid.Common;
-  using ElleLix.AlarmGrid.AppShared;
 	using ElleLix.AlarmGrid.UI.Grid.Properties;
   using ElleLix.AlarmGrid.Common.Util;
 

@@ -7,6 +7,7 @@ using ElleLix.AlarmGrid.Common.Log;
 using System.Text.RegularExpressions;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Common.HotBackUp;
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 
 namespace ElleLix.AlarmGrid.Entity.Filter
 {

@@ -14,6 +14,7 @@ using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
 using ElleLix.AlarmGrid.UI.Grid;
 using SortOrder = ElleLix.AlarmGrid.UI.Grid.Properties.SortOrder;
+using SortColumn = ElleLix.AlarmGrid.UI.Grid.Properties.SortColumn;
 
 namespace ElleLix.AlarmGrid.UI.CommonControl
 {

@@ -11,20 +11,13 @@ using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.UI.Grid.GridManager;
 using ElleLix.AlarmGrid.UI.Shared.Context;
 using ElleLix.AlarmGrid.UI.Shared.Util;
-using ElleLix.AlarmGrid.UI.DataProvider;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
-using ElleLix.AlarmGrid.DataAccess;
 using ElleLix.AlarmGrid.UI.ConfigurationData;
 using ElleLix.AlarmGrid.Entity.Configuration;
-using ElleLix.AlarmGrid.Entity.RuntimeData;
-using OldColumn = ElleLix.AlarmGrid.Common.ColumnManager.Column;
 using ElleLix.AlarmGrid.UI.PropertyControl;
 using ElleLix.AlarmGrid.Common.Log;
-using ElleLix.AlarmGrid.UI.Grid.Helper;
-using Expression=ElleLix.Visualization.GraphicLibraryPublic.Expression;
 
 
-using ElleLix.AlarmGrid.Common.Permission;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Common;
 

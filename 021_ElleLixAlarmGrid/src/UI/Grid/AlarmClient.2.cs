@@ -7,15 +7,12 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.FormattedLinkLabel;
-using Infragistics.Shared.Serialization;
 
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.Common.Log;
 using ElleLix.AlarmGrid.Common.Util;
-using ElleLix.AlarmGrid.DataService;
 using ElleLix.AlarmGrid.Entity.Alarm;
 using ElleLix.AlarmGrid.Entity.Configuration;
 using ElleLix.AlarmGrid.Entity.Filter;
@@ -24,18 +21,9 @@ using ElleLix.AlarmGrid.UI.Grid.GridManager;
 using ElleLix.AlarmGrid.UI.Grid.Methods;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
 using ElleLix.AlarmGrid.UI.Shared.Util;
-using ElleLix.AlarmGrid.UI.Dialog;
 using Log = ElleLix.AlarmGrid.Common.Log.Logger;
-using ElleLix.AlarmGrid.Entity.Configuration.AlarmHistoryConfigure;
-using ElleLix.AlarmGrid.UI.History.Chart;
-using ElleLix.AlarmGrid.UI.History;
-using ElleLix.AlarmGrid.UI.History.Grid;
-using ElleLix.AlarmGrid.UI.Shared.Dialog;
-using ElleLix.AlarmGrid.Entity.Log;
 using System.Diagnostics;
 
-using ElleLix.AlarmGrid.UI.Ultilities;
-using ElleLix.AlarmGrid.UI.Designer.Dialog;
 namespace ElleLix.AlarmGrid.UI.Grid
 {
     /// <summary>

@@ -9,17 +9,12 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using ElleLix.AlarmGrid.Entity;
 using ElleLix.AlarmGrid.Entity.Configuration;
-using ElleLix.AlarmGrid.Entity.Manager;
 using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.Common.Util;
-using ElleLix.AlarmGrid.Component;
-using ElleLix.AlarmGrid.Component.Grid;
 using ElleLix.AlarmGrid.UI.Grid.Methods;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
-using ElleLix.AlarmGrid.UI.Shared.ResourceAccess;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using Infragistics.Win.UltraWinGrid;
@@ -27,6 +22,7 @@ using TimeRangePicker = ElleLix.AlarmGrid.UI.Grid.Properties.TimeRangePicker;
 using TimeRangePicker1 = ElleLix.AlarmGrid.UI.Grid.Properties.TimeRangePicker1;
 using ContextMenu = ElleLix.AlarmGrid.UI.Grid.Properties.ContextMenu;
 using SortOrder = ElleLix.AlarmGrid.UI.Grid.Properties.SortOrder;
+using SortColumn = ElleLix.AlarmGrid.UI.Grid.Properties.SortColumn;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {

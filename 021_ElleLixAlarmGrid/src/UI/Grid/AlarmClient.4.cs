@@ -12,13 +12,10 @@ namespace ElleLix.AlarmGrid.UI.Grid
     using Infragistics.Win.UltraWinGrid;
 
     using ElleLix.AlarmGrid.Common.Constants;
-    using ElleLix.AlarmGrid.Common.File;
     using ElleLix.AlarmGrid.Common.Util;
     using ElleLix.AlarmGrid.UI.Grid.GridManager;
     using ElleLix.AlarmGrid.UI.PopupWindow;
     using ElleLix.AlarmGrid.UI.PropertyControl;
-    using ElleLix.AlarmGrid.UI.Query;
-    using ElleLix.AlarmGrid.UI.Shared;
     using ElleLix.AlarmGrid.UI.Shared.Util;
     using ElleLix.Visualization.GraphicLibraryPublic;
     using ElleLix.AlarmGrid.Entity.Configuration;

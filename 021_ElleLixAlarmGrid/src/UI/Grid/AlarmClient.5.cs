@@ -1,22 +1,18 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinGrid;
 using ASB = ArchestrA.Security;
 using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.Common.Log;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Entity.Configuration;
-using ElleLix.AlarmGrid.UI.DataProvider;
 using ElleLix.AlarmGrid.UI.Grid.GridManager;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
 using ElleLix.AlarmGrid.UI.PropertyControl;
 using ElleLix.AlarmGrid.UI.Shared.Context;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.Visualization.GraphicLibraryPublic;
-using Expression=ElleLix.Visualization.GraphicLibraryPublic.Expression;
-using OldColumn = ElleLix.AlarmGrid.Common.ColumnManager.Column;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {

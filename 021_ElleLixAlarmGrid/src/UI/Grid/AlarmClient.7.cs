@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using ElleLix.HistClient.Database;
-using Microsoft.Win32;
 
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.Entity.Filter;
@@ -12,7 +11,6 @@ using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.AlarmGrid.UI.Shared.Context;
 using ElleLix.AlarmGrid.UI.Grid.GridManager;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
-using ElleLix.AlarmGrid.UI.Properties;
 using ElleLix.AlarmGrid.UI.PropertyControl;
 
 using ElleLix.HistClient.UI;
@@ -27,8 +25,6 @@ using Infragistics.Win.UltraWinGrid;
 
 using AlarmMgrDataProviderCOM;
 
-using ElleLix.AlarmGrid.UI.Grid.Properties.PropertyGrid.TimeRange;
-using ElleLix.AlarmGrid.UI.Grid.Controls;
 using Infragistics.Win;
 
 namespace ElleLix.AlarmGrid.UI.Grid

@@ -6,31 +6,17 @@ using System.Data;
 using System.Diagnostics;
 
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.Misc;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinTabControl;
-using Infragistics.Win.UltraWinEditors;
 using AlarmMgrDataProviderCOM;
-using ElleLix.Visualization.GraphicInterfaces;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.Common;
-using ElleLix.AlarmGrid.Logic;
 using ElleLix.AlarmGrid.Logic.AlarmManager;
-using ElleLix.AlarmGrid.Logic.ConfigurationManager;
 using ElleLix.AlarmGrid.Common.Util;
-using ArchestrA.ACE;
 using ElleLix.AlarmGrid.UI.Shared.Util;
-using ElleLix.AlarmGrid.Entity;
 using ElleLix.AlarmGrid.Entity.Alarm;
 using System.Resources;
-using ElleLix.AlarmGrid.UI.Resources;
 using System.Text.RegularExpressions;
-using ElleLix.AlarmGrid.Reference;
-using ElleLix.AlarmGrid.Entity.Reference;
-using ElleLix.HistClient.TimeRangePicker;
-using ElleLix.AlarmGrid.UI.Interface;
-using Infragistics.Win.UltraWinTree;
-using aaDateUtil;
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {
@@ -49,10 +35,10 @@ namespace ElleLix.AlarmGrid.UI.Grid
             // the same lock, cannot run while rows are being added or removed here.
             lock (m_runtimetable)
             {
-                Alarm.Alarm createdAlarm = null;
+                Entity.Alarm.Alarm createdAlarm = null;
                 // changedAlarmList is filled below but never read in this method.
-                List<Alarm.Alarm> changedAlarmList = new List<Alarm.Alarm>(); ;
-                Alarm.Alarm changedAlarm;
+                List<Entity.Alarm.Alarm> changedAlarmList = new List<Entity.Alarm.Alarm>(); ;
+                Entity.Alarm.Alarm changedAlarm;
                 DataTable newAlarmsTable = null;
                 try
                 {
@@ -75,7 +61,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                     if (AlarmStatusManager.IsFrozen())
                     {
                         //change the alarm in the visible buffer
-                        List<Alarm.Alarm> visiblebuffer = (List<Alarm.Alarm>)UIContext.GetParameter(Constants.ContextKey.VisibleAlarm.ToString());
+                        List<Entity.Alarm.Alarm> visiblebuffer = (List<Entity.Alarm.Alarm>)UIContext.GetParameter(Constants.ContextKey.VisibleAlarm.ToString());
                         foreach (AlarmRecord ar in alarmrecs)
                         {
                             changedAlarm = GetAlarmFromList(visiblebuffer, ar, alarmmode);
@@ -113,7 +99,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                     else
                     {
                         //change visible data
-                        List<Alarm.Alarm> visiblebuffer = (List<Alarm.Alarm>)UIContext.GetParameter(Constants.ContextKey.VisibleAlarm.ToString());
+                        List<Entity.Alarm.Alarm> visiblebuffer = (List<Entity.Alarm.Alarm>)UIContext.GetParameter(Constants.ContextKey.VisibleAlarm.ToString());
                         foreach (AlarmRecord ar in alarmrecs)
                         {
                             changedAlarm = GetAlarmFromList(visiblebuffer, ar, alarmmode);
@@ -258,11 +244,11 @@ namespace ElleLix.AlarmGrid.UI.Grid
         /// one alarm ID appears once for each transition in that list. Any other mode always
         /// returns null, so every record is treated as a new alarm.
         /// </summary>
-        private Alarm.Alarm GetAlarmFromList(List<Alarm.Alarm> alarmlist, AlarmRecord alarmrec, Constants.AlarmControlType alarmmode)
+        private Entity.Alarm.Alarm GetAlarmFromList(List<Entity.Alarm.Alarm> alarmlist, AlarmRecord alarmrec, Constants.AlarmControlType alarmmode)
         {
             if (alarmmode == Constants.AlarmControlType.CurrentAlarms)
             {
-                foreach (Alarm.Alarm changedAlarm in alarmlist)
+                foreach (Entity.Alarm.Alarm changedAlarm in alarmlist)
                 {
                     if (changedAlarm.AlarmID == alarmrec.ar_AlarmID.ToString())
                     {
@@ -272,7 +258,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             }
             else if (alarmmode == Constants.AlarmControlType.RecentAlarmsAndEvents)
             {
-                foreach (Alarm.Alarm changedAlarm in alarmlist)
+                foreach (Entity.Alarm.Alarm changedAlarm in alarmlist)
                 {
                     if (changedAlarm.AlarmID.Trim() == alarmrec.ar_AlarmID.ToString().Trim()
                         && DateUtil.IsDateEqual(changedAlarm.Time, alarmrec.ar_Time))
@@ -306,7 +292,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
         /// TypeBak to match, so the non-localized backup columns are compared with the alarm's raw
         /// State and Type. A null table throws here, before the caller's own null check.
         /// </summary>
-        private DataRow GetAlarmRow(DataTable alarmtable, Alarm.Alarm alarm, Constants.AlarmControlType alarmmode)
+        private DataRow GetAlarmRow(DataTable alarmtable, Entity.Alarm.Alarm alarm, Constants.AlarmControlType alarmmode)
         {
             DataRow crtrow;
             int rowcount = alarmtable.Rows.Count;
@@ -340,7 +326,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             return null;
         }
 
-        private void alarmProvider_GetSQLDataSetCompleted(List<Alarm.Alarm> alarmList)
+        private void alarmProvider_GetSQLDataSetCompleted(List<Entity.Alarm.Alarm> alarmList)
         {
             // Results are ignored unless a retrieve was requested. A null list also leaves
             // isRetrieve set and the requery button in its current state.
@@ -428,16 +414,16 @@ namespace ElleLix.AlarmGrid.UI.Grid
         {
         }
 
-        private List<Alarm.Alarm> ConvertDatasetToAlarmList(DataSet dsResult)
+        private List<Entity.Alarm.Alarm> ConvertDatasetToAlarmList(DataSet dsResult)
         {
-            List<Alarm.Alarm> alarmList = new List<Alarm.Alarm>();
+            List<Entity.Alarm.Alarm> alarmList = new List<Entity.Alarm.Alarm>();
             // Only the first table of the result is read. A null value in Priority, User1, User2
             // or any of the time columns throws, and the whole conversion is then lost.
             DataTable table = dsResult.Tables[0];
-            Alarm.Alarm record;
+            Entity.Alarm.Alarm record;
             foreach (DataRow dr in table.Rows)
             {
-                record = new Alarm.Alarm();
+                record = new Entity.Alarm.Alarm();
                 record.AlarmID = dr["AlarmID"].ToString();
                 record.AlarmDuration = DateUtil.ConvertMSToTimeFormat(dr["AlarmDuration"].ToString());
                 record.Group = dr["Group"].ToString();

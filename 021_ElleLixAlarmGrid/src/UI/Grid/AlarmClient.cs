@@ -20,13 +20,9 @@ namespace ElleLix.AlarmGrid.UI.Grid
     using ElleLix.AlarmGrid.UI.Grid.Methods;
     using ElleLix.AlarmGrid.UI.Action;
     using ElleLix.AlarmGrid;
-    using ElleLix.AlarmGrid.UI.Grid.Configuration;
     using ElleLix.AlarmGrid.Entity.Configuration;
-    using ElleLix.AlarmGrid.Entity.Database;
     using ElleLix.AlarmGrid.Entity.Alarm;
-    using ElleLix.AlarmGrid.Common.Database;
     using ElleLix.AlarmGrid.UI.UnredoEntity;
-    using ElleLix.HistClient.TimeRange;
     using ElleLix.Visualization.GraphicLibraryPublic;
     using ElleLix.AlarmGrid.UI.PropertyControl;
 

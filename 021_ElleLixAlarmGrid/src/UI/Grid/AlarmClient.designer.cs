@@ -1,19 +1,13 @@
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using ElleLix.AlarmGrid.Common.Log;
-using ElleLix.AlarmGrid.Entity.Search;
-using Infragistics.Win.UltraWinToolbars;
-using ElleLix.AlarmGrid.UI.GridManager;
 using System.Diagnostics;
 using System;
 using ElleLix.AlarmGrid.Common.Util;
-using Infragistics.Win.UltraWinTree;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.Common.Constants;
-using ArchestrA.FavoritesManager;
 using ElleLix.AlarmGrid.Entity.Configuration;
 using ElleLix.AlarmGrid.UI.Shared.Util;
-using AAAlarmClient.Provider.AlarmDataProvider.Model;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {

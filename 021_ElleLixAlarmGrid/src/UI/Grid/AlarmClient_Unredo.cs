@@ -1,16 +1,11 @@
 using System;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.Common.Constants;
-using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
 using ElleLix.AlarmGrid.Common.Log;
-using ElleLix.AlarmGrid.Entity.Search;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinToolbars;
-using ElleLix.AlarmGrid.UI.GridManager;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Entity.Configuration;
-using ArchestrA.FavoritesManager;
 
 
 namespace ElleLix.AlarmGrid.UI.Grid

@@ -8,22 +8,16 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using CBitmap = System.Drawing.Bitmap;
 using ElleLix.Visualization.GraphicLibraryPublic;
-using ElleLix.AlarmGrid.Common.Configuration;
 using System.Xml;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Common.Log;
-using ElleLix.AlarmGrid.UI.Actions;
 using Infragistics.Win.UltraWinGrid;
 using ElleLix.AlarmGrid.Entity.Configuration;
 using System.IO;
 using ElleLix.AlarmGrid.UI.Grid;
-using ElleLix.AlarmGrid.Access.API;
 using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.UI.Shared.Util;
-using AAAlarmClient.Provider.AlarmDataProvider.Model;
 using ElleLix.AlarmGrid.UI.UnredoEntity;
-using ElleLix.AlarmGrid.Entity;
-using AlarmGrid.Access.Event;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {

@@ -5,14 +5,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using ElleLix.AlarmGrid.Common.Constants;
-using ElleLix.AlarmGrid.Common.DataStructure;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Properties;
-using ElleLix.HistClient.Common;
-using ElleLix.HistClient.Common.Interface;
-using ElleLix.HistClient.DBAccess;
-using ElleLix.AlarmGrid.Common.Managers;
-using ElleLix.AlarmGrid.Property;
 using ElleLix.HistClient.Util;
 
 namespace ElleLix.AlarmGrid.UI.Grid

@@ -12,8 +12,8 @@ using System.Net.Sockets;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.Util;
 using ElleLix.AlarmGrid.Common;
-using Microsoft.Win32.SafeHandles;
 using ElleLix.AlarmGrid.Common.Util;
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 
 
 namespace ElleLix.AlarmGrid.UI.Grid

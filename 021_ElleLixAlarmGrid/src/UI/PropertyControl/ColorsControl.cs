@@ -5,7 +5,6 @@ using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Entity.Configuration;
 using ElleLix.AlarmGrid.UI.CommonControl;
 using ElleLix.AlarmGrid.UI.Grid;
-using ElleLix.AlarmGrid.UI.Shared;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.AlarmGrid.UI.UnredoEntity;
 using ElleLix.Visualization.GraphicLibraryPublic;

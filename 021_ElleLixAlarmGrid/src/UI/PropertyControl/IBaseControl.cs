@@ -5,7 +5,6 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
 {
     using ElleLix.AlarmGrid.UI.CommonControl;
     using ElleLix.AlarmGrid.UI.Grid;
-    using ElleLix.AlarmGrid.UI.Shared;
     using ElleLix.AlarmGrid.UI.Shared.Context;
     using ElleLix.Visualization.GraphicLibraryPublic;
 

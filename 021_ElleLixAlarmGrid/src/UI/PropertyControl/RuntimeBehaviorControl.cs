@@ -7,17 +7,14 @@ using System.Reflection;
 
 using ElleLix.Visualization.GraphicLibraryPublic;
 
-using ElleLix.AlarmGrid.Common.Configuration;
 using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.Common.Exception;
 using ElleLix.AlarmGrid.Common.Util;
-using ElleLix.AlarmGrid.Common.Xml;
 using ElleLix.AlarmGrid.UI.Grid;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
 using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.AlarmGrid.UI.CommonControl;
-using ElleLix.AlarmGrid.UI.CommonControl.PublicStaticMethod;
 using ElleLix.AlarmGrid.Entity.Configuration;
 using ContextMenu = ElleLix.AlarmGrid.UI.Grid.Properties.ContextMenu;
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 using ElleLix.AlarmGrid.Entity.Configuration;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
+using SortOrder = ElleLix.AlarmGrid.UI.Grid.Properties.SortOrder;
+using SortColumn = ElleLix.AlarmGrid.UI.Grid.Properties.SortColumn;
 
 namespace ElleLix.AlarmGrid.UI.UnredoEntity
 {

@@ -9,6 +9,7 @@ using ElleLix.AlarmGrid.UI.Shared.Util;
 using Infragistics.Win.UltraWinGrid;
 
 using System.Text;
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 
 namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 {

@@ -4,7 +4,6 @@ using System.Globalization;
 using ElleLix.AlarmGrid.Common.Constants;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Entity.Alarm;
-using ElleLix.AlarmGrid.Entity.View;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

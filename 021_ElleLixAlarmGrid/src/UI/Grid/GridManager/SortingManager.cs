@@ -4,7 +4,6 @@ using ElleLix.AlarmGrid.Common.Constants;
 using Infragistics.Win.UltraWinGrid;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.AlarmGrid.Common.Util;
-using ElleLix.AlarmGrid.UI.Shared;
 
 
 namespace ElleLix.AlarmGrid.UI.Grid.GridManager

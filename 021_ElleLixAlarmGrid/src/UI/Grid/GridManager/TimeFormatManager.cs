@@ -1,5 +1,4 @@
 using System;
-using ElleLix.HistClient.TimeRangePicker;
 using System.Collections;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Common.Constants;

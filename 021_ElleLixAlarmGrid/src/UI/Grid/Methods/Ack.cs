@@ -3,6 +3,7 @@ using ElleLix.AlarmGrid.Common.Log;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.UI.Action;
 using ElleLix.AlarmGrid.UI.Grid.GridManager;
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 
 namespace ElleLix.AlarmGrid.UI.Grid.Methods
 {

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 
 using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.UI.Action;
-using ElleLix.AlarmGrid.Propagator.Actions;
 using ElleLix.AlarmGrid.Common.Util;
-using ElleLix.AlarmGrid.Common.Tracer;
-using ElleLix.AlarmGrid.Common.Alarm;
 
 namespace ElleLix.AlarmGrid.UI.Grid.Properties
 {

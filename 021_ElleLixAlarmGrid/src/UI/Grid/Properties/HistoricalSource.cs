@@ -1,5 +1,4 @@
 using System;
-using ElleLix.AlarmGrid.Common.DataValidation;
 using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.Common.Util;
 

@@ -1,6 +1,5 @@
 using System;
 using ElleLix.AlarmGrid.Common;
-using ElleLix.AlarmGrid.Common.DataValidation;
 
 namespace ElleLix.AlarmGrid.UI.Grid.Properties
 {
