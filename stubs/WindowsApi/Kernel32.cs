@@ -5,7 +5,7 @@ using System.IO;
 
 namespace WindowsApi
 {
-    public static class Kernel32
+    public static partial class Kernel32
     {
         /// <summary>The integer under key in [section] of win.ini, else defaultValue.</summary>
         public static int GetProfileInt(string section, string key, int defaultValue)

@@ -19,9 +19,29 @@ namespace ElleLix.HistClient.Database
         /// <returns>uint</returns>
         [DllImportAttribute("kernel32.dll", CharSet = CharSet.Unicode,
         EntryPoint = "GetProfileString")]
-        internal static extern uint GetProfileString(string lpAppName,
+        private static extern uint GetProfileStringNative(string lpAppName,
                                 string lpKeyName, string lpDefault,
                                 StringBuilder lpReturnedString, uint nSize);
+
+        /// <summary>
+        /// Where kernel32 is not there (Mono), the stand-in reads the same win.ini section.
+        /// </summary>
+        internal static uint GetProfileString(string lpAppName,
+                                string lpKeyName, string lpDefault,
+                                StringBuilder lpReturnedString, uint nSize)
+        {
+            try
+            {
+                return GetProfileStringNative(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize);
+            }
+            catch (System.DllNotFoundException)
+            {
+            }
+            catch (System.EntryPointNotFoundException)
+            {
+            }
+            return WindowsApi.Kernel32.GetProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize);
+        }
 
         /// <summary>
         /// The private constructor stops instances; the class only holds static imports.

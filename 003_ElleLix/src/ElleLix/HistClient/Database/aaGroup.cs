@@ -642,7 +642,7 @@ namespace ElleLix.HistClient.Database {
 		private string m_sqlString;
 		private int m_userKey;
 		private static aaLocalizer s_localizer= aaLocalizer.GetLocalizer(
-													"ArchestrA.HistClient.Database.Localization");
+													"ElleLix.HistClient.Database.Localization");
 
 		/// <summary>
 		/// Matching is exact and case-sensitive. A user group with one of these names is also

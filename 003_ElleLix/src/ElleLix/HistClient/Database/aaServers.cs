@@ -1062,7 +1062,7 @@ namespace ElleLix.HistClient.Database
         }
 
         private static aaLocalizer s_localizer =
-            aaLocalizer.GetLocalizer("ArchestrA.HistClient.Database.Localization");
+            aaLocalizer.GetLocalizer("ElleLix.HistClient.Database.Localization");
 
         private SortedList m_servers;
         private string m_persistenceKey;
