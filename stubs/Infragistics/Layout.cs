@@ -58,6 +58,28 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn Column { get; }
 
+        /// <summary>Colours of the column's header cell.</summary>
+        public Appearance Appearance
+        {
+            get
+            {
+                if (m_appearance == null)
+                {
+                    m_appearance = new Appearance();
+                    m_appearance.Changed += (s, e) =>
+                    {
+                        DataGridViewCellStyle style = Column.GridColumn.HeaderCell.Style;
+                        if (!m_appearance.BackColor.IsEmpty) style.BackColor = m_appearance.BackColor;
+                        if (!m_appearance.ForeColor.IsEmpty) style.ForeColor = m_appearance.ForeColor;
+                        if (Column.GridColumn.DataGridView != null) Column.GridColumn.DataGridView.EnableHeadersVisualStyles = false;
+                    };
+                }
+                return m_appearance;
+            }
+        }
+
+        private Appearance m_appearance;
+
         public string Caption
         {
             get { return Column.GridColumn.HeaderText; }
@@ -106,6 +128,16 @@ namespace Infragistics.Win.UltraWinGrid
         public string Key => GridColumn.DataPropertyName.Length > 0 ? GridColumn.DataPropertyName : GridColumn.Name;
         public int Index => GridColumn.Index;
 
+        /// <summary>The type of the bound values.</summary>
+        public Type DataType => GridColumn.ValueType;
+
+        /// <summary>The display format of the values.</summary>
+        public string Format
+        {
+            get { return GridColumn.DefaultCellStyle.Format; }
+            set { GridColumn.DefaultCellStyle.Format = value; }
+        }
+
         public bool Hidden
         {
             get { return !GridColumn.Visible; }
@@ -123,13 +155,13 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 int i = Band.SortedColumns.IndexOf(this);
-                return i < 0 ? SortIndicator.None : Band.SortedColumns.Ascending(i) ? SortIndicator.Ascending : SortIndicator.Descending;
+                return i < 0 ? SortIndicator.None : Band.SortedColumns.Descending(i) ? SortIndicator.Descending : SortIndicator.Ascending;
             }
             set
             {
                 if (value == SortIndicator.Ascending || value == SortIndicator.Descending)
                 {
-                    Band.SortedColumns.Add(this, value == SortIndicator.Ascending);
+                    Band.SortedColumns.Add(this, value == SortIndicator.Descending);
                 }
                 else
                 {
@@ -188,6 +220,7 @@ namespace Infragistics.Win.UltraWinGrid
     public class SortedColumnsCollection : IEnumerable<UltraGridColumn>
     {
         private readonly UltraGridBand m_band;
+        /// <summary>Column key and whether it sorts descending.</summary>
         private readonly List<KeyValuePair<string, bool>> m_keys = new List<KeyValuePair<string, bool>>();
 
         internal SortedColumnsCollection(UltraGridBand band)
@@ -199,28 +232,28 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn this[int index] => m_band.Columns[m_keys[index].Key];
 
-        internal bool Ascending(int index) => m_keys[index].Value;
+        internal bool Descending(int index) => m_keys[index].Value;
 
         internal int IndexOf(UltraGridColumn column) =>
             m_keys.FindIndex(k => string.Equals(k.Key, column.Key, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Adds a sort key (or changes its direction); ascending when the flag is true.</summary>
-        public UltraGridColumn Add(string key, bool ascending)
+        /// <summary>Adds a sort key (or changes its direction); descending when the flag is true.</summary>
+        public UltraGridColumn Add(string key, bool descending)
         {
             int i = m_keys.FindIndex(k => string.Equals(k.Key, key, StringComparison.OrdinalIgnoreCase));
             if (i >= 0)
             {
-                m_keys[i] = new KeyValuePair<string, bool>(m_keys[i].Key, ascending);
+                m_keys[i] = new KeyValuePair<string, bool>(m_keys[i].Key, descending);
             }
             else
             {
-                m_keys.Add(new KeyValuePair<string, bool>(key, ascending));
+                m_keys.Add(new KeyValuePair<string, bool>(key, descending));
             }
             m_band.Grid.ApplySort();
             return m_band.Columns.Exists(key) ? m_band.Columns[key] : null;
         }
 
-        public UltraGridColumn Add(UltraGridColumn column, bool ascending) => Add(column.Key, ascending);
+        public UltraGridColumn Add(UltraGridColumn column, bool descending) => Add(column.Key, descending);
 
         public void Remove(UltraGridColumn column)
         {
@@ -240,12 +273,12 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>The keys as a DataView sort expression.</summary>
         internal string SortExpression =>
-            string.Join(", ", m_keys.Select(k => "[" + k.Key + "]" + (k.Value ? " ASC" : " DESC")));
+            string.Join(", ", m_keys.Select(k => "[" + k.Key + "]" + (k.Value ? " DESC" : " ASC")));
 
-        internal void SetSingle(string key, bool ascending)
+        internal void SetSingle(string key, bool descending)
         {
             m_keys.Clear();
-            m_keys.Add(new KeyValuePair<string, bool>(key, ascending));
+            m_keys.Add(new KeyValuePair<string, bool>(key, descending));
             m_band.Grid.ApplySort();
         }
 
@@ -363,7 +396,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UIElementBorderStyle BorderStyle { get; set; }
         public int MaxRowScrollRegions { get; set; }
         public int MaxColScrollRegions { get; set; }
-        public bool CaptionVisible { get; set; }
+        public DefaultableBoolean CaptionVisible { get; set; }
 
         /// <summary>OutlookGroupBy shows the group-by box; rows stay flat here.</summary>
         public ViewStyleBand ViewStyleBand { get; set; }

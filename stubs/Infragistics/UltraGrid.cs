@@ -341,14 +341,14 @@ namespace Infragistics.Win.UltraWinGrid
                 return;
             }
             UltraGridColumn column = DisplayLayout.Band.Wrap(View.Columns[e.ColumnIndex]);
-            bool ascending = column.SortIndicator != SortIndicator.Ascending;
+            bool descending = column.SortIndicator == SortIndicator.Ascending;
             if (action == HeaderClickAction.SortMulti && (ModifierKeys & Keys.Control) != 0)
             {
-                DisplayLayout.Band.SortedColumns.Add(column, ascending);
+                DisplayLayout.Band.SortedColumns.Add(column, descending);
             }
             else
             {
-                DisplayLayout.Band.SortedColumns.SetSingle(column.Key, ascending);
+                DisplayLayout.Band.SortedColumns.SetSingle(column.Key, descending);
             }
         }
     }

@@ -79,10 +79,15 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
         Image SmallIcon_Error { get; }
     }
 
-    /// <summary>The page control itself (a WinForms control) that the editor hosts.</summary>
+    /// <summary>The page control itself (a WinForms control) that the editor hosts: set up with
+    /// the editor, then committed (OK/Apply), cancelled or reset to the control's values.</summary>
     public interface ICustomConfigurationControl
     {
         void Initialize(ICustomConfigurationSite editorSite);
+        void Commit();
+        void Cancel();
+        void Clear();
+        void UpdateThemeColors();
     }
 
     /// <summary>A configuration page (older name of the page contract).</summary>

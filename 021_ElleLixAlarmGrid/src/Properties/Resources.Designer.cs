@@ -21,6 +21,8 @@ namespace ElleLix.AlarmGrid.Properties
 
         internal static string FENTEVEX_Name => ResourceManager.GetString("FENTEVEX_Name", Culture);
 
+        internal static global::System.Drawing.Bitmap ColorBox => (global::System.Drawing.Bitmap)ResourceManager.GetObject("ColorBox", Culture);
+
         internal static global::System.Drawing.Bitmap Add_2_16x16 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Add_2_16x16", Culture);
 
         internal static global::System.Drawing.Bitmap Alarm_Grid_24x24 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Alarm_Grid_24x24", Culture);

@@ -9,6 +9,7 @@ using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.Common.Util;
 using ElleLix.AlarmGrid.Entity.Filter;
 using ElleLix.AlarmGrid.Common.Constants;
+using Util = ElleLix.AlarmGrid.Common.Util;
 
 namespace ElleLix.AlarmGrid.UI
 {

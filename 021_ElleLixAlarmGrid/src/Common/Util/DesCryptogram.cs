@@ -10,7 +10,7 @@ namespace ElleLix.AlarmGrid.Common.Util
     /// own, so configurations saved by other builds do not decrypt. Text is UTF-8; cipher text is hex.
     /// A "binary" text is a string of '0' and '1', eight per byte.
     /// </summary>
-    public static class DesCryptogram
+    public class DesCryptogram
     {
         public const string DesKeyValue = "AlmGrd21";
 

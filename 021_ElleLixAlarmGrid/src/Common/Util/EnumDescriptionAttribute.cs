@@ -40,6 +40,13 @@ namespace ElleLix.AlarmGrid.Common.Util
             return new NameDesc(value, name, attribute?.Description ?? name);
         }
 
+        /// <summary>The value of the sample's enum whose name or display text is the text; the
+        /// sample's own when none matches.</summary>
+        public static NameDesc GetEnumNameValue(Enum sample, string text)
+        {
+            return GetEnumNameValue((Enum)DescriptionToEnum(sample, text));
+        }
+
         /// <summary>All values of the enum that the sample belongs to, in declaration order.</summary>
         public static List<NameDesc> GetEnumNameValues(Enum sample)
         {

@@ -119,6 +119,22 @@ namespace ElleLix.AlarmGrid.Common.Util
             }
         }
 
+        /// <summary>True when the provider's server is a history server (it has the Runtime
+        /// database with its Live table).</summary>
+        public static bool IsUnifiedHistorian(ElleLix.HistClient.Database.ISQLDataProvider sqlProvider)
+        {
+            try
+            {
+                DataSet ds = sqlProvider.GetSQLDataSet("select count(*) from master.dbo.sysdatabases where name = 'Runtime'");
+                return ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0
+                    && Convert.ToInt32(ds.Tables[0].Rows[0][0]) > 0;
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
+        }
+
         private static bool HasTable(string server, string dbName, string userName, string password,
             SQLServerAuthenticationMode authenticationMode, string table)
         {

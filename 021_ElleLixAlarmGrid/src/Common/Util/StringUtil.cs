@@ -146,7 +146,7 @@ namespace ElleLix.AlarmGrid.Common.Util
 
         /// <summary>Splits an alarm query ("\\node\provider!group ...") into its parts at blanks
         /// and commas.</summary>
-        public static string[] SplitQuerys(string query)
+        public static string[] SplitQuerys(this string query)
         {
             return Regex.Split((query ?? string.Empty).Trim(), @"[\s,]+");
         }

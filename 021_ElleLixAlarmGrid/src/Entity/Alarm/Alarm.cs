@@ -54,7 +54,8 @@ namespace ElleLix.AlarmGrid.Entity.Alarm
     [Serializable]
     public class DistributeAlarm : Alarm
     {
-        public string CurrentValue { get; set; } = string.Empty;
+        public int CurrentValue { get; set; }
+        public int Quality { get; set; }
     }
 
     /// <summary>An alarm or event read from the alarm history database.</summary>

@@ -239,7 +239,7 @@ namespace ElleLix.AlarmGrid.Entity.Configuration
                 // The imported list itself becomes the favorites, so the caller must not reuse it.
                 this.m_favoritefilters = filterlist;
             }
-            else if (importtype == FilterImportType.Add)
+            else if (importtype == FilterImportType.Append)
             {
                 Filter temp;
                 foreach (Filter filter in filterlist)

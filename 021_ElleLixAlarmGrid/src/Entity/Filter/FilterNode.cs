@@ -1,3 +1,4 @@
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

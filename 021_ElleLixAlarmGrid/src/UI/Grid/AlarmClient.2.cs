@@ -23,6 +23,8 @@ using ElleLix.AlarmGrid.UI.Grid.Properties;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using Log = ElleLix.AlarmGrid.Common.Log.Logger;
 using System.Diagnostics;
+using FilterInfo = ElleLix.AlarmGrid.Entity.Configuration.Filter;
+using Util = ElleLix.AlarmGrid.Common.Util;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {

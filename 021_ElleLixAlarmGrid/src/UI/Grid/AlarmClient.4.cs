@@ -348,7 +348,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 // Only one error is shown, in this priority: Windows authentication, missing
                 // database, unrecognised database format, then a generic message naming the user.
-                if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegration)
+                if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegratedMode)
                 {
                     this.RuntimeBehaviorManager.DisplayErrorMessage(
                         StringUtil.GetErrorMessage("Error_SqlConnectionWindowsIntergation"));
@@ -574,7 +574,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 // chosen, even when the check reported that the database exists.
                 if (!isConnect)
                 {
-                    if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegration)
+                    if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegratedMode)
                     {
                         RuntimeBehaviorManager.DisplayErrorMessage(
                             StringUtil.GetErrorMessage("Error_SqlConnectionWindowsIntergation"));

@@ -1,6 +1,8 @@
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Microsoft.Win32;
 using System.Globalization;
 using System.Windows.Forms;
 using ElleLix.HistClient.Database;

@@ -56,6 +56,10 @@ namespace ElleLix.AlarmGrid.UI.Grid
         private delegate void WatcherChangedEventHandler(AlarmRecord[] alarms, int percentQuery, Exception error);
         private delegate void WatcherChangedEventHandler2(AlarmRecord[] alarms, int percentQuery);
         private delegate void LanguageChangeHandler();
+        private delegate void SetCheckSQLConnectionAndViewDelegateComplete(SQLDB sqldb);
+
+        /// <summary>Seconds a history query may run when the registry sets no FetchTimeOut.</summary>
+        private const int QUERY_TIMEOUT = 30;
 
         /// <summary>The host's access point registration; none is made in this host.</summary>
         private IAccessPointProvider m_AccessPointProvider;

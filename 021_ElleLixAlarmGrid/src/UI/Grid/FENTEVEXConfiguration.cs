@@ -195,7 +195,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                                     sqlProvider.UserName = userName;
                                     sqlProvider.Password = password;
                                 }
-                                else if (authenticationMode == Constants.SQLServerAuthenticationMode.AutoMode)
+                                else if (authenticationMode == Constants.SQLServerAuthenticationMode.WindowsIntegratedMode)
                                 {
                                     // AutoMode uses the current process identity and sends no
                                     // credentials.
@@ -404,7 +404,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 sqlProvider.UserName = userName;
                 sqlProvider.Password = password;
             }
-            else if (authenticationMode == Constants.SQLServerAuthenticationMode.AutoMode)
+            else if (authenticationMode == Constants.SQLServerAuthenticationMode.WindowsIntegratedMode)
             {
                 sqlProvider.IntegratedSecurity = true;
             }
@@ -510,7 +510,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 sqlProvider.UserName = userName;
                 sqlProvider.Password = password;
             }
-            else if (authenticationMode == Constants.SQLServerAuthenticationMode.AutoMode)
+            else if (authenticationMode == Constants.SQLServerAuthenticationMode.WindowsIntegratedMode)
             {
                 sqlProvider.IntegratedSecurity = true;
             }

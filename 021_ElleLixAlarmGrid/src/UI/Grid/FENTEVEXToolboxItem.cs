@@ -21,7 +21,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 // Comes from the assembly resources so the toolbox name can be localized without a
                 // code change.
-                return Properties.Resources.FENTEVEX_Name;
+                return AlarmGrid.Properties.Resources.FENTEVEX_Name;
             }
         }
         /// <summary>
@@ -33,7 +33,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 // Shown when the toolbox entry is disabled; the 24x24 size matches the enabled
                 // image.
-                return Properties.Resources.Alarm_Grid_Disabled_24x24;
+                return AlarmGrid.Properties.Resources.Alarm_Grid_Disabled_24x24;
             }
         }
         /// <summary>
@@ -43,7 +43,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
         {
             get
             {
-                return Properties.Resources.Alarm_Grid_24x24;
+                return AlarmGrid.Properties.Resources.Alarm_Grid_24x24;
             }
         }
     }

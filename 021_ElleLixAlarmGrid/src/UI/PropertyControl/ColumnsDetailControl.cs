@@ -17,6 +17,7 @@ using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.AlarmGrid.UI.CommonControl;
 using SortOrder = ElleLix.AlarmGrid.UI.Grid.Properties.SortOrder;
+using SortColumn = ElleLix.AlarmGrid.UI.Grid.Properties.SortColumn;
 
 namespace ElleLix.AlarmGrid.UI.PropertyControl
 {

@@ -51,7 +51,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
          //The following operations are related with grid behavior.
          //They should be executed after setting datasource.
          if ((runtimeBehaviorProp == RuntimeBehaviorProperties.ShowHeading) ||
-             (runtimeBehaviorProp == RuntimeBehaviorProperties.None))
+             (runtimeBehaviorProp == RuntimeBehaviorProperties.All))
          {
             GridControl.GetGridFENTEVEX().DisplayLayout.Bands[0].ColHeadersVisible = GridControl.ShowHeading;
             Appearance appearance1 = new Appearance();
@@ -69,7 +69,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
          }
 
          if ((runtimeBehaviorProp == RuntimeBehaviorProperties.ShowGrid) ||
-              (runtimeBehaviorProp == RuntimeBehaviorProperties.None))
+              (runtimeBehaviorProp == RuntimeBehaviorProperties.All))
          {
             if (GridControl.ShowGrid)
             {
@@ -88,7 +88,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 
          //Set ShowOnTreeStyle 
          if((runtimeBehaviorProp == RuntimeBehaviorProperties.ShowGroupByHeader) ||
-            (runtimeBehaviorProp == RuntimeBehaviorProperties.None))
+            (runtimeBehaviorProp == RuntimeBehaviorProperties.All))
          {
             // For distributed alarms the view style is left untouched here.
             if(!GridControl.IsDistributeAlarm())
@@ -111,7 +111,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 
          // show sizing handler
          if ((runtimeBehaviorProp == RuntimeBehaviorProperties.AllowColumnResize) ||
-              (runtimeBehaviorProp == RuntimeBehaviorProperties.None))
+              (runtimeBehaviorProp == RuntimeBehaviorProperties.All))
          {
             if (GridControl.AllowColumnResize)
             {
@@ -125,7 +125,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 
          // row selection
          if ((runtimeBehaviorProp == RuntimeBehaviorProperties.RowSelection) ||
-              (runtimeBehaviorProp == RuntimeBehaviorProperties.None))
+              (runtimeBehaviorProp == RuntimeBehaviorProperties.All))
          {
             // Any value other than "No", "Single" or "Multiple" leaves SelectTypeRow as it was.
             if (GridControl.RowSelection != "No")

@@ -1,3 +1,4 @@
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 using System;
 using System.Drawing;
 using System.Xml;

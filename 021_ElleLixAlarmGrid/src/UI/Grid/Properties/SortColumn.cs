@@ -1,3 +1,4 @@
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 using System;
 using ElleLix.AlarmGrid.UI.Action;
 using ElleLix.AlarmGrid.Common;
