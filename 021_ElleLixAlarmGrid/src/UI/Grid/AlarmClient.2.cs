@@ -28,6 +28,7 @@ using Util = ElleLix.AlarmGrid.Common.Util;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {
+    using Database = ElleLix.AlarmGrid.UI.Grid.Properties.Database;
     /// <summary>
     /// Alarm client control.
     /// </summary>

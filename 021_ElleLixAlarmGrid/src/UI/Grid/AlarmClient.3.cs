@@ -26,6 +26,7 @@ using SortColumn = ElleLix.AlarmGrid.UI.Grid.Properties.SortColumn;
 
 namespace ElleLix.AlarmGrid.UI.Grid
 {
+    using Database = ElleLix.AlarmGrid.UI.Grid.Properties.Database;
     public partial class AlarmClient : UserControl,
                                         IWellKnownClientControl,
                                         IRuntimeEvents,

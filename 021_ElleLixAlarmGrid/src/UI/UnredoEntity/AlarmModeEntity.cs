@@ -4,6 +4,7 @@ using ElleLix.AlarmGrid.UI.Grid.Properties;
 
 namespace ElleLix.AlarmGrid.UI.UnredoEntity
 {
+    using Database = ElleLix.AlarmGrid.UI.Grid.Properties.Database;
     /// <summary>
     /// Stores All the Client Properties collectively relevant 
     /// to any Client Mode selected.
