@@ -374,14 +374,30 @@ namespace Infragistics.Win.UltraWinGrid
             Band = new UltraGridBand(grid);
             Bands = new BandsCollection(Band);
             RowScrollRegions = new RowScrollRegionsCollection(grid.ActiveRowScrollRegion);
-            Appearance.Changed += (s, e) =>
+            Appearance = new Appearance();
+        }
+
+        private AppearanceBase m_appearance;
+
+        /// <summary>The grid's colours: its back colour fills the grid and its cells.</summary>
+        public AppearanceBase Appearance
+        {
+            get { return m_appearance; }
+            set
             {
-                if (!Appearance.BackColor.IsEmpty)
-                {
-                    m_grid.View.BackgroundColor = Appearance.BackColor;
-                    m_grid.View.DefaultCellStyle.BackColor = Appearance.BackColor;
-                }
-            };
+                m_appearance = value ?? new Appearance();
+                m_appearance.Changed += (s, e) => ApplyAppearance();
+                ApplyAppearance();
+            }
+        }
+
+        private void ApplyAppearance()
+        {
+            if (!m_appearance.BackColor.IsEmpty)
+            {
+                m_grid.View.BackgroundColor = m_appearance.BackColor;
+                m_grid.View.DefaultCellStyle.BackColor = m_appearance.BackColor;
+            }
         }
 
         internal UltraGridBand Band { get; }
@@ -389,7 +405,6 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridOverride Override => Band.Override;
         public GroupByBox GroupByBox { get; } = new GroupByBox();
         public EmptyRowSettings EmptyRowSettings { get; } = new EmptyRowSettings();
-        public AppearanceBase Appearance { get; set; } = new Appearance();
         public RowScrollRegionsCollection RowScrollRegions { get; }
         public ScrollStyle ScrollStyle { get; set; }
         public ScrollBounds ScrollBounds { get; set; }

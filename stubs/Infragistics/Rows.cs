@@ -280,7 +280,7 @@ namespace Infragistics.Win.UltraWinGrid
             get
             {
                 int i = m_grid.View.FirstDisplayedScrollingRowIndex;
-                return i < 0 ? null : m_grid.Rows[i];
+                return i < 0 || i >= m_grid.View.Rows.Count ? null : m_grid.Rows[i];
             }
             set
             {

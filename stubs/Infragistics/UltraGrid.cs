@@ -70,10 +70,11 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     [ToolboxItem(false)]
-    public class UltraGrid : UserControl
+    public class UltraGrid : UserControl, ISupportInitialize
     {
         private object m_dataSource;
         private bool m_scrolling;
+        private bool m_keepSelection;
 
         public UltraGrid()
         {
@@ -108,7 +109,13 @@ namespace Infragistics.Win.UltraWinGrid
                 ShowSortGlyphs();
             };
             View.ColumnHeaderMouseClick += OnHeaderClick;
-            View.SelectionChanged += (s, e) => OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+            View.SelectionChanged += (s, e) =>
+            {
+                if (!m_keepSelection)
+                {
+                    OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+                }
+            };
             View.CurrentCellChanged += (s, e) => AfterRowActivate?.Invoke(this, EventArgs.Empty);
             View.ColumnDisplayIndexChanged += (s, e) =>
             {
@@ -193,18 +200,42 @@ namespace Infragistics.Win.UltraWinGrid
             }
             set
             {
-                if (value == null)
+                // Activating a row leaves the selection as it is.
+                var selected = new System.Collections.Generic.List<DataGridViewRow>();
+                foreach (DataGridViewRow row in View.SelectedRows)
                 {
-                    View.CurrentCell = null;
-                    return;
+                    selected.Add(row);
                 }
-                foreach (DataGridViewCell cell in value.GridRow.Cells)
+                m_keepSelection = true;
+                try
                 {
-                    if (cell.Visible)
+                    if (value == null)
                     {
-                        View.CurrentCell = cell;
-                        break;
+                        View.CurrentCell = null;
                     }
+                    else
+                    {
+                        foreach (DataGridViewCell cell in value.GridRow.Cells)
+                        {
+                            if (cell.Visible)
+                            {
+                                View.CurrentCell = cell;
+                                break;
+                            }
+                        }
+                    }
+                    View.ClearSelection();
+                    foreach (DataGridViewRow row in selected)
+                    {
+                        if (row.Index >= 0)
+                        {
+                            row.Selected = true;
+                        }
+                    }
+                }
+                finally
+                {
+                    m_keepSelection = false;
                 }
             }
         }
@@ -215,6 +246,14 @@ namespace Infragistics.Win.UltraWinGrid
             View.DataSource = null;
             View.DataSource = m_dataSource;
             ApplySort();
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
         }
 
         public void BeginUpdate()
@@ -301,8 +340,8 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 switch (m_dataSource)
                 {
-                    case BindingSource bs:
-                        if (bs.SupportsSorting && (bs.Sort ?? string.Empty) != sort) bs.Sort = sort.Length == 0 ? null : sort;
+                    case BindingSource bs when bs.List is DataView bound:
+                        bound.Sort = sort;
                         break;
                     case DataTable table:
                         table.DefaultView.Sort = sort;
@@ -312,7 +351,7 @@ namespace Infragistics.Win.UltraWinGrid
                         break;
                 }
             }
-            catch (IndexOutOfRangeException)
+            catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException)
             {
                 // A key naming no column of the source is kept but does not sort.
             }

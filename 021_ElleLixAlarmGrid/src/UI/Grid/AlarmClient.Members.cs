@@ -173,7 +173,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             }
             catch (Exception ex)
             {
-                MessageUtil.LogErrorMessage("ShowMergedAlarms:" + ex.Message);
+                MessageUtil.LogErrorMessage("ShowMergedAlarms:" + ex);
             }
             finally
             {
