@@ -106,6 +106,10 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     c.SortMode = DataGridViewColumnSortMode.Programmatic;
                 }
+                // A freshly bound grid has no selection and no active row.
+                m_keepSelection = true;
+                View.ClearSelection();
+                m_keepSelection = false;
                 ShowSortGlyphs();
             };
             View.ColumnHeaderMouseClick += OnHeaderClick;

@@ -165,6 +165,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
                             ScrollToNewAlarm(m_newAlarm);
                         }
                         TriggerNewAlarmEvent();
+                        // Announced once: the next batch sets it again only for its own new alarms.
+                        m_newAlarm = null;
                     }
                 }
                 HandleNoRecordWarning();
