@@ -74,7 +74,7 @@ namespace Host
                     runtime.OnStartup();
                     runtime.OnShow();
                 }
-                if (pages || design)
+                if (pages)
                 {
                     ShowPages(client, site);
                 }

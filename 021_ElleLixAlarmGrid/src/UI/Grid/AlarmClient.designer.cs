@@ -93,6 +93,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
         /// </summary>
         void IRuntimeEvents.OnShutDown()
         {
+            // The script hears of the shutdown before the grid lets go of its subscriptions.
+            ShutDown?.Invoke();
             //set the flag to indicate the control is closed and not paint again
             SetIsClosing();
 

@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AlarmMgrDataProviderCOM;
+using ElleLix.AlarmGrid.Common.Constants;
+using ElleLix.AlarmGrid.Entity.Configuration;
+using ElleLix.AlarmGrid.Entity.Filter;
+using Xunit;
+
+namespace ElleLix.Tests.AlarmGrid
+{
+    /// <summary>The alarm grid's run-time jobs with live alarms from the alarm manager stand-in.</summary>
+    [Collection("AlarmGrid")]
+    public class AlarmGridTests
+    {
+        private static void RaiseSample()
+        {
+            AlarmList.Apply("raise Plant Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+            AlarmList.Apply("raise Plant Area1 Pump1.Flow Lo 400 2.1 5 Pump flow low");
+            AlarmList.Apply("raise Plant Area2 Boiler.Temp Hi 250 312 300 Boiler temperature high");
+            AlarmList.Apply("raise Plant Area3 Other.Tag Hi 250 1 0 Not in the query");
+        }
+
+        private static AlarmRecord Record(string tag) => AlarmList.Current.Single(a => a.AlarmName == tag);
+
+        [Fact]
+        public void ShowsTheQueriedLiveAlarmsColouredByStateAndStartsAndStops()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                Assert.Equal(-1, host.RowOf("Other.Tag"));
+                Assert.Equal("UNACK", host.Grid.GetItem(host.RowOf("Tank1.Level"), "State"));
+                Assert.Equal(3, host.Grid.UnackAlarms);
+                Assert.Equal(1, host.Started);
+                Assert.True(host.NewAlarms >= 1);
+            }
+        }
+
+        [Fact]
+        public void NewChangedAndReturnedAlarmsUpdateTheRows()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                int announced = host.NewAlarms;
+                AlarmList.Apply("change Plant Tank1.Level HiHi 99.7");
+                AlarmList.Apply("rtn Plant Pump1.Flow Lo");
+                Assert.True(host.WaitFor(() => host.Grid.GetItem(host.RowOf("Pump1.Flow"), "State") == "UNACK_RTN"));
+                Assert.True(host.WaitFor(() => host.Grid.GetItem(host.RowOf("Tank1.Level"), "Value") == "99.7"));
+                Assert.Equal(announced, host.NewAlarms);
+                AlarmList.Apply("raise Plant Area2 Fan.Speed Lo 700 10 20 Fan speed low");
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 4));
+                Assert.True(host.NewAlarms > announced);
+                AlarmList.Clear();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 0));
+            }
+        }
+
+        [Fact]
+        public void AcknowledgesByTagAndPriorityWithTheComment()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                host.Grid.Ack.Tag(@"\Plant", "Area1", "Tank1.Level", 1, 999, "tank checked");
+                Assert.Equal(AlarmRecordState.Ack_Alm, Record("Tank1.Level").ar_State);
+                Assert.Contains("tank checked", Record("Tank1.Level").AckComment);
+                Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Pump1.Flow").ar_State);
+                host.Grid.Ack.Priority(@"\Plant", "Area2", 200, 300, "seen");
+                Assert.Equal(AlarmRecordState.Ack_Alm, Record("Boiler.Temp").ar_State);
+                Assert.True(host.WaitFor(() => host.Grid.GetItem(host.RowOf("Tank1.Level"), "State") == "ACK"));
+                Assert.Equal(1, host.Grid.UnackAlarms);
+            }
+        }
+
+        [Fact]
+        public void AcknowledgesSelectedRowsOnlyAndAllTheRest()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                host.Grid.UnSelectAll();
+                host.Grid.Select.Item(host.RowOf("Pump1.Flow"));
+                host.Grid.Ack.Selected("selected");
+                Assert.Equal(AlarmRecordState.Ack_Alm, Record("Pump1.Flow").ar_State);
+                Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Tank1.Level").ar_State);
+                host.Grid.Ack.All("all");
+                Assert.All(AlarmList.Current.Where(a => a.GroupName != "Area3"), a => Assert.Equal(AlarmRecordState.Ack_Alm, a.ar_State));
+                Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Other.Tag").ar_State);
+            }
+        }
+
+        [Fact]
+        public void HidesByRuleShowsTheCountAndUnhidesAll()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                host.Grid.Hide.Priority(@"\Plant", "Area1", 300, 500);
+                Assert.Equal(-1, host.RowOf("Pump1.Flow"));
+                Assert.Equal(2, host.Grid.TotalRowCount);
+                host.Grid.UnSelectAll();
+                host.Grid.Select.Item(host.RowOf("Boiler.Temp"));
+                host.Grid.Hide.Selected();
+                Assert.Equal(new[] { "Tank1.Level:UNACK" }, host.Rows());
+                host.Grid.UnHideAll();
+                Assert.Equal(3, host.Grid.TotalRowCount);
+            }
+        }
+
+        [Fact]
+        public void SelectsTogglesAndReadsItems()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                host.Grid.UnSelectAll();
+                int boiler = host.RowOf("Boiler.Temp");
+                host.Grid.Select.Item(boiler);
+                host.Grid.Toggle.Item(host.RowOf("Tank1.Level"));
+                host.Grid.Toggle.Item(boiler);
+                host.Grid.Hide.Selected();
+                Assert.Equal(-1, host.RowOf("Tank1.Level"));
+                Assert.NotEqual(-1, host.RowOf("Boiler.Temp"));
+                Assert.Equal("Plant", host.Grid.GetItem(0, "Provider"));
+            }
+        }
+
+        [Fact]
+        public void SortsFreezesAndRequeries()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                host.Grid.SortOrder.First = false;
+                host.Grid.SortColumn.First = "Priority";
+                host.Grid.SetSort(1);
+                Assert.Equal(new[] { "Tank1.Level", "Boiler.Temp", "Pump1.Flow" }, host.Rows().Select(r => r.Split(':')[0]));
+                host.Grid.FreezeDisplay(1);
+                AlarmList.Apply("raise Plant Area2 Fan.Speed Lo 700 10 20 Fan speed low");
+                host.Settle();
+                Assert.Equal(3, host.Grid.TotalRowCount);
+                host.Grid.FreezeDisplay(0);
+                host.Grid.Requery();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 4));
+            }
+        }
+
+        [Fact]
+        public void SavesAndLoadsTheConfigurationItRunsWith()
+        {
+            using (var host = new AlarmGridHost(g => g.FlashUnAckAlarms = true))
+            {
+                Assert.Equal(@"\Plant!Area1 \Plant!Area2", host.Grid.AlarmQuery);
+                Assert.True(host.Grid.FlashUnAckAlarms);
+            }
+        }
+    }
+
+    /// <summary>Rules the jobs rest on: the filter language of queries and favorites.</summary>
+    public class AlarmGridFilterTests
+    {
+        private static List<Column> Columns() => new List<Column>
+        {
+            new Column("Priority", "Priority", ColumnType.Range, true, 100, 1),
+            new Column("Provider", "Provider", ColumnType.String, true, 100, 2),
+            new Column("State", "State", ColumnType.AlarmState, true, 100, 3),
+        };
+
+        [Fact]
+        public void ParsesComparisonsAndOrAndBracketsIntoARowFilter()
+        {
+            FilterRootNode root = FilterNodeFactory.CreateInstance().GetFilterNode("f",
+                "Priority >= 100 AND (Provider = 'Plant' OR Provider = 'Other')", Columns());
+            string script = root.GetScriptForFilter();
+            Assert.Contains("Priority >= '100'", script.Replace("\"", "'"));
+            Assert.Contains("OR", script);
+            Assert.Contains("Plant", script);
+        }
+
+        [Fact]
+        public void RejectsAComparisonWithoutAColumn()
+        {
+            Assert.ThrowsAny<System.Exception>(() =>
+                FilterNodeFactory.CreateInstance().GetFilterNode("f", "= 'Plant'", Columns()));
+        }
+    }
+}
