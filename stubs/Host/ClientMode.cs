@@ -270,7 +270,7 @@ namespace Host
                     catch (Exception ex)
                     {
                         Exception inner = ex is TargetInvocationException t && t.InnerException != null ? t.InnerException : ex;
-                        Console.WriteLine(verb + " " + rest + " failed: " + inner.Message);
+                        Console.WriteLine(verb + " " + rest + " failed: " + inner);
                     }
                 }
             }
