@@ -136,7 +136,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
         }
 
         /// <summary>Binds the merged table (unless the display is frozen), scrolls to and announces a
-        /// new alarm, updates the status bar and resumes polling.</summary>
+        /// new alarm, starts or stops the flashing of unacknowledged rows, updates the status bar
+        /// and resumes polling.</summary>
         private void ShowMergedAlarms(List<Alarm> alarmList)
         {
             try
@@ -170,6 +171,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                     }
                 }
                 HandleNoRecordWarning();
+                HandleUnackFlashTimer();
                 UpdateStatPerc(m_iPercentQuery);
                 m_AlarmStatusManager.SetStatusBarData();
             }
