@@ -39,6 +39,19 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void FiltersTheLiveAlarmsByThePriorityRangeOfTheQuery()
+        {
+            using (var host = new AlarmGridHost(g => g.QueryFilters.DefaultFilter.FilterCriteria =
+                "((Provider = 'Plant' AND Group = 'Area1') OR (Provider = 'Plant' AND Group = 'Area2')) AND Priority <= 300"))
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 2));
+                host.Settle();
+                Assert.Equal(new[] { "Boiler.Temp", "Tank1.Level" }, host.Rows().Select(r => r.Split(':')[0]).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
         public void NewChangedAndReturnedAlarmsUpdateTheRows()
         {
             using (var host = new AlarmGridHost())
