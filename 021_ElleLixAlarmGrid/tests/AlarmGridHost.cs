@@ -39,6 +39,22 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         public AlarmClient Grid { get; }
+
+        /// <summary>The grid control inside the alarm grid.</summary>
+        public Infragistics.Win.UltraWinGrid.UltraGrid Table
+        {
+            get
+            {
+                foreach (Control c in Grid.Controls)
+                {
+                    if (c is Infragistics.Win.UltraWinGrid.UltraGrid g)
+                    {
+                        return g;
+                    }
+                }
+                return null;
+            }
+        }
         public TestSite Site { get; }
         public int NewAlarms { get; private set; }
         public int Started { get; private set; }

@@ -168,6 +168,48 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void TheContextMenuAcknowledgesAndHides()
+        {
+            using (var host = new AlarmGridHost(g => { g.AckComment.UseDefault = true; g.AckComment.DefaultValue = "from the menu"; }))
+            {
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                var menu = (System.Windows.Forms.ContextMenuStrip)typeof(ElleLix.AlarmGrid.UI.Grid.AlarmClient)
+                    .GetField("contextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(host.Grid);
+                System.Windows.Forms.ToolStripItem Item(string name) => (System.Windows.Forms.ToolStripItem)menu.GetType()
+                    .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(menu);
+                host.Grid.UnSelectAll();
+                host.Grid.Select.Item(host.RowOf("Boiler.Temp"));
+                Item("HideSelected").PerformClick();
+                Assert.Equal(-1, host.RowOf("Boiler.Temp"));
+                Item("AckAll").PerformClick();
+                Assert.Equal(AlarmRecordState.Ack_Alm, Record("Tank1.Level").ar_State);
+                Assert.Contains("from the menu", Record("Pump1.Flow").AckComment);
+                Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Boiler.Temp").ar_State);
+            }
+        }
+
+        [Fact]
+        public void PagesThroughTheRows()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                for (int i = 0; i < 60; i++)
+                {
+                    AlarmList.Apply(string.Format("raise Plant Area1 Tag{0:00} Hi {1} 1 0 row {0}", i, 100 + i));
+                }
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 60));
+                host.Grid.MoveWindow("top", 1);
+                string top = host.Grid.GetItem(0, "Name");
+                var first = host.Table.ActiveRowScrollRegion.FirstRow;
+                host.Grid.MoveWindow("pagedown", 1);
+                Assert.True(host.Table.ActiveRowScrollRegion.FirstRow.Index > first.Index);
+                host.Grid.MoveWindow("top", 1);
+                Assert.Equal(0, host.Table.ActiveRowScrollRegion.FirstRow.Index);
+            }
+        }
+
+        [Fact]
         public void SavesAndLoadsTheConfigurationItRunsWith()
         {
             using (var host = new AlarmGridHost(g => g.FlashUnAckAlarms = true))
