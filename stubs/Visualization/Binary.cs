@@ -41,10 +41,4 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
         void Write(string value);
     }
 
-    /// <summary>An object that writes itself to and reads itself from the binary stream.</summary>
-    public interface IBinarySerializable
-    {
-        void Save(IBinaryWriter writer);
-        void Load(IBinaryReader reader);
-    }
 }

@@ -90,11 +90,6 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
         void UpdateThemeColors();
     }
 
-    /// <summary>A configuration page (older name of the page contract).</summary>
-    public interface ICustomConfigurationPage : ICustomConfigurationControl
-    {
-    }
-
     /// <summary>The editor that hosts a configuration page.</summary>
     public interface ICustomConfigurationSite
     {

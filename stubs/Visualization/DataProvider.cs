@@ -4,34 +4,30 @@ using System;
 
 namespace ElleLix.Visualization.GraphicLibraryPublic
 {
-    /// <summary>Value, time and quality of a reference.</summary>
+    /// <summary>Value, time and quality of a reference (no caller reads its members).</summary>
     public class aaVTQ
     {
-        public IData Value { get; set; }
-        public DateTime Time { get; set; }
-        public short Quality { get; set; }
     }
 
     public enum aaSetDataResult
     {
         aaSetData_Success = 0,
-        aaSetData_Pending,
         aaSetData_Error,
     }
 
+    /// <summary>The host's callback for data changes of a provider's references.</summary>
     public interface IDataChangeCallback
     {
-        void OnDataChange(int userData, aaVTQ vtq, aaDataStatus status);
     }
 
+    /// <summary>The host's factory of values for a provider.</summary>
     public interface IDataCreator
     {
-        IData CreateData(object value);
     }
 
+    /// <summary>The host's callback for the results of writes.</summary>
     public interface ISetDataResultsCallback
     {
-        void OnSetDataResult(int refHandle, aaSetDataResult result);
     }
 
     public interface IDataProvider
