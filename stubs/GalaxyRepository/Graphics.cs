@@ -13,11 +13,6 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
-namespace ElleLix.Visualization.GraphicLibraryPublic
-{
-    public enum aaDataType { aaDataType_Boolean = 1, aaDataType_Integer = 2, aaDataType_Float = 3, aaDataType_String = 4 }
-    public enum aaExpressionType { aaExprAnalogOutput = 1, aaExprBooleanOutput = 2, aaExprStringOutput = 3 }
-}
 
 namespace ElleLix.Visualization.GraphicLibrary
 {

@@ -14,6 +14,11 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
         AADATATYPE_Double,
         AADATATYPE_String,
         AADATATYPE_Time,
+        // The names the graphic library's attribute animations use (012).
+        aaDataType_Boolean = AADATATYPE_Boolean,
+        aaDataType_Integer = AADATATYPE_Integer,
+        aaDataType_Float = AADATATYPE_Float,
+        aaDataType_String = AADATATYPE_String,
     }
 
     /// <summary>What kind of text an expression accepts.</summary>
@@ -26,6 +31,10 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
         StaticText,
         NonStaticText,
         FreeStringAliasDotDot,
+        // The output types of the graphic library's expressions (012).
+        aaExprAnalogOutput,
+        aaExprBooleanOutput,
+        aaExprStringOutput,
     }
 
     public enum aaDataStatus
