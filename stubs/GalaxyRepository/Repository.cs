@@ -20,7 +20,7 @@ using ArchestrA.Security;
 
 namespace ArchestrA.Configuration
 {
-    public enum Namespace { aaNAMESPACE_TEMPLATE = 1, aaNAMESPACE_INSTANCE = 2, AsbSymbolTreeless = 7 }
+    public enum Namespace { aaNAMESPACE_TEMPLATE = 1, aaNAMESPACE_INSTANCE = 2, HistorianRuntime = 3, AsbSymbolTreeless = 7 }
 
     public enum EACTION { CREATE = 1, DERIVE = 2 }
 
@@ -37,7 +37,7 @@ namespace ArchestrA.Configuration
     public enum VisualElementUsageStatus { Unused = 0, Used = 1 }
 
     /// <summary>One object (template, instance or symbol) of the repository.</summary>
-    public interface IGObjectInfo
+    public partial interface IGObjectInfo
     {
         int Id { get; }
         string TagName { get; }
@@ -71,7 +71,7 @@ namespace ArchestrA.Configuration
         object GetGalaxyGraphics();
     }
 
-    public interface IGalaxyConfiguration
+    public partial interface IGalaxyConfiguration
     {
         IGObjectInfo GetGObjectInfoFromName(string tagname, Namespace objectNamespace);
         IGObjectInfo GetGObjectInfoFromID(ref int id);
@@ -126,7 +126,7 @@ namespace ArchestrA.Configuration
     }
 
     /// <summary>One object file of a galaxy.</summary>
-    public class GObjectInfo : IGObjectInfo
+    public partial class GObjectInfo : IGObjectInfo
     {
         internal GObjectInfo(GalaxyStore store, XElement element)
         {
@@ -293,7 +293,7 @@ namespace ArchestrA.Configuration.Internal
     }
 
     /// <summary>The repository's package manager over the folder store (see the top of this file).</summary>
-    public class PackageManagerClass : IGalaxyConfiguration, IGalaxyManager, IObjectCache, IBrowserSupport
+    public partial class PackageManagerClass : IGalaxyConfiguration, IGalaxyManager, IObjectCache, IBrowserSupport
     {
         private GalaxyStore m_Store;
         private string m_Node;

@@ -1,0 +1,3 @@
+// The snap-in names the licensing library as "Licensing.X" from inside namespace ElleLix.IDE: that
+// name reaches melretro.Licensing here.
+global using Licensing = melretro.Licensing;
