@@ -8,7 +8,7 @@
 //   still in alarm (EL_ALL keeps all);
 // - LockAlarms takes the matching alarms, sorted by the sort flags (time: newest first; priority:
 //   most urgent first, then newest), and keeps them unchanged until UnlockAlarms;
-// - a selected alarm is handed out as a fixed record plus an expanded record: a string table
+// - a select that finds no alarm leaves none selected; a selected alarm is handed out as a fixed record plus an expanded record: a string table
 //   (ushort count, 20 ushort offsets, string data from byte 42, offset 0 meaning no string).
 // Results are HRESULTs: S_OK, S_FALSE (no such alarm), E_FAIL (no subscription or list not locked),
 // E_POINTER (no consumer).
@@ -196,10 +196,8 @@ public static unsafe class NativeModule
             return E_POINTER;
         if (c.Locked == null)
             return E_FAIL;
-        if (index < 0 || index >= c.Locked.Length)
-            return S_FALSE;
-        Select(c, index);
-        return S_OK;
+        Select(c, index < 0 || index >= c.Locked.Length ? -1 : index);
+        return c.Selected < 0 ? S_FALSE : S_OK;
     }
 
     public static int AlarmConsumerSelectByGUID(CwwAlarmConsumer* consumer, localGUID guid)
@@ -210,11 +208,8 @@ public static unsafe class NativeModule
         if (c.Locked == null)
             return E_FAIL;
         Guid id = ToGuid(guid);
-        int index = Array.FindIndex(c.Locked, r => r.ar_AlarmID == id);
-        if (index < 0)
-            return S_FALSE;
-        Select(c, index);
-        return S_OK;
+        Select(c, Array.FindIndex(c.Locked, r => r.ar_AlarmID == id));
+        return c.Selected < 0 ? S_FALSE : S_OK;
     }
 
     /// <summary>The selected alarm: fills the fixed record and returns the expanded one (owned by the

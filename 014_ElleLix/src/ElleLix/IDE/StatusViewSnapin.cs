@@ -122,6 +122,9 @@ namespace ElleLix.IDE {
             DataTable table = tscmbStatus.ComboBox.DataSource as DataTable;
 
             if (table != null) {
+                // Mono's combo drops its selection when the row filter changes; it keeps the
+                // position (within the new rows) as the Windows binding does.
+                int statusIndex = tscmbStatus.ComboBox.SelectedIndex;
                 
                 if (galaxyContext == GalaxyContext.GraphicToolbox) {
                     // The bound combo lists the rows of DefaultView, so this narrows the status
@@ -131,6 +134,10 @@ namespace ElleLix.IDE {
                 }
                 else {                    
                     table.DefaultView.RowFilter = "";                    
+                }
+
+                if (tscmbStatus.ComboBox.SelectedIndex < 0 && statusIndex >= 0 && table.DefaultView.Count > 0) {
+                    tscmbStatus.ComboBox.SelectedIndex = Math.Min(statusIndex, table.DefaultView.Count - 1);
                 }
             }
 
