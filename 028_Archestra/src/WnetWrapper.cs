@@ -33,9 +33,34 @@ public struct NetResource
 		/// CharSet.Auto selects the Unicode entry point on NT systems, and the LPTStr fields follow
 		/// the same choice.
 		/// </summary>
-		[DllImport("Mpr.dll", CharSet = CharSet.Auto)]
-		public static extern int WNetAddConnection2(ref NetResource netRes, string lpPassword, string lpUsername, int dwflags);
+		[DllImport("Mpr.dll", CharSet = CharSet.Auto, EntryPoint = "WNetAddConnection2")]
+		public static extern int WNetAddConnection2Native(ref NetResource netRes, string lpPassword, string lpUsername, int dwflags);
 
-		[DllImport("Mpr.dll", CharSet = CharSet.Auto)]
-		public static extern int WNetCancelConnection2(string lpName, int dwflags, bool fForce);
+		[DllImport("Mpr.dll", CharSet = CharSet.Auto, EntryPoint = "WNetCancelConnection2")]
+		public static extern int WNetCancelConnection2Native(string lpName, int dwflags, bool fForce);
+
+		// Where Mpr.dll is not there, the stand-in (stubs/WindowsApi) takes a local folder for the share.
+		public static int WNetAddConnection2(ref NetResource netRes, string lpPassword, string lpUsername, int dwflags)
+		{
+			try
+			{
+				return WNetAddConnection2Native(ref netRes, lpPassword, lpUsername, dwflags);
+			}
+			catch (System.Exception ex) when (ex is System.DllNotFoundException || ex is System.EntryPointNotFoundException)
+			{
+				return WindowsApi.Mpr.WNetAddConnection2(netRes.lpRemoteName);
+			}
+		}
+
+		public static int WNetCancelConnection2(string lpName, int dwflags, bool fForce)
+		{
+			try
+			{
+				return WNetCancelConnection2Native(lpName, dwflags, fForce);
+			}
+			catch (System.Exception ex) when (ex is System.DllNotFoundException || ex is System.EntryPointNotFoundException)
+			{
+				return WindowsApi.Mpr.WNetCancelConnection2(lpName);
+			}
+		}
 	}

@@ -9,7 +9,7 @@ using ElleLix.MessageExchange;
 
 namespace ArchestrA.Engine
 {
-    public class EngineSite : IPrimitiveRuntimeSite, IPrimitiveRuntimeSite2, IPrimitiveRuntimeSiteEx, IMxConnectionAccess
+    public partial class EngineSite : IPrimitiveRuntimeSite, IPrimitiveRuntimeSite2, IPrimitiveRuntimeSiteEx, IMxConnectionAccess
     {
         private readonly RuntimeEngine engine;
         private readonly EngineStore store;

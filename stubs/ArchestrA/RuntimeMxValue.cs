@@ -9,7 +9,7 @@ using System.Linq;
 
 namespace ElleLix.Core
 {
-    public interface IMxValue
+    public partial interface IMxValue
     {
         MxDataType GetDataType();
         void Empty();
@@ -40,7 +40,7 @@ namespace ElleLix.Core
 
 namespace ElleLix.Core.Values
 {
-    public class MxValue : IMxValue
+    public partial class MxValue : IMxValue
     {
         private MxDataType type = MxDataType.MxNoData;
         private object value;

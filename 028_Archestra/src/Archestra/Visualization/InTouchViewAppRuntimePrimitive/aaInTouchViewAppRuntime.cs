@@ -26,11 +26,36 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
     {
         #region Constructors and Destructors
 
-        [DllImport("kernel32")]
-        static extern bool WritePrivateProfileString(string Section, string KeyName, string Value, string FileName);
+        [DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
+        static extern bool WritePrivateProfileStringNative(string Section, string KeyName, string Value, string FileName);
 
-        [DllImport("kernel32")]
-        static extern uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, System.Text.StringBuilder lpReturnedString, uint nSize, string lpFileName);
+        [DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
+        static extern uint GetPrivateProfileStringNative(string lpAppName, string lpKeyName, string lpDefault, System.Text.StringBuilder lpReturnedString, uint nSize, string lpFileName);
+
+        // Where kernel32 is not there, the profile stand-in (stubs/WindowsApi) does its work.
+        static bool WritePrivateProfileString(string Section, string KeyName, string Value, string FileName)
+        {
+            try
+            {
+                return WritePrivateProfileStringNative(Section, KeyName, Value, FileName);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                return WindowsApi.PrivateProfile.WritePrivateProfileString(Section, KeyName, Value, FileName);
+            }
+        }
+
+        static uint GetPrivateProfileString(string lpAppName, string lpKeyName, string lpDefault, System.Text.StringBuilder lpReturnedString, uint nSize, string lpFileName)
+        {
+            try
+            {
+                return GetPrivateProfileStringNative(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                return WindowsApi.PrivateProfile.GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
+            }
+        }
 
         /// <summary>
         /// Constructor
@@ -339,12 +364,12 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
                 {
                     if (m_FsmFileIsOld)
                     {
-                        if (System.IO.File.Exists(m_DestinationFolder + @"\appchngd.fsm"))
+                        if (System.IO.File.Exists(System.IO.Path.Combine(m_DestinationFolder, "appchngd.fsm")))
                         {
-                            System.IO.File.Delete(m_DestinationFolder + @"\appchngd.fsm");
+                            System.IO.File.Delete(System.IO.Path.Combine(m_DestinationFolder, "appchngd.fsm"));
                         }
 
-                        using (System.IO.File.CreateText(m_DestinationFolder + @"\appchngd.fsm"))
+                        using (System.IO.File.CreateText(System.IO.Path.Combine(m_DestinationFolder, "appchngd.fsm")))
                         {
                         }
 
@@ -474,6 +499,40 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
                 Logger.LogError(e.Message);
             }
             Logger.LogTrace("Exit Initialize");
+        }
+
+        /// <summary>
+        /// Startup: the object's identity, the folders it synchronizes, the platform services it uses
+        /// </summary>
+        public void Startup(ref StartupInfo startupInfo)
+        {
+            Logger.LogTrace("enter Startup");
+            try
+            {
+                m_Tagname = GetAttributeString(100, true);
+                m_SynchronizationMoniker = m_Tagname;
+
+                IInternalPrimitiveRuntimeSite internalSite = (IInternalPrimitiveRuntimeSite)m_Site2;
+                internalSite.GetPlatformInformation(out m_platformInfo, out m_clusterInfo);
+                m_securityChecker = internalSite.GetSecurityChecker();
+                m_mxConnection = internalSite.GetMxSystemConnection();
+                m_GRFileTransferCompletedHandle = m_mxConnection.SystemRegisterReference("GR.FileTransferCompleted");
+
+                // the application folder in the repository's file share, and its copy on this node
+                m_GRSharePath = (string)GetAttribute(100);
+                m_DestinationFolder = System.IO.Path.Combine(RootPath, "ViewApps", m_Tagname);
+                SetAttributeString(m_DestinationFolder, 101, false);
+
+                m_IsInitialDeployment = startupInfo.startupContext == ESTARTUPCONTEXT.S_FRESH;
+                m_GRNotificationState = GRNotificationState.Idle;
+                AddFileToAppManagerList();
+                Logger.LogTrace("Startup: " + m_Tagname + " synchronizes " + m_GRSharePath + " into " + m_DestinationFolder);
+            }
+            catch (Exception e)
+            {
+                Logger.LogError(e.Message);
+            }
+            Logger.LogTrace("exit Startup");
         }
 
         public void Shutdown()

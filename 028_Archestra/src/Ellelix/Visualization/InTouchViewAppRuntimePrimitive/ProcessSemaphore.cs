@@ -75,18 +75,37 @@ namespace Ellelix.Visualization.InTouchViewAppRuntimePrimitive
 	/// </summary>
 	internal class NTKernel
 	{
-		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true)]
+		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true, EntryPoint="CloseHandle")]
 		[return: MarshalAsAttribute(UnmanagedType.VariantBool)]
-		internal static extern bool CloseHandle(uint hHandle);
+		internal static extern bool CloseHandleNative(uint hHandle);
+
+		// Where kernel32 is not there, the semaphore stand-in (stubs/WindowsApi) does its work.
+		internal static bool CloseHandle(uint hHandle)
+		{
+			try { return CloseHandleNative(hHandle); }
+			catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { return WindowsApi.Semaphores.CloseHandle(hHandle); }
+		}
+
+		internal static uint CreateSemaphore(SecurityAttributes auth, int initialCount, int maximumCount, string name)
+		{
+			try { return CreateSemaphoreNative(auth, initialCount, maximumCount, name); }
+			catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { return WindowsApi.Semaphores.CreateSemaphore(name); }
+		}
+
+		internal static uint OpenSemaphore(uint DesiredAccess, bool inheritHandle, string name)
+		{
+			try { return OpenSemaphoreNative(DesiredAccess, inheritHandle, name); }
+			catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException) { return WindowsApi.Semaphores.OpenSemaphore(name); }
+		}
 	    
 		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true)]
 		internal static extern uint GetLastError();
 
-		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true)]
-		internal static extern uint CreateSemaphore(SecurityAttributes auth, int initialCount, int maximumCount, string name);
+		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true, EntryPoint="CreateSemaphore")]
+		internal static extern uint CreateSemaphoreNative(SecurityAttributes auth, int initialCount, int maximumCount, string name);
 	    
-		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true)]
-		internal static extern uint OpenSemaphore(uint DesiredAccess, bool inheritHandle, string name);
+		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true, EntryPoint="OpenSemaphore")]
+		internal static extern uint OpenSemaphoreNative(uint DesiredAccess, bool inheritHandle, string name);
 
 		[DllImport("kernel32", CharSet=CharSet.Unicode, SetLastError=true)]
 		internal static extern uint WaitForSingleObject(uint hHandle, uint dwMilliseconds);
