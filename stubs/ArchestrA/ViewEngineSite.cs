@@ -15,10 +15,20 @@ namespace ArchestrA.Engine
 
         private ViewEnginePlatform Platform => ViewEnginePlatform.Of(engine);
 
+        /// <summary>Kept as the engine's attribute "SystemSetOut" (ID 0 of the primitive) so that the
+        /// value the handler fills in is printed with the attributes.</summary>
         public IMxValue GetSystemSetOutMxValue()
         {
             var value = new MxValue();
             Platform.SetOut = value;
+            lock (store.Sync)
+            {
+                EngineAttribute a = store.GetOrAdd(primitive, 0);
+                a.Name = "SystemSetOut";
+                a.HasSetHandler = false;
+                a.Value = value;
+                a.Version++;
+            }
             return value;
         }
 

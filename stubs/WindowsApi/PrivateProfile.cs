@@ -12,7 +12,19 @@ namespace WindowsApi
     {
         private static readonly object sync = new object();
 
-        public static string LocalPath(string fileName) => fileName.Replace('\\', Path.DirectorySeparatorChar);
+        /// <summary>The file on this machine: backslashes are separators, and an existing file whose
+        /// name differs only in case is the same file, as on Windows.</summary>
+        public static string LocalPath(string fileName)
+        {
+            string path = fileName.Replace('\\', Path.DirectorySeparatorChar);
+            string folder = Path.GetDirectoryName(path);
+            if (File.Exists(path) || string.IsNullOrEmpty(folder) || !Directory.Exists(folder))
+            {
+                return path;
+            }
+            string name = Path.GetFileName(path);
+            return Directory.GetFiles(folder).FirstOrDefault(f => string.Equals(Path.GetFileName(f), name, StringComparison.OrdinalIgnoreCase)) ?? path;
+        }
 
         /// <summary>Copies the key's value (else defaultValue) into returned, at most size - 1 characters; returns the length.</summary>
         public static uint GetPrivateProfileString(string section, string key, string defaultValue, StringBuilder returned, uint size, string fileName)

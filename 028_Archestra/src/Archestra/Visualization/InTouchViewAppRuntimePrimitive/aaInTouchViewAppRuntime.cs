@@ -519,8 +519,8 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
                 m_GRFileTransferCompletedHandle = m_mxConnection.SystemRegisterReference("GR.FileTransferCompleted");
 
                 // the application folder in the repository's file share, and its copy on this node
-                m_GRSharePath = (string)GetAttribute(100);
-                m_DestinationFolder = System.IO.Path.Combine(RootPath, "ViewApps", m_Tagname);
+                m_GRSharePath = System.IO.Path.GetFullPath((string)GetAttribute(100));
+                m_DestinationFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(RootPath, "ViewApps", m_Tagname));
                 SetAttributeString(m_DestinationFolder, 101, false);
 
                 m_IsInitialDeployment = startupInfo.startupContext == ESTARTUPCONTEXT.S_FRESH;
