@@ -1516,9 +1516,9 @@ namespace ElleLix.Visualization.ViewEngineRuntime
 
 				if (sArray.Length > 1)  
 				{
-					sbFileName.Append("\\");
+					sbFileName.Append(Path.DirectorySeparatorChar);
 					sbFileName.Append(sArray[0]);
-					sbFileName.Append("\\");
+					sbFileName.Append(Path.DirectorySeparatorChar);
 					sbFileName.Append(sArray[1]);
 					sbFileName.Append(".lnk");
 				}
@@ -1559,7 +1559,7 @@ namespace ElleLix.Visualization.ViewEngineRuntime
 				string[] sArray = sInfo.Split(sep);
 				if (sArray.Length > 3)
 				{
-					sbTargetPath.Append("\\");
+					sbTargetPath.Append(Path.DirectorySeparatorChar);
 					sbTargetPath.Append(sArray[3]);
 				}
 			}
