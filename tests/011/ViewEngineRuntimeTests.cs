@@ -225,16 +225,29 @@ namespace ElleLix.Tests.ViewEngineRuntime
             engine.Stop();
         }
 
+        private static void Restore(RegistryKey key, string name, object value)
+        {
+            if (value == null)
+            {
+                key.DeleteValue(name, false);
+            }
+            else
+            {
+                key.SetValue(name, value);
+            }
+            key.Close();
+        }
+
         [Fact]
         public void CreatesAndDeletesTheStartMenuShortcutAndAsksViewersForLockout()
         {
             string root = Path.Combine(Path.GetTempPath(), "ViewEngine" + Guid.NewGuid().ToString("N"));
-            using (RegistryKey shell = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Shell Folders"))
-            using (RegistryKey framework = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\\ArchestrA\\Framework"))
-            {
-                shell.SetValue("Common Programs", Path.Combine(root, "Programs"));
-                framework.SetValue("RootPath", Path.Combine(root, "Framework"));
-            }
+            RegistryKey shell = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Shell Folders");
+            RegistryKey framework = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\\ArchestrA\\Framework");
+            object programs = shell.GetValue("Common Programs");
+            object rootPath = framework.GetValue("RootPath");
+            shell.SetValue("Common Programs", Path.Combine(root, "Programs"));
+            framework.SetValue("RootPath", Path.Combine(root, "Framework"));
             try
             {
                 var info = new MxValue();
@@ -254,6 +267,8 @@ namespace ElleLix.Tests.ViewEngineRuntime
             }
             finally
             {
+                Restore(shell, "Common Programs", programs);
+                Restore(framework, "RootPath", rootPath);
                 if (Directory.Exists(root))
                 {
                     Directory.Delete(root, true);

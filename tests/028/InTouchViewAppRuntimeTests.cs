@@ -22,6 +22,7 @@ namespace ElleLix.Tests.InTouchViewApp
         private readonly string local;
         private readonly string appList = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Wonderware", "InTouch", "applist.ini");
         private readonly RuntimeEngine engine;
+        private readonly object rootPath;
 
         public InTouchViewAppRuntimeTests()
         {
@@ -31,6 +32,7 @@ namespace ElleLix.Tests.InTouchViewApp
             Directory.CreateDirectory(Path.GetDirectoryName(appList));
             using (RegistryKey framework = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Archestra\Framework"))
             {
+                rootPath = framework.GetValue("RootPath");
                 framework.SetValue("RootPath", Path.Combine(root, "Framework"));
             }
             string xml =
@@ -55,6 +57,17 @@ namespace ElleLix.Tests.InTouchViewApp
         public void Dispose()
         {
             engine.Stop();
+            using (RegistryKey framework = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Archestra\Framework"))
+            {
+                if (rootPath == null)
+                {
+                    framework.DeleteValue("RootPath", false);
+                }
+                else
+                {
+                    framework.SetValue("RootPath", rootPath);
+                }
+            }
             if (Directory.Exists(root))
             {
                 Directory.Delete(root, true);
