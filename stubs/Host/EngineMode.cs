@@ -1,5 +1,5 @@
 // Stand-in for the runtime engine host program.
-// Usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [[scan:]Attribute=Value ...]
+// Usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [--context=action|security] [[scan:]Attribute=Value ...]
 // Runs the runtime object marked [ProgId] over the attributes of the object file
 // (format: stubs/ArchestrA/EngineStore.cs): Initialize, Startup, on scan, then <scans> scans
 // of Execute every <period> ms (default 10 scans, 200 ms). Each Attribute=Value is a client
@@ -19,11 +19,12 @@ namespace Host
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [[scan:]Attribute=Value ...]");
+                Console.Error.WriteLine("usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [--context=action|security] [[scan:]Attribute=Value ...]");
                 return 2;
             }
             int scans = 10;
             int period = 200;
+            var context = ElleLix.Core.ECALLCONTEXTFLAG.aaCALLCONTEXT_NONE;
             var writes = new List<KeyValuePair<int, string>>();
             for (int i = 2; i < args.Length; i++)
             {
@@ -31,6 +32,13 @@ namespace Host
                 if (arg.StartsWith("--period=", StringComparison.Ordinal))
                 {
                     period = int.Parse(arg.Substring(9), CultureInfo.InvariantCulture);
+                }
+                else if (arg.StartsWith("--context=", StringComparison.Ordinal))
+                {
+                    // How the writes come: as actions (action), security-tested writes (security) or plain (none).
+                    string c = arg.Substring(10);
+                    context = c == "action" ? ElleLix.Core.ECALLCONTEXTFLAG.aaCALLCONTEXT_ACTION
+                        : c == "security" ? ElleLix.Core.ECALLCONTEXTFLAG.MXMSG_SECURITY_TEST : ElleLix.Core.ECALLCONTEXTFLAG.aaCALLCONTEXT_NONE;
                 }
                 else if (arg.Contains("="))
                 {
@@ -68,7 +76,7 @@ namespace Host
                     if (w.Key == scan)
                     {
                         int eq = w.Value.IndexOf('=');
-                        engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1));
+                        engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
                     }
                 }
                 engine.Scan();
