@@ -132,6 +132,10 @@ namespace IaaEditorFormLib
         #region reads
         public object get_Data(string attribute, string property)
         {
+            if (DIQuery(attribute, property, out object answer))
+            {
+                return answer;
+            }
             string prop = string.IsNullOrEmpty(property) ? "value" : property.ToLowerInvariant();
             switch (attribute.ToLowerInvariant())
             {
@@ -145,6 +149,10 @@ namespace IaaEditorFormLib
             if (ReadComposite(attribute, prop, out object composite))
             {
                 return composite;
+            }
+            if (ReadUserDefined(attribute, prop, out object userDefined))
+            {
+                return userDefined;
             }
             if (prop == "value" && attribute.EndsWith("_AliasReference", StringComparison.OrdinalIgnoreCase))
             {
@@ -189,6 +197,10 @@ namespace IaaEditorFormLib
 
         private int Write(string attribute, string prop, object value)
         {
+            if (DIRequest(attribute, value))
+            {
+                return ErrorNone;
+            }
             if (ObjectReadOnly)
             {
                 return ErrorReadOnly;
@@ -199,7 +211,7 @@ namespace IaaEditorFormLib
             }
             if (string.Equals(attribute, "_command", StringComparison.OrdinalIgnoreCase))
             {
-                return Command(System.Convert.ToString(value, CultureInfo.InvariantCulture));
+                return UserDefinedCommand(System.Convert.ToString(value, CultureInfo.InvariantCulture));
             }
             if (m_Commands.TryGetValue(attribute, out XElement declared))
             {

@@ -939,6 +939,7 @@ namespace DDESuiteLinkClientEditor
             // DDESuiteLinkClientEditor
             // 
             this.Dictionary = "Archestra:DDESuiteLinkClient3.aaDCT";
+            this.Size = new System.Drawing.Size(640, 640);
             this.Name = "DDESuiteLinkClientEditor";
             this.EditorLoaded += new ArchestraEditorFramework.EditorLoadedEventHandler(this.DDESuiteLinkClientEditor_EditorLoaded);
             this.MainTabControl.ResumeLayout(false);
@@ -1554,7 +1555,7 @@ namespace DDESuiteLinkClientEditor
 			{
 				// Add "supplied" button images
 				// Requires the aaBaseEditorFramework interop for type information
-				Type	t = System.Type.GetType("ArchestraEditorFramework.aaBaseEditorForm");
+				Type	t = typeof(ArchestraEditorFramework.aaBaseEditorForm);
 				if (t != null)
 				{
 					Assembly	asm = System.Reflection.Assembly.GetAssembly(t);	
