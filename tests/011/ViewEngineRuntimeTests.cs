@@ -227,15 +227,16 @@ namespace ElleLix.Tests.ViewEngineRuntime
 
         private static void Restore(RegistryKey key, string name, object value)
         {
-            if (value == null)
-            {
-                key.DeleteValue(name, false);
-            }
-            else
+            string path = key.Name.Substring(key.Name.IndexOf('\\') + 1);
+            if (value != null)
             {
                 key.SetValue(name, value);
             }
             key.Close();
+            if (value == null)
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(path, false);
+            }
         }
 
         [Fact]

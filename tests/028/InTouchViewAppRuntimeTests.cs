@@ -57,13 +57,14 @@ namespace ElleLix.Tests.InTouchViewApp
         public void Dispose()
         {
             engine.Stop();
-            using (RegistryKey framework = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Archestra\Framework"))
+            // A framework key with no RootPath stops the object's startup: put back what was there.
+            if (rootPath == null)
             {
-                if (rootPath == null)
-                {
-                    framework.DeleteValue("RootPath", false);
-                }
-                else
+                Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Archestra\Framework", false);
+            }
+            else
+            {
+                using (RegistryKey framework = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Archestra\Framework"))
                 {
                     framework.SetValue("RootPath", rootPath);
                 }
