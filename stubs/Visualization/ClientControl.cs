@@ -79,15 +79,15 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
         Image SmallIcon_Error { get; }
     }
 
-    /// <summary>The page control itself (a WinForms control) that the editor hosts.</summary>
+    /// <summary>The page control itself (a WinForms control) that the editor hosts: set up with
+    /// the editor, then committed (OK/Apply), cancelled or reset to the control's values.</summary>
     public interface ICustomConfigurationControl
     {
         void Initialize(ICustomConfigurationSite editorSite);
-    }
-
-    /// <summary>A configuration page (older name of the page contract).</summary>
-    public interface ICustomConfigurationPage : ICustomConfigurationControl
-    {
+        void Commit();
+        void Cancel();
+        void Clear();
+        void UpdateThemeColors();
     }
 
     /// <summary>The editor that hosts a configuration page.</summary>

@@ -1,10 +1,11 @@
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Microsoft.Win32;
 using System.Globalization;
 using System.Windows.Forms;
 using ElleLix.HistClient.Database;
-using Microsoft.Win32;
 
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.AlarmGrid.Entity.Filter;
@@ -12,7 +13,6 @@ using ElleLix.AlarmGrid.UI.Shared.Util;
 using ElleLix.AlarmGrid.UI.Shared.Context;
 using ElleLix.AlarmGrid.UI.Grid.GridManager;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
-using ElleLix.AlarmGrid.UI.Properties;
 using ElleLix.AlarmGrid.UI.PropertyControl;
 
 using ElleLix.HistClient.UI;
@@ -27,8 +27,6 @@ using Infragistics.Win.UltraWinGrid;
 
 using AlarmMgrDataProviderCOM;
 
-using ElleLix.AlarmGrid.UI.Grid.Properties.PropertyGrid.TimeRange;
-using ElleLix.AlarmGrid.UI.Grid.Controls;
 using Infragistics.Win;
 
 namespace ElleLix.AlarmGrid.UI.Grid
