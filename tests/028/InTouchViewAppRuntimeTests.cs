@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Archestra.Visualization.InTouchViewAppRuntimePrimitive;
@@ -20,7 +21,8 @@ namespace ElleLix.Tests.InTouchViewApp
         private readonly string root = Path.Combine(Path.GetTempPath(), "ViewApp" + Guid.NewGuid().ToString("N"));
         private readonly string share;
         private readonly string local;
-        private readonly string appList = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Wonderware", "InTouch", "applist.ini");
+        private readonly string appList = ((string)typeof(aaInTouchViewAppRuntime).GetMethod("AppListPath", BindingFlags.NonPublic | BindingFlags.Static)
+            .Invoke(null, null)).Replace('\\', Path.DirectorySeparatorChar);
         private readonly RuntimeEngine engine;
         private readonly object rootPath;
 
