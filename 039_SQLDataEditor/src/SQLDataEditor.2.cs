@@ -122,10 +122,10 @@ namespace SQLDataEditor
                         item.Name = columnName;
                         item.SubItems.Add(node.Attributes.GetNamedItem("fieldtype").InnerText).Name = "Type";
                         item.SubItems.Add(node.Attributes.GetNamedItem("tag").InnerText).Name = "Tag";
-                        // When the access attribute is missing, READ_WRITE is used. Its integer
+                        // When the access attribute is missing, ReadWrite is used. Its integer
                         // value is used directly as an index into comboBoxRuntimeAccess, so the
                         // combo order must match RuntimeAccessMode.
-                        RuntimeAccessMode accessMode = (node.Attributes.GetNamedItem("access") == null) ? RuntimeAccessMode.READ_WRITE : (RuntimeAccessMode)(int.Parse(node.Attributes.GetNamedItem("access").Value));
+                        RuntimeAccessMode accessMode = (node.Attributes.GetNamedItem("access") == null) ? RuntimeAccessMode.ReadWrite : (RuntimeAccessMode)(int.Parse(node.Attributes.GetNamedItem("access").Value));
                         item.SubItems.Add(this.comboBoxRuntimeAccess.Items[(int)accessMode].ToString()).Name = "Access";
                         item.SubItems.Add((node.Attributes.GetNamedItem("primary").InnerText == "1").ToString()).Name = "Unique";
                         item.SubItems.Add((node.Attributes.GetNamedItem("display").InnerText == "1").ToString()).Name = "Visible";
