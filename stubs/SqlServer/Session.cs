@@ -2,6 +2,7 @@
 // statement on SQLite (Microsoft.Data.Sqlite), rewriting only what SQLite spells otherwise.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -40,13 +41,29 @@ namespace SqlServer
         Action<Outcome> m_emit;
         long m_lastRowCount;
         bool m_noCount;
+        bool m_browse;
 
         public string Database { get; private set; }
+
+        /// <summary>SQLSTANDIN_TRACE=1 prints each statement as SQLite runs it.</summary>
+        static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSTANDIN_TRACE") == "1";
+
+        readonly string m_loginDatabase;
 
         public Session(string folder, string database)
         {
             m_folder = folder;
             Open(database);
+            m_loginDatabase = Database;
+        }
+
+        /// <summary>Back to the state of a new login: its database, no open transaction, counts on.</summary>
+        public void Reset()
+        {
+            if (m_conn.AutoCommitOff()) RunRaw("ROLLBACK");
+            if (!string.Equals(Database, m_loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(m_loginDatabase);
+            m_noCount = false;
+            m_browse = false;
         }
 
         public string PathOf(string database)
@@ -115,6 +132,7 @@ namespace SqlServer
         /// <summary>Runs a batch; each statement's outcome goes to emit as it completes.</summary>
         public void Execute(string sql, Dictionary<string, object> vars, Action<Outcome> emit)
         {
+            if (HistoryTsql.Run(this, sql, vars, emit)) return;
             m_vars = vars ?? new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             if (m_vars.Comparer != StringComparer.OrdinalIgnoreCase)
                 m_vars = new Dictionary<string, object>(m_vars, StringComparer.OrdinalIgnoreCase);
@@ -262,6 +280,7 @@ namespace SqlServer
                         return;
                     }
                     if (t.Count > 2 && t[1].Is("NOCOUNT")) m_noCount = t[2].Is("ON");
+                    if (t.Count > 2 && t[1].Is("NO_BROWSETABLE")) m_browse = t[2].Is("ON");
                     return;
                 case "SELECT":
                     if (t.Count > 2 && t[1].Text.StartsWith("@") && t[2].IsSym("=")) { AssignSelect(t); return; }
@@ -270,6 +289,9 @@ namespace SqlServer
                 case "EXECUTE":
                     Exec(t);
                     return;
+                case "ALTER":
+                    if (AlterConstraint(t)) return;
+                    break;
                 case "CREATE":
                 case "DROP":
                     if (t.Count > 2 && t[1].Is("DATABASE")) { CreateOrDropDatabase(s.First == "CREATE", t[2].Text); return; }
@@ -297,6 +319,43 @@ namespace SqlServer
                     }
             }
             Query(t);
+        }
+
+        /// <summary>
+        /// ALTER TABLE child [WITH CHECK] ADD CONSTRAINT name FOREIGN KEY (col) REFERENCES parent (col) [ON DELETE CASCADE]
+        /// and ALTER TABLE t [NO]CHECK CONSTRAINT name: SQLite adds no constraints to a table after it is
+        /// created, so a cascading delete becomes a trigger on the parent and the rest is accepted as is.
+        /// </summary>
+        bool AlterConstraint(List<Token> t)
+        {
+            int add = t.FindIndex(x => x.Is("ADD"));
+            int fk = t.FindIndex(x => x.Is("FOREIGN"));
+            if (t.Any(x => x.Is("CONSTRAINT")) && (t.FindIndex(x => x.Is("CHECK") || x.Is("NOCHECK")) is int c && c > 0 && c + 1 < t.Count && t[c + 1].Is("CONSTRAINT")))
+                return true;
+            if (add < 0 || fk < 0) return false;
+            int refs = t.FindIndex(x => x.Is("REFERENCES"));
+            if (refs < 0) return false;
+            bool cascade = t.Select((x, i) => i + 2 < t.Count && x.Is("ON") && t[i + 1].Is("DELETE") && t[i + 2].Is("CASCADE")).Any(b => b);
+            if (!cascade) return true;
+            Func<int, List<Token>> name = at =>
+            {
+                var n = new List<Token>();
+                for (int i = at; i < t.Count && (t[i].Kind == Tok.Word || t[i].Kind == Tok.Quoted || t[i].IsSym(".")) && !t[i].Is("WITH") && !t[i].Is("ADD"); i++) n.Add(t[i]);
+                return n;
+            };
+            Func<int, string> column = at =>
+            {
+                int open = t.FindIndex(at, x => x.IsSym("("));
+                return t[open + 1].Text;
+            };
+            var child = name(2);
+            int parentAt = refs + 1;
+            var parent = name(parentAt);
+            string childCol = column(fk), parentCol = column(refs);
+            string trigger = "fk_" + Lexer.Join(child, 0, child.Count).Replace("\"", "").Replace(".", "_") + "_" + childCol;
+            RunRaw("CREATE TRIGGER IF NOT EXISTS \"" + trigger + "\" AFTER DELETE ON " + Rewriter.Rewrite(this, parent, new HashSet<string>())
+                + " BEGIN DELETE FROM " + Rewriter.Rewrite(this, child, new HashSet<string>()) + " WHERE \"" + childCol + "\" = OLD.\"" + parentCol + "\"; END");
+            return true;
         }
 
         static Token W(string s) { return new Token(Tok.Word, s); }
@@ -463,6 +522,7 @@ namespace SqlServer
         {
             var used = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             string sql = Rewriter.Rewrite(this, t, used);
+            if (Trace) Console.Error.WriteLine("[sql] " + sql + " {" + string.Join(", ", used.Select(v => v + "=" + (m_vars.TryGetValue(v, out object o) ? o : "?"))) + "}");
             affected = -1;
             if (sql.IndexOf("databases", StringComparison.OrdinalIgnoreCase) >= 0) Catalog.RefreshDatabases(this);
             using (var cmd = m_conn.CreateCommand())
@@ -479,7 +539,12 @@ namespace SqlServer
                     using (var reader = cmd.ExecuteReader())
                     {
                         ResultSet rs = null;
-                        if (reader.FieldCount > 0) rs = Read(reader);
+                        if (reader.FieldCount > 0)
+                        {
+                            DataTable schema = m_browse ? reader.GetSchemaTable() : null;
+                            rs = Read(reader);
+                            if (schema != null) BrowseInfo(rs, schema);
+                        }
                         affected = reader.RecordsAffected;
                         return rs;
                     }
@@ -493,6 +558,34 @@ namespace SqlServer
         #endregion
 
         #region Result typing
+
+        /// <summary>
+        /// With NO_BROWSETABLE on (a client asking for key information, as a command builder does),
+        /// the base table, base column and key of each column go with the result.
+        /// </summary>
+        static void BrowseInfo(ResultSet rs, DataTable schema)
+        {
+            rs.Tables = new List<string>();
+            rs.ColumnTable = new List<byte>();
+            rs.ColumnStatus = new List<byte>();
+            rs.BaseColumns = new List<string>();
+            foreach (DataRow row in schema.Rows)
+            {
+                string table = row["BaseTableName"] as string;
+                string column = row["BaseColumnName"] as string;
+                int index = string.IsNullOrEmpty(table) ? -1 : rs.Tables.IndexOf(table);
+                if (!string.IsNullOrEmpty(table) && index < 0) { rs.Tables.Add(table); index = rs.Tables.Count - 1; }
+                byte status = 0;
+                if (index < 0) status |= 0x04;
+                if (row["IsKey"] is bool key && key) status |= 0x08;
+                if (!string.IsNullOrEmpty(column) && column != (string)row["ColumnName"]) status |= 0x20;
+                rs.ColumnTable.Add((byte)(index + 1));
+                rs.ColumnStatus.Add(status);
+                rs.BaseColumns.Add(column);
+                int ordinal = rs.ColumnStatus.Count - 1;
+                if (row["IsAutoIncrement"] is bool auto && auto && ordinal < rs.Columns.Count) rs.Columns[ordinal].Identity = true;
+            }
+        }
 
         static ResultSet Read(SqliteDataReader reader)
         {
