@@ -4,11 +4,12 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ElleLix.Tests.Editors;
 using IaaEditorFormLib;
 
-namespace ElleLix.Tests.SQLData
+namespace ElleLix.Tests.SqlDataEditor
 {
     /// <summary>
     /// The SQL Server stand-in on 127.0.0.1:1433 (the editor's server name carries no port, so it
@@ -20,8 +21,14 @@ namespace ElleLix.Tests.SQLData
         private readonly SqlServer.TdsServer m_server;
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "sqldata-" + Guid.NewGuid().ToString("N"));
 
+        [DllImport("libdl.so.2")]
+        private static extern IntPtr dlopen(string fileName, int flags);
+
         public SqlDataServerFixture()
         {
+            // The Windows logon stand-in, loaded from the test folder (the runner runs a shadow copy
+            // of the editor, beside which Mono would look for it).
+            dlopen(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libADVAPI32.dll.so"), 0x102);
             m_server = new SqlServer.TdsServer(1433, m_folder);
             m_server.Start();
             using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1;User ID=sa;Password=sa;Encrypt=false;Connect Timeout=10"))
@@ -67,7 +74,7 @@ namespace ElleLix.Tests.SQLData
         private readonly Form m_Window;
         private readonly Timer m_Timer = new Timer { Interval = 100 };
 
-        public SQLDataHarness(Func<string, string> edit = null)
+        public SQLDataHarness(Func<string, string> edit = null, Action<aaCAS> prepare = null)
         {
             string folder = Path.Combine(Path.GetTempPath(), "sqldata-editor-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -76,6 +83,10 @@ namespace ElleLix.Tests.SQLData
             File.WriteAllText(ObjectFile, edit == null ? xml : edit(xml));
             File.Copy(EditorHarness.SampleFile("039-SQLData3.aadct.xml"), Path.Combine(folder, "SQLData3.aadct.xml"));
             Cas = new aaCAS(ObjectFile);
+            if (prepare != null)
+            {
+                prepare(Cas);
+            }
             m_Timer.Tick += delegate { AnswerMessageBoxes(); };
             m_Timer.Start();
             m_Window = new Form { Width = 700, Height = 760 };
