@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ElleLix.Tests.Editors;
 using IaaEditorFormLib;
@@ -21,14 +20,14 @@ namespace ElleLix.Tests.SqlDataEditor
         private readonly SqlServer.TdsServer m_server;
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "sqldata-" + Guid.NewGuid().ToString("N"));
 
-        [DllImport("libdl.so.2")]
-        private static extern IntPtr dlopen(string fileName, int flags);
-
         public SqlDataServerFixture()
         {
-            // The Windows logon stand-in, loaded from the test folder (the runner runs a shadow copy
-            // of the editor, beside which Mono would look for it).
-            dlopen(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libADVAPI32.dll.so"), 0x102);
+            // The Windows logon stand-in goes beside the editor's shadow copy, where Mono looks for it.
+            string logon = Path.Combine(Path.GetDirectoryName(typeof(_SQLDataEditor).Assembly.Location), "libADVAPI32.dll.so");
+            if (!File.Exists(logon))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libADVAPI32.dll.so"), logon);
+            }
             m_server = new SqlServer.TdsServer(1433, m_folder);
             m_server.Start();
             using (SqlConnection c = new SqlConnection("Data Source=127.0.0.1;User ID=sa;Password=sa;Encrypt=false;Connect Timeout=10"))
