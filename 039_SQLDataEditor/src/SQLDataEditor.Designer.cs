@@ -459,9 +459,9 @@ namespace SQLDataEditor
             this.aaDCMDiagnosticsQueryPeriod.Attribute = "DCMDiagnostics.QueryPeriod";
             Put(this.gbDCMDiagnostics, this.ialo, 246, 48, 40).Text = "ms";
 
-            Row(this.tabPage1, 392, this.aaLabelTimeoutError, "Database write timeout (ms):", this.textBoxTimeoutError, this.aaTimeoutErrorLockIcon, this.aaTimeoutErrorSecurityClassificationIcon);
+            Row(this.tabPage1, 392, this.aaLabelTimeoutError, "Write timeout (ms):", this.textBoxTimeoutError, this.aaTimeoutErrorLockIcon, this.aaTimeoutErrorSecurityClassificationIcon);
             Bind("DBWriteTimeout", this.textBoxTimeoutError, this.aaTimeoutErrorLockIcon, this.aaTimeoutErrorSecurityClassificationIcon);
-            Row(this.tabPage1, 420, this.aaLabelErrorDownload, "Attribute write inhibit delay (ms):", this.aaTextBox2, this.aaTimeoutDownloadLockIcon, this.aaTimeoutDownloadSecurityClassificationIcon);
+            Row(this.tabPage1, 420, this.aaLabelErrorDownload, "Write inhibit delay (ms):", this.aaTextBox2, this.aaTimeoutDownloadLockIcon, this.aaTimeoutDownloadSecurityClassificationIcon);
             Bind("AttrWriteInhibitDelay", this.aaTextBox2, this.aaTimeoutDownloadLockIcon, this.aaTimeoutDownloadSecurityClassificationIcon);
 
             // 
