@@ -13,7 +13,7 @@ namespace ElleLix.Tests.SqlDataEditor
     /// <summary>
     /// The SQL Server stand-in on 127.0.0.1:1433 (the editor's server name carries no port, so it
     /// reaches SQL Server's own) with database SQLDataDemo: table Batches (identity key, a unique
-    /// product, a default, a long text), its quality table and a view.
+    /// product, a default, a long text), a quality table and a view.
     /// </summary>
     public sealed class SqlDataServerFixture : IDisposable
     {
@@ -41,7 +41,7 @@ namespace ElleLix.Tests.SqlDataEditor
                     "CREATE TABLE Batches (BatchID int IDENTITY(1,1) PRIMARY KEY, Product nvarchar(50) NOT NULL, Quantity int, Weight real, " +
                     "Passed bit, Produced datetime, Notes ntext, Line nvarchar(20) DEFAULT 'L1');" +
                     "CREATE UNIQUE INDEX UX_Batches_Product ON Batches(Product);" +
-                    "CREATE TABLE Batches_aaQuality (BatchID int, ColumnName nvarchar(50));" +
+                    "CREATE TABLE Recipes_aaQuality (RecipeID int, ColumnName nvarchar(50));" +
                     "CREATE VIEW PassedBatches AS SELECT BatchID, Product FROM Batches WHERE Passed = 1;" +
                     "INSERT INTO Batches (Product, Quantity, Weight, Passed, Produced, Notes) VALUES (N'Widget', 12, 3.5, 1, '2024-05-01 08:30:00', N'first; run');" +
                     "INSERT INTO Batches (Product, Quantity, Weight, Passed, Produced, Notes) VALUES (N'Gadget', 7, 1.25, 0, '2024-05-02 09:00:00', NULL);" +

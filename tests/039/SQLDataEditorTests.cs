@@ -1,5 +1,9 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
+using System.Security;
+using System.Threading;
+using ArchestrA.Engine;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -278,6 +282,58 @@ namespace ElleLix.Tests.SqlDataEditor
                 h.Raise("aasTableName_SaveData");
                 Assert.Contains("<TABLE_CHANGE name_to=\"dbo.Batches\" name_from=\"dbo.Old\" />", h.Get<TextBox>("aaTextHidden").Text);
             }
+        }
+
+        [Fact]
+        public void TheRuntimeObjectReadsTheSavedDefinition()
+        {
+            string xml;
+            using (SQLDataHarness h = OpenFilled())
+            {
+                h.Get<ListView>("listBox1").Items["Product"].Selected = true;
+                h.Get<Control>("textTag").Controls[1].Text = "Line_001.Product";
+                Assert.True(h.Apply());
+                // The runtime engine's object (042's attribute ids) with what the editor saved.
+                xml = "<object tagname='SQLData_001' primitive='100'>" +
+                    "<attribute id='100' type='String'>" + h.Saved("DBName") + "</attribute>" +
+                    "<attribute id='101' type='String'>" + h.Saved("DBTableName") + "</attribute>" +
+                    "<attribute id='102' type='String'>" + h.Saved("DBServerName") + "</attribute>" +
+                    "<attribute id='103' type='String'>" + SecurityElement.Escape((string)h.Saved("_TableDef")) + "</attribute>" +
+                    "<attribute id='105' type='String' /><attribute id='107' type='String' />" +
+                    "<attribute id='114' type='Integer'>" + h.Saved("DBWriteTimeout") + "</attribute>" +
+                    "<attribute id='130' type='String'>" + h.Saved("_UserPassword") + "</attribute>" +
+                    "<attribute id='131' type='String'>" + h.Saved("_UserName") + "</attribute>" +
+                    "<attribute id='134' type='String' /><attribute id='135' type='String' />" +
+                    "<attribute id='136' type='Boolean' sethandler='false'>false</attribute>" +
+                    "<attribute id='140' type='String'>" + h.Saved("IdentityColumnName") + "</attribute>" +
+                    "<attribute id='143' type='Enum' sethandler='false'>3</attribute>" +
+                    "<attribute id='150' type='Boolean'>true</attribute>" +
+                    "<attribute id='160' type='Boolean' sethandler='false'>false</attribute>" +
+                    "<attribute id='168' type='Status' array='true' />" +
+                    "<attribute id='170' type='Integer'>15</attribute><attribute id='171' type='Integer'>5</attribute>" +
+                    "<attribute id='172' type='Integer'>30</attribute><attribute id='173' type='Integer'>100</attribute>" +
+                    "<reference name='Line_001.Product' type='String'>none</reference></object>";
+            }
+            RuntimeEngine engine = new RuntimeEngine(typeof(SQLDataRuntimeServer.SQLDataRuntime), EngineStore.Parse(xml));
+            engine.Start();
+            Func<string, string> value = name => engine.Store.Get(engine.Store.Resolve(name.Contains(".") ? name : "me." + name, "SQLData_001")).GetString();
+            Stopwatch watch = Stopwatch.StartNew();
+            EngineWrite write = null;
+            int connectedScans = 0;
+            while (write == null || !write.Completed || value("Line_001.Product") == "none")
+            {
+                Assert.True(watch.ElapsedMilliseconds < 15000, "timed out: " + value("ErrorDesc"));
+                // The connection's own commands (database, tables, column types) run first.
+                if (write == null && value("DBConnectState") == "True" && ++connectedScans > 10)
+                {
+                    write = engine.Write("DBToAttrCmd", "true");
+                }
+                engine.Scan();
+                Thread.Sleep(20);
+            }
+            Assert.Equal("Widget", value("Line_001.Product"));
+            Assert.Equal("3", value("RecordCnt"));
+            engine.Stop();
         }
 
         [Fact]
