@@ -6,7 +6,7 @@
 //  - server cursors (DECLARE name CURSOR ... FOR select, OPEN, FETCH ABSOLUTE n [INTO @v], CLOSE,
 //    DEALLOCATE) over a temporary table filled at OPEN;
 //  - WHILE (condition) BEGIN ... [IF condition BREAK] ... END;
-//  - "alias = expression" select items, DATEDIFF, unseparated date literals ('20260308 10:00:00'),
+//  - "alias = expression" select items, SELECT TOP n @v = ..., dbo.table.column, DATEDIFF, unseparated date literals ('20260308 10:00:00'),
 //    LIMIT as a table name, the current user's key (USER_ID(), dbo.faaUser_ID(): every login is the
 //    database owner here, key 1);
 //  - the history server's retrieval options: conditions on the ww* columns of History choose how
@@ -134,6 +134,16 @@ namespace SqlServer
                 if (k.Kind != Tok.Word) continue;
                 string u = k.Upper;
                 if (u == "SELECT" && Clock(t, i)) { changed = true; continue; }
+                if (u == "SELECT" && i + 4 < t.Count && t[i + 1].Is("TOP") && t[i + 2].Kind == Tok.Number && t[i + 3].Text.StartsWith("@") && t[i + 4].IsSym("="))
+                {
+                    // SELECT TOP n @v = ...: the statement runner assigns variables only from "SELECT @v ="
+                    Token n = t[i + 2];
+                    t.RemoveRange(i + 1, 2);
+                    int end = StatementEnd(t, i + 1);
+                    t.Insert(end, W("LIMIT"));
+                    t.Insert(end + 1, n);
+                    changed = true;
+                }
                 if (u == "SELECT") changed |= AliasItems(t, i);
                 else if (u == "LIMIT" && i > 0 && (t[i - 1].Is("FROM") || t[i - 1].Is("JOIN") || t[i - 1].Is("INTO") || t[i - 1].Is("UPDATE")))
                 {
@@ -163,6 +173,13 @@ namespace SqlServer
                     }
                 }
                 else if (u == "HISTORY" && i > 0 && t[i - 1].Is("FROM")) changed |= RetrievalOptions(t, i);
+                else if (u == "DBO" && (i == 0 || !t[i - 1].IsSym(".")) && i + 4 < t.Count && t[i + 1].IsSym(".") && t[i + 2].Kind == Tok.Word
+                         && t[i + 3].IsSym(".") && t[i + 4].Kind == Tok.Word && (i + 5 >= t.Count || !t[i + 5].IsSym(".")))
+                {
+                    // dbo.table.column (the statement runner reads three names as database.schema.table)
+                    t.RemoveRange(i, 2);
+                    changed = true;
+                }
             }
             // statements: procedures and cursors
             for (int i = 0; i < t.Count; i++)
@@ -171,6 +188,13 @@ namespace SqlServer
                 string u = t[i].Upper;
                 if ((u == "EXEC" || u == "EXECUTE") && !Next(t, i, "(")) changed |= Exec(s, t, ref i);
                 else if (u == "DECLARE" && i + 2 < t.Count && t[i + 2].Is("CURSOR")) { DeclareCursor(s, t, i); changed = true; i--; }
+                else if (u == "DECLARE" && i + 1 < t.Count && t[i + 1].Text.StartsWith("@"))
+                {
+                    // DECLARE @v type SELECT ...: the statement runner would read the SELECT as the
+                    // variable's value; a semicolon ends the declaration
+                    int end = StatementEnd(t, i + 1);
+                    if (end < t.Count && t[end].Is("SELECT")) { t.Insert(end, Sym(";")); changed = true; }
+                }
                 else if (u == "OPEN" || u == "CLOSE" || u == "DEALLOCATE" || u == "FETCH") changed |= Cursor(s, t, ref i);
             }
             return changed;

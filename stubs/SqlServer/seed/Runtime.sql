@@ -32,6 +32,8 @@ CREATE TABLE ReplicationTag (TagName nvarchar(256) PRIMARY KEY, SourceTag nvarch
 CREATE TABLE StorageNode (StorageNodeKey integer PRIMARY KEY AUTOINCREMENT, ComputerName nvarchar(64));
 CREATE TABLE IOServer (IOServerKey integer PRIMARY KEY AUTOINCREMENT, StorageNodeKey int DEFAULT 1,
   ComputerName nvarchar(64), ApplicationName nvarchar(64));
+-- Hierarchical names of the tags that come from objects (attribute name = tag name).
+CREATE TABLE aaAttributeData (AttributeName nvarchar(256) PRIMARY KEY, HierarchicalAttributeName nvarchar(512));
 CREATE TABLE Topic (TopicKey integer PRIMARY KEY AUTOINCREMENT, IOServerKey int, StorageNodeKey int DEFAULT 1, Name nvarchar(64));
 
 -- Stored values. The retrieval columns (ww*) hold the options a row was retrieved with.

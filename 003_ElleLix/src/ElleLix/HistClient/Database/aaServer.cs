@@ -1658,7 +1658,8 @@ namespace ElleLix.HistClient.Database
                 //Logged on now reset the dual mode ( to false ) indicating that server is not dualserver enabled.
                 //m_bIsDualEnabled will get set to true if service is providing a reply indicating we are a dual server
                 m_bIsDualEnabled = false;
-                m_reconnectInterval = 120;//Default 120 seconds.
+                // The configured interval (win.ini [HistClient] RECONNECTION_INTERVAL_SECS, else 120 seconds).
+                m_reconnectInterval = ReadReconnectIntervalFromWinIni();
 
                 //Update the partner from primary server .              
                 UpdatePartnerFromPrimaryServer(isPartnerConfigured);
