@@ -122,7 +122,7 @@ namespace ElleLix.Tests.HistData
             integrated.TrustedConnection = true;
             Assert.False(integrated.LogOn(out message));
             Assert.Equal(aaServerState.LoggedOnWithError, integrated.State);
-            Assert.False(string.IsNullOrEmpty(message));
+            Assert.Contains("Kerberos", message);
         }
 
         [Fact(Skip = HistoryServerFixture.NeedsHook)]

@@ -1495,6 +1495,7 @@ namespace ElleLix.HistClient.Database
                                 Stopwatch sw = new Stopwatch();
 
                                 bool connectSuccess = false;
+                                string openError = null;
 
                                 sw.Reset();
 
@@ -1517,6 +1518,7 @@ namespace ElleLix.HistClient.Database
                                     catch (Exception e)
                                     {
                                         Logger.LogTrace("Connection Open: " + e.Message);
+                                        openError = e.Message;
                                     }
 
                                 });
@@ -1546,7 +1548,9 @@ namespace ElleLix.HistClient.Database
                                 // passes or Open throws, the logon goes to the catch block below.
                                 if (!connectSuccess)
                                 {
-                                    throw new Exception("Unable to reach INSQL/Historian server, make sure that INSQL/Historian server is Running.");
+                                    // The reason Open gave (a refused login, a failed integrated logon) goes with it.
+                                    throw new Exception("Unable to reach INSQL/Historian server, make sure that INSQL/Historian server is Running."
+                                        + (openError != null ? " " + openError : ""));
                                 }
 
                                 // The worker connection is opened only after the main connection
