@@ -43,10 +43,21 @@ namespace SqlServer
 
         public string Database { get; private set; }
 
+        readonly string m_loginDatabase;
+
         public Session(string folder, string database)
         {
             m_folder = folder;
             Open(database);
+            m_loginDatabase = Database;
+        }
+
+        /// <summary>Back to the state of a new login: its database, no open transaction, counts on.</summary>
+        public void Reset()
+        {
+            if (m_conn.AutoCommitOff()) RunRaw("ROLLBACK");
+            if (!string.Equals(Database, m_loginDatabase, StringComparison.OrdinalIgnoreCase)) Open(m_loginDatabase);
+            m_noCount = false;
         }
 
         public string PathOf(string database)
@@ -216,7 +227,7 @@ namespace SqlServer
                     else if (u != null && Starters.Contains(u))
                     {
                         bool cont =
-                            (u == "SELECT" && (first == "INSERT" || first == "CREATE" || first == "ALTER" || first == "DECLARE"
+                            (u == "SELECT" && (first == "INSERT" || first == "WITH" || first == "CREATE" || first == "ALTER" || first == "DECLARE"
                                 || prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS") || prev.Is("FOR")))
                             || (u == "SET" && (first == "UPDATE" || prev.Is("DELETE") || prev.Is("UPDATE")))
                             || ((u == "DELETE" || u == "UPDATE") && prev.Is("ON"))
