@@ -7,12 +7,11 @@ using Xunit;
 namespace ElleLix.Tests.HistData
 {
     /// <summary>
-    /// The history server of part 003's jobs: the SQL Server stand-in on a free loopback port with
-    /// its own folder, where the seeded history database "Runtime" is created; servers.xml goes to
-    /// a folder of its own. 001's factories load 003 by strong name, resolved by simple name as the
-    /// Host does.
+    /// The history server of part 003's jobs: the SQL Server stand-in (002's fixture), where the
+    /// seeded history database "Runtime" is created; servers.xml and win.ini go to its folder.
+    /// 001's factories load 003 by strong name, resolved by simple name as the Host does.
     /// </summary>
-    public class HistoryServerFixture : IDisposable
+    public class HistoryServerFixture : SqlServerFixture
     {
         /// <summary>
         /// The history client's T-SQL (stubs/SqlServer/HistoryTsql.cs) runs once Session.Execute
@@ -23,21 +22,17 @@ namespace ElleLix.Tests.HistData
         /// <summary>The SQL Server stand-in takes any password for now.</summary>
         public const string NeedsLogins = "The SQL Server stand-in does not check passwords yet (LOGIN7).";
 
-        private readonly SqlServer.TdsServer m_server;
-
-        public string Folder { get; private set; }
-        public string Server { get { return "127.0.0.1," + m_server.Port; } }
+        static HistoryServerFixture()
+        {
+            AppDomain.CurrentDomain.AssemblyResolve += ResolveBySimpleName;
+            CopySeedsBesideTheServer();
+        }
 
         public HistoryServerFixture()
         {
-            AppDomain.CurrentDomain.AssemblyResolve += ResolveBySimpleName;
-            Folder = Path.Combine(Path.GetTempPath(), "ellelix-hist-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(Folder, "config"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Folder, "config"));
             Environment.SetEnvironmentVariable("WINDIR", Folder);
-            CopySeedsBesideTheServer();
-            m_server = new SqlServer.TdsServer(0, Path.Combine(Folder, "data"));
-            m_server.Start();
         }
 
         /// <summary>
@@ -62,19 +57,13 @@ namespace ElleLix.Tests.HistData
         /// <summary>Runs a setup batch in the history database.</summary>
         public void Exec(string sql)
         {
-            using (var c = new SqlConnection("Data Source=" + Server + ";Initial Catalog=Runtime;User ID=sa;Password=sa;Encrypt=false;Pooling=false"))
-            {
-                c.Open();
-                var cmd = c.CreateCommand();
-                cmd.CommandText = sql;
-                cmd.ExecuteNonQuery();
-            }
+            Exec("Runtime", sql);
         }
 
         /// <summary>The single value of a query in the history database.</summary>
         public object Scalar(string sql)
         {
-            using (var c = new SqlConnection("Data Source=" + Server + ";Initial Catalog=Runtime;User ID=sa;Password=sa;Encrypt=false;Pooling=false"))
+            using (var c = new SqlConnection(ConnectionString("Runtime")))
             {
                 c.Open();
                 var cmd = c.CreateCommand();
@@ -82,8 +71,6 @@ namespace ElleLix.Tests.HistData
                 return cmd.ExecuteScalar();
             }
         }
-
-        public int Port { get { return m_server.Port; } }
 
         /// <summary>A loopback address where nothing listens.</summary>
         public static string DownServer()
@@ -105,15 +92,8 @@ namespace ElleLix.Tests.HistData
                     return loaded;
                 }
             }
-            string path = Path.Combine(Path.GetDirectoryName(typeof(HistoryServerFixture).Assembly.Location), simple + ".dll");
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, simple + ".dll");
             return File.Exists(path) ? Assembly.LoadFrom(path) : null;
-        }
-
-        public void Dispose()
-        {
-            AppDomain.CurrentDomain.AssemblyResolve -= ResolveBySimpleName;
-            m_server.Stop();
-            try { Directory.Delete(Folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
         }
     }
 

@@ -40,6 +40,16 @@ namespace ElleLix.Tests.HistData
             return aaServersFactory.Create(true);
         }
 
+        /// <summary>A tag picked from the server's All Tags group, as the tag picker finds it.</summary>
+        private static aaTag Pick(IServerInterface server, string name)
+        {
+            IGroup allTags = ((IGroupManage)((IGroup)server).GetGroups().First(g => g.Name == "Public Groups")).FindGroup("All Tags");
+            using (var request = new aaRequest(allTags, new aaFilter(aaFilterTagType.All, name, null, null, true, aaSortColumn.TagName, aaSortDirection.Ascending), 10))
+            {
+                return request.GetTag(0);
+            }
+        }
+
         private IServerInterface LoggedOn(IServersInterface servers)
         {
             IServerInterface server = servers.Add(m_fx.Server);
@@ -230,7 +240,7 @@ namespace ElleLix.Tests.HistData
             station.Delete();
             Assert.Null(publicRoot.FindGroup("Pump Station"));
             // Its tags went with it.
-            Assert.Equal(0, Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM PublicGroupTag WHERE TagName = 'Grp.Flow'")));
+            Assert.Equal(0, Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM PublicGroupTag WHERE TagName = 'Grp.Flow' AND NameKey <> 2")));
             // The root can't be renamed or deleted.
             Assert.Throws<ApplicationException>(() => publicRoot.Delete());
         }
@@ -239,8 +249,7 @@ namespace ElleLix.Tests.HistData
         public void TagsAreBrowsedByFilterInPages()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Browse.A', 1, 'one'), ('Browse.B', 1, 'two'), ('Browse.C', 2, 'three'), ('Browse.D', 1, 'four');" +
-                      "INSERT INTO AnalogTag (TagName, InterpolationType) VALUES ('Browse.A', 1), ('Browse.B', 0), ('Browse.D', 1);" +
-                      "INSERT INTO PublicGroupTag (NameKey, wwDomainTagKey, TagName) SELECT 2, wwDomainTagKey, TagName FROM TagRef WHERE TagName LIKE 'Browse.%'");
+                      "INSERT INTO AnalogTag (TagName, InterpolationType) VALUES ('Browse.A', 1), ('Browse.B', 0), ('Browse.D', 1);");
             IServerInterface server = LoggedOn(NewList());
             IGroup allTags = ((IGroupManage)((IGroup)server).GetGroups().First(g => g.Name == "Public Groups")).FindGroup("All Tags");
 
@@ -272,7 +281,7 @@ namespace ElleLix.Tests.HistData
                 aaInterpolationType.ServerDefault, 0, 0, aaRetrievalVersion.Latest, aaTimeStampRules.ServerDefault,
                 aaQualityRules.ServerDefault, aaStateCalculation.Average, "", 0, 0, 1000);
             DateTime start = new DateTime(2026, 3, 8, 0, 0, 0).AddMinutes(-server.UTCOffset);
-            var tags = new ArrayList { servers.CreateTag(server.Name, "Hist.Level", false) };
+            var tags = new ArrayList { Pick(server, "Hist.Level") };
 
             DataView rows = options.GetProcessData(server, tags, start, start.AddDays(1));
 
@@ -286,7 +295,7 @@ namespace ElleLix.Tests.HistData
             m_fx.Exec("INSERT INTO Tag (TagName, TagType) VALUES ('Note.Tag', 1)");
             IServersInterface servers = NewList();
             IServerInterface server = LoggedOn(servers);
-            aaTag tag = servers.CreateTag(server.Name, "Note.Tag", false);
+            aaTag tag = Pick(server, "Note.Tag");
             DateTime when = new DateTime(2026, 3, 8, 12, 0, 0);
 
             int key = server.AddAnnotation(tag, when, true, "valve opened");

@@ -10,7 +10,7 @@ INSERT INTO SystemParameter (Name, Value, Description) VALUES ('HistorianVersion
 INSERT INTO SystemParameter (Name, Value, Description) VALUES ('SystemVersion', '11,0,0,0', 'Version of the database');
 INSERT INTO SystemParameter (Name, Value, Description) VALUES ('zalleDorSchemaVersion', '6', 'Version of the history client objects');
 
--- Tag definitions.
+-- Tag definitions; each tag is in the public group All Tags (NameKey 2).
 CREATE TABLE Tag (wwTagKey integer PRIMARY KEY AUTOINCREMENT, TagName nvarchar(256) NOT NULL UNIQUE,
   TagType int NOT NULL DEFAULT 1, Description nvarchar(512), DateCreated datetime DEFAULT CURRENT_TIMESTAMP,
   StorageType int DEFAULT 2, AcquisitionType int DEFAULT 1, IOServerKey int, StorageNodeKey int DEFAULT 1,
@@ -19,8 +19,12 @@ CREATE TABLE TagRef (TagName nvarchar(256) NOT NULL, wwTagKey int, wwDomainTagKe
 CREATE TRIGGER TagRefInsert AFTER INSERT ON Tag BEGIN
   UPDATE Tag SET wwDomainTagKey = NEW.wwTagKey WHERE wwTagKey = NEW.wwTagKey AND wwDomainTagKey IS NULL;
   INSERT INTO TagRef (TagName, wwTagKey, wwDomainTagKey) VALUES (NEW.TagName, NEW.wwTagKey, IFNULL(NEW.wwDomainTagKey, NEW.wwTagKey));
+  INSERT INTO PublicGroupTag (NameKey, wwDomainTagKey, TagName) VALUES (2, IFNULL(NEW.wwDomainTagKey, NEW.wwTagKey), NEW.TagName);
 END;
-CREATE TRIGGER TagRefDelete AFTER DELETE ON Tag BEGIN DELETE FROM TagRef WHERE wwTagKey = OLD.wwTagKey; END;
+CREATE TRIGGER TagRefDelete AFTER DELETE ON Tag BEGIN
+  DELETE FROM TagRef WHERE wwTagKey = OLD.wwTagKey;
+  DELETE FROM PublicGroupTag WHERE TagName = OLD.TagName;
+END;
 CREATE TABLE EngineeringUnit (EUKey integer PRIMARY KEY AUTOINCREMENT, Unit nvarchar(32) NOT NULL);
 CREATE TABLE AnalogTag (TagName nvarchar(256) PRIMARY KEY, EUKey int, MinEU float DEFAULT 0, MaxEU float DEFAULT 100,
   MinRaw float DEFAULT 0, MaxRaw float DEFAULT 100, RawType int DEFAULT 3, InterpolationType int DEFAULT 254);

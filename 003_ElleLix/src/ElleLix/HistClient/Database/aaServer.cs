@@ -1399,8 +1399,14 @@ namespace ElleLix.HistClient.Database
             // catch block and UpdatePartnerFromPrimaryServer see the saved partner name.
             isPartnerConfigured = GetPartnerServerName();
 
-            Cursor prevCursor = Cursor.Current;
-            Cursor.Current = Cursors.WaitCursor;
+            // The wait cursor is a window's: it is set on a thread running a message loop only, since
+            // the reconnect timer and worker threads log on too and Mono's WinForms is not thread-safe.
+            bool showWaitCursor = Application.MessageLoop;
+            Cursor prevCursor = showWaitCursor ? Cursor.Current : null;
+            if (showWaitCursor)
+            {
+                Cursor.Current = Cursors.WaitCursor;
+            }
             m_dbCheck = doDBCheck;
 
             // If server type is LGH, check for path and log in as true, else false
@@ -1719,7 +1725,10 @@ namespace ElleLix.HistClient.Database
             }
             finally
             {
-                Cursor.Current = prevCursor;
+                if (showWaitCursor)
+                {
+                    Cursor.Current = prevCursor;
+                }
             }
 
         }//LogOn
