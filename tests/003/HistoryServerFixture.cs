@@ -13,19 +13,12 @@ namespace ElleLix.Tests.HistData
     /// </summary>
     public class HistoryServerFixture : SqlServerFixture
     {
-        /// <summary>
-        /// The history client's T-SQL (stubs/SqlServer/HistoryTsql.cs) runs once Session.Execute
-        /// begins with "if (HistoryTsql.Run(this, sql, vars, emit)) return;": then set this to null.
-        /// </summary>
-        public const string NeedsHook = "Needs the HistoryTsql hook in the SQL Server stand-in's Session.Execute.";
-
         /// <summary>The SQL Server stand-in takes any password for now.</summary>
         public const string NeedsLogins = "The SQL Server stand-in does not check passwords yet (LOGIN7).";
 
         static HistoryServerFixture()
         {
             AppDomain.CurrentDomain.AssemblyResolve += ResolveBySimpleName;
-            CopySeedsBesideTheServer();
         }
 
         public HistoryServerFixture()
@@ -33,25 +26,6 @@ namespace ElleLix.Tests.HistData
             Directory.CreateDirectory(Path.Combine(Folder, "config"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Folder, "config"));
             Environment.SetEnvironmentVariable("WINDIR", Folder);
-        }
-
-        /// <summary>
-        /// The stand-in seeds from the folder beside its program; xunit runs a shadow copy of it,
-        /// so the seed scripts are copied there from the test output.
-        /// </summary>
-        private static void CopySeedsBesideTheServer()
-        {
-            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed");
-            string to = Path.Combine(Path.GetDirectoryName(typeof(SqlServer.TdsServer).Assembly.Location), "seed");
-            if (!Directory.Exists(from) || string.Equals(Path.GetFullPath(from), Path.GetFullPath(to)))
-            {
-                return;
-            }
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from, "*.sql"))
-            {
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-            }
         }
 
         /// <summary>Runs a setup batch in the history database.</summary>

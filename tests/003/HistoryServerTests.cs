@@ -95,7 +95,7 @@ namespace ElleLix.Tests.HistData
             Assert.Null(reloaded.GetServer("HistB"));
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void LogOnReportsItsStatesAndLogOffEndsTheSession()
         {
             IServersInterface servers = NewList();
@@ -135,7 +135,7 @@ namespace ElleLix.Tests.HistData
             Assert.Contains("Kerberos", message);
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void ALostConnectionIsLoggedOffAndReconnectedAtTheConfiguredInterval()
         {
             File.WriteAllText(Path.Combine(m_fx.Folder, "win.ini"), "[HistClient]\r\nRECONNECTION_INTERVAL_SECS=1\r\n");
@@ -187,7 +187,7 @@ namespace ElleLix.Tests.HistData
             Assert.Contains("Login failed", message);
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void LogOnFailsOverToThePartnerWhenTheServerIsDown()
         {
             string primary = HistoryServerFixture.DownServer();
@@ -214,7 +214,7 @@ namespace ElleLix.Tests.HistData
             Assert.Equal(aaServerState.LoggedOnWithError, lost.State);
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void TagGroupsAreCreatedRenamedFilledAndDeleted()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Grp.Flow', 1, 'flow')");
@@ -245,7 +245,7 @@ namespace ElleLix.Tests.HistData
             Assert.Throws<ApplicationException>(() => publicRoot.Delete());
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void TagsAreBrowsedByFilterInPages()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Browse.A', 1, 'one'), ('Browse.B', 1, 'two'), ('Browse.C', 2, 'three'), ('Browse.D', 1, 'four');" +
@@ -268,7 +268,7 @@ namespace ElleLix.Tests.HistData
             }
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void HistoryIsQueriedForTagsOverATimeRange()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType) VALUES ('Hist.Level', 1);" +
@@ -289,7 +289,7 @@ namespace ElleLix.Tests.HistData
             Assert.All(rows.Cast<DataRowView>(), r => Assert.Equal("Hist.Level", r["aaN"]));
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void AnnotationsAreAddedAndReadBack()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType) VALUES ('Note.Tag', 1)");
