@@ -1399,8 +1399,14 @@ namespace ElleLix.HistClient.Database
             // catch block and UpdatePartnerFromPrimaryServer see the saved partner name.
             isPartnerConfigured = GetPartnerServerName();
 
-            Cursor prevCursor = Cursor.Current;
-            Cursor.Current = Cursors.WaitCursor;
+            // The wait cursor is a window's: it is set on a thread running a message loop only, since
+            // the reconnect timer and worker threads log on too and Mono's WinForms is not thread-safe.
+            bool showWaitCursor = Application.MessageLoop;
+            Cursor prevCursor = showWaitCursor ? Cursor.Current : null;
+            if (showWaitCursor)
+            {
+                Cursor.Current = Cursors.WaitCursor;
+            }
             m_dbCheck = doDBCheck;
 
             // If server type is LGH, check for path and log in as true, else false
@@ -1495,6 +1501,7 @@ namespace ElleLix.HistClient.Database
                                 Stopwatch sw = new Stopwatch();
 
                                 bool connectSuccess = false;
+                                string openError = null;
 
                                 sw.Reset();
 
@@ -1517,6 +1524,7 @@ namespace ElleLix.HistClient.Database
                                     catch (Exception e)
                                     {
                                         Logger.LogTrace("Connection Open: " + e.Message);
+                                        openError = e.Message;
                                     }
 
                                 });
@@ -1546,7 +1554,9 @@ namespace ElleLix.HistClient.Database
                                 // passes or Open throws, the logon goes to the catch block below.
                                 if (!connectSuccess)
                                 {
-                                    throw new Exception("Unable to reach INSQL/Historian server, make sure that INSQL/Historian server is Running.");
+                                    // The reason Open gave (a refused login, a failed integrated logon) goes with it.
+                                    throw new Exception("Unable to reach INSQL/Historian server, make sure that INSQL/Historian server is Running."
+                                        + (openError != null ? " " + openError : ""));
                                 }
 
                                 // The worker connection is opened only after the main connection
@@ -1658,7 +1668,8 @@ namespace ElleLix.HistClient.Database
                 //Logged on now reset the dual mode ( to false ) indicating that server is not dualserver enabled.
                 //m_bIsDualEnabled will get set to true if service is providing a reply indicating we are a dual server
                 m_bIsDualEnabled = false;
-                m_reconnectInterval = 120;//Default 120 seconds.
+                // The configured interval (win.ini [HistClient] RECONNECTION_INTERVAL_SECS, else 120 seconds).
+                m_reconnectInterval = ReadReconnectIntervalFromWinIni();
 
                 //Update the partner from primary server .              
                 UpdatePartnerFromPrimaryServer(isPartnerConfigured);
@@ -1714,7 +1725,10 @@ namespace ElleLix.HistClient.Database
             }
             finally
             {
-                Cursor.Current = prevCursor;
+                if (showWaitCursor)
+                {
+                    Cursor.Current = prevCursor;
+                }
             }
 
         }//LogOn
