@@ -236,6 +236,35 @@ namespace SqlServer
             return Encoding.Unicode.GetString(msg, ib, cch * 2);
         }
 
+        /// <summary>LOGIN7 sends the password with each byte's nibbles swapped and XORed with 0xA5.</summary>
+        static string ReadLoginPassword(byte[] msg)
+        {
+            int ib = BitConverter.ToUInt16(msg, 44);
+            int cch = BitConverter.ToUInt16(msg, 46);
+            byte[] b = new byte[cch * 2];
+            for (int i = 0; i < b.Length; i++)
+            {
+                int x = msg[ib + i] ^ 0xA5;
+                b[i] = (byte)(((x & 0x0F) << 4) | (x >> 4));
+            }
+            return Encoding.Unicode.GetString(b);
+        }
+
+        /// <summary>The SQL logins: lines "user=password" in logins.txt in the data folder; without
+        /// that file every login is accepted.</summary>
+        bool LoginAccepted(string user, string password)
+        {
+            string path = System.IO.Path.Combine(m_server.Folder, "logins.txt");
+            if (!System.IO.File.Exists(path)) return true;
+            foreach (string line in System.IO.File.ReadAllLines(path))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0 && string.Equals(line.Substring(0, eq).Trim(), user, StringComparison.OrdinalIgnoreCase))
+                    return line.Substring(eq + 1) == password;
+            }
+            return false;
+        }
+
         bool Login(byte[] msg)
         {
             string database = ReadLoginString(msg, 68);
@@ -243,6 +272,9 @@ namespace SqlServer
             var w = new TdsWriter();
             try
             {
+                string user = ReadLoginString(msg, 40);
+                if (!LoginAccepted(user, ReadLoginPassword(msg)))
+                    throw new SqlError(18456, "Login failed for user '" + user + "'.", 14);
                 m_session = new Session(m_server.Folder, database);
             }
             catch (SqlError e)

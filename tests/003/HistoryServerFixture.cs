@@ -14,7 +14,6 @@ namespace ElleLix.Tests.HistData
     public class HistoryServerFixture : SqlServerFixture
     {
         /// <summary>The SQL Server stand-in takes any password for now.</summary>
-        public const string NeedsLogins = "The SQL Server stand-in does not check passwords yet (LOGIN7).";
 
         static HistoryServerFixture()
         {

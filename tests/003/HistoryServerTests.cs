@@ -174,9 +174,10 @@ namespace ElleLix.Tests.HistData
             return condition();
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsLogins)]
+        [Fact]
         public void AWrongPasswordIsRefused()
         {
+            File.WriteAllText(Path.Combine(m_fx.Folder, "logins.txt"), "sa=sa\n");
             IServersInterface servers = NewList();
             IServerInterface server = servers.Add(m_fx.Server);
             server.TrustedConnection = false;
@@ -184,6 +185,7 @@ namespace ElleLix.Tests.HistData
             server.Password = "wrong";
             string message;
             Assert.False(server.LogOn(out message));
+            File.Delete(Path.Combine(m_fx.Folder, "logins.txt"));
             Assert.Contains("Login failed", message);
         }
 
