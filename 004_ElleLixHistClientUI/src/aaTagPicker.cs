@@ -19,7 +19,7 @@ using ElleLix.HistClient.Util;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.Util.UI;
 using ElleLix.Diagnostics;
-using ElleLix.AFExceptions;
+using SortOrder = System.Windows.Forms.SortOrder;
 using ElleLix.HistClient.Util.ObjectSafety;
 using System.IO;
 

@@ -104,8 +104,8 @@ namespace ElleLix.HistClient.UI
         {
             // Both accessors go through DashStyle, so Style and DashStyle always read and write
             // the same field.
-            get { return DashStyle; }
-            set { DashStyle = value; }
+            get { return (aaDashStyle)DashStyle; }
+            set { DashStyle = (DashStyle)value; }
         }
 
         #endregion
