@@ -1844,7 +1844,7 @@ namespace ElleLix.HistClient.UI
 		{
 			try
 			{
-                m_SelectedValue = ((aaStringObjectPair)SelectedValue).Object;	
+                m_SelectedValue = ((aaStringObjectPair)SelectedItem).Object;	
 				
 				TimeSpan timeSpan = (TimeSpan)m_AllPredefinedRanges[(aaTimeRangeEnumeration)m_SelectedValue];
 				m_iResolutionInTicks = timeSpan.Ticks;

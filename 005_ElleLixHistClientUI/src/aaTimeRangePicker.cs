@@ -29,7 +29,7 @@ namespace ElleLix.HistClient.UI
         private aaUpdateToCurrentTimeState m_updateState = aaUpdateToCurrentTimeState.aaUpdateToCurrentTimeOff;
         private aaDateModeEnumeration m_dateMode = aaDateModeEnumeration.Absolute;
         private aaTimeZone m_timeZone;
-        private string m_format = "G";
+        private string m_format = DefaultFormat;
         private bool m_webPanelOrientation;
         private int m_trendMode;
         private bool m_updatingControls;
@@ -57,7 +57,7 @@ namespace ElleLix.HistClient.UI
             foreach (DateTimePicker picker in new DateTimePicker[] { m_startPicker, m_endPicker })
             {
                 picker.Format = DateTimePickerFormat.Custom;
-                picker.CustomFormat = "G";
+                picker.CustomFormat = DefaultFormat;
                 picker.MinDate = new DateTime(1970, 1, 1);
             }
             m_startPicker.SetBounds(72, 0, 180, 20);
@@ -239,7 +239,7 @@ namespace ElleLix.HistClient.UI
             get { return m_format; }
             set
             {
-                m_format = string.IsNullOrEmpty(value) ? "G" : value;
+                m_format = string.IsNullOrEmpty(value) ? DefaultFormat : value;
                 m_startPicker.CustomFormat = m_format;
                 m_endPicker.CustomFormat = m_format;
             }
@@ -358,6 +358,15 @@ namespace ElleLix.HistClient.UI
 
         #region Range arithmetic
 
+        private static string DefaultFormat
+        {
+            get
+            {
+                System.Globalization.DateTimeFormatInfo info = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat;
+                return info.ShortDatePattern + " " + info.LongTimePattern;
+            }
+        }
+
         private DateTime Now
         {
             get { return FromUtc(DateTime.UtcNow); }
@@ -463,6 +472,8 @@ namespace ElleLix.HistClient.UI
                     m_startPicker.Value = m_start;
                 if (m_end >= m_endPicker.MinDate && m_end <= m_endPicker.MaxDate)
                     m_endPicker.Value = m_end;
+                if (m_durationControl.DataSource != null && m_durationControl.Items.Count > 0)
+                    m_durationControl.SelectedIndex = -1;
                 m_durationControl.ResolutionInTimeSpan = m_end - m_start;
             }
             finally
