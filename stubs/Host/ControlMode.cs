@@ -20,6 +20,7 @@ namespace Host
                 return 2;
             }
             object instance = Activator.CreateInstance(type);
+            HandServerList(type, instance);
             switch (instance)
             {
                 case Form form:
@@ -39,6 +40,21 @@ namespace Host
                     return 2;
             }
             return 0;
+        }
+
+        /// <summary>
+        /// The history client programs hand their controls (tag picker, server list configurator)
+        /// the history server list, read from and saved to servers.xml.
+        /// </summary>
+        private static void HandServerList(Type type, object instance)
+        {
+            System.Reflection.PropertyInfo servers = type.GetProperty("Servers");
+            Type factory = Program.FindType("ElleLix.HistClient.Database.aaServersFactory");
+            if (servers == null || !servers.CanWrite || factory == null || servers.PropertyType.Name != "IServersInterface")
+            {
+                return;
+            }
+            servers.SetValue(instance, factory.GetMethod("Create", new[] { typeof(bool) }).Invoke(null, new object[] { true }));
         }
     }
 }
