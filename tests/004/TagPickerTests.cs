@@ -78,5 +78,62 @@ namespace ElleLix.Tests.HistClientUI
                 Assert.True(list.ItemCount > 0, "tags listed: " + list.ItemCount + " request " + (request == null ? "none" : request.Count.ToString()) + " tab " + Field<TabControl>(picker, "tabControlTags").SelectedTab);
             }
         }
-    }
+    
+        [Fact]
+        public void FiltersByNameAndDescriptionAndPicksTheSelectedTags()
+        {
+            using (Form form = new Form())
+            using (aaTagPicker picker = new aaTagPicker())
+            {
+                picker.Servers = ListWith(m_fx.Server);
+                form.Controls.Add(picker);
+                form.Show();
+                picker.FilterVisible = true;
+                Browse(picker);
+                aaOwnerDataListView list = Field<aaOwnerDataListView>(picker, "lvTags");
+
+                // The filter boxes go into the tag query as partial matches.
+                Field<TextBox>(picker, "txtTagname").Text = "Pick.L";
+                picker.ApplyFilter();
+                Assert.Equal(1, list.ItemCount);
+                Field<TextBox>(picker, "txtTagname").Text = "Pick.";
+                Field<TextBox>(picker, "txtDescription").Text = "pump";
+                picker.ApplyFilter();
+                Assert.Equal(1, list.ItemCount);
+                Field<TextBox>(picker, "txtDescription").Text = "";
+                picker.ApplyFilter();
+                Assert.Equal(4, list.ItemCount);
+
+                // Picking: the selected tags as aaTag[] and as the server,count,tags text.
+                int picked = 0;
+                picker.OnTagsPicked += () => picked++;
+                picker.SelectAll();
+                Assert.Equal(new[] { "Pick.Batch", "Pick.Flow", "Pick.Level", "Pick.Pump" }, picker.SelectedTags.Select(t => t.Name).OrderBy(n => n).ToArray());
+                IDataObject data = (IDataObject)typeof(aaTagPicker).GetMethod("GetSelectedTags", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, null);
+                Assert.StartsWith(m_fx.Server + ",4,", (string)data.GetData("System.String"));
+                IDataObject dropped = new DataObject(DataFormats.StringFormat, "HIST1,2,Pick.Flow,Pick.Level");
+                Assert.Equal("HIST1", aaTagPicker.GetServerFromTagList(dropped));
+                Assert.Equal(new[] { "Pick.Flow", "Pick.Level" }, aaTagPicker.GetTagsFromTagList(dropped));
+                typeof(aaTagPicker).GetMethod("OnDoubleClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { list, EventArgs.Empty });
+                Assert.Equal(1, picked);
+            }
+        }
+
+        [Fact]
+        public void ColumnLayoutIsSavedAndRestored()
+        {
+            string file = aaXmlTools.ApplicationDataPath("TagPicker", "TagPickerColumnSettings.config");
+            File.Delete(file);
+            using (aaTagPicker picker = new aaTagPicker())
+            {
+                Field<ColumnHeader>(picker, "lvTagsColumnDescription").Width = 321;
+                typeof(aaTagPicker).GetMethod("SaveColumnSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, null);
+            }
+            Assert.Contains("321", File.ReadAllText(file));
+            using (aaTagPicker picker = new aaTagPicker())
+            {
+                Assert.Equal(321, Field<ColumnHeader>(picker, "lvTagsColumnDescription").Width);
+            }
+        }
+}
 }
