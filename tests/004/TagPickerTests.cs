@@ -25,8 +25,7 @@ namespace ElleLix.Tests.HistClientUI
             {
                 fx.Exec("INSERT INTO Tag (TagName, TagType, Description, ItemName) VALUES " +
                         "('Pick.Flow', 1, 'inlet flow', 'F101'), ('Pick.Level', 1, 'tank level', 'L201'), " +
-                        "('Pick.Pump', 2, 'pump running', 'P301'), ('Pick.Batch', 3, 'batch name', 'B401');" +
-                        "INSERT INTO PublicGroupTag (NameKey, wwDomainTagKey, TagName) SELECT 2, wwDomainTagKey, TagName FROM TagRef WHERE TagName LIKE 'Pick.%'");
+                        "('Pick.Pump', 2, 'pump running', 'P301'), ('Pick.Batch', 3, 'batch name', 'B401')");
             }
         }
 

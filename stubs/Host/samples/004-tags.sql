@@ -13,5 +13,3 @@ INSERT INTO Tag (TagName, TagType, Description, IOServerKey, TopicKey, ItemName)
 INSERT INTO AnalogTag (TagName) VALUES ('Line1.Flow'), ('Line1.Level'), ('Line1.Temperature');
 INSERT INTO DiscreteTag (TagName) VALUES ('Line1.PumpRunning'), ('Line1.ValveOpen');
 INSERT INTO StringTag (TagName) VALUES ('Line1.BatchName');
--- The tags go into the public "All Tags" group (NameKey 2).
-INSERT INTO PublicGroupTag (NameKey, wwDomainTagKey, TagName) SELECT 2, wwDomainTagKey, TagName FROM TagRef WHERE TagName LIKE 'Line1.%';
