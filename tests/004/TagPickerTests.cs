@@ -134,5 +134,30 @@ namespace ElleLix.Tests.HistClientUI
                 Assert.Equal(321, Field<ColumnHeader>(picker, "lvTagsColumnDescription").Width);
             }
         }
+
+        [Fact]
+        public void CreatesAndRenamesAPrivateGroup()
+        {
+            using (Form form = new Form())
+            using (aaTagPicker picker = new aaTagPicker())
+            {
+                picker.Servers = ListWith(m_fx.Server);
+                form.Controls.Add(picker);
+                form.Show();
+                TreeView tree = Browse(picker);
+                TreeNode privateGroups = tree.Nodes[0].Nodes[1];
+                tree.SelectedNode = privateGroups;
+
+                typeof(aaTagPicker).GetMethod("mnuNewGroup_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, new object[] { null, EventArgs.Empty });
+                TreeNode created = tree.SelectedNode;
+                Assert.StartsWith("New Group", created.Text);
+                Assert.Equal(1L, Convert.ToInt64(m_fx.Scalar("SELECT COUNT(*) FROM PrivateNameSpace WHERE Name = '" + created.Text + "'")));
+
+                string renamed = "Renamed" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                typeof(aaTagPicker).GetMethod("tvServers_AfterLabelEdit", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(picker, new object[] { tree, new NodeLabelEditEventArgs(created, renamed) });
+                Assert.Equal(1L, Convert.ToInt64(m_fx.Scalar("SELECT COUNT(*) FROM PrivateNameSpace WHERE Name = '" + renamed + "'")));
+            }
+        }
 }
 }
