@@ -137,5 +137,17 @@ namespace ElleLix.Tests.HistClientUI
             Assert.False(server.LogOn(out message));
             Assert.Equal(aaServerState.LoggedOnWithError, server.State);
         }
-    }
+    
+        [Fact]
+        public void ReportRunnerWithoutWordEndsInItsErrorHandling()
+        {
+            // Word is a host program reached by ProgID; where it is not installed the run fails
+            // with the error recorded instead of an exception.
+            zalleDorReportRunner runner = new zalleDorReportRunner();
+            runner.SourceFile = "report.doc";
+            Assert.False(runner.Run());
+            Assert.NotEqual(0, runner.ErrNumber);
+            Assert.False(string.IsNullOrEmpty(runner.ErrDescription));
+        }
+}
 }
