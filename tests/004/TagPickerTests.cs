@@ -103,6 +103,13 @@ namespace ElleLix.Tests.HistClientUI
                 picker.ApplyFilter();
                 Assert.Equal(4, list.ItemCount);
 
+                // A click on the description header sorts by it, a second click reverses.
+                MethodInfo columnClick = typeof(aaTagPicker).GetMethod("lvTags_ColumnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                columnClick.Invoke(picker, new object[] { list, new ColumnClickEventArgs(1) });
+                Assert.Equal("Pick.Batch", ((aaRequest)list.Tag).GetTag(0).Name);
+                columnClick.Invoke(picker, new object[] { list, new ColumnClickEventArgs(1) });
+                Assert.Equal("Pick.Level", ((aaRequest)list.Tag).GetTag(0).Name);
+
                 // Picking: the selected tags as aaTag[] and as the server,count,tags text.
                 int picked = 0;
                 picker.OnTagsPicked += () => picked++;
