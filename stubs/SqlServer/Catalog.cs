@@ -109,18 +109,19 @@ namespace SqlServer
             return res;
         }
 
-        class ColumnInfo { public string Name, Type; public bool NotNull; public object Default; public int Pk; public int Ordinal; }
+        class ColumnInfo { public string Name, Type; public bool NotNull, Computed; public object Default; public int Pk; public int Ordinal; }
 
         static List<ColumnInfo> Columns(Session s, string table)
         {
             var res = new List<ColumnInfo>();
             using (var cmd = s.Connection.CreateCommand())
             {
-                cmd.CommandText = "SELECT cid, name, type, \"notnull\", dflt_value, pk FROM pragma_table_info(@p)";
+                // table_xinfo also lists generated (computed) columns: hidden 2 or 3; 1 is a virtual table's hidden column
+                cmd.CommandText = "SELECT cid, name, type, \"notnull\", dflt_value, pk, hidden FROM pragma_table_xinfo(@p) WHERE hidden <> 1";
                 cmd.Parameters.AddWithValue("@p", table);
                 using (var r = cmd.ExecuteReader())
                     while (r.Read())
-                        res.Add(new ColumnInfo { Ordinal = r.GetInt32(0) + 1, Name = r.GetString(1), Type = r.GetString(2), NotNull = r.GetInt64(3) != 0, Default = r.GetValue(4), Pk = r.GetInt32(5) });
+                        res.Add(new ColumnInfo { Ordinal = r.GetInt32(0) + 1, Name = r.GetString(1), Type = r.GetString(2), NotNull = r.GetInt64(3) != 0 || r.GetInt32(5) > 0, Default = r.GetValue(4), Pk = r.GetInt32(5), Computed = r.GetInt64(6) > 1 });
             }
             return res;
         }
@@ -264,21 +265,25 @@ namespace SqlServer
                 case "sp_help":
                     {
                         string obj = Convert.ToString(Arg(args, "objname", 0));
+                        string bare = obj.Substring(obj.LastIndexOf('.') + 1).Trim('[', ']');
                         if (string.IsNullOrEmpty(obj))
                         {
                             var all = Result("Name", ColType.NVarChar, "Owner", ColType.NVarChar, "Object_type", ColType.NVarChar);
                             foreach (string t in Tables(s, "%", true)) all.Rows.Add(new object[] { t, "dbo", "user table" });
                             return all;
                         }
-                        if (Tables(s, obj, true).Count == 0)
+                        if (Tables(s, bare, true).Count == 0)
                             throw new SqlError(15009, "The object '" + obj + "' does not exist in database '" + s.Database + "' or is invalid for this operation.");
-                        var rs = Result("Column_name", ColType.NVarChar, "Type", ColType.NVarChar, "Computed", ColType.NVarChar, "Length", ColType.Int, "Nullable", ColType.NVarChar);
-                        foreach (var c in Columns(s, obj))
+                        // the object first, then its columns, as SQL Server sends them
+                        var info = Result("Name", ColType.NVarChar, "Owner", ColType.NVarChar, "Type", ColType.NVarChar);
+                        info.Rows.Add(new object[] { bare, "dbo", Tables(s, bare, false).Count > 0 ? "user table" : "view" });
+                        var rs = info.Next = Result("Column_name", ColType.NVarChar, "Type", ColType.NVarChar, "Computed", ColType.NVarChar, "Length", ColType.Int, "Nullable", ColType.NVarChar);
+                        foreach (var c in Columns(s, bare))
                         {
                             Odbc(c.Type, out short code, out string typeName, out int precision, out int length, out short? scale);
-                            rs.Rows.Add(new object[] { c.Name, typeName, "no", length, c.NotNull ? "no" : "yes" });
+                            rs.Rows.Add(new object[] { c.Name, typeName, c.Computed ? "yes" : "no", length, c.NotNull ? "no" : "yes" });
                         }
-                        return rs;
+                        return info;
                     }
                 default:
                     throw new SqlError(2812, "Could not find stored procedure '" + name + "'.");

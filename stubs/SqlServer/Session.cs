@@ -484,8 +484,8 @@ namespace SqlServer
                 m_vars = saved;
                 return;
             }
-            ResultSet rs = Catalog.Procedure(this, name.ToLowerInvariant(), args);
-            m_emit(new Outcome { Result = rs });
+            for (ResultSet rs = Catalog.Procedure(this, name.ToLowerInvariant(), args); rs != null; rs = rs.Next)
+                m_emit(new Outcome { Result = rs });
             if (retVar != null) m_vars[retVar] = 0L;
         }
 

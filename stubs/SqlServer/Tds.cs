@@ -31,6 +31,8 @@ namespace SqlServer
         public List<string> Tables;
         public List<byte> ColumnTable, ColumnStatus;
         public List<string> BaseColumns;
+        // a procedure's further result set (sp_help: the object, then its columns)
+        public ResultSet Next;
     }
 
     /// <summary>An error to send to the client as an ERROR token.</summary>
@@ -380,10 +382,12 @@ namespace SqlServer
                 foreach (var p in pars) args.Add(new KeyValuePair<string, object>(p.Name, p.Value));
                 try
                 {
-                    ResultSet rs = Catalog.Procedure(m_session, name, args);
-                    w.ColMetadata(rs.Columns);
-                    foreach (var row in rs.Rows) w.Row(rs.Columns, row);
-                    w.Done(0x0011, 0xC1, rs.Rows.Count, 0xFF);
+                    for (ResultSet rs = Catalog.Procedure(m_session, name, args); rs != null; rs = rs.Next)
+                    {
+                        w.ColMetadata(rs.Columns);
+                        foreach (var row in rs.Rows) w.Row(rs.Columns, row);
+                        w.Done(0x0011, 0xC1, rs.Rows.Count, 0xFF);
+                    }
                 }
                 catch (SqlError e)
                 {

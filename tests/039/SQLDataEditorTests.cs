@@ -186,6 +186,39 @@ namespace ElleLix.Tests.SqlDataEditor
         }
 
         [Fact]
+        public void ComputedColumnsAreReadOnlyAndTheIdentityIsFound()
+        {
+            Action<string> run = sql =>
+            {
+                using (System.Data.SqlClient.SqlConnection c = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=SQLDataDemo;User ID=sa;Password=sa;Encrypt=false"))
+                {
+                    c.Open();
+                    new System.Data.SqlClient.SqlCommand(sql, c).ExecuteNonQuery();
+                }
+            };
+            run("CREATE TABLE Readings (ReadingID int IDENTITY(1,1) PRIMARY KEY, Volts real, Amps real, Watts real GENERATED ALWAYS AS (Volts * Amps))");
+            try
+            {
+                using (SQLDataHarness h = new SQLDataHarness(xml => xml.Replace("value=\"dbo.Batches\"", "value=\"dbo.Readings\"")))
+                {
+                    h.Editor.MainTabControl.SelectedTab = h.Get<TabPage>("tabDataQuery");
+                    h.Raise("buttonFillFromDB_Click");
+                    Assert.Equal("", h.TakeMessages());
+                    Assert.Equal(new[] { "Watts", "Float", "---", "ReadOnly", "False", "True" }, Cells(h, "Watts"));
+                    Assert.Equal("ReadWrite", Cells(h, "Volts")[3]);
+                    Assert.True(h.Apply());
+                    string tableDef = (string)h.Saved("_TableDef");
+                    Assert.Equal("0", ((XmlElement)Field(tableDef, "Watts").ParentNode).GetAttribute("need_ident"));
+                    Assert.Equal("0", Field(tableDef, "ReadingID").GetAttribute("nullable"));
+                }
+            }
+            finally
+            {
+                run("DROP TABLE Readings");
+            }
+        }
+
+        [Fact]
         public void EditsColumnsWithTheirRules()
         {
             using (SQLDataHarness h = OpenFilled())
