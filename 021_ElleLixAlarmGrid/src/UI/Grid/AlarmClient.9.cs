@@ -817,25 +817,9 @@ namespace ElleLix.AlarmGrid.UI.Grid
 
             ElleLix.AlarmGrid.Common.Constants.AlarmControlType ct =
                                 (ElleLix.AlarmGrid.Common.Constants.AlarmControlType)ClientMode;
-            //Init the table first.
+            // m_backupTable, the unfiltered copy of the grid's table, was taken on the UI thread by
+            // InitAlarmChangesAsyncCall before this merge started.
 
-            if (m_runtimetable != null)
-            {
-                // The unfiltered copy is taken by clearing the view's RowFilter, so rows hidden by
-                // the filter still land in m_backupTable; the filter is restored right after so
-                // the grid keeps showing the same rows. BeginUpdate/EndUpdate keep the grid from
-                // repainting during the filter swap.
-                grdFENTEVEX.BeginUpdate();
-                string rowFilter = m_runtimetable.DefaultView.RowFilter;
-                m_runtimetable.DefaultView.RowFilter = "";
-                m_backupTable = m_runtimetable.DefaultView.ToTable();
-                m_runtimetable.DefaultView.RowFilter = rowFilter;
-                grdFENTEVEX.EndUpdate();
-            }
-            else
-            {
-                m_backupTable = ColumnsManager.InitAlarmTable();
-            }
             //current visible array .
 
             alarmList = (List<Alarm>)UIContext.GetParameter(ContextKey.VisibleAlarm.ToString());
@@ -997,6 +981,19 @@ namespace ElleLix.AlarmGrid.UI.Grid
             AsyncCallback callBack = new AsyncCallback(AlarmChangesListCallback);
             try
             {
+                // The unfiltered copy is taken here, on the UI thread, through a separate view with
+                // the same sort: rows hidden by the filter still land in m_backupTable, and the
+                // bound view is not touched, so the grid never rebinds from the merge thread while
+                // it paints.
+                if (m_runtimetable != null)
+                {
+                    m_backupTable = new DataView(m_runtimetable, "", m_runtimetable.DefaultView.Sort,
+                        DataViewRowState.CurrentRows).ToTable();
+                }
+                else
+                {
+                    m_backupTable = ColumnsManager.InitAlarmTable();
+                }
                 IAsyncResult result = task.BeginInvoke(alarms, percentQuery, callBack, task);
                 contextMenu.SetAsyncResult(result);
             }
