@@ -241,6 +241,27 @@ namespace ElleLix.Tests.AlarmGrid
             Assert.Contains("Plant", script);
         }
 
+        private static List<Column> QueryColumns() => new List<Column>
+        {
+            new Column("Node", "Node", ColumnType.String, true, 100, 1),
+            new Column("Provider", "Provider", ColumnType.String, true, 100, 2),
+            new Column("Group", "Group", ColumnType.String, true, 100, 3),
+            new Column("Name", "Name", ColumnType.String, true, 100, 4),
+        };
+
+        [Fact]
+        public void ConvertsOldNodeProviderGroupQueriesIntoAnOrFilter()
+        {
+            var converter = new QueryFilterConverter(QueryColumns());
+            Assert.True(converter.ValidateQueries(@"\\N1\P1!G1!T1 \\N2\P2!G2"));
+            Assert.False(converter.ValidateQueries(@"\\N1\!G1"));
+            string script = converter.ConvertQuery(@"\\N1\P1!G1!T1 \\N2\P2!G2").GetScriptForShow();
+            foreach (string part in new[] { "N1", "P1", "G1", "T1", "N2", "P2", "G2", "OR" })
+            {
+                Assert.Contains(part, script);
+            }
+        }
+
         [Fact]
         public void RejectsAComparisonWithoutAColumn()
         {
