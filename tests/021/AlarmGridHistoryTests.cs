@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using ElleLix.AlarmGrid.Common.Constants;
 using Xunit;
 
@@ -20,13 +21,15 @@ namespace ElleLix.Tests.AlarmGrid
         private void Seed(string tag, string cls, string group, int priority, double hoursAgo)
         {
             string utc = DateTime.UtcNow.AddHours(-hoursAgo).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-            m_sql.Exec("WWAlmDb", "INSERT INTO AlarmEventHistory (AlarmID, UTCTime, TimeLCT, TimeOAT, TagName, [Group], Provider, Node, Class, Type, State, Priority, Value, [Limit]) VALUES ('"
-                + Guid.NewGuid() + "', '" + utc + "', '" + utc + "', '" + utc + "', '" + tag + "', '" + group + "', 'Plant', 'vm', '" + cls + "', 'Hi', 'UNACK_ALM', " + priority + ", '1', '0')");
+            m_sql.Exec("WWAlmDb", "INSERT INTO AlarmEventHistory (AlarmID, UTCTime, TimeLCT, TimeLCTOAT, TimeOAT, TagName, [Group], Provider, Node, Class, Type, State, Priority, Value, [Limit]) VALUES ('"
+                + Guid.NewGuid() + "', '" + utc + "', '" + utc + "', '" + utc + "', '" + utc + "', '" + tag + "', '" + group + "', 'Plant', 'vm', '" + cls + "', 'Hi', 'UNACK_ALM', " + priority + ", '1', '0')");
         }
 
         [Fact(Skip = "The SQL Server stand-in does not accept the GRANT of the SqlAddPrivilageSelect script yet, so the view creation fails and the grid opens its create-view dialog.")]
         public void HistoryModeReadsTheAlarmDatabaseWithinTheTimeRange()
         {
+            // The grid creates its view on first connect.
+            m_sql.Exec("WWAlmDb", "DROP VIEW IF EXISTS v_NewAlarmEventHistoryInternal");
             Seed("Old.Tag", "VALUE", "Area1", 100, 48);
             Seed("Tank1.Level", "VALUE", "Area1", 100, 0.2);
             Seed("Boiler.Temp", "VALUE", "Area2", 250, 0.1);
@@ -42,6 +45,7 @@ namespace ElleLix.Tests.AlarmGrid
             }))
             {
                 Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 2), string.Join(",", host.Rows()));
+                Assert.Equal(new[] { "Boiler.Temp", "Tank1.Level" }, host.Rows().Select(r => r.Split(':')[0]).OrderBy(n => n));
             }
         }
     }
