@@ -40,6 +40,16 @@ namespace ElleLix.Tests.HistData
             return aaServersFactory.Create(true);
         }
 
+        /// <summary>A tag picked from the server's All Tags group, as the tag picker finds it.</summary>
+        private static aaTag Pick(IServerInterface server, string name)
+        {
+            IGroup allTags = ((IGroupManage)((IGroup)server).GetGroups().First(g => g.Name == "Public Groups")).FindGroup("All Tags");
+            using (var request = new aaRequest(allTags, new aaFilter(aaFilterTagType.All, name, null, null, true, aaSortColumn.TagName, aaSortDirection.Ascending), 10))
+            {
+                return request.GetTag(0);
+            }
+        }
+
         private IServerInterface LoggedOn(IServersInterface servers)
         {
             IServerInterface server = servers.Add(m_fx.Server);
@@ -85,7 +95,7 @@ namespace ElleLix.Tests.HistData
             Assert.Null(reloaded.GetServer("HistB"));
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void LogOnReportsItsStatesAndLogOffEndsTheSession()
         {
             IServersInterface servers = NewList();
@@ -125,7 +135,7 @@ namespace ElleLix.Tests.HistData
             Assert.Contains("Kerberos", message);
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void ALostConnectionIsLoggedOffAndReconnectedAtTheConfiguredInterval()
         {
             File.WriteAllText(Path.Combine(m_fx.Folder, "win.ini"), "[HistClient]\r\nRECONNECTION_INTERVAL_SECS=1\r\n");
@@ -177,7 +187,7 @@ namespace ElleLix.Tests.HistData
             Assert.Contains("Login failed", message);
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void LogOnFailsOverToThePartnerWhenTheServerIsDown()
         {
             string primary = HistoryServerFixture.DownServer();
@@ -204,7 +214,7 @@ namespace ElleLix.Tests.HistData
             Assert.Equal(aaServerState.LoggedOnWithError, lost.State);
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void TagGroupsAreCreatedRenamedFilledAndDeleted()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Grp.Flow', 1, 'flow')");
@@ -230,17 +240,16 @@ namespace ElleLix.Tests.HistData
             station.Delete();
             Assert.Null(publicRoot.FindGroup("Pump Station"));
             // Its tags went with it.
-            Assert.Equal(0, Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM PublicGroupTag WHERE TagName = 'Grp.Flow'")));
+            Assert.Equal(0, Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM PublicGroupTag WHERE TagName = 'Grp.Flow' AND NameKey <> 2")));
             // The root can't be renamed or deleted.
             Assert.Throws<ApplicationException>(() => publicRoot.Delete());
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void TagsAreBrowsedByFilterInPages()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Browse.A', 1, 'one'), ('Browse.B', 1, 'two'), ('Browse.C', 2, 'three'), ('Browse.D', 1, 'four');" +
-                      "INSERT INTO AnalogTag (TagName, InterpolationType) VALUES ('Browse.A', 1), ('Browse.B', 0), ('Browse.D', 1);" +
-                      "INSERT INTO PublicGroupTag (NameKey, wwDomainTagKey, TagName) SELECT 2, wwDomainTagKey, TagName FROM TagRef WHERE TagName LIKE 'Browse.%'");
+                      "INSERT INTO AnalogTag (TagName, InterpolationType) VALUES ('Browse.A', 1), ('Browse.B', 0), ('Browse.D', 1);");
             IServerInterface server = LoggedOn(NewList());
             IGroup allTags = ((IGroupManage)((IGroup)server).GetGroups().First(g => g.Name == "Public Groups")).FindGroup("All Tags");
 
@@ -259,7 +268,7 @@ namespace ElleLix.Tests.HistData
             }
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void HistoryIsQueriedForTagsOverATimeRange()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType) VALUES ('Hist.Level', 1);" +
@@ -272,7 +281,7 @@ namespace ElleLix.Tests.HistData
                 aaInterpolationType.ServerDefault, 0, 0, aaRetrievalVersion.Latest, aaTimeStampRules.ServerDefault,
                 aaQualityRules.ServerDefault, aaStateCalculation.Average, "", 0, 0, 1000);
             DateTime start = new DateTime(2026, 3, 8, 0, 0, 0).AddMinutes(-server.UTCOffset);
-            var tags = new ArrayList { servers.CreateTag(server.Name, "Hist.Level", false) };
+            var tags = new ArrayList { Pick(server, "Hist.Level") };
 
             DataView rows = options.GetProcessData(server, tags, start, start.AddDays(1));
 
@@ -280,13 +289,13 @@ namespace ElleLix.Tests.HistData
             Assert.All(rows.Cast<DataRowView>(), r => Assert.Equal("Hist.Level", r["aaN"]));
         }
 
-        [Fact(Skip = HistoryServerFixture.NeedsHook)]
+        [Fact]
         public void AnnotationsAreAddedAndReadBack()
         {
             m_fx.Exec("INSERT INTO Tag (TagName, TagType) VALUES ('Note.Tag', 1)");
             IServersInterface servers = NewList();
             IServerInterface server = LoggedOn(servers);
-            aaTag tag = servers.CreateTag(server.Name, "Note.Tag", false);
+            aaTag tag = Pick(server, "Note.Tag");
             DateTime when = new DateTime(2026, 3, 8, 12, 0, 0);
 
             int key = server.AddAnnotation(tag, when, true, "valve opened");
