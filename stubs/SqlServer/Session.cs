@@ -33,7 +33,8 @@ namespace SqlServer
     {
         static readonly HashSet<string> Starters = new HashSet<string> {
             "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER", "DROP", "USE", "DECLARE", "SET", "IF", "ELSE",
-            "BEGIN", "END", "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "COMMIT", "ROLLBACK", "GO", "RAISERROR" };
+            "BEGIN", "END", "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "COMMIT", "ROLLBACK", "GO", "RAISERROR",
+            "GRANT", "REVOKE", "DENY" };
 
         readonly string m_folder;
         SqliteConnection m_conn;
@@ -242,6 +243,7 @@ namespace SqlServer
                             || ((u == "DELETE" || u == "UPDATE") && prev.Is("ON") && first != "SET")
                             || (u == "IF" && (prev.Is("TABLE") || prev.Is("VIEW") || prev.Is("INDEX") || prev.Is("TRIGGER")))
                             || (u == "DROP" && first == "ALTER")
+                            || ((first == "GRANT" || first == "REVOKE" || first == "DENY") && !s.T.Any(x => x.Is("TO") || x.Is("FROM")))
                             || ((u == "TRAN" || u == "TRANSACTION") && (first == "COMMIT" || first == "ROLLBACK"));
                         if (!cont) break;
                     }
@@ -271,6 +273,11 @@ namespace SqlServer
             {
                 case "USE":
                     Use(t[1].Text);
+                    return;
+                case "GRANT":
+                case "REVOKE":
+                case "DENY":
+                    // SQLite keeps no permissions: every login may read and write.
                     return;
                 case "DECLARE":
                     Declare(t);

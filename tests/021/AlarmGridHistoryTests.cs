@@ -25,7 +25,7 @@ namespace ElleLix.Tests.AlarmGrid
                 + Guid.NewGuid() + "', '" + utc + "', '" + utc + "', '" + utc + "', '" + utc + "', '" + tag + "', '" + group + "', 'Plant', 'vm', '" + cls + "', 'Hi', 'UNACK_ALM', " + priority + ", '1', '0')");
         }
 
-        [Fact(Skip = "The SQL Server stand-in does not accept the GRANT of the SqlAddPrivilageSelect script yet, so the view creation fails and the grid opens its create-view dialog.")]
+        [Fact]
         public void HistoryModeReadsTheAlarmDatabaseWithinTheTimeRange()
         {
             // The grid creates its view on first connect.
