@@ -4,7 +4,7 @@ namespace ElleLix.HistClient.UI
 {
     public delegate void aaBoolChangedEventHandler(object sender, aaBoolChangedEventArgs e);
 
-    public class aaBoolChangedEventArgs : EventArgs
+    public partial class aaBoolChangedEventArgs : EventArgs
     {
       /// <summary>
       /// The tag is stored in Item, next to its new flag value.

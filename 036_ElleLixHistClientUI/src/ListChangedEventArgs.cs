@@ -4,7 +4,7 @@ namespace ElleLix.HistClient.UI
 {
     public delegate void ListChangedEventHandler(object sender, aaListChangedEventArgs e);
 
-    public class aaListChangedEventArgs : EventArgs
+    public partial class aaListChangedEventArgs : EventArgs
     {
 
         /// <summary>

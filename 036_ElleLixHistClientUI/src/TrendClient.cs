@@ -24,6 +24,8 @@ using ElleLix.HistClient.UI.RTTrendProperties;
 using RTTProperties = ElleLix.HistClient.UI.RTTrendProperties;
 
 using ElleLix.Diagnostics;
+using IUndoRedo = ElleLix.Visualization.GraphicLibraryPublic.IUndoRedo;
+using ICOMDisposable = ElleLix.Visualization.GraphicLibraryPublic.ICOMDisposable;
 
 namespace ElleLix.HistClient.UI
 {
@@ -2021,13 +2023,13 @@ namespace ElleLix.HistClient.UI
         private void InitializeProperties()
         {
             m_showContextMenu = m_optionsData.ShowContextMenu;
-            m_chart.InitializeData();
-            m_historySources.InitializeData();
-            m_pen.InitializeData();
-            m_plotArea.InitializeData();
-            m_timeAxis.InitializeData();
-            m_timeSelector.InitializeData();
-            m_valueAxis.InitializeData();
+            ((IBaseProperty)m_chart).InitializeData();
+            ((IBaseProperty)m_historySources).InitializeData();
+            ((IBaseProperty)m_pen).InitializeData();
+            ((IBaseProperty)m_plotArea).InitializeData();
+            ((IBaseProperty)m_timeAxis).InitializeData();
+            ((IBaseProperty)m_timeSelector).InitializeData();
+            ((IBaseProperty)m_valueAxis).InitializeData();
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace ElleLix.HistClient.UI
 {
     // Summary: 
     //     implementation of the event args
-    public class aaBoolChangedEventArgs : System.EventArgs
+    public partial class aaBoolChangedEventArgs : System.EventArgs
     {
         /// <summary>
         /// Flag can be written so handlers can report back. Callers read it after raising the

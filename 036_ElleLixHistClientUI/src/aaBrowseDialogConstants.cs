@@ -1,5 +1,4 @@
 using System;
-using ElleLix.HistClient.BrowseDialog;
 
 namespace ElleLix.HistClient.UI
 {

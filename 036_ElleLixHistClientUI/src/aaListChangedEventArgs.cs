@@ -5,7 +5,7 @@ namespace ElleLix.HistClient.UI
     /// <summary>
     /// implementation of the event args
     /// </summary>
-    public class aaListChangedEventArgs : EventArgs
+    public partial class aaListChangedEventArgs : EventArgs
     {
         /// <summary>
         /// row that has been changed

@@ -290,11 +290,11 @@ namespace ElleLix.HistClient.UI
                     }
                     if (!parentControl.TrendOptionData.InReplayMode)
                     {
-                        chartControl.UpdateToCurrentTimeButtonState = aaTimeButtonState.Enabled;
+                        chartControl.UpdateToCurrentTimeButtonState = (int)aaTimeButtonState.Enabled;
                     }
                     else
                     {
-                        chartControl.UpdateToCurrentTimeButtonState = aaTimeButtonState.Disabled;
+                        chartControl.UpdateToCurrentTimeButtonState = (int)aaTimeButtonState.Disabled;
                     }
 
                     chartControl.AddTagsForRTT(RTTrendItems);

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing.Design;
 
-using ElleLix.HistClient.Trend;
 using ElleLix.Visualization.GraphicLibraryPublic;
 
 namespace ElleLix.HistClient.UI

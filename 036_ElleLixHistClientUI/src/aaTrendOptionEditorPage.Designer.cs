@@ -24,7 +24,7 @@ namespace ElleLix.HistClient.UI
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(aaTrendOptionEditorPage));
-            this.m_TimeRangePicker = new ElleLix.HistClient.aaTimeRangePicker();
+            this.m_TimeRangePicker = new ElleLix.HistClient.UI.aaTimeRangePicker();
             this.lblTrendDuration = new System.Windows.Forms.Label();
             this.cboRetrievalMode = new System.Windows.Forms.ComboBox();
             this.lblRetrievalMode = new System.Windows.Forms.Label();
@@ -62,9 +62,9 @@ namespace ElleLix.HistClient.UI
             resources.ApplyResources(this.m_TimeRangePicker, "m_TimeRangePicker");
             this.m_TimeRangePicker.Name = "m_TimeRangePicker";
             this.m_TimeRangePicker.StartDateControl.Enabled = false;
-            this.m_TimeRangePicker.TimeDuration = ElleLix.HistClient.aaTimeRangeEnumeration.OneMinute;
+            this.m_TimeRangePicker.TimeDuration = ElleLix.HistClient.UI.aaTimeRangeEnumeration.OneMinute;
             this.m_TimeRangePicker.TrendMode = 0;
-            this.m_TimeRangePicker.UpdateToCurrentTimeState = ElleLix.HistClient.aaUpdateToCurrentTimeState.UpdateToCurrentTimeUnSuported;
+            this.m_TimeRangePicker.UpdateToCurrentTimeState = ElleLix.HistClient.UI.aaUpdateToCurrentTimeState.UpdateToCurrentTimeUnSuported;
             this.m_TimeRangePicker.WebPanelOrientation = false;
             this.m_TimeRangePicker.Leave += new System.EventHandler(this.m_TimeRangePicker_Leave);
             // 

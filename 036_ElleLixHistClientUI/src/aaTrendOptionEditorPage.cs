@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using ElleLix.HistClient.Database;
-using ArchestrA.CommonUI.ThemeColor;
 
 namespace ElleLix.HistClient.UI
 {
@@ -40,7 +39,7 @@ namespace ElleLix.HistClient.UI
 		private System.Windows.Forms.NumericUpDown numFreezeSecond;
 		private System.Windows.Forms.NumericUpDown numericRefreshSecond;
 		private System.Windows.Forms.CheckBox chkShowContextMenu;
-		private ElleLix.HistClient.aaTimeRangePicker m_TimeRangePicker;
+		private ElleLix.HistClient.UI.aaTimeRangePicker m_TimeRangePicker;
 		private System.Windows.Forms.Label lblDecimalPlaces;
 		private System.Windows.Forms.ComboBox cboDecimalPlaces;
 		private System.Windows.Forms.NumericUpDown numRefreshChartInterval;
@@ -581,7 +580,7 @@ namespace ElleLix.HistClient.UI
             DateTime endDate = m_TimeRangePicker.EndDate;
             // Caps the duration so the start is never earlier than two years before now. With the
             // end six months ago, the cap is 1.5 years.
-            DateTime minDate = ElleLix.Common.Util.DateUtil.GetLocalCurrentTime().AddYears(-2);
+            DateTime minDate = ArchestrA.Common.Util.DateUtil.GetLocalCurrentTime().AddYears(-2);
             TimeSpan maxTimeSpan = endDate - minDate;
             if (m_TimeRangePicker.DurationMS > maxTimeSpan.TotalMilliseconds)
             {

@@ -124,7 +124,7 @@ namespace Host
     }
 
     /// <summary>An expression of the host: its text, the last value fed to it, good quality.</summary>
-    public sealed class HostExpression : IExpression
+    public sealed partial class HostExpression : IExpression
     {
         private HostData m_value = new HostData(null);
 
@@ -140,7 +140,7 @@ namespace Host
         /// <summary>An empty expression text is an error; anything else compiles.</summary>
         public void Compile(ICompiledData compiledData)
         {
-            HasError = string.IsNullOrWhiteSpace(ExpressionString);
+            HasError = !AllowEmptyExpressionString && string.IsNullOrWhiteSpace(ExpressionString);
         }
 
         public void GetValueQualityAndStatus(out IData value, out aaQuality quality, out aaDataStatus status)

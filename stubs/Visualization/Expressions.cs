@@ -73,7 +73,7 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
     }
 
     /// <summary>An expression text the host compiles and evaluates.</summary>
-    public interface IExpression
+    public partial interface IExpression
     {
         string ExpressionString { get; set; }
         aaExpressionType ExpectedExpressionType { get; set; }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.Util;
 using System.IO;
-using aaTagPicker;
 using System.Diagnostics;
 using System.Drawing;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Drawing;
 using ElleLix.HistClient.UI;
 using ElleLix.HistClient.Util;
 using ElleLix.HistClient.Database;
-using ElleLix.HistClient.TrendObject;
 using System.Windows.Forms;
 
 #endregion

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using ElleLix.HistClient.Trend;
 using ElleLix.HistClient.Util;
 
 namespace ElleLix.HistClient.UI.RTTrendProperties
