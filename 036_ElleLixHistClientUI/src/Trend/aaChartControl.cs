@@ -61,6 +61,8 @@ namespace ElleLix.HistClient.UI
             m_chart = new Chart();
             m_chart.Dock = DockStyle.Fill;
             m_area = m_chart.ChartAreas.Add("Default");
+            m_area.AxisX.Margin = false;
+            m_chart.Series.Add("time").XValueType = ChartValueTypes.DateTime;
             m_chart.Legends.Clear();
             Controls.Add(m_chart);
             m_liveTimer.Tick += delegate { LiveTick(); };
@@ -743,6 +745,7 @@ namespace ElleLix.HistClient.UI
             m_area.AxisX.LabelStyle.Interval = m_area.AxisX.MajorGrid.Interval;
             m_area.AxisY.Minimum = 0;
             m_area.AxisY.Maximum = 100;
+            m_area.AxisY.LabelStyle.Format = "0";
             m_area.AxisY.MajorGrid.Interval = 100.0 / Math.Max(1, NumValueAxisValues);
             m_area.AxisY.LabelStyle.Interval = m_area.AxisY.MajorGrid.Interval;
             ITrendItemImpl selected = SelectedItem;
@@ -750,6 +753,8 @@ namespace ElleLix.HistClient.UI
                 ? string.Format("{0} [{1} .. {2}]", ((aaTrendItem)selected).PenName, selected.BottomY, selected.TopY) : "";
 
             m_chart.Series.Clear();
+            // The time axis is drawn with no pens too: an empty series keeps the area's layout.
+            m_chart.Series.Add("time").XValueType = ChartValueTypes.DateTime;
             int n = 0;
             foreach (ITrendItemImpl item in m_items)
             {
@@ -758,6 +763,7 @@ namespace ElleLix.HistClient.UI
                 if (ti == null || !item.Visible)
                     continue;
                 Series s = m_chart.Series.Add("pen" + n);
+                s.XValueType = ChartValueTypes.DateTime;
                 s.Type = item.TrendType == aaTrendType.Connect ? SeriesChartType.Line : SeriesChartType.StepLine;
                 s.Color = item.PenColor;
                 s.BorderWidth = item == selected && HighlightCurrentTag ? Math.Max(item.PenWidth, HighlightPenWidth) : Math.Max(1, item.PenWidth);
