@@ -49,6 +49,8 @@ namespace ElleLix.HistClient.UI
         private int m_liveIntervalMS = 1000;
         private int m_liveTicks;
         private DateTime m_endTime = DateTime.UtcNow;
+        private readonly Dictionary<string, int> m_rowsTaken = new Dictionary<string, int>();
+        private ITrendContainer m_container;
         private TimeSpan m_timeSpan = TimeSpan.FromMinutes(1);
 
         public aaChartControl() : this(false)
@@ -173,7 +175,24 @@ namespace ElleLix.HistClient.UI
         #endregion
 
         #region State
-        public ITrendContainer TrendContainer { get; set; }
+        /// <summary>The owner of the pens' samples; when it has fetched history the chart takes the samples.</summary>
+        public ITrendContainer TrendContainer
+        {
+            get { return m_container; }
+            set
+            {
+                if (m_container != null)
+                    m_container.OnDataSetForTrendFetched -= ContainerDataSetFetched;
+                m_container = value;
+                if (m_container != null)
+                    m_container.OnDataSetForTrendFetched += ContainerDataSetFetched;
+            }
+        }
+
+        private void ContainerDataSetFetched(object sender, EventArgs e)
+        {
+            PullLiveData();
+        }
         public object Servers { get; set; }
         public ChartOptions Options { get; private set; }
         public SortedList Requests { get; private set; }
@@ -430,36 +449,52 @@ namespace ElleLix.HistClient.UI
             }
         }
 
-        /// <summary>Takes the samples of the trend container into the pens and redraws.</summary>
+        /// <summary>
+        /// Refresh of the whole chart: tells the container (OnRefreshData, which fetches history
+        /// again), then takes its samples.
+        /// </summary>
         public bool RefreshDataForRTT()
         {
             IsInRefreshMethod = true;
             try
             {
-                if (TrendContainer != null)
-                {
-                    SortedList rows = TrendContainer.GetDataSetForTrend();
-                    if (rows != null)
-                    {
-                        foreach (aaRTTrendItem item in m_rtItems)
-                        {
-                            List<RTDataRow> list = rows[item.PenID] as List<RTDataRow>;
-                            if (list == null)
-                                continue;
-                            foreach (RTDataRow row in list)
-                                item.AddSample(row.Time.Kind == DateTimeKind.Local ? row.Time.ToUniversalTime() : row.Time, row.Value);
-                        }
-                    }
-                }
                 if (OnRefreshData != null)
                     OnRefreshData();
-                Draw();
+                PullLiveData();
                 return true;
             }
             finally
             {
                 IsInRefreshMethod = false;
             }
+        }
+
+        /// <summary>Takes the samples the trend container holds for each pen (pen id to rows) and redraws.</summary>
+        private void PullLiveData()
+        {
+            if (TrendContainer != null)
+            {
+                SortedList rows = TrendContainer.GetDataSetForTrend();
+                if (rows != null)
+                {
+                    foreach (aaRTTrendItem item in m_rtItems)
+                    {
+                        List<RTDataRow> list = rows[item.PenID] as List<RTDataRow>;
+                        if (list == null)
+                            continue;
+                        int taken;
+                        if (!m_rowsTaken.TryGetValue(item.PenID, out taken) || taken > list.Count)
+                            taken = 0;
+                        for (int i = taken; i < list.Count; i++)
+                        {
+                            RTDataRow row = list[i];
+                            item.AddSample(row.Time.Kind == DateTimeKind.Local ? row.Time.ToUniversalTime() : row.Time, row.Value);
+                        }
+                        m_rowsTaken[item.PenID] = list.Count;
+                    }
+                }
+            }
+            Draw();
         }
 
         public void RefreshData()
@@ -469,6 +504,7 @@ namespace ElleLix.HistClient.UI
 
         public void ResetData()
         {
+            m_rowsTaken.Clear();
             foreach (ITrendItemImpl item in m_items)
             {
                 aaTrendItem ti = item as aaTrendItem;
@@ -512,7 +548,15 @@ namespace ElleLix.HistClient.UI
                 m_liveTicks = 0;
                 Dirty = true;
             }
-            RefreshDataForRTT();
+            if (Dirty)
+            {
+                Dirty = false;
+                RefreshDataForRTT();
+            }
+            else
+            {
+                PullLiveData();
+            }
         }
         #endregion
 
