@@ -77,7 +77,7 @@ namespace ElleLix.HistClient
     /// <summary>A pen of the chart: its history tag, scale, look and plotted samples (time, value).</summary>
     public class aaTrendItem : ITrendItemImpl
     {
-        internal readonly List<KeyValuePair<DateTime, double>> Samples = new List<KeyValuePair<DateTime, double>>();
+        public readonly List<KeyValuePair<DateTime, double>> Samples = new List<KeyValuePair<DateTime, double>>();
 
         public aaTrendItem(RTPenData penData, aaTag tag, double min, double max)
         {
@@ -131,7 +131,7 @@ namespace ElleLix.HistClient
         }
 
         /// <summary>Adds a sample in time order (a repeated time replaces the value).</summary>
-        internal void AddSample(DateTime time, double value)
+        public void AddSample(DateTime time, double value)
         {
             lock (Samples)
             {
@@ -146,7 +146,7 @@ namespace ElleLix.HistClient
         }
 
         /// <summary>The value at a time: the last sample at or before it (NaN when none).</summary>
-        internal double ValueAt(DateTime time)
+        public double ValueAt(DateTime time)
         {
             lock (Samples)
             {
