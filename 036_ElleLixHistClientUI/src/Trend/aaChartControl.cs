@@ -47,7 +47,6 @@ namespace ElleLix.HistClient.UI
         private int m_selectedIndex = -1;
         private bool m_liveMode;
         private int m_liveIntervalMS = 1000;
-        private int m_liveTicks;
         private DateTime m_endTime = DateTime.UtcNow;
         private readonly Dictionary<string, int> m_rowsTaken = new Dictionary<string, int>();
         private ITrendContainer m_container;
@@ -543,11 +542,6 @@ namespace ElleLix.HistClient.UI
                 return;
             }
             m_endTime = DateTime.UtcNow;
-            if (LiveModeRefreshEntireChartIntervalCount > 0 && ++m_liveTicks >= LiveModeRefreshEntireChartIntervalCount)
-            {
-                m_liveTicks = 0;
-                Dirty = true;
-            }
             if (Dirty)
             {
                 Dirty = false;
