@@ -12,13 +12,10 @@ namespace ElleLix.AlarmGrid.UI.Grid
     using Infragistics.Win.UltraWinGrid;
 
     using ElleLix.AlarmGrid.Common.Constants;
-    using ElleLix.AlarmGrid.Common.File;
     using ElleLix.AlarmGrid.Common.Util;
     using ElleLix.AlarmGrid.UI.Grid.GridManager;
     using ElleLix.AlarmGrid.UI.PopupWindow;
     using ElleLix.AlarmGrid.UI.PropertyControl;
-    using ElleLix.AlarmGrid.UI.Query;
-    using ElleLix.AlarmGrid.UI.Shared;
     using ElleLix.AlarmGrid.UI.Shared.Util;
     using ElleLix.Visualization.GraphicLibraryPublic;
     using ElleLix.AlarmGrid.Entity.Configuration;
@@ -351,7 +348,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 // Only one error is shown, in this priority: Windows authentication, missing
                 // database, unrecognised database format, then a generic message naming the user.
-                if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegration)
+                if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegratedMode)
                 {
                     this.RuntimeBehaviorManager.DisplayErrorMessage(
                         StringUtil.GetErrorMessage("Error_SqlConnectionWindowsIntergation"));
@@ -577,7 +574,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 // chosen, even when the check reported that the database exists.
                 if (!isConnect)
                 {
-                    if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegration)
+                    if (authenticationMode == SQLServerAuthenticationMode.WindowsIntegratedMode)
                     {
                         RuntimeBehaviorManager.DisplayErrorMessage(
                             StringUtil.GetErrorMessage("Error_SqlConnectionWindowsIntergation"));

@@ -12,8 +12,8 @@ using System.Net.Sockets;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.Util;
 using ElleLix.AlarmGrid.Common;
-using Microsoft.Win32.SafeHandles;
 using ElleLix.AlarmGrid.Common.Util;
+using Constants = ElleLix.AlarmGrid.Common.Constants;
 
 
 namespace ElleLix.AlarmGrid.UI.Grid
@@ -195,7 +195,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                                     sqlProvider.UserName = userName;
                                     sqlProvider.Password = password;
                                 }
-                                else if (authenticationMode == Constants.SQLServerAuthenticationMode.AutoMode)
+                                else if (authenticationMode == Constants.SQLServerAuthenticationMode.WindowsIntegratedMode)
                                 {
                                     // AutoMode uses the current process identity and sends no
                                     // credentials.
@@ -404,7 +404,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 sqlProvider.UserName = userName;
                 sqlProvider.Password = password;
             }
-            else if (authenticationMode == Constants.SQLServerAuthenticationMode.AutoMode)
+            else if (authenticationMode == Constants.SQLServerAuthenticationMode.WindowsIntegratedMode)
             {
                 sqlProvider.IntegratedSecurity = true;
             }
@@ -510,7 +510,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 sqlProvider.UserName = userName;
                 sqlProvider.Password = password;
             }
-            else if (authenticationMode == Constants.SQLServerAuthenticationMode.AutoMode)
+            else if (authenticationMode == Constants.SQLServerAuthenticationMode.WindowsIntegratedMode)
             {
                 sqlProvider.IntegratedSecurity = true;
             }
