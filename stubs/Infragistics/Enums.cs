@@ -12,8 +12,8 @@ namespace Infragistics.Win.UltraWinGrid
     public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
     public enum AllowColSizing { Default, None, Free, Synchronized }
     public enum SortIndicator { None, Ascending, Descending, Disabled }
-    public enum RowScrollAction { LineUp, LineDown, PageUp, PageDown, First, Last }
+    public enum RowScrollAction { LineUp, LineDown, PageUp, PageDown, First, Last, Top = First, Bottom = Last }
     public enum ColScrollAction { Left, Right, PageLeft, PageRight, First, Last }
-    public enum UltraGridAction { AboveCell, BelowCell, NextRow, PrevRow, FirstRowInGrid, LastRowInGrid }
+    public enum UltraGridAction { AboveCell, BelowCell, NextRow, PrevRow, FirstRowInGrid, LastRowInGrid, Copy, Paste }
     public enum ColumnStyle { Default, Edit, DateTime, CheckBox, DropDown, DropDownList }
 }

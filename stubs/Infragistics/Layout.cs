@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>Default settings for rows, cells and headers.</summary>
-    public class UltraGridOverride
+    public partial class UltraGridOverride
     {
         public AppearanceBase RowAppearance { get; set; } = new Appearance();
         public AppearanceBase CellAppearance { get; set; } = new Appearance();
@@ -113,7 +113,7 @@ namespace Infragistics.Win.UltraWinGrid
         public int Height => m_band.Grid.View.ColumnHeadersVisible ? m_band.Grid.View.ColumnHeadersHeight : 0;
     }
 
-    public class UltraGridColumn
+    public partial class UltraGridColumn
     {
         internal UltraGridColumn(UltraGridBand band, DataGridViewColumn column)
         {
@@ -293,7 +293,7 @@ namespace Infragistics.Win.UltraWinGrid
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class UltraGridBand
+    public partial class UltraGridBand
     {
         private readonly Dictionary<DataGridViewColumn, UltraGridColumn> m_columns = new Dictionary<DataGridViewColumn, UltraGridColumn>();
 
@@ -364,7 +364,7 @@ namespace Infragistics.Win.UltraWinGrid
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class UltraGridLayout
+    public partial class UltraGridLayout
     {
         private readonly UltraGrid m_grid;
 

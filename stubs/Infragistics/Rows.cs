@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-    public class UltraGridCell
+    public partial class UltraGridCell
     {
         private readonly UltraGridRow m_row;
         private readonly DataGridViewCell m_cell;
@@ -87,7 +87,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>A data row of the grid. Its appearance colours the whole row.</summary>
-    public class UltraGridRow
+    public partial class UltraGridRow
     {
         private Appearance m_appearance;
 
@@ -261,7 +261,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The grid's vertical scroll state: first displayed row and the rows on screen.</summary>
-    public class RowScrollRegion
+    public partial class RowScrollRegion
     {
         private readonly UltraGrid m_grid;
 

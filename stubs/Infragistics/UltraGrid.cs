@@ -70,7 +70,7 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     [ToolboxItem(false)]
-    public class UltraGrid : UserControl, ISupportInitialize
+    public partial class UltraGrid : UserControl, ISupportInitialize
     {
         private object m_dataSource;
         private bool m_scrolling;
