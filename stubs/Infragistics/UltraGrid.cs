@@ -274,6 +274,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Moves the active row up or down by one.</summary>
         public bool PerformAction(UltraGridAction action)
         {
+            if (action == UltraGridAction.Copy || action == UltraGridAction.Paste) return PerformClipboardAction(action);
             int count = View.Rows.Count;
             if (count == 0)
             {

@@ -19,7 +19,7 @@ namespace Infragistics.Win
     public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
 
     /// <summary>Common base of appearance objects (colours and text layout of an element).</summary>
-    public abstract class AppearanceBase
+    public abstract partial class AppearanceBase
     {
         private Color m_backColor = Color.Empty;
         private Color m_foreColor = Color.Empty;
