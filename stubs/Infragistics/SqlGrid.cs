@@ -54,6 +54,7 @@ namespace Infragistics.Win.UltraWinGrid
             m_editHooked = true;
             View.ReadOnly = false;
             View.EditMode = DataGridViewEditMode.EditOnEnter;
+            View.DataSourceChanged += (s, e) => BindFirstTable();
             View.DataBindingComplete += (s, e) =>
             {
                 ApplyOverride();
@@ -96,14 +97,54 @@ namespace Infragistics.Win.UltraWinGrid
             View.UserDeletedRow += (s, e) => AfterRowsDeleted?.Invoke(this, EventArgs.Empty);
         }
 
+        private readonly HashSet<BindingSource> m_sources = new HashSet<BindingSource>();
+
+        /// <summary>A data set shows its first table (the grid's first band): bound directly or
+        /// through a binding source, whose data set may change later.</summary>
+        private void BindFirstTable()
+        {
+            if (View.DataSource is DataSet set && set.Tables.Count > 0 && string.IsNullOrEmpty(View.DataMember))
+            {
+                View.DataMember = set.Tables[0].TableName;
+            }
+            else if (View.DataSource is BindingSource source)
+            {
+                if (m_sources.Add(source))
+                {
+                    source.DataSourceChanged += (s, e) => BindFirstTable();
+                }
+                if (source.DataSource is DataSet ds && ds.Tables.Count > 0 && !ds.Tables.Contains(source.DataMember ?? ""))
+                {
+                    source.DataMember = ds.Tables[0].TableName;
+                    // the view does not follow a binding source's new member by itself
+                    Rebind();
+                }
+            }
+        }
+
+        private bool m_rebinding;
+
+        private void Rebind()
+        {
+            if (m_rebinding) return;
+            m_rebinding = true;
+            try
+            {
+                DataBind();
+            }
+            finally
+            {
+                m_rebinding = false;
+            }
+        }
+
         private bool CanUpdate => DisplayLayout.Override.AllowUpdate == DefaultableBoolean.True;
 
         /// <summary>The override's add and delete rules on the view.</summary>
         internal void ApplyOverride()
         {
             UltraGridOverride o = DisplayLayout.Override;
-            bool add = o.AllowAddNew != AllowAddNew.Default && o.AllowAddNew != AllowAddNew.No;
-            if (View.AllowUserToAddRows != add) View.AllowUserToAddRows = add;
+            // New rows come from Bands[0].AddNew (the view's own new-row line would count as a row).
             View.AllowUserToDeleteRows = o.AllowDelete == DefaultableBoolean.True;
             View.SelectionMode = o.CellClickAction == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
             View.RowHeadersVisible = o.RowSelectors == DefaultableBoolean.True;
@@ -188,7 +229,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 return null;
             }
-            UltraGridRow row = Grid.Rows.Count == 0 ? null : Grid.Rows[Grid.View.AllowUserToAddRows ? Grid.Rows.Count - 2 : Grid.Rows.Count - 1];
+            UltraGridRow row = Grid.Rows.Count == 0 ? null : Grid.Rows[Grid.Rows.Count - 1];
             row?.Activate();
             return row;
         }
