@@ -53,8 +53,9 @@ namespace Infragistics.Win.UltraWinGrid
             }
             m_editHooked = true;
             View.ReadOnly = false;
-            View.EditMode = DataGridViewEditMode.EditOnEnter;
             View.DataSourceChanged += (s, e) => BindFirstTable();
+            // the grid's paints are those of the view that covers it
+            View.Paint += (s, e) => OnPaint(e);
             View.DataBindingComplete += (s, e) =>
             {
                 ApplyOverride();
@@ -167,10 +168,15 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     text.Append(string.Join("\t", row.OrderBy(c => c.OwningColumn.DisplayIndex).Select(c => Convert.ToString(c.Value)))).Append("\r\n");
                 }
-                Clipboard.SetDataObject(text.ToString(), true);
+                var copied = new DataObject();
+                copied.SetData(DataFormats.Text, text.ToString());
+                copied.SetData(DataFormats.UnicodeText, text.ToString());
+                Clipboard.SetDataObject(copied, true);
                 return true;
             }
             if ((allowed & AllowMultiCellOperation.Paste) == 0 || !CanUpdate || View.CurrentCell == null) return false;
+            // a cell being edited would write its editor's text back over the pasted value
+            View.EndEdit();
             IDataObject data = Clipboard.GetDataObject();
             string pasted = data?.GetData(DataFormats.Text, true) as string;
             if (string.IsNullOrEmpty(pasted)) return false;

@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Diagnostics;
+using System.IO;
+using ElleLix.Database.ConnectionManager;
 using System.Linq;
 using System.Windows.Forms;
 using GridCtrl = ElleLix.Database.Grid.SQLDataGridUserCtrl;
@@ -73,10 +76,291 @@ namespace ElleLix.Tests.SqlGrid
                 Wait(grid);
                 Assert.False(grid.StatusIsError, grid.StatusDesc);
                 Assert.Equal("SELECT TOP 3 Id, Name, Level FROM Tank ORDER BY Id", grid.SQLQueryCurrent);
-                var bs = (BindingSource)typeof(GridCtrl).GetField("bindingSource1", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(grid);
-                Console.WriteLine("DBG status=" + grid.StatusDesc + " bs=" + bs?.Count + " ds=" + bs?.DataSource + " dm=" + bs?.DataMember + " view=" + Grid(grid).View.Rows.Count + " vds=" + Grid(grid).View.DataSource);
                 Assert.Equal(3, grid.RowCount);
                 Assert.Equal("T3", Grid(grid).Rows[2].Cells["Name"].Value);
+            }
+        }
+
+        private object Scalar(string database, string sql)
+        {
+            using (var c = new SqlConnection(m_sql.ConnectionString(database)))
+            {
+                c.Open();
+                var cmd = c.CreateCommand();
+                cmd.CommandText = sql;
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        private static void Retrieve(GridCtrl grid, string sql)
+        {
+            grid.SQLQuery = sql;
+            grid.cmdRetrieve = true;
+            Wait(grid);
+        }
+
+        [Fact]
+        public void TestConnectionSucceedsWithASqlLoginAndFailsWithWindowsAuthentication()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                grid.cmdTestConnection = true;
+                Wait(grid);
+                Assert.False(grid.StatusIsError, grid.StatusDesc);
+                Assert.Equal("Connection succeeded", grid.StatusDesc);
+
+                grid.Authentication = "Windows";
+                grid.cmdTestConnection = true;
+                Wait(grid);
+                Assert.True(grid.StatusIsError);
+                Assert.NotEqual(0, grid.StatusError);
+                Assert.NotEqual("", grid.StatusDesc);
+            }
+        }
+
+        [Fact]
+        public void QueryRewritesFollowRowLimitAndPassThrough()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                grid.RowLimit = 2;
+                // a bare table name becomes a row-limited select
+                Retrieve(grid, "Tank");
+                Assert.Equal("Select TOP 2 * From Tank", grid.SQLQueryCurrent);
+                Assert.Equal(2, grid.RowCount);
+                // a query with its own TOP keeps it
+                Retrieve(grid, "SELECT TOP 4 * FROM Tank");
+                Assert.Equal(4, grid.RowCount);
+                // pass-through sends the text unchanged
+                grid.SQLQueryPassThrough = true;
+                Retrieve(grid, "SELECT Id FROM Tank WHERE Id > 1");
+                Assert.Equal("SELECT Id FROM Tank WHERE Id > 1", grid.SQLQueryCurrent);
+                Assert.Equal(4, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void FailingQueryClearsTheGridAndSetsTheErrorStatus()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                Retrieve(grid, "SELECT * FROM Tank");
+                Assert.Equal(5, grid.RowCount);
+                Retrieve(grid, "SELECT * FROM NoSuchTable");
+                Assert.True(grid.StatusIsError);
+                Assert.Equal(200, grid.StatusError);
+                Assert.Contains("NoSuchTable", grid.StatusDesc);
+                Assert.Equal(0, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void RefreshRerunsTheLastQuery()
+        {
+            var (form, grid) = Open("GridRefresh");
+            using (form)
+            {
+                Retrieve(grid, "SELECT * FROM Tank");
+                Scalar("GridRefresh", "INSERT INTO Tank VALUES (6, 'T6', 60)");
+                grid.cmdRefresh = true;
+                Wait(grid);
+                Assert.Equal(6, grid.RowCount);
+
+            }
+        }
+
+        [Fact]
+        public void EditedCellIsWrittenBackWithCmdWrite()
+        {
+            var (form, grid) = Open("GridWrite");
+            using (form)
+            {
+                grid.ReadOnly = false;
+                Retrieve(grid, "SELECT Id, Name, Level FROM Tank");
+                UltraGridCell cell = Grid(grid).Rows[1].Cells["Name"];
+                cell.Value = "renamed";
+                Grid(grid).View.EndEdit();
+                grid.cmdWrite = true;
+                Wait(grid);
+                Assert.False(grid.StatusIsError, grid.StatusDesc);
+                Assert.Equal("renamed", Scalar("GridWrite", "SELECT Name FROM Tank WHERE Id = 2"));
+                Assert.Equal("T1", Scalar("GridWrite", "SELECT Name FROM Tank WHERE Id = 1"));
+            }
+        }
+
+        [Fact]
+        public void ReadOnlyGridRefusesEditsAndWrites()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                Retrieve(grid, "SELECT Id, Name FROM Tank");
+                Assert.True(grid.ReadOnly);
+                Assert.Equal(Infragistics.Win.DefaultableBoolean.False, Grid(grid).DisplayLayout.Override.AllowUpdate);
+                grid.ReadOnly = false;
+                Assert.Equal(Infragistics.Win.DefaultableBoolean.True, Grid(grid).DisplayLayout.Override.AllowUpdate);
+                // nothing changed: no write starts
+                grid.cmdWrite = true;
+                Assert.False(grid.cmdWrite);
+            }
+        }
+
+        [Fact]
+        public void SelectedRowNumberSelectsTheRowAndGivesItsData()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                Retrieve(grid, "SELECT Id, Name FROM Tank ORDER BY Id");
+                grid.SelectedRowNumber = 3;
+                Assert.Equal(3, grid.SelectedRowNumber);
+                Assert.Equal("T3", grid.SelectedRowData["Name"]);
+                grid.SelectedRowNumber = 0;
+                Assert.Equal(0, grid.SelectedRowNumber);
+                Assert.Null(grid.SelectedRowData);
+            }
+        }
+
+        [Fact]
+        public void PagingScrollsThroughTheRows()
+        {
+            var (form, grid) = Open("GridPaging");
+            using (form)
+            {
+                Scalar("GridPaging", string.Concat(Enumerable.Range(10, 90).Select(i => "INSERT INTO Tank VALUES (" + i + ", 'X', 0);")));
+                Retrieve(grid, "SELECT * FROM Tank ORDER BY Id");
+                DataGridView view = Grid(grid).View;
+                grid.CmdPageNext = true;
+                int afterNext = view.FirstDisplayedScrollingRowIndex;
+                Assert.True(afterNext > 0);
+                grid.CmdPageLast = true;
+                Assert.True(view.FirstDisplayedScrollingRowIndex > afterNext);
+                grid.CmdPagePrev = true;
+                Assert.True(view.FirstDisplayedScrollingRowIndex < 95);
+                grid.CmdPageFirst = true;
+                Assert.Equal(0, view.FirstDisplayedScrollingRowIndex);
+            }
+        }
+
+        [Fact]
+        public void LayoutPropertiesSetGroupBySummariesFilterRowFontAndPanels()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                UltraGridLayout layout = Grid(grid).DisplayLayout;
+                grid.ColumnGroupingEnable = true;
+                Assert.Equal(ViewStyleBand.OutlookGroupBy, layout.ViewStyleBand);
+                grid.ColumnAggregateEnable = false;
+                Assert.Equal(AllowRowSummaries.False, layout.Override.AllowRowSummaries);
+                grid.ColumnAggregateEnable = true;
+                Assert.Equal(AllowRowSummaries.True, layout.Override.AllowRowSummaries);
+                grid.ColumnFiltering = true;
+                Assert.Equal(FilterUIType.FilterRow, layout.Override.FilterUIType);
+                Assert.Equal(Infragistics.Win.DefaultableBoolean.True, layout.Override.AllowRowFiltering);
+                grid.FontName = "Courier New";
+                grid.FontSize = 12;
+                grid.FontBold = true;
+                Control panel1 = grid.Controls["panel1"];
+                Assert.True(panel1.Font.Bold);
+                Assert.Equal(12f, panel1.Font.Size);
+                grid.ButtonPanelHide = true;
+                grid.ComboBoxPanelHide = true;
+                Assert.False(panel1.Controls["buttonPanel"].Visible);
+                Assert.False(panel1.Controls["comboBoxPanel"].Visible);
+            }
+        }
+
+        [Fact]
+        public void QueryListFillsTheComboBoxAndAPickedQueryIsRetrieved()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                grid.ComboBoxListString = "SELECT * FROM Tank WHERE Id = 1; SELECT * FROM Tank WHERE Id > 3";
+                Assert.Equal(new[] { "SELECT * FROM Tank WHERE Id = 1", "SELECT * FROM Tank WHERE Id > 3" }, grid.ComboBoxList);
+                var combo = (ComboBox)grid.Controls.Find("comboBox1", true).Single();
+                combo.SelectedIndex = 1;
+                grid.cmdRetrieve = true;
+                Wait(grid);
+                Assert.Equal(2, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void CopyAndPasteGoThroughTheClipboard()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                grid.ReadOnly = false;
+                Retrieve(grid, "SELECT Id, Name FROM Tank ORDER BY Id");
+                UltraGrid ug = Grid(grid);
+                ug.Rows[0].Cells["Name"].Activate();
+                grid.CmdCopy = true;
+                Assert.Equal("T1", Clipboard.GetText().Trim());
+
+                // a line a row, from the active cell down
+                Clipboard.SetDataObject(new DataObject(DataFormats.Text, "P4\r\nP5\r\n"), true);
+                ug.Rows[3].Cells["Name"].Activate();
+                grid.CmdPaste = true;
+                Assert.Equal("P4", ug.Rows[3].Cells["Name"].Value);
+                Assert.Equal("P5", ug.Rows[4].Cells["Name"].Value);
+                Assert.Equal("T3", ug.Rows[2].Cells["Name"].Value);
+            }
+        }
+
+        [Fact]
+        public void ClearEmptiesTheGridAndCancelStopsAPendingQuery()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                Retrieve(grid, "SELECT * FROM Tank");
+                grid.CmdClear = true;
+                Assert.Equal(0, grid.RowCount);
+                Assert.Equal("", grid.SQLQueryCurrent);
+
+                grid.SQLQuery = "SELECT * FROM Tank";
+                grid.cmdRetrieve = true;
+                grid.cmdCancel = true;
+                Wait(grid);
+                Assert.Equal("Cancelled", grid.StatusDesc);
+                Assert.Equal(0, grid.RowCount);
+            }
+        }
+
+        [Fact]
+        public void DiagnosticsAreLoggedAndReset()
+        {
+            var (form, grid) = Open();
+            using (form)
+            {
+                Retrieve(grid, "SELECT * FROM Tank");
+                string log = Path.GetTempFileName();
+                string old = Environment.GetEnvironmentVariable("ELLELIX_LOG");
+                Environment.SetEnvironmentVariable("ELLELIX_LOG", log);
+                try
+                {
+                    grid.CmdLogDiagnostics = true;
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("ELLELIX_LOG", old);
+                }
+                string text = File.ReadAllText(log);
+                File.Delete(log);
+                Assert.Contains("Lines returned 5", text);
+                Assert.Contains("CmdQueryCount", text);
+
+                Func<long> queries = () => DCMConnectionMgr.Instance().GetAllDiagnostics().Tables.Cast<DataTable>()
+                    .SelectMany(t => t.Rows.Cast<DataRow>()).Where(r => (string)r[0] == "CmdQueryCount").Sum(r => Convert.ToInt64(r[1]));
+                Assert.True(queries() > 0);
+                grid.CmdResetDiagnostics = true;
+                Assert.Equal(0, queries());
             }
         }
     }
