@@ -1,5 +1,9 @@
-// `Host control <type>`: the client programs. Shows a library control or dialog in a window.
+// `Host control <type> [properties]`: the client programs. Shows a library control or dialog in a window.
+// A properties file ("Name=Value" a line, # comments) sets the control's properties in order once the
+// window is shown, as a graphic's scripts would (cmd* triggers included).
 using System;
+using System.ComponentModel;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Host
@@ -10,7 +14,7 @@ namespace Host
         {
             if (args.Length < 1)
             {
-                Console.Error.WriteLine("usage: Host control <type>");
+                Console.Error.WriteLine("usage: Host control <type> [properties]");
                 return 2;
             }
             Type type = Program.FindType(args[0]);
@@ -32,6 +36,10 @@ namespace Host
                     Form window = new Form { Text = type.FullName, Width = 800, Height = 600 };
                     control.Dock = DockStyle.Fill;
                     window.Controls.Add(control);
+                    if (args.Length > 1)
+                    {
+                        window.Shown += (s, e) => SetProperties(control, args[1]);
+                    }
                     Application.Run(window);
                     break;
                 default:
@@ -39,6 +47,30 @@ namespace Host
                     return 2;
             }
             return 0;
+        }
+
+        private static void SetProperties(object target, string file)
+        {
+            foreach (string raw in File.ReadAllLines(file))
+            {
+                string line = raw.Trim();
+                int eq = line.IndexOf('=');
+                if (line.Length == 0 || line.StartsWith("#") || eq < 1)
+                {
+                    continue;
+                }
+                string name = line.Substring(0, eq).Trim();
+                try
+                {
+                    PropertyDescriptor p = TypeDescriptor.GetProperties(target)[name];
+                    p.SetValue(target, p.Converter.ConvertFromInvariantString(line.Substring(eq + 1).Trim()));
+                    Application.DoEvents();
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine(name + ": " + (ex.InnerException ?? ex).Message);
+                }
+            }
         }
     }
 }
