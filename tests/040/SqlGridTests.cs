@@ -158,7 +158,7 @@ namespace ElleLix.Tests.SqlGrid
         }
 
         [Fact]
-        public void RefreshRerunsTheLastQuery()
+        public void RefreshAndAutoRefreshRerunTheLastQuery()
         {
             var (form, grid) = Open("GridRefresh");
             using (form)
@@ -168,6 +168,31 @@ namespace ElleLix.Tests.SqlGrid
                 grid.cmdRefresh = true;
                 Wait(grid);
                 Assert.Equal(6, grid.RowCount);
+
+                Scalar("GridRefresh", "INSERT INTO Tank VALUES (7, 'T7', 70)");
+                grid.AutoRefreshDuration = 1;
+                Assert.Equal(60, grid.AutoRefreshDuration);
+                grid.AutoRefreshDuration = 5;
+                grid.AutoRefresh = true;
+                // the control's timer ticks in the window's message loop
+                var watch = Stopwatch.StartNew();
+                int rows = 0;
+                var check = new Timer { Interval = 100 };
+                check.Tick += (s, e) =>
+                {
+                    form.Invalidate(true);
+                    rows = grid.SQLQueryPending ? 0 : grid.RowCount;
+                    if (rows == 7 || watch.ElapsedMilliseconds > 15000)
+                    {
+                        check.Stop();
+                        grid.AutoRefresh = false;
+                        form.Hide();
+                        Application.ExitThread();
+                    }
+                };
+                check.Start();
+                Application.Run();
+                Assert.Equal(7, rows);
 
             }
         }
