@@ -17,13 +17,22 @@ namespace ElleLix.Tests.SqlGrid
     /// triggers against the SQL Server stand-in. In the DCM collection: the DCM's diagnostics are
     /// process-wide.</summary>
     [Collection("DCM")]
-    public class SqlGridTests
+    public class SqlGridTests : IDisposable
     {
         private readonly SqlServerFixture m_sql;
+        private readonly System.Threading.SynchronizationContext m_context = System.Threading.SynchronizationContext.Current;
 
         public SqlGridTests(SqlServerFixture sql)
         {
             m_sql = sql;
+            // The control's background workers complete on the context current when they start: the
+            // window's own thread here, whatever an earlier test left behind.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        public void Dispose()
+        {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(m_context);
         }
 
         private const string Setup =
@@ -58,7 +67,8 @@ namespace ElleLix.Tests.SqlGrid
                 System.Threading.Thread.Sleep(10);
             }
             for (int i = 0; i < 5; i++) Application.DoEvents();
-            Assert.False(grid.SQLQueryPending, "command still pending");
+            var bw = (System.ComponentModel.BackgroundWorker)typeof(GridCtrl).GetField("backgroundWorker1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+            Assert.False(grid.SQLQueryPending, "command still pending, worker busy: " + bw.IsBusy);
         }
 
         private static UltraGrid Grid(GridCtrl grid) =>
