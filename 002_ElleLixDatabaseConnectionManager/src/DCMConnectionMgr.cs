@@ -290,6 +290,9 @@ namespace ElleLix.Database.ConnectionManager
         private void RunQueue(object state)
         {
             DCMConnection connection = (DCMConnection)state;
+            // A synchronous caller is woken only once the queue has been looked at again, so its next
+            // command never finds the connection still open from this one (e.g. after a USE).
+            AutoResetEvent done = null;
             while (true)
             {
                 DCMWorkItem workItem;
@@ -309,11 +312,16 @@ namespace ElleLix.Database.ConnectionManager
                             Logger.LogWarning(String.Format("Closing DCMConnection failed: '{0}'", ex.Message));
                         }
                         connection.m_workerThreadCompleteEvent.Set();
+                        if (done != null)
+                            done.Set();
                         return;
                     }
                     workItem = queue.Dequeue();
                 }
+                if (done != null)
+                    done.Set();
                 RunWorkItem(workItem);
+                done = workItem.SyncEvent;
             }
         }
 
@@ -420,11 +428,6 @@ namespace ElleLix.Database.ConnectionManager
             {
                 Logger.LogWarning(String.Format("DCMConnectionMgr completion failed: '{0}'", ex.Message));
                 m_lastException = ex;
-            }
-            finally
-            {
-                if (workItem.SyncEvent != null)
-                    workItem.SyncEvent.Set();
             }
         }
     }
