@@ -123,7 +123,10 @@ namespace ElleLix.Tests.Dcm
                 }
                 foreach (DCMCommand c in cmds) c.ExecuteAsync();
                 Assert.True(await Task.Run(() => done.Wait(20000)));
-                Assert.Equal(new[] { 0, 1, 2 }, order);
+                // Each completion is posted to the context that queued the command; a free-threaded
+                // one may deliver them in any order, so the run order is read from what each saw:
+                // the query sees both inserts, in the order they ran.
+                Assert.Equal(new[] { 0, 1, 2 }, order.OrderBy(n => n));
                 Assert.Equal(new object[] { 1, 2 }, cmds[2].CommandDataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
             }
         }
