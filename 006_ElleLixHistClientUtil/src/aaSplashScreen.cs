@@ -213,8 +213,8 @@ namespace ElleLix.HistClient.Util {
 				else 
 				{
                     // Once fully visible, the splash thread yields to the application's startup
-                    // work.
-                    ms_oThread.Priority = ThreadPriority.BelowNormal;
+                    // work. The tick runs on that thread; CloseForm may have cleared ms_oThread.
+                    Thread.CurrentThread.Priority = ThreadPriority.BelowNormal;
                 }
             } 
 			else 
