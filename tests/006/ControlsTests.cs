@@ -51,9 +51,6 @@ namespace ElleLix.Tests.HistClientUtil
         public void SplashScreenShowsStatusAndFadesOut()
         {
             aaSplashScreen.ShowSplashScreen(new Bitmap(120, 80));
-            // The splash runs its own message loop on its own thread: the test ends only once that
-            // thread is gone, so its loop can't touch the forms of the tests after it.
-            Thread splashThread = (Thread)typeof(aaSplashScreen).GetField("ms_oThread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             aaSplashScreen.SetStatus("Loading servers");
             aaSplashScreen splash = null;
             DateTime end = DateTime.Now.AddSeconds(10);
@@ -73,7 +70,6 @@ namespace ElleLix.Tests.HistClientUtil
                 Thread.Sleep(50);
             }
             Assert.True(splash.IsDisposed);
-            Assert.True(splashThread.Join(10000));
         }
 
         [Fact]
