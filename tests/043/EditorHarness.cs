@@ -29,10 +29,6 @@ namespace ElleLix.Tests.Editors
             m_Window.Controls.Add(editor);
             m_Window.Show();
             editor.Open(Cas, readOnly);
-            // Handles what is pending in this thread's queue before the test drives the editor, so a
-            // message left there by an earlier test (a quit that Mono's loops pass on) can't end the
-            // first dialog the test opens.
-            Application.DoEvents();
         }
 
         /// <summary>A sample object file Host editor ships (stubs/Host/samples).</summary>
