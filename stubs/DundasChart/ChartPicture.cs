@@ -402,7 +402,7 @@ namespace Dundas.Charting.WinControl
 			bool hasColumns = series.Any(s => IsColumnLike(s.Type));
 			if (catAxis.Margin || hasColumns)
 			{
-				double pad = xMax > xMin ? 0.5 * (xMax - xMin) / Math.Max(1, series.Max(s => s.Points.Count) - 1) : 0.5;
+				double pad = xMax > xMin ? 0.5 * (xMax - xMin) / Math.Max(1, series.Select(s => s.Points.Count).DefaultIfEmpty(0).Max() - 1) : 0.5;
 				xMin -= pad;
 				xMax += pad;
 			}
@@ -520,7 +520,7 @@ namespace Dundas.Charting.WinControl
 			int columnSeriesCount = Math.Max(1, series.Count(s => IsColumnLike(s.Type) && !IsStacked(s.Type)));
 			int columnIndex = 0;
 			Dictionary<double, double> posBase = new Dictionary<double, double>(), negBase = new Dictionary<double, double>();
-			double slot = (xMax - xMin) / Math.Max(1, series.Max(s => s.Points.Count) + (hasColumns ? 0 : 1));
+			double slot = (xMax - xMin) / Math.Max(1, series.Select(s => s.Points.Count).DefaultIfEmpty(0).Max() + (hasColumns ? 0 : 1));
 			foreach (Series s in series)
 			{
 				int sIndex = all.IndexOf(s);

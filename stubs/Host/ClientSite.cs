@@ -97,7 +97,10 @@ namespace Host
                     continue;
                 }
                 string name = s.Expression.ExpressionString ?? string.Empty;
-                string value = values.TryGetValue(name, out string v) ? v : (m_tick % 100).ToString(CultureInfo.InvariantCulture);
+                // A constant (or an empty text) keeps its own value; other names not in the values file count up.
+                string value = values.TryGetValue(name, out string v) ? v
+                    : s.Expression.IsConstant || name.Trim().Length == 0 ? name.Trim().Trim('"')
+                    : (m_tick % 100).ToString(CultureInfo.InvariantCulture);
                 if (s.Expression.SetValue(value))
                 {
                     s.Callback?.OnExpressionDataChange(s.UserData);

@@ -311,11 +311,9 @@ namespace ElleLix.HistClient.UI
             Dirty = true;
         }
 
+        /// <summary>Adds pens to those on the chart (at run time the callers pass only the new ones).</summary>
         public void AddTagsForRTT(aaRTTrendItem[] items)
         {
-            m_items.Clear();
-            m_rtItems.Clear();
-            m_selectedIndex = -1;
             if (items != null)
             {
                 foreach (aaRTTrendItem item in items)
@@ -811,7 +809,7 @@ namespace ElleLix.HistClient.UI
                     range = 1;
                 lock (ti.Samples)
                 {
-                    double last = double.NaN;
+                    double last = double.NaN, held = double.NaN;
                     foreach (KeyValuePair<DateTime, double> sample in ti.Samples)
                     {
                         DateTime t = sample.Key + item.TimeOffset;
@@ -828,6 +826,18 @@ namespace ElleLix.HistClient.UI
                             last = double.NaN;
                         }
                         s.Points.AddXY(t.ToLocalTime().ToOADate(), (sample.Value - item.BottomY) / range * 100);
+                        held = sample.Value;
+                    }
+                    if (double.IsNaN(held))
+                        held = last;
+                    // The last value holds until now (or the end of the range): a value that has
+                    // not changed still draws a line to the live edge.
+                    DateTime edge = end < DateTime.UtcNow ? end : DateTime.UtcNow;
+                    if (!double.IsNaN(held) && edge > start)
+                    {
+                        if (s.Points.Count == 0)
+                            s.Points.AddXY(start.ToLocalTime().ToOADate(), (held - item.BottomY) / range * 100);
+                        s.Points.AddXY(edge.ToLocalTime().ToOADate(), (held - item.BottomY) / range * 100);
                     }
                 }
             }
