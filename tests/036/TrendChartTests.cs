@@ -70,7 +70,8 @@ namespace ElleLix.Tests.Trend
                 Assert.Equal(40, a.BottomY);
                 Assert.Equal(60, a.TopY);
 
-                chart.AddTagsForRTT(new aaRTTrendItem[0]);
+                chart.Remove(a);
+                chart.Remove(b);
                 Assert.False(chart.ScaleUpAllTags());
                 Assert.Null(chart.SelectedItem);
             }
