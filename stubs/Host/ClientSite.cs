@@ -97,9 +97,9 @@ namespace Host
                     continue;
                 }
                 string name = s.Expression.ExpressionString ?? string.Empty;
-                // A constant (or an empty text) keeps its own value; other names not in the values file count up.
+                // A constant (a string-constant expression, or an empty text) keeps its own value; other names not in the values file count up.
                 string value = values.TryGetValue(name, out string v) ? v
-                    : s.Expression.IsConstant || name.Trim().Length == 0 ? name.Trim().Trim('"')
+                    : s.Expression.IsConstant || s.Expression.ExpectedExpressionType == aaExpressionType.StringConstant || name.Trim().Length == 0 ? name.Trim().Trim('"')
                     : (m_tick % 100).ToString(CultureInfo.InvariantCulture);
                 if (s.Expression.SetValue(value))
                 {
@@ -135,7 +135,9 @@ namespace Host
         public aaExpressionType ExpectedExpressionType { get; set; }
         public bool HasError { get; private set; }
         public bool IsConstant => ExpressionString != null && (ExpressionString.StartsWith("\"") || double.TryParse(ExpressionString, out double _));
-        public bool IsExpression => !IsConstant && !string.IsNullOrEmpty(ExpressionString);
+        /// <summary>A computed expression: neither a constant nor a plain reference (such as Tank.Level).</summary>
+        public bool IsExpression => !IsConstant && !string.IsNullOrEmpty(ExpressionString)
+            && !System.Text.RegularExpressions.Regex.IsMatch(ExpressionString.Trim(), @"^[A-Za-z_]\w*(\.\w+)*$");
         public IData Value => m_value;
         public aaQuality Quality { get; private set; } = new aaQuality(0);
         public DateTime Time { get; private set; }

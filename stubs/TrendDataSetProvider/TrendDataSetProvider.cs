@@ -58,7 +58,7 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
                 DataSet ds = null;
                 try
                 {
-                    ds = sql.GetHistorian(tags, options, startTime, endTime);
+                    ds = sql.GetHistorian(AsProcessTags(tags), options, startTime, endTime);
                 }
                 catch (Exception ex)
                 {
@@ -68,6 +68,15 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
                 if (handler != null)
                     handler(this, new HistorianDataSetCompletedEventArgs(requestId, ds));
             });
+        }
+
+        /// <summary>The trend names the process values of a historian tag DAS; they are read as analog values.</summary>
+        private static ArrayList AsProcessTags(ArrayList tags)
+        {
+            ArrayList result = new ArrayList();
+            foreach (aaTag tag in tags)
+                result.Add(tag.TypeAsTagType == aaTagType.DAS ? new aaTag(tag.Name, null) { TypeAsTagType = aaTagType.Analog } : tag);
+            return result;
         }
 
         public aaTrendDataBestFitList GetHistorianFileForTagBestFitData(string tagName, DateTime startTime, DateTime endTime, int intervals, string folder)

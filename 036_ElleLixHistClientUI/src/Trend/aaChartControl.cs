@@ -441,7 +441,7 @@ namespace ElleLix.HistClient.UI
                     byServer.Add(server.ServerName, req);
                     Requests.Add(server.ServerName, req);
                 }
-                req.Tags.Add(item.HTag.Name);
+                req.Tags.Add(item.HTag);
                 req.TrendItems.Add(item);
             }
         }
