@@ -5,6 +5,7 @@ using Xunit;
 // Mono's WinForms is not thread-safe and keeps a message queue per thread: every test runs one at a
 // time on the one worker thread that a single-thread limit gives.
 [assembly: CollectionBehavior(MaxParallelThreads = 1)]
+[assembly: TestCollectionOrderer("ElleLix.Tests.ByNameCollectionOrderer", "ElleLix.Tests")]
 
 namespace System.Runtime.CompilerServices
 {
@@ -25,6 +26,19 @@ namespace ElleLix.Tests
         internal static void Install()
         {
             Application.ThreadException += (sender, e) => Console.Error.WriteLine("Unhandled UI exception: " + e.Exception);
+        }
+    }
+}
+
+namespace ElleLix.Tests
+{
+    /// <summary>Runs the test collections in the order of their names, so every run meets the UI
+    /// state that earlier tests leave in Mono's one message queue in the same order.</summary>
+    public class ByNameCollectionOrderer : ITestCollectionOrderer
+    {
+        public System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<Xunit.Abstractions.ITestCollection> testCollections)
+        {
+            return System.Linq.Enumerable.OrderBy(testCollections, c => c.DisplayName, StringComparer.Ordinal);
         }
     }
 }
