@@ -831,6 +831,16 @@ namespace ElleLix.HistClient.UI
 
         }//InitializeComponent
 
+        /// <summary>
+        /// Binds the lists as typed pairs: Mono's list binding takes the item properties from the
+        /// array's element type, so over an object[] ValueMember "Object" is not found and
+        /// SelectedValue returns the pair itself.
+        /// </summary>
+        private static aaUtil.aaStringObjectPair[] Pairs(object[] items)
+        {
+            return Array.ConvertAll(items, item => (aaUtil.aaStringObjectPair)item);
+        }
+
         ///
         ///Sets all the controls for all the enums on this form - properties of the trend
         ///and all other controls
@@ -849,7 +859,7 @@ namespace ElleLix.HistClient.UI
                 }
 
                 //Set the Retrieval modes On Retrieval mode combo box
-                cboRetrievalMode.DataSource = (object[])aaDBModules.aaPopulationServer.GetRetrievalModes(this.Server, bItemLevel, this.UseStringHistory, this.UIForAddIn);
+                cboRetrievalMode.DataSource = Pairs(aaDBModules.aaPopulationServer.GetRetrievalModes(this.Server, bItemLevel, this.UseStringHistory, this.UIForAddIn));
                 // List items must expose DisplayString and Object properties. SelectedValue is the
                 // Object, and the typed properties below cast that to the matching enum.
                 cboRetrievalMode.DisplayMember = "DisplayString";
@@ -871,24 +881,24 @@ namespace ElleLix.HistClient.UI
                             isRoundTrip = false;
                         }
 
-                        cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(bItemLevel, isRoundTrip);
+                        cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(bItemLevel, isRoundTrip));
                     }
 
                     else
                     {
-                        cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(bItemLevel);
+                        cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(bItemLevel));
                     }
                 }
                 else
                 {
                     //Set the State calculations
-                    cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(bItemLevel);
+                    cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(bItemLevel));
                 }
                 cboStateCalculation.DisplayMember = "DisplayString";
                 cboStateCalculation.ValueMember = "Object";
 
                 //Set the Time Stamp Rule
-                cboTimeStampRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetTimeStampRules(bItemLevel);
+                cboTimeStampRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetTimeStampRules(bItemLevel));
                 cboTimeStampRule.DisplayMember = "DisplayString";
                 cboTimeStampRule.ValueMember = "Object";
 
@@ -903,21 +913,21 @@ namespace ElleLix.HistClient.UI
                         bcounterOrIntegral = true;
                     }
 
-                    cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(bItemLevel, true, bcounterOrIntegral);
+                    cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(bItemLevel, true, bcounterOrIntegral));
 
-                    cboAnalogFilters.DataSource = (object[])aaDBModules.aaPopulationServer.GetAnalogFilters(bItemLevel);
+                    cboAnalogFilters.DataSource = Pairs(aaDBModules.aaPopulationServer.GetAnalogFilters(bItemLevel));
                     cboAnalogFilters.DisplayMember = "DisplayString";
                     cboAnalogFilters.ValueMember = "Object";
                 }
                 else
                 {
-                    cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(bItemLevel);
+                    cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(bItemLevel));
                 }
                 cboQualityRule.DisplayMember = "DisplayString";
                 cboQualityRule.ValueMember = "Object";
 
                 //Set the Rules - interpolation types
-                cboInterpolationType.DataSource = (object[])aaDBModules.aaPopulationServer.GetInterpolationTypes(bItemLevel);
+                cboInterpolationType.DataSource = Pairs(aaDBModules.aaPopulationServer.GetInterpolationTypes(bItemLevel));
                 cboInterpolationType.DisplayMember = "DisplayString";
                 cboInterpolationType.ValueMember = "Object";
 
@@ -1473,17 +1483,17 @@ namespace ElleLix.HistClient.UI
                 cboQualityRule.Enabled = true;
                 if (serverVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn)
                 {
-                    cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(TrendItemLevelSelected, true, true);
+                    cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(TrendItemLevelSelected, true, true));
 
                     //Set the State calculations
-                    cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(TrendItemLevelSelected, false);
+                    cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(TrendItemLevelSelected, false));
                 }
                 else
                 {
-                    cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(TrendItemLevelSelected);
+                    cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(TrendItemLevelSelected));
 
                     //Set the State calculations
-                    cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(TrendItemLevelSelected);
+                    cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(TrendItemLevelSelected));
                 }
             }
         }//EnableControls
@@ -2683,7 +2693,7 @@ namespace ElleLix.HistClient.UI
                                         }
 
                                         //Update the List for SC as per the retrieval mode
-                                        cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(false, isRoundTrip);
+                                        cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(false, isRoundTrip));
                                         
                                         if (isRoundTrip)
                                         {
@@ -2715,7 +2725,7 @@ namespace ElleLix.HistClient.UI
                             if (!bStateCalcUpdated)
                             {
                                 //Update the List for SC as per the retrieval mode
-                                cboStateCalculation.DataSource = (object[])aaDBModules.aaPopulationServer.GetStateCalculations(false);
+                                cboStateCalculation.DataSource = Pairs(aaDBModules.aaPopulationServer.GetStateCalculations(false));
 
                                 //Selected state calc is in valid range (Discard if old one is not valid)
                                 if (oldStateCalc.ToString().Contains(aaDBModules.aaStateCalculation.LastKnownValue.ToString()) || oldStateCalc.ToString().Contains(aaDBModules.aaStateCalculation.InterpolatedState.ToString()) || oldStateCalc.ToString().Contains(aaDBModules.aaStateCalculation.AvgContained.ToString()))
@@ -2732,13 +2742,13 @@ namespace ElleLix.HistClient.UI
                             // unchanged. Other modes turn Good into Normal.
                             if (cboRetrievalMode.SelectedValue.ToString().Contains("Counter") || cboRetrievalMode.SelectedValue.ToString().Contains("Integral"))
                             {
-                                cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(this.TrendItemLevelSelected, serverVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn, true);
+                                cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(this.TrendItemLevelSelected, serverVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn, true));
                                 cboQualityRule.SelectedValue = oldQualityRule;
                             }
                         
                             else
                             {
-                                cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(this.TrendItemLevelSelected, serverVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn, false);
+                                cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(this.TrendItemLevelSelected, serverVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn, false));
                             
                                 //Check if the Quality selected is in range (FT - excluded done)
                                 if (oldQualityRule.ToString().Contains(aaDBModules.aaQualityRules.Good.ToString()))
@@ -2775,14 +2785,14 @@ namespace ElleLix.HistClient.UI
             {
                 if (cboRetrievalMode.SelectedValue.ToString().Contains("Counter") || cboRetrievalMode.SelectedValue.ToString().Contains("Integral"))
                 {
-                    cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(false, bServerVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn, true);
+                    cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(false, bServerVersion10pt2orHigher && this.UIForAddIn == aaDBModules.ExpectedUI.AddIn, true));
                     cboQualityRule.SelectedValue = oldSelectedValue;
                 }
 
                 else
                 {
                     // This branch always loads the plain list, whatever the server version.
-                    cboQualityRule.DataSource = (object[])aaDBModules.aaPopulationServer.GetQualityRules(false);
+                    cboQualityRule.DataSource = Pairs(aaDBModules.aaPopulationServer.GetQualityRules(false));
                     if (oldSelectedValue.ToString().Contains(aaDBModules.aaQualityRules.Good.ToString()))
                     {
                         cboQualityRule.SelectedValue = aaDBModules.aaQualityRules.Normal;

@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using ElleLix.HistClient.Database;
+using ElleLix.HistClient.UI;
+using Xunit;
+
+namespace ElleLix.Tests.HistClientUI
+{
+    /// <summary>The retrieval options tab control (005).</summary>
+    public class RetrievalTabTests
+    {
+        [Fact]
+        public void EditsRetrievalOptionsThroughItsLists()
+        {
+            using (Form form = new Form())
+            using (aaRetrievalTabControl tab = new aaRetrievalTabControl())
+            {
+                form.Controls.Add(tab);
+                form.Show();
+                tab.PopulateControls(false);
+                tab.SetDefaults();
+                Assert.Equal(aaRetrievalMode.CycleCount, tab.RetrievalMode);
+                Assert.Equal(aaTimeStampRules.EndTime, tab.TimeStampRule);
+
+                // Picking Delta in the mode list makes it the mode and opens the deadbands.
+                int changes = 0;
+                tab.SelectionChanged += (s, e) => changes++;
+                ComboBox modes = TagPickerTests.Field<ComboBox>(tab, "cboRetrievalMode");
+                modes.SelectedIndex = 1;
+                Assert.Equal(aaRetrievalMode.Delta, tab.RetrievalMode);
+                Assert.True(TagPickerTests.Field<GroupBox>(tab, "grpDeadbands").Enabled);
+                Assert.True(changes > 0);
+
+                tab.RetrievalMode = aaRetrievalMode.Average;
+                tab.QualityRule = aaQualityRules.Extended;
+                Assert.Equal(aaRetrievalMode.Average, tab.RetrievalMode);
+                Assert.Equal(aaQualityRules.Extended, tab.QualityRule);
+                Assert.False(TagPickerTests.Field<GroupBox>(tab, "grpDeadbands").Enabled);
+            }
+        }
+    }
+}
