@@ -4879,8 +4879,8 @@ namespace ElleLix.HistClient.UI
                 IDataObject lDataObject = Clipboard.GetDataObject();
                 TreeNode node = tvServers.SelectedNode;
                 // Paste needs a group that accepts tags and allows paste, with the tag-list format
-                // on the clipboard.
-                bool result = (Enabled && (tvServers.Focused || lvTags.Focused) && (node != null && node.Tag is IGroup && ((IGroup)node.Tag).TagAdditionAllowed && lDataObject.GetDataPresent(TagPickerTagListDragFormat))) && ((IGroup)node.Tag).PasteAllowed;
+                // on the clipboard (GetDataObject is null when the clipboard is empty).
+                bool result = (Enabled && (tvServers.Focused || lvTags.Focused) && (node != null && node.Tag is IGroup && ((IGroup)node.Tag).TagAdditionAllowed && lDataObject != null && lDataObject.GetDataPresent(TagPickerTagListDragFormat))) && ((IGroup)node.Tag).PasteAllowed;
                 if (result)
                 {
                     IServerInterface server = (IServerInterface)GetServerNode(node).Tag;
