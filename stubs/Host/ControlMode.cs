@@ -1,6 +1,7 @@
 // `Host control <type> [properties]`: the client programs. Shows a library control or dialog in a window.
 // A properties file ("Name=Value" a line, # comments) sets the control's properties in order once the
-// window is shown, as a graphic's scripts would (cmd* triggers included).
+// window is shown, as a graphic's scripts would (cmd* triggers included). A type without a parameterless
+// constructor takes its constructor arguments instead: `Host control <type> [arguments]` (ControlMode.Arguments.cs).
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -8,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Host
 {
-    public static class ControlMode
+    public static partial class ControlMode
     {
         public static int Run(string[] args)
         {
@@ -23,7 +24,11 @@ namespace Host
                 Console.Error.WriteLine("type not found: " + args[0]);
                 return 2;
             }
-            object instance = Activator.CreateInstance(type);
+            object instance = Create(type, args);
+            if (instance == null)
+            {
+                return 2;
+            }
             HandServerList(type, instance);
             switch (instance)
             {
@@ -37,7 +42,7 @@ namespace Host
                     Form window = new Form { Text = type.FullName, Width = 800, Height = 600 };
                     control.Dock = DockStyle.Fill;
                     window.Controls.Add(control);
-                    if (args.Length > 1)
+                    if (args.Length > 1 && type.GetConstructor(Type.EmptyTypes) != null)
                     {
                         window.Shown += (s, e) => SetProperties(control, args[1]);
                     }

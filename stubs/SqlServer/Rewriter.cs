@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server: rewrites the T-SQL the project sends into SQLite's spelling
-// (TOP, N'', [names], db.dbo. prefixes, @@ROWCOUNT, SCOPE_IDENTITY, SERVERPROPERTY, CONVERT, IDENTITY, ...).
+// (TOP, N'', [names], db.dbo. prefixes, @@ROWCOUNT, SCOPE_IDENTITY, SERVERPROPERTY, CONVERT, IDENTITY, TEXTPTR, ...).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -118,6 +118,17 @@ namespace SqlServer
                                 break;
                             }
                         case "LEN": t[i] = W("LENGTH"); break;
+                        case "TEXTPTR":
+                            {
+                                // a text pointer is the row's rowid (NULL while the column is NULL); WRITETEXT (Session) writes through it
+                                var col = t.GetRange(i + 2, close - i - 2);
+                                t.RemoveRange(i, close - i + 1);
+                                var repl = new List<Token> { Sym("("), W("CASE"), W("WHEN") };
+                                repl.AddRange(col);
+                                repl.AddRange(new[] { W("IS"), W("NULL"), W("THEN"), W("NULL"), W("ELSE"), W("rowid"), W("END"), Sym(")") });
+                                t.InsertRange(i, repl);
+                                break;
+                            }
                         case "SCOPE_IDENTITY": t[i] = W("last_insert_rowid"); break;
                         case "GETDATE":
                         case "CURRENT_TIMESTAMP":
@@ -214,7 +225,7 @@ namespace SqlServer
                     i--;
                     continue;
                 }
-                if (k.IsSym("(") && i + 2 < t.Count && t[i + 1].Is("NOLOCK") && t[i + 2].IsSym(")"))
+                if (k.IsSym("(") && i + 2 < t.Count && (t[i + 1].Is("NOLOCK") || t[i + 1].Is("UPDLOCK")) && t[i + 2].IsSym(")"))
                 {
                     t.RemoveRange(i, 3);
                     i--;

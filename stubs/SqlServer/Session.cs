@@ -34,7 +34,7 @@ namespace SqlServer
         static readonly HashSet<string> Starters = new HashSet<string> {
             "SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER", "DROP", "USE", "DECLARE", "SET", "IF", "ELSE",
             "BEGIN", "END", "EXEC", "EXECUTE", "PRINT", "RETURN", "TRUNCATE", "COMMIT", "ROLLBACK", "GO", "RAISERROR",
-            "GRANT", "REVOKE", "DENY" };
+            "GRANT", "REVOKE", "DENY", "WRITETEXT" };
 
         readonly string m_folder;
         SqliteConnection m_conn;
@@ -315,6 +315,9 @@ namespace SqlServer
                 case "ROLLBACK":
                     RunRaw("ROLLBACK");
                     return;
+                case "WRITETEXT":
+                    WriteText(t);
+                    return;
                 case "PRINT":
                 case "GO":
                     return;
@@ -366,6 +369,29 @@ namespace SqlServer
             RunRaw("CREATE TRIGGER IF NOT EXISTS \"" + trigger + "\" AFTER DELETE ON " + Rewriter.Rewrite(this, parent, new HashSet<string>())
                 + " BEGIN DELETE FROM " + Rewriter.Rewrite(this, child, new HashSet<string>()) + " WHERE \"" + childCol + "\" = OLD.\"" + parentCol + "\"; END");
             return true;
+        }
+
+        /// <summary>
+        /// WRITETEXT table.column pointer [WITH LOG] data: the pointer is the rowid that TEXTPTR gave
+        /// (Rewriter), so the data replaces that row's value of the column.
+        /// </summary>
+        void WriteText(List<Token> t)
+        {
+            int at = 1;
+            while (at < t.Count && (t[at].IsSym(".") || t[at].Kind == Tok.Quoted || (t[at].Kind == Tok.Word && !t[at].Text.StartsWith("@")))) at++;
+            if (at < 4 || at >= t.Count) throw new SqlError(102, "Incorrect syntax near 'WRITETEXT'.");
+            Token ptr = t[at];
+            if (ptr.Kind == Tok.Word && ptr.Text.StartsWith("@") && (!m_vars.TryGetValue(ptr.Text, out object p) || p == null))
+                throw new SqlError(7133, "NULL textptr (text, ntext, or image pointer) passed to WriteText function.");
+            int data = at + 1;
+            if (data + 1 < t.Count && t[data].Is("WITH") && t[data + 1].Is("LOG")) data += 2;
+            var update = new List<Token> { W("UPDATE") };
+            update.AddRange(t.GetRange(1, at - 3));
+            update.AddRange(new[] { W("SET"), t[at - 1], new Token(Tok.Symbol, "=") });
+            update.AddRange(t.Skip(data));
+            update.AddRange(new[] { W("WHERE"), W("rowid"), new Token(Tok.Symbol, "="), ptr });
+            RunSql(update, out long affected);
+            m_lastRowCount = affected < 0 ? 0 : affected;
         }
 
         static Token W(string s) { return new Token(Tok.Word, s); }

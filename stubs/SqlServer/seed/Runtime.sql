@@ -78,11 +78,16 @@ INSERT INTO PublicNameSpace (NameKey, Type, Name, ParentKey) VALUES (1, 1, 'Publ
 INSERT INTO PublicNameSpace (NameKey, Type, Name, ParentKey) VALUES (2, 1, 'All Tags', 1);
 INSERT INTO PrivateNameSpace (NameKey, Type, Name, ParentKey, UserKey) VALUES (1000000, 1, 'Private Groups', 0, 1);
 
--- Reports published by the history client (005).
-CREATE TABLE zalleDorReportSite (ReportSiteKey integer PRIMARY KEY AUTOINCREMENT, WISSiteName nvarchar(256));
-CREATE TABLE zalleDorReportsFolder (FolderKey integer PRIMARY KEY AUTOINCREMENT, ReportSiteKey int, Name nvarchar(256), ParentKey int);
-CREATE TABLE zalleDorReport (ReportKey integer PRIMARY KEY AUTOINCREMENT, FolderKey int, Name nvarchar(256),
-  ReportSiteKey int, ReportData image, DateCreated datetime DEFAULT CURRENT_TIMESTAMP);
+-- Reports published by the history client (005's publishing form; the columns of 005's
+-- ServerUtils/HistClient.SQL). Sites and folders belong to the report web site and are not seeded.
+CREATE TABLE zalleDorReportSite (ReportSiteKey integer PRIMARY KEY AUTOINCREMENT, WISSiteName nvarchar(256),
+  SiteURL nvarchar(512), SiteVersion nvarchar(32));
+CREATE TABLE zalleDorReportsFolder (ReportFolderKey integer PRIMARY KEY AUTOINCREMENT, ReportSiteKey int NOT NULL,
+  Description nvarchar(256), ReportType int NOT NULL DEFAULT 1, Disabled int NOT NULL DEFAULT 0);
+CREATE TABLE zalleDorReport (ReportKey integer PRIMARY KEY AUTOINCREMENT, ReportSiteKey int NOT NULL,
+  ReportFolderKey int NOT NULL, Name nvarchar(256) NOT NULL, ReportType int NOT NULL, FileName nvarchar(260),
+  Description nvarchar(512), LastRun datetime, ReportData text, Published int NOT NULL DEFAULT 0,
+  ApplicationType int, LockdownOptions nvarchar(1024));
 
 -- Stored procedures (run by the stand-in's HistoryTsql.cs: the body runs with the arguments as its
 -- parameters; RETURN gives the value of EXEC @result = name).
