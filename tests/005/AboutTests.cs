@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using ElleLix.HistClient.UI;
+using ElleLix.HistClient.Util;
+using Xunit;
+
+namespace ElleLix.Tests.HistClientUI
+{
+    /// <summary>The About box (005) of the history client programs.</summary>
+    public class AboutTests
+    {
+        [Fact]
+        public void AboutBoxNamesTheProgramItIsOpenedFor()
+        {
+            // The program's name and title come from its type, with the brand put in.
+            string brand = BrandHelper.Instance.BrandName;
+            using (HCAboutDialog about = new HCAboutDialog(ApplicationType.QueryControl))
+            {
+                Assert.Equal("About " + brand + " Query Control", about.Text);
+                Assert.Equal(brand + " Query Control", TagPickerTests.Field<Label>(about, "lbl_programname").Text);
+            }
+            using (HCAboutDialog about = new HCAboutDialog(ApplicationType.ReportApplication))
+            {
+                Assert.Equal("About " + brand + " Report", about.Text);
+                Assert.NotNull(TagPickerTests.Field<PictureBox>(about, "pictureBox1").Image);
+            }
+        }
+    }
+}
