@@ -33,6 +33,10 @@ namespace Host
             switch (instance)
             {
                 case Form form:
+                    if (args.Length > 1 && type.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        form.Shown += (s, e) => SetProperties(form, args[1]);
+                    }
                     Application.Run(form);
                     break;
                 case CommonDialog dialog:
@@ -57,7 +61,7 @@ namespace Host
 
         /// <summary>
         /// The history client programs hand their controls (tag picker, server list configurator)
-        /// the history server list, read from and saved to servers.xml.
+        /// the history server list, read from and saved to servers.xml; their dialogs get it logged on.
         /// </summary>
         private static void HandServerList(Type type, object instance)
         {
@@ -67,7 +71,13 @@ namespace Host
             {
                 return;
             }
-            servers.SetValue(instance, factory.GetMethod("Create", new[] { typeof(bool) }).Invoke(null, new object[] { true }));
+            object list = factory.GetMethod("Create", new[] { typeof(bool) }).Invoke(null, new object[] { true });
+            if (instance is Form)
+            {
+                // a program's dialog (the publishing form) opens once the program has logged on to its servers
+                list.GetType().GetMethod("QuickLogon").Invoke(list, null);
+            }
+            servers.SetValue(instance, list);
         }
 
         private static void SetProperties(object target, string file)

@@ -29,35 +29,20 @@ namespace ElleLix.Tests.HistClientUI
             m_fx.Exec("INSERT INTO zalleDorReportSite (WISSiteName, SiteURL, SiteVersion) VALUES ('Plant site', 'http://reports/old', '0'), ('Plant site', 'http://reports/plant', '1');" +
                       "INSERT INTO zalleDorReportsFolder (ReportSiteKey, Description, ReportType) SELECT ReportSiteKey, 'Shift reports', 1 FROM zalleDorReportSite WHERE SiteURL = 'http://reports/plant'");
             string file = Path.Combine(m_fx.Folder, "shift.xls");
-            byte[] bytes = { 0xD0, 0xCF, 0x11, 0xE0, 0, 1, 2, 3, 250 };
+            byte[] bytes = { 1, 2, 3 };
             File.WriteAllBytes(file, bytes);
             IServersInterface servers = TagPickerTests.ListWith(m_fx.Server);
             string message;
             Assert.True(servers.Items[0].LogOn(out message), message);
 
-            List<string> shown = new List<string>();
-            using (aaPublishingForm form = new aaPublishingForm())
-            using (Timer answer = new Timer { Interval = 100 })
-            {
-                form.ApplicationType = aaPublishingApplicationType.Workbook;
-                form.Servers = servers;
-                form.FileName = file;
-                form.ReportName = " Shift report ";
-                form.Show();
-                Assert.Equal(1, TagPickerTests.Field<ComboBox>(form, "cboReportsSites").Items.Count);
-                answer.Tick += delegate
-                {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                    {
-                        shown.Add(dialog is aaPublishingComplete done ? done.Results : string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
-                        dialog.Close();
-                    }
-                };
-                answer.Start();
-                TagPickerTests.Field<Button>(form, "btnOK").PerformClick();
-            }
-
-            Assert.Contains("Shift report", Assert.Single(shown));
+            Assert.Equal(new[] { "Report \"Shift report\" was published to http://reports/plant (Plant site)." }, Publish(servers, file));
+            // Publishing the name again asks first; Yes replaces the report.
+            bytes = new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0, 1, 2, 3, 250 };
+            File.WriteAllBytes(file, bytes);
+            string[] shown = Publish(servers, file);
+            Assert.Equal(2, shown.Length);
+            Assert.Contains("Yes", shown[0]);
+            Assert.Contains("published", shown[1]);
             using (var c = new System.Data.SqlClient.SqlConnection(m_fx.ConnectionString("Runtime")))
             {
                 c.Open();
@@ -76,6 +61,37 @@ namespace ElleLix.Tests.HistClientUI
                     Assert.False(reader.Read());
                 }
             }
+        }
+
+        /// <summary>Publishes the file through the form's OK; answers Yes to a question. Returns the texts shown.</summary>
+        private static string[] Publish(IServersInterface servers, string file)
+        {
+            List<string> shown = new List<string>();
+            using (aaPublishingForm form = new aaPublishingForm())
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                form.ApplicationType = aaPublishingApplicationType.Workbook;
+                form.Servers = servers;
+                form.FileName = file;
+                form.ReportName = " Shift report ";
+                form.Show();
+                Assert.Equal(1, TagPickerTests.Field<ComboBox>(form, "cboReportsSites").Items.Count);
+                answer.Tick += delegate
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        shown.Add(dialog is aaPublishingComplete done ? done.Results : string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+                        Button yes = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        if (yes != null)
+                            yes.PerformClick();
+                        else
+                            dialog.Close();
+                    }
+                };
+                answer.Start();
+                TagPickerTests.Field<Button>(form, "btnOK").PerformClick();
+            }
+            return shown.ToArray();
         }
     }
 }
