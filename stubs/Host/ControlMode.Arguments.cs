@@ -29,7 +29,15 @@ namespace Host
             object[] values = new object[given.Length];
             for (int i = 0; i < given.Length; i++)
             {
-                values[i] = TypeDescriptor.GetConverter(parameters[i].ParameterType).ConvertFromInvariantString(given[i]);
+                try
+                {
+                    values[i] = TypeDescriptor.GetConverter(parameters[i].ParameterType).ConvertFromInvariantString(given[i]);
+                }
+                catch (Exception ex)
+                {
+                    Console.Error.WriteLine(parameters[i].Name + ": " + (ex.InnerException ?? ex).Message);
+                    return null;
+                }
             }
             return ctor.Invoke(values);
         }
