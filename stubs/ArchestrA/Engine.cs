@@ -130,7 +130,7 @@ namespace ArchestrA.Engine
             {
                 type = Store.Get(a).GetDataType();
             }
-            MxValue value = EngineStore.ParseValue(type, text);
+            MxValue value = a.IsArray ? EngineStore.ParseArray(type, text) : EngineStore.ParseValue(type, text);
             var write = new EngineWrite { Name = a.Name, Text = text };
             lock (writes)
             {

@@ -8,10 +8,15 @@
 //     <attribute id="168" name="AttrWriteStatus" type="Status" array="true" />
 //     <attribute id="143" type="Enum" sethandler="false">3</attribute>
 //     <reference name="Tank_001.Level" type="Float" quality="192">12.5</reference>
+//     <registry key="SOFTWARE\Vendor\Product" name="RootPath">ViewEngine</registry>
 //   </object>
 //
 // Types: Boolean, Integer, Float, Double, String, BigString, Time (UTC, ISO 8601), ElapsedTime
 // (TimeSpan), Enum (an integer), Status. Quality is the OPC quality word (192 good, 0 bad).
+// A value "@path" is a custom structure holding the bytes of the file (path relative to the
+// current folder), "base64:..." one holding the bytes given, whatever the type. A write to an
+// array attribute takes its elements separated by ";". Registry values are HKLM values that
+// Windows or the platform's installation would hold: the Host sets them while the object runs.
 // The common primitive (2) gets its Tagname (attribute 100) from the object's tagname.
 using System;
 using System.Collections.Generic;
@@ -35,12 +40,24 @@ namespace ArchestrA.Engine
         public short Quality = EngineStore.QualityGood;
         /// <summary>Client writes go through the primitive's SetHandler; otherwise the engine stores them.</summary>
         public bool HasSetHandler = true;
+        /// <summary>Declared array="true": writes take ";"-separated elements.</summary>
+        public bool IsArray;
         internal int Version;
         internal int PrintedVersion = -1;
 
         public override string ToString()
         {
+            short dims;
+            Value.GetDimensionCount(out dims);
             string value = System.Text.RegularExpressions.Regex.Replace(Value.GetString(), @"\s*\n\s*", " ");
+            if (dims == 0 && Value.GetDataType() == MxDataType.MxQualifiedStruct)
+            {
+                // A custom structure prints in the form a write takes.
+                int tag;
+                byte[] bytes = null;
+                Value.GetCustomStructVB(out tag, ref bytes);
+                value = "base64:" + Convert.ToBase64String(bytes);
+            }
             string text = Name + " = " + (value.Length > 120 ? value.Substring(0, 117) + "..." : value);
             return Quality == EngineStore.QualityGood ? text : text + "  (quality " + Quality + ")";
         }
@@ -53,6 +70,8 @@ namespace ArchestrA.Engine
         public const short QualityBad = 0;
         public const short CommonPrimitive = 2;
         public const short TagnameAttribute = 100;
+        /// <summary>The type tag of custom structures given as "@file" or "base64:".</summary>
+        public const int CustomStructTag = 255;
 
         public readonly object Sync = new object();
         private readonly List<EngineAttribute> attributes = new List<EngineAttribute>();
@@ -61,6 +80,8 @@ namespace ArchestrA.Engine
         public string Tagname { get; private set; } = "Object_001";
         /// <summary>The ID handed to the runtime primitive in Initialize.</summary>
         public short PrimitiveId { get; set; } = 100;
+        /// <summary>The file's HKLM values: key, value name, value.</summary>
+        public List<Tuple<string, string, string>> RegistryValues { get; } = new List<Tuple<string, string, string>>();
 
         public static EngineStore Load(string path)
         {
@@ -108,6 +129,10 @@ namespace ArchestrA.Engine
                 Fill(a, e);
                 store.references[a.Name] = a;
             }
+            foreach (XmlElement e in root.GetElementsByTagName("registry"))
+            {
+                store.RegistryValues.Add(Tuple.Create(e.GetAttribute("key"), e.GetAttribute("name"), e.InnerText));
+            }
             return store;
         }
 
@@ -116,6 +141,7 @@ namespace ArchestrA.Engine
             a.DataType = ParseType(e.GetAttribute("type"));
             if (e.GetAttribute("array") == "true")
             {
+                a.IsArray = true;
                 a.Value.SetDimensionSize(0);
             }
             else
@@ -155,6 +181,12 @@ namespace ArchestrA.Engine
         {
             var v = new MxValue();
             text = text ?? "";
+            if (text.StartsWith("@", StringComparison.Ordinal) || text.StartsWith("base64:", StringComparison.Ordinal))
+            {
+                byte[] bytes = text[0] == '@' ? File.ReadAllBytes(text.Substring(1)) : Convert.FromBase64String(text.Substring(7));
+                v.PutCustomStructVB(CustomStructTag, ref bytes);
+                return v;
+            }
             switch (type)
             {
                 case MxDataType.MxBoolean:
@@ -198,6 +230,20 @@ namespace ArchestrA.Engine
                 default:
                     v.PutString(text);
                     break;
+            }
+            return v;
+        }
+
+        /// <summary>Makes an array of <paramref name="type"/> from its elements' text forms, separated by ";"
+        /// (no text: no elements).</summary>
+        public static MxValue ParseArray(MxDataType type, string text)
+        {
+            var v = new MxValue();
+            v.SetDimensionSize(0);
+            string[] items = string.IsNullOrEmpty(text) ? new string[0] : text.Split(';');
+            for (int i = 0; i < items.Length; i++)
+            {
+                v.PutElement(i + 1, ParseValue(type, items[i]));
             }
             return v;
         }

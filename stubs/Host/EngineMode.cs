@@ -5,11 +5,14 @@
 // of Execute every <period> ms (default 10 scans, 200 ms). Each Attribute=Value is a client
 // write handed to SetHandler before scan <scan> (default 1). The attributes are printed after
 // the first scan, those that changed after each later one, and all of them after Shutdown.
+// A value "@file" or "base64:..." is a custom structure of those bytes; an array attribute takes
+// ";"-separated elements. The file's registry values are set in HKLM while the object runs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using ArchestrA.Engine;
+using Microsoft.Win32;
 
 namespace Host
 {
@@ -66,7 +69,9 @@ namespace Host
                 Console.Error.WriteLine("no runtime object with ProgId " + args[0]);
                 return 2;
             }
-            var engine = new RuntimeEngine(runtimeClass, EngineStore.Load(args[1])) { Log = Console.Out };
+            EngineStore store = EngineStore.Load(args[1]);
+            List<Action> restore = SetRegistry(store);
+            var engine = new RuntimeEngine(runtimeClass, store) { Log = Console.Out };
             Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
             engine.Start();
             for (int scan = 1; scan <= scans; scan++)
@@ -91,10 +96,40 @@ namespace Host
             engine.Stop();
             Console.WriteLine("after shutdown:");
             engine.Store.Print(Console.Out, false);
+            restore.ForEach(undo => undo());
             Console.Out.Flush();
             // Threads the object left running (connection queues, timers) do not hold the engine.
             Environment.Exit(0);
             return 0;
+        }
+
+        /// <summary>Sets the object file's HKLM values; returns what puts the earlier ones back.</summary>
+        private static List<Action> SetRegistry(EngineStore store)
+        {
+            var restore = new List<Action>();
+            foreach (Tuple<string, string, string> v in store.RegistryValues)
+            {
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(v.Item1))
+                {
+                    object old = key.GetValue(v.Item2);
+                    key.SetValue(v.Item2, v.Item3);
+                    restore.Insert(0, () =>
+                    {
+                        using (RegistryKey k = Registry.LocalMachine.CreateSubKey(v.Item1))
+                        {
+                            if (old == null)
+                            {
+                                k.DeleteValue(v.Item2, false);
+                            }
+                            else
+                            {
+                                k.SetValue(v.Item2, old);
+                            }
+                        }
+                    });
+                }
+            }
+            return restore;
         }
     }
 }
