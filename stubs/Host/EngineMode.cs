@@ -71,63 +71,77 @@ namespace Host
             }
             EngineStore store = EngineStore.Load(args[1]);
             List<Action> restore = SetRegistry(store);
-            var engine = new RuntimeEngine(runtimeClass, store) { Log = Console.Out };
-            Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
-            engine.Start();
-            for (int scan = 1; scan <= scans; scan++)
+            try
             {
-                foreach (KeyValuePair<int, string> w in writes)
+                var engine = new RuntimeEngine(runtimeClass, store) { Log = Console.Out };
+                Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
+                engine.Start();
+                for (int scan = 1; scan <= scans; scan++)
                 {
-                    if (w.Key == scan)
+                    foreach (KeyValuePair<int, string> w in writes)
                     {
-                        int eq = w.Value.IndexOf('=');
-                        engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
+                        if (w.Key == scan)
+                        {
+                            int eq = w.Value.IndexOf('=');
+                            engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
+                        }
                     }
+                    engine.Scan();
+                    Console.WriteLine("scan " + scan + ":");
+                    engine.Store.Print(Console.Out, scan > 1);
+                    Thread.Sleep(period);
                 }
-                engine.Scan();
-                Console.WriteLine("scan " + scan + ":");
-                engine.Store.Print(Console.Out, scan > 1);
-                Thread.Sleep(period);
+                foreach (EngineWrite pending in engine.Pending)
+                {
+                    Console.WriteLine("still pending: #" + pending.ResponseId + " " + pending.Name + "=" + pending.Text);
+                }
+                engine.Stop();
+                Console.WriteLine("after shutdown:");
+                engine.Store.Print(Console.Out, false);
             }
-            foreach (EngineWrite pending in engine.Pending)
+            finally
             {
-                Console.WriteLine("still pending: #" + pending.ResponseId + " " + pending.Name + "=" + pending.Text);
+                restore.ForEach(undo => undo());
             }
-            engine.Stop();
-            Console.WriteLine("after shutdown:");
-            engine.Store.Print(Console.Out, false);
-            restore.ForEach(undo => undo());
             Console.Out.Flush();
             // Threads the object left running (connection queues, timers) do not hold the engine.
             Environment.Exit(0);
             return 0;
         }
 
-        /// <summary>Sets the object file's HKLM values; returns what puts the earlier ones back.</summary>
+        /// <summary>Sets the object file's HKLM values; returns what puts the earlier ones back
+        /// (a key that was not there is removed again).</summary>
         private static List<Action> SetRegistry(EngineStore store)
         {
             var restore = new List<Action>();
             foreach (Tuple<string, string, string> v in store.RegistryValues)
             {
+                RegistryKey existing = Registry.LocalMachine.OpenSubKey(v.Item1);
+                object old = existing?.GetValue(v.Item2);
+                existing?.Close();
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(v.Item1))
                 {
-                    object old = key.GetValue(v.Item2);
                     key.SetValue(v.Item2, v.Item3);
-                    restore.Insert(0, () =>
-                    {
-                        using (RegistryKey k = Registry.LocalMachine.CreateSubKey(v.Item1))
-                        {
-                            if (old == null)
-                            {
-                                k.DeleteValue(v.Item2, false);
-                            }
-                            else
-                            {
-                                k.SetValue(v.Item2, old);
-                            }
-                        }
-                    });
                 }
+                restore.Insert(0, () =>
+                {
+                    if (existing == null)
+                    {
+                        Registry.LocalMachine.DeleteSubKeyTree(v.Item1, false);
+                        return;
+                    }
+                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(v.Item1))
+                    {
+                        if (old == null)
+                        {
+                            k.DeleteValue(v.Item2, false);
+                        }
+                        else
+                        {
+                            k.SetValue(v.Item2, old);
+                        }
+                    }
+                });
             }
             return restore;
         }
