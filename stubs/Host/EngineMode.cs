@@ -5,11 +5,14 @@
 // of Execute every <period> ms (default 10 scans, 200 ms). Each Attribute=Value is a client
 // write handed to SetHandler before scan <scan> (default 1). The attributes are printed after
 // the first scan, those that changed after each later one, and all of them after Shutdown.
+// A value "@file" or "base64:..." is a custom structure of those bytes; an array attribute takes
+// ";"-separated elements. The file's registry values are set in HKLM while the object runs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using ArchestrA.Engine;
+using Microsoft.Win32;
 
 namespace Host
 {
@@ -66,35 +69,81 @@ namespace Host
                 Console.Error.WriteLine("no runtime object with ProgId " + args[0]);
                 return 2;
             }
-            var engine = new RuntimeEngine(runtimeClass, EngineStore.Load(args[1])) { Log = Console.Out };
-            Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
-            engine.Start();
-            for (int scan = 1; scan <= scans; scan++)
+            EngineStore store = EngineStore.Load(args[1]);
+            List<Action> restore = SetRegistry(store);
+            try
             {
-                foreach (KeyValuePair<int, string> w in writes)
+                var engine = new RuntimeEngine(runtimeClass, store) { Log = Console.Out };
+                Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
+                engine.Start();
+                for (int scan = 1; scan <= scans; scan++)
                 {
-                    if (w.Key == scan)
+                    foreach (KeyValuePair<int, string> w in writes)
                     {
-                        int eq = w.Value.IndexOf('=');
-                        engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
+                        if (w.Key == scan)
+                        {
+                            int eq = w.Value.IndexOf('=');
+                            engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
+                        }
                     }
+                    engine.Scan();
+                    Console.WriteLine("scan " + scan + ":");
+                    engine.Store.Print(Console.Out, scan > 1);
+                    Thread.Sleep(period);
                 }
-                engine.Scan();
-                Console.WriteLine("scan " + scan + ":");
-                engine.Store.Print(Console.Out, scan > 1);
-                Thread.Sleep(period);
+                foreach (EngineWrite pending in engine.Pending)
+                {
+                    Console.WriteLine("still pending: #" + pending.ResponseId + " " + pending.Name + "=" + pending.Text);
+                }
+                engine.Stop();
+                Console.WriteLine("after shutdown:");
+                engine.Store.Print(Console.Out, false);
             }
-            foreach (EngineWrite pending in engine.Pending)
+            finally
             {
-                Console.WriteLine("still pending: #" + pending.ResponseId + " " + pending.Name + "=" + pending.Text);
+                restore.ForEach(undo => undo());
             }
-            engine.Stop();
-            Console.WriteLine("after shutdown:");
-            engine.Store.Print(Console.Out, false);
             Console.Out.Flush();
             // Threads the object left running (connection queues, timers) do not hold the engine.
             Environment.Exit(0);
             return 0;
+        }
+
+        /// <summary>Sets the object file's HKLM values; returns what puts the earlier ones back
+        /// (a key that was not there is removed again).</summary>
+        private static List<Action> SetRegistry(EngineStore store)
+        {
+            var restore = new List<Action>();
+            foreach (Tuple<string, string, string> v in store.RegistryValues)
+            {
+                RegistryKey existing = Registry.LocalMachine.OpenSubKey(v.Item1);
+                object old = existing?.GetValue(v.Item2);
+                existing?.Close();
+                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(v.Item1))
+                {
+                    key.SetValue(v.Item2, v.Item3);
+                }
+                restore.Insert(0, () =>
+                {
+                    if (existing == null)
+                    {
+                        Registry.LocalMachine.DeleteSubKeyTree(v.Item1, false);
+                        return;
+                    }
+                    using (RegistryKey k = Registry.LocalMachine.CreateSubKey(v.Item1))
+                    {
+                        if (old == null)
+                        {
+                            k.DeleteValue(v.Item2, false);
+                        }
+                        else
+                        {
+                            k.SetValue(v.Item2, old);
+                        }
+                    }
+                });
+            }
+            return restore;
         }
     }
 }
