@@ -12,6 +12,11 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
         private Grid.AlarmClient m_gridControl;
         #endregion
 
+        public BaseForm()
+        {
+            InitializeComponent();
+        }
+
         #region Protect Properties
 
         /// <summary>
