@@ -118,6 +118,32 @@ namespace ElleLix.Tests.AlarmGrid
 
         public int RowOf(string name) => Rows().FindIndex(r => r.StartsWith(name + ":"));
 
+        /// <summary>Once a form of the named class shows (inside the modal loop that opened it),
+        /// runs the action on it.</summary>
+        public static void WhenShown(string formClass, Action<Form> action)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name == formClass && form.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        action(form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>A control or other field of a form, the way its designer code names it.</summary>
+        public static T Field<T>(object owner, string name) => (T)owner.GetType()
+            .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+            .GetValue(owner);
+
         public void Dispose()
         {
             ((IRuntimeEvents)Grid).OnHide();

@@ -404,12 +404,11 @@ namespace ElleLix.AlarmGrid.UI.Grid
         }
 
         /// <summary>
-        /// Raises OnChange with no null check, so it throws NullReferenceException when no handler
-        /// is attached.
+        /// Raises OnChange for the handlers the script attached, if any.
         /// </summary>
         internal void CallOnChangeEvent()
         {
-            OnChange();
+            OnChange?.Invoke();
         }
 
         [NeedSerialize("AlarmControlGrid.AlarmColor")]
