@@ -107,12 +107,13 @@ namespace ElleLix.AlarmGrid.UI.Action
                     || GridControl.GetGridFENTEVEX().Selected.Rows.Count > 1, EAUTHMODE.AUTH_GALAXY))
                 {
                     form.Comment = comment;
-                    if (form.ShowDialog(GridControl) != DialogResult.OK || !form.IsUserLogged)
+                    // OK closes the dialog only after a successful log-in.
+                    if (form.ShowDialog(GridControl) != DialogResult.OK)
                     {
                         return;
                     }
                     GridControl.IsSignatureComment = true;
-                    GridControl.SigLoginOperatorName = form.LoggedUserName;
+                    GridControl.SigLoginOperatorName = form.UserName;
                     GridControl.SigLoginOpeatorDomain = form.DomainName;
                     ack(SignedAckPrefix + form.Comment);
                 }

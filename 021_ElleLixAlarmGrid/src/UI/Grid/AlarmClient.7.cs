@@ -415,8 +415,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 this.timer1.Enabled = false;
             }
 
-            if ((this.IsDistributeAlarm() && alarmProvider == null)
-                || (!this.IsDistributeAlarm() && sqlAlarmProvider == null))
+            // A live requery subscribes again, so a favorite chosen since then takes effect.
+            if (this.IsDistributeAlarm() || sqlAlarmProvider == null)
             {
                 CreateDataProvider();
             }
