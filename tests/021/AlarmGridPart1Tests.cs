@@ -91,6 +91,7 @@ namespace ElleLix.Tests.AlarmGrid
             using (var host = new AlarmGridHost(g => g.ClientMode = (int)AlarmControlType.RecentAlarmsAndEvents))
             {
                 RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
                 AlarmList.Apply("event Plant Area1 Op.Start OPR 500 1 Operator started the pump");
                 Assert.True(host.WaitFor(() => host.RowOf("Op.Start") >= 0), string.Join(",", host.Rows()));
                 Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 4));
