@@ -131,14 +131,21 @@ namespace ElleLix.Tests.AlarmGrid
                     AlarmGridHost.WhenShown("AckSignedCommentForm", f => AlarmGridHost.Field<Button>(f, "btnCancel").PerformClick());
                     host.Grid.Ack.All("shift change");
                     Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Tank1.Level").ar_State);
+                    bool stayedOpen = false;
                     AlarmGridHost.WhenShown("AckSignedCommentForm", f =>
                     {
                         AlarmGridHost.Field<TextBox>(f, "txtbUser").Text = "op1";
                         AlarmGridHost.Field<TextBox>(f, "txtbDomain").Text = "PLANT";
+                        AlarmGridHost.Field<TextBox>(f, "txtbPassword").Text = "wrong";
+                        AlarmGridHost.WhenShown("MessageBoxForm", box => box.Close());
+                        AlarmGridHost.Field<Button>(f, "btnOK").PerformClick();
+                        Application.DoEvents();
+                        stayedOpen = f.Visible;
                         AlarmGridHost.Field<TextBox>(f, "txtbPassword").Text = "secret";
                         AlarmGridHost.Field<Button>(f, "btnOK").PerformClick();
                     });
                     host.Grid.Ack.All("shift change");
+                    Assert.True(stayedOpen);
                     Assert.All(AlarmList.Current, a => Assert.Equal(AlarmRecordState.Ack_Alm, a.ar_State));
                     Assert.Contains("Signed ACK - shift change", Record("Pump1.Flow").AckComment);
                     Assert.Equal("op1", Record("Pump1.Flow").AckOperatorName);

@@ -106,7 +106,15 @@ namespace ElleLix.AlarmGrid.UI.Action
                 using (var form = new AckSignedCommentForm(false, ackType != AlarmACKType.AckSelected
                     || GridControl.GetGridFENTEVEX().Selected.Rows.Count > 1, EAUTHMODE.AUTH_GALAXY))
                 {
-                    form.Comment = comment;
+                    if (standardAckStatus || GridControl.AckComment.UseDefault)
+                    {
+                        form.Comment = comment;
+                    }
+                    else
+                    {
+                        // Without a default comment the operator writes one in the dialog.
+                        form.UpdateComment(comment);
+                    }
                     // OK closes the dialog only after a successful log-in.
                     if (form.ShowDialog(GridControl) != DialogResult.OK)
                     {
