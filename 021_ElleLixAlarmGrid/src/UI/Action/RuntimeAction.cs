@@ -106,13 +106,22 @@ namespace ElleLix.AlarmGrid.UI.Action
                 using (var form = new AckSignedCommentForm(false, ackType != AlarmACKType.AckSelected
                     || GridControl.GetGridFENTEVEX().Selected.Rows.Count > 1, EAUTHMODE.AUTH_GALAXY))
                 {
-                    form.Comment = comment;
-                    if (form.ShowDialog(GridControl) != DialogResult.OK || !form.IsUserLogged)
+                    if (standardAckStatus || GridControl.AckComment.UseDefault)
+                    {
+                        form.Comment = comment;
+                    }
+                    else
+                    {
+                        // Without a default comment the operator writes one in the dialog.
+                        form.UpdateComment(comment);
+                    }
+                    // OK closes the dialog only after a successful log-in.
+                    if (form.ShowDialog(GridControl) != DialogResult.OK)
                     {
                         return;
                     }
                     GridControl.IsSignatureComment = true;
-                    GridControl.SigLoginOperatorName = form.LoggedUserName;
+                    GridControl.SigLoginOperatorName = form.UserName;
                     GridControl.SigLoginOpeatorDomain = form.DomainName;
                     ack(SignedAckPrefix + form.Comment);
                 }
