@@ -119,9 +119,7 @@ namespace ElleLix.Tests.HistClientUI
         [Fact]
         public void AddingAReplicatedTagRaisesOnAddReplicatedTag()
         {
-            m_fx.Exec("CREATE TABLE IF NOT EXISTS ReplicationServer (ReplicationServerKey INTEGER PRIMARY KEY, ReplicationServerName TEXT);" +
-                      "CREATE TABLE IF NOT EXISTS ReplicationTagEntity (SourceTagName TEXT, DestinationTagName TEXT, ReplicationServerKey INTEGER);" +
-                      "DELETE FROM ReplicationServer; DELETE FROM ReplicationTagEntity;" +
+            m_fx.Exec("DELETE FROM ReplicationServer; DELETE FROM ReplicationTagEntity;" +
                       "INSERT INTO ReplicationServer VALUES (1, 'Local Replication');" +
                       "INSERT INTO ReplicationTagEntity VALUES ('Pick.Flow', 'Pick.Level', 1)");
             using (Form form = new Form())

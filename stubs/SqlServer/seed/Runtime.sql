@@ -33,6 +33,8 @@ CREATE TABLE DiscreteTag (TagName nvarchar(256) PRIMARY KEY, MessageKey int);
 CREATE TABLE StringTag (TagName nvarchar(256) PRIMARY KEY, MaxLength int DEFAULT 128);
 CREATE TABLE AnalogSummaryTag (TagName nvarchar(256) PRIMARY KEY, EUKey int, MinEU float, MaxEU float, MinRaw float, MaxRaw float);
 CREATE TABLE ReplicationTag (TagName nvarchar(256) PRIMARY KEY, SourceTag nvarchar(256), SourceServer nvarchar(256));
+CREATE TABLE ReplicationServer (ReplicationServerKey int PRIMARY KEY, ReplicationServerName nvarchar(256));
+CREATE TABLE ReplicationTagEntity (SourceTagName nvarchar(256), DestinationTagName nvarchar(256), ReplicationServerKey int);
 CREATE TABLE StorageNode (StorageNodeKey integer PRIMARY KEY AUTOINCREMENT, ComputerName nvarchar(64));
 CREATE TABLE IOServer (IOServerKey integer PRIMARY KEY AUTOINCREMENT, StorageNodeKey int DEFAULT 1,
   ComputerName nvarchar(64), ApplicationName nvarchar(64));
