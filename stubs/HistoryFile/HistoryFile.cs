@@ -53,7 +53,8 @@ namespace ElleLix.HistClient.MDAPI
             }
         }
 
-        /// <summary>The samples of the tag (case-insensitive) in the file with time in [start, end].</summary>
+        /// <summary>The samples of the tag (case-insensitive) in the file with time in [start, end]; a time without a
+        /// zone is local.</summary>
         public static IEnumerable<HistorySample> Read(string file, string tagName, DateTime start, DateTime end)
         {
             if (!File.Exists(file))
@@ -70,7 +71,10 @@ namespace ElleLix.HistClient.MDAPI
                 if (!DateTime.TryParse(parts[0], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out time)
                     || !double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
                     continue;
-                if (time.Kind == DateTimeKind.Utc)
+                // times are compared and returned in the kind of the range: UTC for a UTC range, else local
+                if (start.Kind == DateTimeKind.Utc)
+                    time = time.ToUniversalTime();
+                else if (time.Kind == DateTimeKind.Utc)
                     time = time.ToLocalTime();
                 if (time < start || time > end)
                     continue;

@@ -278,7 +278,7 @@ namespace Host
 
         /// <summary>Calls a member path on the control: "Ack.All 'comment'" calls the method All of the
         /// object in property Ack with the arguments (quoted strings, numbers, true/false); a path
-        /// naming a property reads it.</summary>
+        /// naming a property reads it (sets it, given one argument); a number in the path indexes a list.</summary>
         public static object Invoke(object target, string command)
         {
             Match m = Regex.Match(command, @"^([\w.]+)\s*(.*)$");
@@ -291,7 +291,9 @@ namespace Host
             object current = target;
             for (int i = 0; i < path.Length - 1; i++)
             {
-                current = current.GetType().GetProperty(path[i]).GetValue(current, null);
+                // a number steps into a list: "HistorySources.Items.0.UNCPath"
+                current = current is System.Collections.IList list && int.TryParse(path[i], out int index)
+                    ? list[index] : current.GetType().GetProperty(path[i]).GetValue(current, null);
             }
             string last = path[path.Length - 1];
             MethodInfo method = current.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)

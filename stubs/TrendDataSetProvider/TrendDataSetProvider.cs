@@ -29,7 +29,8 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
     {
         event HistorianDataSetCompletedEventHandler HistorianDataSetCompleted;
 
-        /// <summary>Starts fetching history of tags from a history server; the result comes through HistorianDataSetCompleted.</summary>
+        /// <summary>Starts fetching history of tags from a history server; the result comes through HistorianDataSetCompleted
+        /// (nothing comes when the server does not answer).</summary>
         void GetHistorianDataSet(int requestId, IServerInterface server, aaRetrievalOptions options, ArrayList tags, DateTime startTime, DateTime endTime);
 
         /// <summary>Best-fit data of a tag from the local history files in a folder; null when the service does not answer.</summary>
@@ -64,8 +65,10 @@ namespace ElleLix.Visualization.GraphicLibraryPublic
                 {
                     Console.Error.WriteLine("history request failed: " + ex.Message);
                 }
+                // only a data set completes a request: one that failed (server down) gets no answer
+                // and its pens keep plotting their live values
                 HistorianDataSetCompletedEventHandler handler = HistorianDataSetCompleted;
-                if (handler != null)
+                if (handler != null && ds != null)
                     handler(this, new HistorianDataSetCompletedEventArgs(requestId, ds));
             });
         }
