@@ -81,18 +81,8 @@ namespace ElleLix.HistClient.UI
             this.m_datagrid.Name = "m_datagrid";
             this.m_datagrid.PreferredRowHeight = 25;
             this.m_datagrid.RowHeadersVisible = false;
-            this.m_datagrid.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
-            this.dataGridTableStyle11,
-            this.dataGridTableStyle10,
-            this.dataGridTableStyle9,
-            this.dataGridTableStyle8,
-            this.dataGridTableStyle7,
-            this.dataGridTableStyle6,
-            this.dataGridTableStyle5,
-            this.dataGridTableStyle4,
-            this.dataGridTableStyle3,
-            this.dataGridTableStyle2,
-            this.dataGridTableStyle1});
+            // The grid's constructor adds the table style it uses (TableStyles[0]); Mono refuses more
+            // styles with the same (empty) mapping name, so the designer's eleven are not added.
             this.m_datagrid.Enter += new System.EventHandler(this.m_datagrid_Enter);
             // 
             // dataGridTableStyle1

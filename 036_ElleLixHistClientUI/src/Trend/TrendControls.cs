@@ -14,6 +14,7 @@ namespace ElleLix.HistClient.UI
         private readonly Button m_browse = new Button();
         private ICustomConfigurationSite m_site;
         private IExpression m_expression;
+        private aaPenEditorPage m_page;
 
         public aaTextButtonEditControl()
         {
@@ -29,6 +30,28 @@ namespace ElleLix.HistClient.UI
                 if (m_expression != null)
                     m_expression.ExpressionString = m_text.Text;
             };
+            m_browse.Click += delegate { Browse(); };
+        }
+
+        /// <summary>The tag picker (TagPicker browser type): the picked tag name goes into the text and its
+        /// server becomes the history source of the pen being edited. The galaxy browser is the IDE's.</summary>
+        private void Browse()
+        {
+            if (BrowserType != aaBrowserType.TagPicker || m_page == null || m_page.m_control == null)
+                return;
+            using (TagBrowserForm form = new TagBrowserForm(m_page.m_control))
+            {
+                DialogResult result = form.ShowDialog(this);
+                form.UnsubscribeEvents();
+                if (result != DialogResult.OK || form.SelectedTagName.Length == 0)
+                    return;
+                ExpressionString = form.SelectedTagName;
+                if (m_page.m_editingRow >= 0 && m_page.m_editingRow < m_page.m_lstItems.Count)
+                {
+                    m_page.m_lstItems[m_page.m_editingRow].HistSourceStr = form.SelectedServerName;
+                    m_page.UpdateHistSource();
+                }
+            }
         }
 
         public Button BrowserButton { get { return m_browse; } }
@@ -56,6 +79,7 @@ namespace ElleLix.HistClient.UI
 
         public void Initialize(aaPenEditorPage page, ICustomConfigurationSite site)
         {
+            m_page = page;
             m_site = site;
             m_text.ReadOnly = IsReadOnly;
         }
@@ -97,6 +121,22 @@ namespace ElleLix.HistClient.UI
             m_dataGridItem = item;
             m_propertyName = propertyName;
             AllowNull = false;
+        }
+
+        /// <summary>A row past the end of the list (an empty pen list), or one the grid has not laid out yet
+        /// (Mono's grid commits the current cell while a pen is being added), has nothing to commit.</summary>
+        protected override bool Commit(CurrencyManager dataSource, int rowNum)
+        {
+            if (rowNum >= dataSource.Count)
+                return true;
+            try
+            {
+                return base.Commit(dataSource, rowNum);
+            }
+            catch (IndexOutOfRangeException)
+            {
+                return true;
+            }
         }
     }
 

@@ -18,13 +18,14 @@ namespace ElleLix.HistClient
 
     public enum Feature1DisplayModeEnum { DisplayRTValue, DisplayNothing }
 
-    /// <summary>Number format of a pen's values (the saved numbers: 0 Decimal, 1 Scientific, 2 Standard).</summary>
-    public enum aaTrendValueFormat { Decimal, Scientific, Standard }
+    /// <summary>Number format of a pen's values (the saved numbers: 0 Decimal, 1 Scientific; the pen page's
+    /// format list has these two, so a script's Standard pen is saved as Decimal).</summary>
+    public enum aaTrendValueFormat { Decimal, Scientific, Standard = Decimal }
 
     public enum penPenStyle { Solid, Dash, Dot, DashDot, DashDotDot }
 
     /// <summary>How the value axis is labelled.</summary>
-    public enum aaValueAxisLabelEnumeration { StandardMinToMax, SingleScale, MultipleScales, ValuesAtCursor }
+    public enum aaValueAxisLabelEnumeration { MultipleScales, SingleScale, ValuesAtCursor, StandardMinToMax }
 
     /// <summary>Gradients of the plot and background; the compass names and the older names are aliases.</summary>
     public enum aaTrendGradientType

@@ -1,0 +1,182 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElleLix.HistClient.Database;
+using ElleLix.HistClient.UI;
+using ElleLix.HistClient.UI.RTTrendProperties;
+using ElleLix.Tests.HistData;
+using ElleLix.Visualization.GraphicLibraryPublic;
+using Xunit;
+
+namespace ElleLix.Tests.Trend
+{
+    /// <summary>The trend's four configuration pages in the host stand-in's configuration dialog, with a
+    /// historian on the SQL stand-in, saved and loaded (binary, version 3).</summary>
+    [Collection("HistData")]
+    public class TrendClientPagesTests
+    {
+        private readonly HistoryServerFixture m_fx;
+
+        public TrendClientPagesTests(HistoryServerFixture fx)
+        {
+            m_fx = fx;
+        }
+
+        /// <summary>A field or property of an object (of the product's internal types too), by a dotted path.</summary>
+        private static object Get(object o, string path)
+        {
+            foreach (string name in path.Split('.'))
+            {
+                const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                FieldInfo f = o.GetType().GetField(name, all);
+                o = f != null ? f.GetValue(o) : o.GetType().GetProperty(name, all).GetValue(o, null);
+            }
+            return o;
+        }
+
+        private static void SetText(object field, string text)
+        {
+            field.GetType().GetProperty("ExpressionString").SetValue(field, text, null);
+        }
+
+        private static void Call(object o, string method)
+        {
+            o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Invoke(o, new object[] { o, EventArgs.Empty });
+        }
+
+        /// <summary>Runs a modal dialog; each dialog that opens in turn is handed to the next step.
+        /// A step that fails cancels the dialogs and its error is thrown when the dialog returns.</summary>
+        private static void Drive(Action modal, params Action<Form>[] steps)
+        {
+            int next = 0;
+            Exception failure = null;
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !seen.Contains(f));
+                if (top == null || next >= steps.Length)
+                    return;
+                seen.Add(top);
+                try
+                {
+                    steps[next++](top);
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                    next = steps.Length;
+                    foreach (Form f in seen.Where(f => f.Modal))
+                        f.DialogResult = DialogResult.Cancel;
+                }
+            };
+            timer.Start();
+            try
+            {
+                modal();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            if (failure != null)
+                throw new Exception("dialog step failed", failure);
+            Assert.Equal(steps.Length, next);
+        }
+
+        private static Control Page(Form dialog, int index)
+        {
+            TabControl tabs = dialog.Controls.OfType<TabControl>().Single();
+            tabs.SelectedIndex = index;
+            Application.DoEvents();
+            return tabs.TabPages[index].Controls[0];
+        }
+
+        private static aaPenItem OnlyPen(TrendClient trend)
+        {
+            return ((IDictionary)Get(trend, "PenData.PenList")).Values.Cast<aaPenItem>().Single();
+        }
+
+        [Fact]
+        public void PagesConfigurePensOptionsAppearanceAndServersThatSaveAndLoad()
+        {
+            TrendClient trend = new TrendClient();
+            Host.ClientSite site = new Host.ClientSite(true, null);
+            ((IWellKnownClientControl)trend).Initialize(site);
+            string file = Path.GetTempFileName();
+            using (Form window = new Form { Width = 800, Height = 500, ShowInTaskbar = false })
+            {
+                trend.Dock = DockStyle.Fill;
+                window.Controls.Add(trend);
+                window.Show();
+
+                // history servers: a historian whose SQL login is set on its page, and a local-history-file folder
+                Assert.NotNull(trend.AddHistorianSource(m_fx.Server, "Historian"));
+                Assert.NotNull(trend.AddHistorianSource("LOCALNODE", "History files"));
+                trend.HistorySources.Items[1].UNCPath = Path.GetTempPath();
+                // the history servers page, options and appearance
+                Drive(() => Host.ClientMode.ShowPages(trend, site), dialog =>
+                {
+                    Control servers = Page(dialog, 3);
+                    // the historian's login, given under its name
+                    ((ComboBox)Get(servers, "cboServerName")).Text = m_fx.Server;
+                    ((ComboBox)Get(servers, "cboAuthenticationMode")).SelectedIndex = 2;
+                    ((TextBox)Get(servers, "txtUserName")).Text = "sa";
+                    ((TextBox)Get(servers, "txtPassword")).Text = "sa";
+
+                    Control options = Page(dialog, 2);
+                    ((NumericUpDown)Get(options, "numericRefreshSecond")).Value = 3;
+                    ((ComboBox)Get(options, "cboDecimalPlaces")).SelectedIndex = 2;
+
+                    Control appearance = Page(dialog, 1);
+                    ((CheckBox)Get(appearance, "chkShowHGrid")).Checked = false;
+                    ((NumericUpDown)Get(appearance, "numericGridLinesX")).Value = 7;
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                Assert.Equal("sa", trend.HistorySources.Items.Single(s => s.ServerName == m_fx.Server.ToUpperInvariant()).UserID);
+
+                // a pen whose history source and tag are given on its page (Mono's data grid fails adding a
+                // row, so the pen comes from the script method and the pick of its row is raised here)
+                Assert.True(trend.AddPen("Level", "Tank.Level", "", "", 0));
+                Drive(() => Host.ClientMode.ShowPages(trend, site), dialog =>
+                {
+                    Control pens = Page(dialog, 0);
+                    Call(pens, "DataGrid_CurrentCellChanged");
+                    SetText(Get(pens, "aaStaticTxtBtnSrc"), m_fx.Server);
+                    SetText(Get(pens, "aaStaticTxtBtnTag"), "Trend.Level");
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                aaPenItem pen = OnlyPen(trend);
+                Assert.Equal("Tank.Level", pen.Expression);
+                Assert.Equal("Trend.Level", pen.HistTagStr);
+                Assert.Equal(m_fx.Server.ToUpperInvariant(), pen.HistSourceStr.ToUpperInvariant());
+
+                Host.ClientMode.Save(trend, file);
+            }
+
+            // the saved configuration (binary, version 3) loads into another trend
+            Assert.Equal(3, BitConverter.ToInt32(File.ReadAllBytes(file), 0));
+            TrendClient loaded = new TrendClient();
+            ((IWellKnownClientControl)loaded).Initialize(new Host.ClientSite(true, null));
+            Host.ClientMode.Load(loaded, file);
+            aaPenItem back = OnlyPen(loaded);
+            Assert.Equal("Tank.Level", back.Expression);
+            Assert.Equal("Trend.Level", back.HistTagStr);
+            Assert.Equal(m_fx.Server.ToUpperInvariant(), back.HistSourceStr.ToUpperInvariant());
+            Assert.Equal(3m, Get(loaded, "TrendOptionData.FreshSecond"));
+            Assert.Equal(2, Get(loaded, "TrendOptionData.PenPrecision"));
+            Assert.Equal(false, Get(loaded, "TrendAppearanceData.ShowHGrid"));
+            Assert.Equal(7, Get(loaded, "TrendAppearanceData.GridLinesX"));
+            HistorySourceProperty[] sources = loaded.HistorySources.Items.OrderBy(s => s.ServerName).ToArray();
+            Assert.Equal(new[] { m_fx.Server.ToUpperInvariant(), "LOCALNODE" }, sources.Select(s => s.ServerName).ToArray());
+            Assert.Equal("sa", sources[0].UserID);
+            Assert.Equal("History files", sources[1].Type);
+            File.Delete(file);
+        }
+    }
+}
