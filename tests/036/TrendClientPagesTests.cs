@@ -176,6 +176,7 @@ namespace ElleLix.Tests.Trend
             Assert.Equal(new[] { m_fx.Server.ToUpperInvariant(), "LOCALNODE" }, sources.Select(s => s.ServerName).ToArray());
             Assert.Equal("sa", sources[0].UserID);
             Assert.Equal("History files", sources[1].Type);
+            Assert.Equal(Path.GetTempPath(), sources[1].UNCPath);
             File.Delete(file);
         }
     }

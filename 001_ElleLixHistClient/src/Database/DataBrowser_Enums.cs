@@ -90,7 +90,7 @@ namespace ElleLix.HistClient.Database
 		Pseudo = 4,
 		File = 5,
 		EH = 6,
-		HSTCS = 7,
+		HSTCS = isSvrLGHServer,
 		WWRuntime = 8,
 		WWSqlServer = 9,
 		WWIOLTrending = 10,
