@@ -8,7 +8,7 @@
 //   --values <file>    expression values, "name=value" a line (read again each second)
 //   --run <file>       a run script, one command a line:
 //                        wait <seconds> | alarm <alarm-list command> | call <member path> [args]
-//                        get <member path> | pages | save <file> | close
+//                        get <member path> | pages | save <file> | close | undo | redo
 //   --save <file>      save the configuration on close (.xml or binary)
 // The control's parameterless events are printed as "event <Name>" when raised.
 using System;
@@ -255,6 +255,12 @@ namespace Host
                                 break;
                             case "pages":
                                 ShowPages((IWellKnownClientControl)m_control, m_site);
+                                break;
+                            case "undo":
+                                Console.WriteLine("undo: " + m_site.Undo());
+                                break;
+                            case "redo":
+                                Console.WriteLine("redo: " + m_site.Redo());
                                 break;
                             case "save":
                                 Save((IWellKnownClientControl)m_control, rest);

@@ -81,6 +81,70 @@ namespace Host
         public void AddUndoRedo(object property, object value, string description, IUndoRedo target)
         {
             UndoEntries.Add(property + ": " + description);
+            var entry = new UndoEntry { Property = property, Value = value, Target = target };
+            if (m_undoing)
+            {
+                m_redo.Push(entry);
+                return;
+            }
+            m_undo.Push(entry);
+            if (!m_redoing)
+            {
+                m_redo.Clear();
+            }
+        }
+
+        private sealed class UndoEntry
+        {
+            public object Property;
+            public object Value;
+            public IUndoRedo Target;
+        }
+
+        private readonly Stack<UndoEntry> m_undo = new Stack<UndoEntry>();
+        private readonly Stack<UndoEntry> m_redo = new Stack<UndoEntry>();
+        private bool m_undoing;
+        private bool m_redoing;
+
+        /// <summary>Undoes the last recorded change: the control sets the value saved before it,
+        /// and the entry that setting records becomes the redo. False when there is nothing to undo.</summary>
+        public bool Undo()
+        {
+            if (m_undo.Count == 0)
+            {
+                return false;
+            }
+            UndoEntry entry = m_undo.Pop();
+            m_undoing = true;
+            try
+            {
+                entry.Target.ProcessUndoRedo(entry.Property, entry.Value);
+            }
+            finally
+            {
+                m_undoing = false;
+            }
+            return true;
+        }
+
+        /// <summary>Redoes the last undone change. False when there is nothing to redo.</summary>
+        public bool Redo()
+        {
+            if (m_redo.Count == 0)
+            {
+                return false;
+            }
+            UndoEntry entry = m_redo.Pop();
+            m_redoing = true;
+            try
+            {
+                entry.Target.ProcessUndoRedo(entry.Property, entry.Value);
+            }
+            finally
+            {
+                m_redoing = false;
+            }
+            return true;
         }
 
         public void Update() => ErrorStatusUpdates++;

@@ -98,7 +98,8 @@ namespace ElleLix.AlarmGrid.Common.Util
 
         public string Name { get; }
 
-        /// <summary>Saved name to value of each marked property of the object.</summary>
+        /// <summary>Saved name to value of each marked property of the object; a colour is saved as
+        /// its RGB text, the form the loader reads it in.</summary>
         public static Dictionary<string, object> GetProperties(object target)
         {
             var result = new Dictionary<string, object>();
@@ -107,7 +108,8 @@ namespace ElleLix.AlarmGrid.Common.Util
                 var mark = (NeedSerializeAttribute)GetCustomAttribute(p, typeof(NeedSerializeAttribute));
                 if (mark != null && p.GetIndexParameters().Length == 0)
                 {
-                    result[mark.Name] = p.GetValue(target, null);
+                    object value = p.GetValue(target, null);
+                    result[mark.Name] = value is System.Drawing.Color color ? StringUtil.ConvertColorToRGB(color) : value;
                 }
             }
             return result;

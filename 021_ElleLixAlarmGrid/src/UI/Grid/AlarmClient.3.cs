@@ -337,6 +337,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
             serverName.InnerText = Database.ServerName;
             XmlElement userID = doc.CreateElement("UserID");
             userID.InnerText = DesCryptogram.Encryption(Database.UserID, DesCryptogram.DesKeyValue, false);
+            node.AppendChild(authentication);
+            node.AppendChild(dataBaseName);
             node.AppendChild(passWord);
             node.AppendChild(serverName);
             node.AppendChild(userID);

@@ -182,6 +182,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 }
                 m_timeFormatAndZoneEntity.TimeZone = this.TimeZone.m_TimeZone;
                 m_timeFormatAndZoneEntity.TimeFormat = this.Time.Format;
+                m_timeFormatAndZoneEntity.TimeFormatType = this.m_TimeFormatType;
         
                 return m_timeFormatAndZoneEntity;
             }

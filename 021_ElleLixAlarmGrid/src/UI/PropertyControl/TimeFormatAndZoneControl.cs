@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using ElleLix.AlarmGrid.Common.Constants;
@@ -26,19 +27,21 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
 
         private const string IsoFormat = "yyyy-MM-dd HH:mm:ss";
 
-        private readonly RadioButton m_standard = new RadioButton { Text = "Standard", AutoSize = true, Location = new Point(12, 12) };
-        private readonly RadioButton m_iso = new RadioButton { Text = "International (ISO 8601)", AutoSize = true, Location = new Point(12, 36) };
-        private readonly Label m_formatLabel = new Label { Text = "Time format:", AutoSize = true, Location = new Point(12, 68) };
-        private readonly TextBox m_format = new TextBox { Location = new Point(110, 64), Width = 240 };
-        private readonly Label m_zoneLabel = new Label { Text = "Time zone:", AutoSize = true, Location = new Point(12, 100) };
-        private readonly ComboBox m_zone = new ComboBox { Location = new Point(110, 96), Width = 320, DropDownStyle = ComboBoxStyle.DropDownList };
+        private readonly Label m_title = new Label { Name = "lblPageName", Text = "Time Format and Zone", AutoSize = true, Location = new Point(12, 10), Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold) };
+        private readonly RadioButton m_standard = new RadioButton { Name = "rdoStandard", Text = "Standard", AutoSize = true, Location = new Point(16, 40) };
+        private readonly RadioButton m_iso = new RadioButton { Name = "rdoInternational", Text = "International (ISO 8601)", AutoSize = true, Location = new Point(16, 64) };
+        private readonly Label m_formatLabel = new Label { Text = "Time format:", AutoSize = true, Location = new Point(16, 100) };
+        private readonly TextBox m_format = new TextBox { Name = "txtTimeFormat", Location = new Point(120, 96), Width = 260 };
+        private readonly Label m_preview = new Label { Name = "lblPreview", AutoSize = true, Location = new Point(390, 100) };
+        private readonly Label m_zoneLabel = new Label { Text = "Time zone:", AutoSize = true, Location = new Point(16, 134) };
+        private readonly ComboBox m_zone = new ComboBox { Name = "cmbTimeZone", Location = new Point(120, 130), Width = 420, DropDownStyle = ComboBoxStyle.DropDownList, DisplayMember = "DisplayName" };
         private AlarmClient m_gridControl;
         private bool m_hasErrors;
 
         public TimeFormatAndZoneControl(AlarmClient gridControl)
         {
-            Controls.AddRange(new Control[] { m_standard, m_iso, m_formatLabel, m_format, m_zoneLabel, m_zone });
-            Size = new Size(460, 140);
+            Controls.AddRange(new Control[] { m_title, m_standard, m_iso, m_formatLabel, m_format, m_preview, m_zoneLabel, m_zone });
+            Size = new Size(560, 170);
             m_iso.CheckedChanged += (s, e) =>
             {
                 if (m_iso.Checked && m_gridControl != null)
@@ -46,7 +49,29 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
                     m_format.Text = ReformatTimeFormat(m_format.Text, TimeFormatType.ISO8601TimeFormat);
                 }
             };
+            m_standard.CheckedChanged += (s, e) =>
+            {
+                if (m_standard.Checked && m_gridControl != null)
+                {
+                    m_format.Text = ReformatTimeFormat(m_format.Text, TimeFormatType.StandardTimeFormat);
+                }
+            };
+            m_format.TextChanged += (s, e) => ShowPreview();
             GridControl = gridControl;
+        }
+
+        /// <summary>The current time in the format being edited; empty while the format does not format.</summary>
+        private void ShowPreview()
+        {
+            try
+            {
+                m_preview.Text = string.IsNullOrEmpty(m_format.Text) ? string.Empty
+                    : DateTime.Now.ToString(m_iso.Checked ? m_format.Text : ElleLix.AlarmGrid.Common.Util.DateUtil.ConvertTimeToNETFormatString(m_format.Text));
+            }
+            catch (FormatException)
+            {
+                m_preview.Text = string.Empty;
+            }
         }
 
         public AlarmClient GridControl
@@ -124,23 +149,35 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
             m_standard.Checked = !m_iso.Checked;
             m_format.Text = entity.TimeFormat;
             m_zone.Items.Clear();
+            aaServers servers = new aaServers();
             try
             {
-                foreach (aaTimeZone zone in new aaServers().TimeZones.DisplayList)
-                {
-                    m_zone.Items.Add(zone.DisplayName);
-                }
+                m_zone.Items.AddRange(servers.TimeZones.DisplayList);
             }
             catch (Exception)
             {
-                // No time-zone list on this machine: the grid's own zone stays the only choice.
+                // No time-zone list on this machine: the grid keeps its own zone.
             }
+            // The grid keeps the zone by its standard name; an empty name is the machine's zone.
             string current = m_gridControl.TimeZone.TimeZone;
-            if (!string.IsNullOrEmpty(current) && !m_zone.Items.Contains(current))
+            if (string.IsNullOrEmpty(current))
             {
-                m_zone.Items.Add(current);
+                current = DateUtilZone(servers);
             }
-            m_zone.SelectedItem = current;
+            m_zone.SelectedItem = m_zone.Items.Cast<aaTimeZone>().FirstOrDefault(z => string.Equals(z.StandardName, current, StringComparison.OrdinalIgnoreCase));
+            ShowPreview();
+        }
+
+        private static string DateUtilZone(aaServers servers)
+        {
+            try
+            {
+                return servers.TimeZones.LocalTimeZone.StandardName;
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
         }
 
         public void Initialize(ICustomConfigurationSite editorSite)
@@ -153,7 +190,9 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
         public void Commit()
         {
             TimeFormatType type = m_iso.Checked ? TimeFormatType.ISO8601TimeFormat : TimeFormatType.StandardTimeFormat;
-            m_hasErrors = !m_gridControl.TimeFormatManager.CheckTimeFormat(m_format.Text, TimeFormatType.NETFormat);
+            // The format is made of .NET time tags; the date separator '/' counts as a separator too.
+            m_hasErrors = !m_gridControl.TimeFormatManager.CheckTimeFormat(
+                ElleLix.AlarmGrid.Common.Util.DateUtil.ConvertTimeToNETFormatString(m_format.Text).Replace('/', '-'), TimeFormatType.NETFormat);
             if (m_hasErrors)
             {
                 return;
@@ -162,7 +201,7 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
             {
                 TimeFormat = m_format.Text,
                 TimeFormatType = type,
-                TimeZone = m_zone.SelectedItem as string ?? m_gridControl.TimeZone.m_TimeZone,
+                TimeZone = (m_zone.SelectedItem as aaTimeZone)?.StandardName ?? m_gridControl.TimeZone.m_TimeZone,
             };
             m_gridControl.TimeFormatAndZoneEntity = entity;
         }

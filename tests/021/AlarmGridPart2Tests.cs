@@ -1,0 +1,153 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using ElleLix.AlarmGrid.Common.Constants;
+using ElleLix.AlarmGrid.UI.Grid;
+using ElleLix.Visualization.GraphicLibraryPublic;
+using Xunit;
+
+namespace ElleLix.Tests.AlarmGrid
+{
+    /// <summary>The alarm grid's design-time jobs: its configuration pages in the host, undo and
+    /// redo, saving and loading the configuration, the filter editor and the time display.</summary>
+    [Collection("AlarmGrid")]
+    public class AlarmGridPart2Tests
+    {
+        /// <summary>A grid at design time in the host stand-in's site.</summary>
+        private static AlarmClient Design(out Host.ClientSite site)
+        {
+            var grid = new AlarmClient();
+            site = new Host.ClientSite(true, null);
+            ((IWellKnownClientControl)grid).Initialize(site);
+            return grid;
+        }
+
+        /// <summary>Opens the page named like the given page type, lets the edit change it and commits it.</summary>
+        private static void EditPage(AlarmClient grid, string pageType, Action<Control> edit)
+        {
+            ICustomConfigurationData data = ((IWellKnownClientControl)grid).CustomConfigurations
+                .Single(d => d.Control.GetType().Name == pageType);
+            ICustomConfigurationControl page = data.Control;
+            using (var form = new Form { Width = 900, Height = 640, ShowInTaskbar = false })
+            {
+                var control = (Control)page;
+                form.Controls.Add(control);
+                form.Show();
+                page.Initialize(null);
+                Application.DoEvents();
+                edit(control);
+                page.Commit();
+                Assert.False((bool)page.GetType().GetProperty("HasErrors").GetValue(page), pageType + " has errors");
+            }
+        }
+
+        private static T Find<T>(Control page, string name) where T : Control => (T)page.Controls.Find(name, true).Single();
+
+        [Fact]
+        public void TheSixPagesEditTheGridAndTheHostUndoesAndRedoes()
+        {
+            AlarmClient grid = Design(out Host.ClientSite site);
+            Assert.Equal(6, ((IWellKnownClientControl)grid).CustomConfigurations.Length);
+            EditPage(grid, "AlarmModeControl", p => Find<ComboBox>(p, "cmbClientMode").SelectedIndex = 2);
+            Assert.Equal((int)AlarmControlType.HistoricalAlarms, grid.ClientMode);
+            EditPage(grid, "ColorsControl", p => Find<CheckBox>(p, "chkFlash").Checked = !grid.FlashUnAckAlarms);
+            bool flash = grid.FlashUnAckAlarms;
+            EditPage(grid, "RuntimeBehaviorControl", p => Find<CheckBox>(p, "chkShowStatusBar").Checked = false);
+            Assert.False(grid.ShowStatusBar);
+            EditPage(grid, "TimeFormatAndZoneControl", p => Find<TextBox>(p, "txtTimeFormat").Text = "yyyy-MM-dd HH:mm");
+            Assert.Equal("yyyy-MM-dd HH:mm", grid.Time.Format);
+            int entries = site.UndoEntries.Count;
+            Assert.True(entries >= 4);
+
+            Assert.True(site.Undo());
+            Assert.NotEqual("yyyy-MM-dd HH:mm", grid.Time.Format);
+            Assert.True(site.Undo());
+            Assert.True(grid.ShowStatusBar);
+            Assert.True(site.Redo());
+            Assert.False(grid.ShowStatusBar);
+            Assert.Equal(flash, grid.FlashUnAckAlarms);
+        }
+
+        [Fact]
+        public void XmlConfigurationRoundTripsWithTheDatabaseAccountEncrypted()
+        {
+            AlarmClient grid = Design(out _);
+            grid.ClientMode = (int)AlarmControlType.HistoricalAlarms;
+            grid.AlarmQuery = @"\Plant!Area1";
+            grid.FlashUnAckAlarms = true;
+            grid.Database.ServerName = "127.0.0.1,14330";
+            grid.Database.Name = "WWAlmDb";
+            grid.Database.Authentication = "SQL Server";
+            grid.Database.UserID = "alarmuser";
+            grid.Database.Password = "s3cret";
+            grid.Time.Format = "yyyy-MM-dd HH:mm";
+            var doc = new XmlDocument();
+            XmlElement root = doc.CreateElement("Configuration");
+            doc.AppendChild(root);
+            ((IWellKnownClientControl)grid).Save(doc, root);
+            string xml = doc.OuterXml;
+            Assert.DoesNotContain("s3cret", xml);
+            Assert.DoesNotContain("alarmuser", xml);
+
+            AlarmClient loaded = Design(out _);
+            var saved = new XmlDocument();
+            saved.LoadXml(xml);
+            ((IWellKnownClientControl)loaded).Load(saved.DocumentElement);
+            Assert.Equal(grid.ClientMode, loaded.ClientMode);
+            Assert.Equal(@"\Plant!Area1", loaded.AlarmQuery);
+            Assert.True(loaded.FlashUnAckAlarms);
+            Assert.Equal("s3cret", loaded.Database.Password);
+            Assert.Equal("alarmuser", loaded.Database.UserID);
+            Assert.Equal("WWAlmDb", loaded.Database.Name);
+            Assert.Equal("SQL Server", loaded.Database.Authentication);
+            Assert.Equal("yyyy-MM-dd HH:mm", loaded.Time.Format);
+        }
+
+        private static byte[] SaveBinary(AlarmClient grid)
+        {
+            using (var stream = new MemoryStream())
+            {
+                var writer = new BinaryWriter2(stream);
+                ((IWellKnownClientControl)grid).Save(writer);
+                writer.Flush();
+                return stream.ToArray();
+            }
+        }
+
+        private static AlarmClient LoadBinary(byte[] data)
+        {
+            AlarmClient grid = Design(out _);
+            using (var stream = new MemoryStream(data))
+            {
+                ((IWellKnownClientControl)grid).Load(new StreamReader2(stream));
+            }
+            return grid;
+        }
+
+        [Fact]
+        public void BinaryConfigurationLoadsInTheLatestAndTheOldVersion()
+        {
+            AlarmClient grid = Design(out _);
+            grid.AlarmQuery = @"\Plant!Area2";
+            grid.ClientMode = (int)AlarmControlType.RecentAlarmsAndEvents;
+            grid.AckSignature.Required = true;
+            grid.AckSignature.MinPriority = 10;
+            grid.AckSignature.MaxPriority = 20;
+            byte[] latest = SaveBinary(grid);
+            AlarmClient loaded = LoadBinary(latest);
+            Assert.Equal(@"\Plant!Area2", loaded.AlarmQuery);
+            Assert.Equal((int)AlarmControlType.RecentAlarmsAndEvents, loaded.ClientMode);
+            Assert.True(loaded.AckSignature.Required);
+            Assert.Equal(20, loaded.AckSignature.MaxPriority);
+
+            // The old layout (version 99) has no version marker and ends before the signature fields.
+            byte[] old = latest.Skip(8).Take(latest.Length - 8 - 9).ToArray();
+            AlarmClient oldLoaded = LoadBinary(old);
+            Assert.Equal(@"\Plant!Area2", oldLoaded.AlarmQuery);
+            Assert.Equal((int)AlarmControlType.RecentAlarmsAndEvents, oldLoaded.ClientMode);
+            Assert.False(oldLoaded.AckSignature.Required);
+        }
+    }
+}
