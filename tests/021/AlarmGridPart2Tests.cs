@@ -56,8 +56,14 @@ namespace ElleLix.Tests.AlarmGrid
             bool flash = grid.FlashUnAckAlarms;
             EditPage(grid, "RuntimeBehaviorControl", p => Find<CheckBox>(p, "chkShowStatusBar").Checked = false);
             Assert.False(grid.ShowStatusBar);
-            EditPage(grid, "TimeFormatAndZoneControl", p => Find<TextBox>(p, "txtTimeFormat").Text = "yyyy-MM-dd HH:mm");
+            EditPage(grid, "TimeFormatAndZoneControl", p =>
+            {
+                Find<TextBox>(p, "txtTimeFormat").Text = "yyyy-MM-dd HH:mm";
+                ComboBox zones = Find<ComboBox>(p, "cmbTimeZone");
+                zones.SelectedItem = zones.Items.Cast<ElleLix.HistClient.Util.aaTimeZone>().Single(z => z.StandardName == "Tokyo Standard Time");
+            });
             Assert.Equal("yyyy-MM-dd HH:mm", grid.Time.Format);
+            Assert.StartsWith("(UTC+09:00)", grid.TimeZone.TimeZone);
             int entries = site.UndoEntries.Count;
             Assert.True(entries >= 4);
 
@@ -68,6 +74,19 @@ namespace ElleLix.Tests.AlarmGrid
             Assert.True(site.Redo());
             Assert.False(grid.ShowStatusBar);
             Assert.Equal(flash, grid.FlashUnAckAlarms);
+        }
+
+        [Fact]
+        public void TheTimePageRefusesAFormatOfUnknownTags()
+        {
+            AlarmClient grid = Design(out _);
+            string before = grid.Time.Format;
+            ICustomConfigurationControl page = ((IWellKnownClientControl)grid).CustomConfigurations[4].Control;
+            page.Initialize(null);
+            Find<TextBox>((Control)page, "txtTimeFormat").Text = "yyyy-QQ-dd";
+            page.Commit();
+            Assert.True((bool)page.GetType().GetProperty("HasErrors").GetValue(page));
+            Assert.Equal(before, grid.Time.Format);
         }
 
         [Fact]
@@ -148,6 +167,32 @@ namespace ElleLix.Tests.AlarmGrid
             Assert.Equal(@"\Plant!Area2", oldLoaded.AlarmQuery);
             Assert.Equal((int)AlarmControlType.RecentAlarmsAndEvents, oldLoaded.ClientMode);
             Assert.False(oldLoaded.AckSignature.Required);
+        }
+
+        [Fact]
+        public void DisplayedTimesFollowTheTimeFormatAndTheTimeZone()
+        {
+            var zones = new ElleLix.HistClient.Database.aaServers().TimeZones;
+            ElleLix.HistClient.Util.aaTimeZone tokyo = zones.DisplayList.Single(z => z.StandardName == "Tokyo Standard Time");
+            using (var host = new AlarmGridHost())
+            {
+                DateTime raised = DateTime.Now;
+                AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 1));
+                string Shown() => host.Table.Rows[0].Cells["TimeLCT"].Text;
+
+                host.Grid.Time.Type = false;
+                Assert.True(host.WaitFor(() => System.Text.RegularExpressions.Regex.IsMatch(Shown(), @"^\d\d/\d\d/\d{4} \d\d:\d\d:\d\d [AP]M$")), Shown());
+                host.Grid.Time.Type = true;
+                Assert.True(host.WaitFor(() => System.Text.RegularExpressions.Regex.IsMatch(Shown(), @"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$")), Shown());
+                host.Grid.Time.Format = "HH:mm";
+                Assert.True(host.WaitFor(() => Shown() == raised.ToString("HH:mm") || Shown() == raised.AddMinutes(1).ToString("HH:mm")), Shown());
+
+                host.Grid.TimeZone.TimeZone = tokyo.DisplayName;
+                Assert.Equal(tokyo.DisplayName, host.Grid.TimeZone.TimeZone);
+                DateTime inTokyo = tokyo.FromUtc(raised.ToUniversalTime());
+                Assert.True(host.WaitFor(() => Shown() == inTokyo.ToString("HH:mm") || Shown() == inTokyo.AddMinutes(1).ToString("HH:mm")), Shown());
+            }
         }
     }
 }

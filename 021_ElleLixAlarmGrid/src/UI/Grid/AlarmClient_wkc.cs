@@ -426,7 +426,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 timeele.InnerText = m_TimeFormat_Format;
                 nodeIn.AppendChild(timeele);
                 XmlElement zoneele = doc.CreateElement("AlarmControlGrid.TimeZone");
-                zoneele.InnerText = TimeZone.TimeZone;
+                zoneele.InnerText = TimeZone.m_TimeZone;
                 nodeIn.AppendChild(zoneele);
             }
         }

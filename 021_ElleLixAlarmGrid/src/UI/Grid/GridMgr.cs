@@ -968,7 +968,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 {
                     // if the time ISO-8601? convert the timeformat to standard
                     m_AlarmControlGrid.m_TimeFormatType = TimeFormatType.StandardTimeFormat;
-                    m_AlarmControlGrid.m_TimeFormat_Format = FENTEVEX.DefaultTimeFormat;
+                    SetTimeFormat(FENTEVEX.DefaultTimeFormat);
                     return;
                 }
             }

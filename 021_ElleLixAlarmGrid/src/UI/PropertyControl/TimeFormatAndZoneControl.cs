@@ -159,7 +159,7 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
                 // No time-zone list on this machine: the grid keeps its own zone.
             }
             // The grid keeps the zone by its standard name; an empty name is the machine's zone.
-            string current = m_gridControl.TimeZone.TimeZone;
+            string current = m_gridControl.TimeZone.m_TimeZone;
             if (string.IsNullOrEmpty(current))
             {
                 current = DateUtilZone(servers);
