@@ -194,5 +194,152 @@ namespace ElleLix.Tests.AlarmGrid
                 Assert.True(host.WaitFor(() => Shown() == inTokyo.ToString("HH:mm") || Shown() == inTokyo.AddMinutes(1).ToString("HH:mm")), Shown());
             }
         }
+
+        /// <summary>Acts on the next dialog of the type once it shows (the caller then opens it modally).</summary>
+        private static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    act(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers each message box that shows (OK) and counts them.</summary>
+        private sealed class MessageBoxes : IDisposable
+        {
+            private readonly Timer m_timer = new Timer { Interval = 50 };
+
+            public MessageBoxes()
+            {
+                m_timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                    {
+                        Count++;
+                        box.Close();
+                    }
+                };
+                m_timer.Start();
+            }
+
+            public int Count { get; private set; }
+
+            public void Dispose() => m_timer.Dispose();
+        }
+
+        /// <summary>A left click on the tree node, as the user gives it.</summary>
+        private static void Click(TreeView tree, TreeNode node)
+        {
+            System.Drawing.Rectangle r = node.Bounds;
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + 2, r.Y + r.Height / 2, 0) });
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes) =>
+            nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+
+        /// <summary>In the filter editor: adds a comparison of the column and sets its operator and value.</summary>
+        private static void AddComparison(Form editor, string column, string oper, string value)
+        {
+            var columns = Find<ListBox>(editor, "lstColumns");
+            for (int i = 0; i < columns.Items.Count; i++)
+            {
+                columns.SetSelected(i, ((ElleLix.AlarmGrid.Entity.Configuration.Column)columns.Items[i]).ColumnName == column);
+            }
+            Find<Button>(editor, "btnAddNode").PerformClick();
+            var tree = Find<TreeView>(editor, "tvFilterTree");
+            Click(tree, All(tree.Nodes).OfType<ElleLix.AlarmGrid.Entity.Filter.FilterCompareNode>().Last(n => n.NodeColumn.ColumnName == column));
+            Find<ComboBox>(editor, "cmbOperators").SelectedItem = oper;
+            Control valueBox = Find<Control>(editor, "filterNodeValueControl1").Controls.Cast<Control>().Single(c => c.Visible);
+            valueBox.Text = value;
+            Find<Button>(editor, "btnSetValue").PerformClick();
+        }
+
+        [Fact]
+        public void TheFilterEditorBuildsAFavoriteThatTheRunningGridApplies()
+        {
+            using (var boxes = new MessageBoxes())
+            using (var host = new AlarmGridHost(design => EditPage(design, "QueryFiltersControl", page =>
+            {
+                OnDialog<ElleLix.AlarmGrid.UI.PopupWindow.EditFilterForm>(editor =>
+                {
+                    Find<TextBox>(editor, "txtFilterName").Text = "Tanks";
+                    AddComparison(editor, "Name", "=", "Tank1.Level");
+                    AddComparison(editor, "Priority", "<=", "300");
+                    var tree = Find<TreeView>(editor, "tvFilterTree");
+                    Click(tree, All(tree.Nodes).OfType<ElleLix.AlarmGrid.Entity.Filter.FilterAndOrNode>().Single());
+                    Find<Button>(editor, "btnOr").PerformClick();
+                    Find<Button>(editor, "btnOK").PerformClick();
+                });
+                Find<Button>(page, "btnAdd").PerformClick();
+            })))
+            {
+                ElleLix.AlarmGrid.Entity.Configuration.Filter tanks = host.Grid.QueryFilters.FavoriteFilters.GetFilterByName("tanks");
+                Assert.NotNull(tanks);
+                Assert.Contains("OR", tanks.FilterCriteria);
+                Assert.Contains("Tank1.Level", tanks.FilterCriteria);
+                AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+                AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area1 Pump1.Flow Lo 400 2.1 5 Pump flow low");
+                AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area2 Boiler.Temp Hi 250 312 300 Boiler temperature high");
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                host.Grid.Favorite = "Tanks";
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 2), string.Join(",", host.Rows()));
+                Assert.Equal(-1, host.RowOf("Pump1.Flow"));
+            }
+        }
+
+        private static System.Collections.Generic.List<ElleLix.AlarmGrid.Entity.Configuration.Column> FilterColumns() => new System.Collections.Generic.List<ElleLix.AlarmGrid.Entity.Configuration.Column>
+        {
+            new ElleLix.AlarmGrid.Entity.Configuration.Column("Priority", "Priority", ColumnType.Range, true, 100, 1),
+            new ElleLix.AlarmGrid.Entity.Configuration.Column("Provider", "Provider", ColumnType.String, true, 100, 2),
+        };
+
+        [Theory]
+        [InlineData("Priority = 100 AND Provider = 'Plant' OR Provider = 'X'", typeof(ElleLix.AlarmGrid.Common.Exception.AndOrNotMatchException))]
+        [InlineData("AND Priority = 100", typeof(ElleLix.AlarmGrid.Common.Exception.ParseInvalidAndOrNodeException))]
+        [InlineData("Priority = 100 AND AND Provider = 'x'", typeof(ElleLix.AlarmGrid.Common.Exception.ParseShortLeafNodeException))]
+        [InlineData("Priority = 100 Provider = 'x'", typeof(ElleLix.AlarmGrid.Common.Exception.UnParsableFilterException))]
+        [InlineData("'x' = Provider", typeof(ElleLix.AlarmGrid.Common.Exception.ParseNoColumnException))]
+        [InlineData("Colour = 'red'", typeof(ElleLix.AlarmGrid.Common.Exception.InvalidColumnException))]
+        public void FilterTextThatDoesNotParseNamesItsError(string criteria, Type error)
+        {
+            Exception thrown = Record.Exception(() => ElleLix.AlarmGrid.Entity.Filter.FilterNodeFactory.CreateInstance().GetFilterNode("f", criteria, FilterColumns()));
+            Assert.IsType(error, thrown);
+        }
+
+        [Fact]
+        public void FavoritesExportToXmlAndImportByAppendOrOverwrite()
+        {
+            var favorites = new ElleLix.AlarmGrid.Entity.Configuration.FilterList(FilterColumns());
+            favorites.AddFilter(new ElleLix.AlarmGrid.Entity.Configuration.Filter("High", "Priority <= 100", FilterColumns()));
+            favorites.AddFilter(new ElleLix.AlarmGrid.Entity.Configuration.Filter("Plant", "Provider = 'Plant'", FilterColumns()));
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.True(favorites.Export(file));
+                ElleLix.AlarmGrid.Entity.Configuration.FilterList imported = new ElleLix.AlarmGrid.Entity.Configuration.FilterList(FilterColumns()).Import(file);
+                Assert.Equal(new[] { "High", "Plant" }, imported.Select(f => f.FilterName));
+                Assert.Equal("Provider = 'Plant'", imported.GetFilterByName("plant").FilterCriteria);
+
+                var property = new ElleLix.AlarmGrid.Entity.Configuration.FilterProperty(FilterColumns());
+                property.FavoriteFilters.AddFilter(new ElleLix.AlarmGrid.Entity.Configuration.Filter("Mine", "Priority > 500", FilterColumns()));
+                property.Save(imported, FilterImportType.Append);
+                Assert.Equal(3, property.FavoriteFilters.Count);
+                property.Save(imported, FilterImportType.Overwrite);
+                Assert.Equal(new[] { "High", "Plant" }, property.FavoriteFilters.Select(f => f.FilterName));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

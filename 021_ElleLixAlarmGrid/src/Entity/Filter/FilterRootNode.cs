@@ -49,7 +49,9 @@ namespace ElleLix.AlarmGrid.Entity.Filter
         {
             if (m_ChildNode == childNode)
             {
-                Nodes.Remove(childNode);
+                // Off whichever collection shows it: the editor's tree view takes the root's child
+                // into its own nodes.
+                childNode.Remove();
                 childNode.ParentNode = null;
                 m_ChildNode = null;
                 return this;
