@@ -341,5 +341,60 @@ namespace ElleLix.Tests.AlarmGrid
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void TheCurrentValueColumnShowsTheHostsValueOfTheAlarmTag()
+        {
+            string values = Path.GetTempFileName();
+            File.WriteAllText(values, "Tank1.Level=42.5\n");
+            AlarmClient design = Design(out _);
+            design.AlarmQuery = @"\Galaxy!Area1";
+            design.HideErrors = true;
+            EditPage(design, "ColumnsDetailControl", page =>
+            {
+                foreach (DataGridViewRow row in Find<DataGridView>(page, "dgColumns").Rows)
+                {
+                    string column = (string)row.Cells[4].Value;
+                    row.Cells[0].Value = column == "Name" || column == "CurrentValue" || column == "Quality" ? "true" : "false";
+                }
+            });
+            byte[] config = SaveBinary(design);
+            var grid = new AlarmClient();
+            var site = new Host.ClientSite(false, values);
+            ((IWellKnownClientControl)grid).Initialize(site);
+            using (var stream = new MemoryStream(config))
+            {
+                ((IWellKnownClientControl)grid).Load(new StreamReader2(stream));
+            }
+            using (var window = new Form { Width = 1400, Height = 400, ShowInTaskbar = false })
+            {
+                AlarmMgrDataProviderCOM.AlarmList.Clear();
+                grid.Dock = DockStyle.Fill;
+                window.Controls.Add(grid);
+                window.Show();
+                ((IRuntimeEvents)grid).OnStartup();
+                ((IRuntimeEvents)grid).OnShow();
+                try
+                {
+                    var table = grid.Controls.OfType<Infragistics.Win.UltraWinGrid.UltraGrid>().Single();
+                    string Shown() => table.Rows.Count == 0 ? null : table.Rows[0].Cells["CurrentValue"].Text;
+                    AlarmMgrDataProviderCOM.AlarmList.Apply("raise Galaxy Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+                    DateTime end = DateTime.Now.AddSeconds(15);
+                    while (DateTime.Now < end && Shown() != "42.5")
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                    Assert.Equal("42.5", Shown());
+                }
+                finally
+                {
+                    ((IRuntimeEvents)grid).OnHide();
+                    ((IRuntimeEvents)grid).OnShutDown();
+                    AlarmMgrDataProviderCOM.AlarmList.Clear();
+                    File.Delete(values);
+                }
+            }
+        }
     }
 }
