@@ -396,5 +396,37 @@ namespace ElleLix.Tests.AlarmGrid
                 }
             }
         }
+
+        [Fact]
+        public void StatisticsCountTheAlarmsByStateAndPriority()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+                AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area2 Boiler.Temp Hi 250 312 300 Boiler temperature high");
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 2));
+                var shown = new System.Collections.Generic.Dictionary<string, string>();
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "AlarmStatisticsFrom" && f.Visible);
+                    if (dialog != null)
+                    {
+                        timer.Stop();
+                        foreach (ListViewItem item in dialog.Controls.OfType<ListView>().Single().Items)
+                        {
+                            shown[item.Text] = item.SubItems[1].Text;
+                        }
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                host.Grid.Show.Statistics();
+                timer.Dispose();
+                Assert.Equal("2", shown["Alarms"]);
+                Assert.Equal("1", shown["Priority 1-100"]);
+                Assert.Equal("1", shown["Priority 201-300"]);
+            }
+        }
     }
 }
