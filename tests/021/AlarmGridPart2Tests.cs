@@ -428,5 +428,40 @@ namespace ElleLix.Tests.AlarmGrid
                 Assert.Equal("1", shown["Priority 201-300"]);
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("libdl.so.2")]
+        private static extern IntPtr dlopen(string fileName, int flags);
+
+        [Fact]
+        public void AlarmCommentsShowInTheInTouchApplicationsLanguage()
+        {
+            // The test runner runs a shadow copy of the assemblies: the language library is loaded
+            // from the output folder first, so the grid's import finds it by name.
+            dlopen(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LangDll.DLL"), 0x102);
+            string app = Path.Combine(Path.GetTempPath(), "h16-intouch-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(app);
+            File.WriteAllText(Path.Combine(app, "InTouch.ini"), "[InTouch]\nLanguageID=1031\n");
+            File.WriteAllText(Path.Combine(app, "AlarmComments.txt"), "1031\tPlant!Area1!Tank1.Level\tTankstand sehr hoch\n1036\tPlant!Area1!Tank1.Level\tNiveau tr\u00e8s haut\n");
+            string before = ElleLix.AlarmGrid.Common.Localization.AlmCmtLocalization.InTouchAppPath;
+            ElleLix.AlarmGrid.Common.Localization.AlmCmtLocalization.InTouchAppPath = app;
+            Environment.SetEnvironmentVariable("INTOUCH_APP_PATH", app);
+            try
+            {
+                using (var host = new AlarmGridHost())
+                {
+                    AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+                    AlarmMgrDataProviderCOM.AlarmList.Apply("raise Plant Area1 Pump1.Flow Lo 400 2.1 5 Pump flow low");
+                    Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 2));
+                    Assert.Equal("Tankstand sehr hoch", host.Table.Rows[host.RowOf("Tank1.Level")].Cells["AlarmComment"].Text);
+                    Assert.Equal("Pump flow low", host.Table.Rows[host.RowOf("Pump1.Flow")].Cells["AlarmComment"].Text);
+                }
+            }
+            finally
+            {
+                ElleLix.AlarmGrid.Common.Localization.AlmCmtLocalization.InTouchAppPath = before;
+                Environment.SetEnvironmentVariable("INTOUCH_APP_PATH", null);
+                Directory.Delete(app, true);
+            }
+        }
     }
 }
