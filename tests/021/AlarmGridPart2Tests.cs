@@ -465,3 +465,65 @@ namespace ElleLix.Tests.AlarmGrid
         }
     }
 }
+
+namespace ElleLix.Tests.AlarmGrid
+{
+    /// <summary>History mode fails over to the partner server named in the server list when the
+    /// configured server does not answer.</summary>
+    [Collection("AlarmGrid")]
+    public class AlarmGridFailoverTests : IClassFixture<SqlServerFixture>
+    {
+        private readonly SqlServerFixture m_sql;
+
+        public AlarmGridFailoverTests(SqlServerFixture sql)
+        {
+            m_sql = sql;
+        }
+
+        [Fact]
+        public void HistoryFailsOverToThePartnerServer()
+        {
+            string utc = DateTime.UtcNow.AddMinutes(-10).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            m_sql.Exec("WWAlmDb", "INSERT INTO AlarmEventHistory (AlarmID, UTCTime, TimeLCT, TimeLCTOAT, TimeOAT, TagName, [Group], Provider, Node, Class, Type, State, Priority, Value, [Limit]) VALUES ('"
+                + Guid.NewGuid() + "', '" + utc + "', '" + utc + "', '" + utc + "', '" + utc + "', 'Partner.Tag', 'Area1', 'Plant', 'vm', 'VALUE', 'Hi', 'UNACK_ALM', 100, '1', '0')");
+            int closed;
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            closed = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string primary = "127.0.0.1," + closed;
+            var servers = new ElleLix.AlarmGrid.UI.Grid.FENTEVEXConfiguration();
+            servers.Add(primary, m_sql.Server);
+            string file = (string)typeof(ElleLix.AlarmGrid.UI.Grid.FENTEVEXConfiguration)
+                .GetField("_persistenceFileName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(servers);
+            try
+            {
+                using (var host = new AlarmGridHost(g =>
+                {
+                    g.ClientMode = (int)AlarmControlType.HistoricalAlarms;
+                    g.Database.ServerName = primary;
+                    g.Database.Name = "WWAlmDb";
+                    g.Database.Authentication = "SQL Server";
+                    g.Database.UserID = "sa";
+                    g.Database.Password = "sa";
+                }))
+                {
+                    // The first connect finds the configured server down; the next query (Requery)
+                    // goes to its partner.
+                    Assert.True(host.WaitFor(() => host.Grid.ConnectedServer == primary));
+                    host.Settle();
+                    host.Grid.Requery();
+                    Assert.True(host.WaitFor(() => host.RowOf("Partner.Tag") >= 0), string.Join(",", host.Rows()));
+                    Assert.Equal(m_sql.Server, host.Grid.ConnectedServer);
+                }
+            }
+            finally
+            {
+                if (file != null)
+                {
+                    System.IO.File.Delete(file);
+                }
+            }
+        }
+    }
+}

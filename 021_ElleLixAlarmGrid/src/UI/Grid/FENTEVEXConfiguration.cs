@@ -268,6 +268,11 @@ namespace ElleLix.AlarmGrid.UI.Grid
                        // Needed so the Environment and utility calls can run with partial trust.
                        ps.Assert();
                        string _strCommonApplicationData =  Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments, Environment.SpecialFolderOption.DoNotVerify);
+                       if (string.IsNullOrEmpty(_strCommonApplicationData))
+                       {
+                           // A system without a shared documents folder keeps the list in the shared application data.
+                           _strCommonApplicationData = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData, Environment.SpecialFolderOption.DoNotVerify);
+                       }
                        string filepath = Path.Combine(Path.Combine(_strCommonApplicationData, aaUtilities.GetCompanyName()), aaUtilities.GetProductName());
                        // Sets a side value that Add depends on.
                        _filepath = filepath;
@@ -295,9 +300,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
 
             string partnerServerName = string.Empty;
 
-            // The file name here differs in case from "FENTEVEXServer.xml" used elsewhere. The Windows
-            // file system treats the two names as the same file.
-            string path = Path.Combine(GetDataFilePath(), "EACserver.xml");
+            // The server list that Add writes.
+            string path = GetDatPathWithFileName(GetDataFilePath());
 
             if (!String.IsNullOrEmpty(path))
             {
