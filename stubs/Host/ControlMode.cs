@@ -1,6 +1,7 @@
 // `Host control <type> [properties]`: the client programs. Shows a library control or dialog in a window.
 // A properties file ("Name=Value" a line, # comments) sets the control's properties in order once the
-// window is shown, as a graphic's scripts would (cmd* triggers included).
+// window is shown, as a graphic's scripts would (cmd* triggers included). A type without a parameterless
+// constructor takes its constructor arguments instead: `Host control <type> [arguments]` (ControlMode.Arguments.cs).
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -8,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Host
 {
-    public static class ControlMode
+    public static partial class ControlMode
     {
         public static int Run(string[] args)
         {
@@ -23,11 +24,19 @@ namespace Host
                 Console.Error.WriteLine("type not found: " + args[0]);
                 return 2;
             }
-            object instance = Activator.CreateInstance(type);
+            object instance = Create(type, args);
+            if (instance == null)
+            {
+                return 2;
+            }
             HandServerList(type, instance);
             switch (instance)
             {
                 case Form form:
+                    if (args.Length > 1 && type.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        form.Shown += (s, e) => SetProperties(form, args[1]);
+                    }
                     Application.Run(form);
                     break;
                 case CommonDialog dialog:
@@ -37,7 +46,7 @@ namespace Host
                     Form window = new Form { Text = type.FullName, Width = 800, Height = 600 };
                     control.Dock = DockStyle.Fill;
                     window.Controls.Add(control);
-                    if (args.Length > 1)
+                    if (args.Length > 1 && type.GetConstructor(Type.EmptyTypes) != null)
                     {
                         window.Shown += (s, e) => SetProperties(control, args[1]);
                     }
@@ -52,7 +61,7 @@ namespace Host
 
         /// <summary>
         /// The history client programs hand their controls (tag picker, server list configurator)
-        /// the history server list, read from and saved to servers.xml.
+        /// the history server list, read from and saved to servers.xml; their dialogs get it logged on.
         /// </summary>
         private static void HandServerList(Type type, object instance)
         {
@@ -62,7 +71,13 @@ namespace Host
             {
                 return;
             }
-            servers.SetValue(instance, factory.GetMethod("Create", new[] { typeof(bool) }).Invoke(null, new object[] { true }));
+            object list = factory.GetMethod("Create", new[] { typeof(bool) }).Invoke(null, new object[] { true });
+            if (instance is Form)
+            {
+                // a program's dialog (the publishing form) opens once the program has logged on to its servers
+                list.GetType().GetMethod("QuickLogon").Invoke(list, null);
+            }
+            servers.SetValue(instance, list);
         }
 
         private static void SetProperties(object target, string file)
