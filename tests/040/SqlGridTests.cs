@@ -20,28 +20,50 @@ namespace ElleLix.Tests.SqlGrid
     {
     }
 
-    /// <remarks>Its collection sorts first: its background workers complete through the window's message
-    /// queue, which dialogs closed by earlier UI tests can leave unusable under Mono.</remarks>
     [Collection("0 SqlGrid")]
     public class SqlGridTests : IDisposable
     {
-        // In a full run the control's background worker now and then never finishes its DCM command
-        // (cause not found yet); each test passes when run alone.
-        private const string Pending = "040's background query hangs now and then in the full suite under Mono";
         private readonly SqlServerFixture m_sql;
         private readonly System.Threading.SynchronizationContext m_context = System.Threading.SynchronizationContext.Current;
 
         public SqlGridTests(SqlServerFixture sql)
         {
             m_sql = sql;
-            // The control's background workers complete on the context current when they start: the
-            // window's own thread here, whatever an earlier test left behind.
-            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            // Mono's WindowsFormsSynchronizationContext posts through one control made on the first
+            // thread that used it, and every new Control installs one; xunit runs each test on a
+            // thread-pool thread, so the control's workers would complete on a queue that no test
+            // pumps. Open gives them a context of the test's own window instead.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
         }
 
         public void Dispose()
         {
             System.Threading.SynchronizationContext.SetSynchronizationContext(m_context);
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+        }
+
+        /// <summary>Posts to the thread of the window it was made with, as the host's UI thread does.</summary>
+        private sealed class WindowContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control m_window;
+
+            public WindowContext(Control window)
+            {
+                m_window = window;
+            }
+
+            public override void Post(System.Threading.SendOrPostCallback d, object state)
+            {
+                if (m_window.IsHandleCreated)
+                    m_window.BeginInvoke(d, state);
+                else
+                    base.Post(d, state);
+            }
+
+            public override System.Threading.SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
         }
 
         private const string Setup =
@@ -57,6 +79,7 @@ namespace ElleLix.Tests.SqlGrid
             var grid = new GridCtrl { Dock = DockStyle.Fill };
             form.Controls.Add(grid);
             form.Show();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowContext(form));
             grid.ConfiguredServer = m_sql.Server;
             grid.ConfiguredDatabase = database;
             grid.Authentication = "SQLServer";
@@ -83,7 +106,7 @@ namespace ElleLix.Tests.SqlGrid
         private static UltraGrid Grid(GridCtrl grid) =>
             (UltraGrid)grid.Controls.Find("ultraGrid1", true).Single();
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void RetrieveShowsTheRowsOfTheQueryLimitedByRowLimit()
         {
             var (form, grid) = Open();
@@ -118,7 +141,7 @@ namespace ElleLix.Tests.SqlGrid
             Wait(grid);
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void TestConnectionSucceedsWithASqlLoginAndFailsWithWindowsAuthentication()
         {
             var (form, grid) = Open();
@@ -138,7 +161,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void QueryRewritesFollowRowLimitAndPassThrough()
         {
             var (form, grid) = Open();
@@ -160,7 +183,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void FailingQueryClearsTheGridAndSetsTheErrorStatus()
         {
             var (form, grid) = Open();
@@ -176,7 +199,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void RefreshAndAutoRefreshRerunTheLastQuery()
         {
             var (form, grid) = Open("GridRefresh");
@@ -193,30 +216,25 @@ namespace ElleLix.Tests.SqlGrid
                 Assert.Equal(60, grid.AutoRefreshDuration);
                 grid.AutoRefreshDuration = 5;
                 grid.AutoRefresh = true;
-                // the control's timer ticks in the window's message loop
+                // the control's timer ticks while the window's messages are pumped (a message loop
+                // of its own would wait for Mono's quit message on the thread that first opened the
+                // display, which need not be this test's)
                 var watch = Stopwatch.StartNew();
                 int rows = 0;
-                var check = new Timer { Interval = 100 };
-                check.Tick += (s, e) =>
+                while (rows != 7 && watch.ElapsedMilliseconds < 15000)
                 {
                     form.Invalidate(true);
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
                     rows = grid.SQLQueryPending ? 0 : grid.RowCount;
-                    if (rows == 7 || watch.ElapsedMilliseconds > 15000)
-                    {
-                        check.Stop();
-                        grid.AutoRefresh = false;
-                        form.Hide();
-                        Application.ExitThread();
-                    }
-                };
-                check.Start();
-                Application.Run();
+                }
+                grid.AutoRefresh = false;
                 Assert.Equal(7, rows);
 
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void EditedCellIsWrittenBackWithCmdWrite()
         {
             var (form, grid) = Open("GridWrite");
@@ -235,7 +253,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void ReadOnlyGridRefusesEditsAndWrites()
         {
             var (form, grid) = Open();
@@ -252,7 +270,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void SelectedRowNumberSelectsTheRowAndGivesItsData()
         {
             var (form, grid) = Open();
@@ -268,7 +286,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void PagingScrollsThroughTheRows()
         {
             var (form, grid) = Open("GridPaging");
@@ -289,7 +307,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void LayoutPropertiesSetGroupBySummariesFilterRowFontAndPanels()
         {
             var (form, grid) = Open();
@@ -318,7 +336,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void QueryListFillsTheComboBoxAndAPickedQueryIsRetrieved()
         {
             var (form, grid) = Open();
@@ -334,7 +352,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void CopyAndPasteGoThroughTheClipboard()
         {
             var (form, grid) = Open();
@@ -357,7 +375,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void ClearEmptiesTheGridAndCancelStopsAPendingQuery()
         {
             var (form, grid) = Open();
@@ -378,7 +396,7 @@ namespace ElleLix.Tests.SqlGrid
             }
         }
 
-        [Fact(Skip = Pending)]
+        [Fact]
         public void DiagnosticsAreLoggedAndReset()
         {
             var (form, grid) = Open();
