@@ -103,6 +103,56 @@ namespace ElleLix.Tests.Trend
         }
 
         [Fact]
+        public void PensPageTagButtonPicksATagAndItsServerInTheTagPicker()
+        {
+            if (Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM Tag WHERE TagName = 'Browse.Flow'")) == 0)
+                m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description, ItemName) VALUES ('Browse.Flow', 1, 'outlet flow', 'F102')");
+            TrendClient trend = new TrendClient();
+            Host.ClientSite site = new Host.ClientSite(true, null);
+            ((IWellKnownClientControl)trend).Initialize(site);
+            using (Form window = new Form { Width = 800, Height = 500, ShowInTaskbar = false })
+            {
+                window.Controls.Add(trend);
+                window.Show();
+                HistorySourceProperty source = (HistorySourceProperty)trend.AddHistorianSource(m_fx.Server, "Historian");
+                source.UserID = "sa";
+                source.Password = "sa";
+                Assert.True(trend.AddPen("Flow", "Tank.Flow", "", "", 0));
+                Drive(() => Host.ClientMode.ShowPages(trend, site), dialog =>
+                {
+                    Control pens = Page(dialog, 0);
+                    Call(pens, "DataGrid_CurrentCellChanged");
+                    Control tag = (Control)Get(pens, "aaStaticTxtBtnTag");
+                    // the browse button works for a reference, not for static text
+                    Call(tag, "btnStatic_Click");
+                    // the tag browser is a modal dialog of its own, answered by a timer of its own
+                    Drive(() => ((Button)Get(tag, "aaTextButtonEditControl1.BrowserButton")).PerformClick(), browser =>
+                    {
+                        aaTagPicker picker = (aaTagPicker)Get(browser, "aaTagPicker1");
+                        TreeView tree = (TreeView)Get(picker, "tvServers");
+                        // the server's Log On menu item logs on through the trend's server, then it expands
+                        tree.SelectedNode = tree.Nodes[0];
+                        Call(picker, "mnuLogOn_Click");
+                        tree.Nodes[0].Expand();
+                        tree.Nodes[0].Nodes[0].Expand();
+                        tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                        picker.FilterVisible = true;
+                        ((TextBox)Get(picker, "txtTagname")).Text = "Browse.Flow";
+                        picker.ApplyFilter();
+                        picker.SelectAll();
+                        ((Button)Get(browser, "btnOk")).PerformClick();
+                    });
+                    Assert.Equal("Browse.Flow", Get(tag, "ExpressionString"));
+                    Assert.Equal(m_fx.Server, Get(pens, "aaStaticTxtBtnSrc.ExpressionString"));
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                aaPenItem pen = OnlyPen(trend);
+                Assert.Equal("Browse.Flow", pen.HistTagStr);
+                Assert.Equal(m_fx.Server.ToUpperInvariant(), pen.HistSourceStr.ToUpperInvariant());
+            }
+        }
+
+        [Fact]
         public void PagesConfigurePensOptionsAppearanceAndServersThatSaveAndLoad()
         {
             TrendClient trend = new TrendClient();
