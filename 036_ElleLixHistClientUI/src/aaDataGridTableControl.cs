@@ -516,6 +516,14 @@ namespace ElleLix.HistClient.UI
                 // Moving focus off the grid first commits any pending cell edit before the owner
                 // changes the list.
                 m_toolStrip.Focus();
+                // Mono's DataGrid moves to the first item added to an empty list that has no new
+                // row (AllowNew off) before it makes the item's row, and fails: that first item is
+                // added while the grid is unbound.
+                IBindingList source = m_datagridBaseControl.DataGrid.DataSource as IBindingList;
+                if (source == null || source.Count > 0 || source.AllowNew)
+                    source = null;
+                else
+                    m_datagridBaseControl.DataGrid.DataSource = null;
                 // send the event
                 if (m_itemAdded != null)
                 {
@@ -523,6 +531,8 @@ namespace ElleLix.HistClient.UI
                     // item, and the code below selects the last row.
                     m_itemAdded(this, new aaListChangedEventArgs(0));
                 }
+                if (source != null)
+                    m_datagridBaseControl.DataGrid.DataSource = source;
 
                 m_datagridBaseControl.DataGrid.ResizeColumns();
 

@@ -229,5 +229,30 @@ namespace ElleLix.Tests.Trend
             Assert.Equal(Path.GetTempPath(), sources[1].UNCPath);
             File.Delete(file);
         }
+
+        [Fact]
+        public void PensPageAddButtonAddsAPenThatIsEditedAndSaved()
+        {
+            TrendClient trend = new TrendClient();
+            Host.ClientSite site = new Host.ClientSite(true, null);
+            ((IWellKnownClientControl)trend).Initialize(site);
+            using (Form window = new Form { Width = 800, Height = 500, ShowInTaskbar = false })
+            {
+                window.Controls.Add(trend);
+                window.Show();
+                Assert.NotNull(trend.AddHistorianSource(m_fx.Server, "Historian"));
+                Drive(() => Host.ClientMode.ShowPages(trend, site), dialog =>
+                {
+                    Control pens = Page(dialog, 0);
+                    ((ToolStripButton)Get(pens, "m_aaDataGridTableControl.m_addButton")).PerformClick();
+                    SetText(Get(pens, "aaStaticTxtBtnSrc"), m_fx.Server);
+                    SetText(Get(pens, "aaStaticTxtBtnTag"), "Trend.Flow");
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                aaPenItem pen = OnlyPen(trend);
+                Assert.Equal("Trend.Flow", pen.HistTagStr);
+                Assert.Equal(m_fx.Server.ToUpperInvariant(), pen.HistSourceStr.ToUpperInvariant());
+            }
+        }
     }
 }
