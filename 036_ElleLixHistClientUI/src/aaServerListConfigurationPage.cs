@@ -1077,7 +1077,14 @@ namespace ElleLix.HistClient.UI
             object[] newRow = new object[3];
             newRow[1] = string.Empty;
             newRow[2] = string.Empty;
+            // Mono's read-only DataGrid moves to the first row added to an empty table before it
+            // makes the row, and fails: that first row is added while the grid is unbound.
+            bool first = m_dataTable.Rows.Count == 0;
+            if (first)
+                m_aaDataGridHistorySources.DataGrid.DataSource = null;
             m_dataTable.Rows.Add(newRow);
+            if (first)
+                m_aaDataGridHistorySources.DataGrid.DataSource = m_dataTable;
             // The blank row is always last. With 3 servers it is row 3, the same index
             // DataGrid_CurrentCellChanged derives from Servers.Count.
             m_editingRow = m_dataTable.Rows.Count - 1;

@@ -190,8 +190,8 @@ namespace ElleLix.Tests.Trend
                 });
                 Assert.Equal("sa", trend.HistorySources.Items.Single(s => s.ServerName == m_fx.Server.ToUpperInvariant()).UserID);
 
-                // a pen whose history source and tag are given on its page (Mono's data grid fails adding a
-                // row, so the pen comes from the script method and the pick of its row is raised here)
+                // a pen from the script method whose history source and tag are given on its page (the pick
+                // of its row is raised here)
                 Assert.True(trend.AddPen("Level", "Tank.Level", "", "", 0));
                 Drive(() => Host.ClientMode.ShowPages(trend, site), dialog =>
                 {
