@@ -730,7 +730,7 @@ namespace melretro.ArchestrAPlugIn.Localization {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to /d:Resources/d:Resource/*.
+        ///   Looks up a localized string similar to /d:Resources/d:Resource/* | /d:Canvas/*[not(contains(local-name(), '.'))] | /d:Viewbox/d:Canvas/*[not(contains(local-name(), '.'))].
         /// </summary>
         public static string trialXpthToGraphicItemWithDefaultNamespace {
             get {
