@@ -1746,8 +1746,6 @@ namespace ElleLix.Visualization.ViewEngineRuntime
 
 						IDictionary properties = new Hashtable();
 							properties["port"] = PORT_NO + i;
-							// Viewers on this node only: the channel listens on the loopback address.
-							properties["bindTo"] = System.Net.IPAddress.Loopback.ToString();
 
 						var serverProvider = new BinaryServerFormatterSinkProvider ();
 						serverProvider.TypeFilterLevel = TypeFilterLevel.Low;
