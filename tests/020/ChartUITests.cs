@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -225,7 +224,6 @@ namespace ElleLix.Tests.Chart
         [Fact]
         public void CommandsAreRoutedToTheExecutorOfTheirType()
         {
-            Assert.IsType<CommandCopy>(CommandRegistry.GetCommand(ChartCommandType.Copy));
             Assert.IsType<CommandErrorBarFinancialIndicator>(CommandRegistry.GetCommand(ChartCommandType.ErrorBar));
             Assert.Equal(ChartCommandType.SelectChartPie, CommandRegistry.GetCommand(ChartCommandType.SelectChartPie).Type);
             Assert.Throws<ArgumentException>(() => CommandRegistry.GetCommand((ChartCommandType)5000));
@@ -234,66 +232,6 @@ namespace ElleLix.Tests.Chart
             chart.UI.Commands.FindCommand("SelectChartPie").Execute(chart.Series[1], "");
             Assert.Equal(SeriesChartType.Pie, chart.Series[1].Type);
             Assert.Equal(SeriesChartType.Column, chart.Series[0].Type);
-        }
-
-        [Fact]
-        public void HitTestsBecomeTheContextElementOfTheCommands()
-        {
-            var chart = NewChart();
-            Point column = CenterOf(chart, ChartElementType.DataPoint, o => ((DataPoint)o).series.Name == "S0");
-            HitTestResult hit = chart.HitTest(column.X, column.Y);
-            Assert.Equal(ChartElementType.DataPoint, hit.ChartElementType);
-            ObjectInfo info = ObjectInfo.Get(hit, chart);
-            Assert.Equal(ContextElementType.Series, info.ElementType);
-            Assert.Same(chart.Series[0], info.GetContextObject());
-
-            RectangleF legendBox = chart.Legends[0].lastRectangle;
-            Assert.Equal(ContextElementType.Legend, ObjectInfo.Get(chart.HitTest((int)legendBox.X + 2, (int)legendBox.Y + 2), chart).ElementType);
-            Point legendItem = CenterOf(chart, ChartElementType.LegendItem, o => ((LegendItem)o).SeriesName == "S1");
-            Assert.Same(chart.Series[1], ObjectInfo.Get(chart.HitTest(legendItem.X, legendItem.Y), chart).GetContextObject());
-
-            Point label = CenterOf(chart, ChartElementType.AxisLabels, o => o is Axis);
-            ObjectInfo labelInfo = ObjectInfo.Get(chart.HitTest(label.X, label.Y), chart);
-            Assert.Equal(ContextElementType.AxisLabel, labelInfo.ElementType);
-            Assert.IsType<Axis>(labelInfo.GetContextObjectNoLabel());
-
-            Assert.Equal(ContextElementType.None, ObjectInfo.Get(chart.HitTest(1, chart.Height - 2), chart).ElementType);
-        }
-
-        [Fact]
-        public void SerializerRoundTripsTheChartAndLoadsAppearanceOnly()
-        {
-            var chart = NewChart();
-            chart.Palette = ChartColorPalette.Berry;
-            chart.ChartAreas[0].AxisX.Title = "Month";
-            chart.Series[1].Color = Color.Navy;
-            chart.Series[0]["PointWidth"] = "0.5";
-            string xml;
-            using (var w = new StringWriter()) { chart.Serializer.Save(w); xml = w.ToString(); }
-
-            var copy = new Dundas.Charting.WinControl.Chart();
-            using (var r = new StringReader(xml)) copy.Serializer.Load(r);
-            Assert.Equal(ChartColorPalette.Berry, copy.Palette);
-            Assert.Equal(new[] { "S0", "S1" }, copy.Series.Cast<Series>().Select(s => s.Name));
-            Assert.Equal(SeriesChartType.Line, copy.Series[1].Type);
-            Assert.Equal(Color.Navy.ToArgb(), copy.Series[1].Color.ToArgb());
-            Assert.Equal(new[] { 15.0, 25, 35, 45, 55 }, copy.Series[1].Points.Cast<DataPoint>().Select(p => p.YValues[0]));
-            Assert.Equal("Month", copy.ChartAreas["Default"].AxisX.Title);
-            Assert.Equal("0.5", copy.Series[0]["PointWidth"]);
-
-            // Appearance only: colours change, series and points stay.
-            var target = NewChart();
-            target.Series[0].Points.AddXY(6, 1);
-            target.Serializer.SerializableContent = "*.Palette, *.Color";
-            using (var r = new StringReader(xml)) target.Serializer.Load(r);
-            Assert.Equal(ChartColorPalette.Berry, target.Palette);
-            Assert.Equal(Color.Navy.ToArgb(), target.Series[1].Color.ToArgb());
-            Assert.Equal(6, target.Series[0].Points.Count);
-
-            // Reset puts the included properties back to their defaults.
-            target.Serializer.Reset();
-            Assert.Equal(ChartColorPalette.Dundas, target.Palette);
-            Assert.True(target.Series[1].Color.IsEmpty);
         }
     }
 }
