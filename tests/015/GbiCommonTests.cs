@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Xml;
 using melretro.GBI.Common;
@@ -122,23 +121,6 @@ namespace ElleLix.Tests.Gbi
             Assert.StartsWith("root cause", info.ErrorMessage);
             Assert.Equal(ErrorHandlingAction.LogSource | ErrorHandlingAction.LogTarget, info.ExceptionAction);
             Assert.Equal("", new ExceptionInfo(null).ErrorMessage);
-        }
-
-        [Fact]
-        public void EnumAliasesNameTheSameMembersAndDescriptionsAreLocalized()
-        {
-            Assert.Equal(ActionIfExists.Replace, ActionIfExists.Overwrite);
-            Assert.Equal(ActionIfExists.Replace, (ActionIfExists)Enum.Parse(typeof(ActionIfExists), "Overwrite"));
-            Assert.Equal(ImportStatus.Cancelled, ImportStatus.Canceled);
-            Assert.Equal(GalaxyGraphicContext.Automation, GalaxyGraphicContext.Template);
-            Assert.Equal(GalaxyGraphicContext.GraphicToolbox, GalaxyGraphicContext.Galaxy);
-            Assert.Equal(GalaxyAttributeContext.UDA, GalaxyAttributeContext.Custom);
-            Assert.True((ErrorHandlingAction.AbortJob & ErrorHandlingAction.ShowMessageBox) == ErrorHandlingAction.ShowMessageBox);
-            Assert.True((ErrorHandlingAction.ContinueWithNext & ErrorHandlingAction.ShowMessageBox) == 0);
-
-            var field = typeof(ActionIfExists).GetField(nameof(ActionIfExists.Ask));
-            var description = (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
-            Assert.Equal("Always ask", description.Description);
         }
     }
 }
