@@ -154,7 +154,7 @@ namespace ElleLix.Tests.HistData
                 Assert.True(server.LogOn(out message), message);
 
                 link.Down();
-                Assert.ThrowsAny<Exception>(() => server.CreateDataView("SELECT TagName FROM Tag"));
+                Assert.Throws<System.Data.SqlClient.SqlException>(() => server.CreateDataView("SELECT TagName FROM Tag"));
                 Assert.True(SpinWait(() => !server.LoggedOn), "not logged off");
                 link.Up();
 

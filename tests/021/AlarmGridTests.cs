@@ -235,10 +235,7 @@ namespace ElleLix.Tests.AlarmGrid
         {
             FilterRootNode root = FilterNodeFactory.CreateInstance().GetFilterNode("f",
                 "Priority >= 100 AND (Provider = 'Plant' OR Provider = 'Other')", Columns());
-            string script = root.GetScriptForFilter();
-            Assert.Contains("Priority >= '100'", script.Replace("\"", "'"));
-            Assert.Contains("OR", script);
-            Assert.Contains("Plant", script);
+            Assert.Equal("(Priority >= '100' AND (Provider = 'Plant' OR Provider = 'Other'))", root.GetScriptForFilter());
         }
 
         private static List<Column> QueryColumns() => new List<Column>
@@ -265,7 +262,7 @@ namespace ElleLix.Tests.AlarmGrid
         [Fact]
         public void RejectsAComparisonWithoutAColumn()
         {
-            Assert.ThrowsAny<System.Exception>(() =>
+            Assert.Throws<ElleLix.AlarmGrid.Common.Exception.ParseNoOperColumnException>(() =>
                 FilterNodeFactory.CreateInstance().GetFilterNode("f", "= 'Plant'", Columns()));
         }
     }
