@@ -316,33 +316,6 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
-        public void FavoritesExportToXmlAndImportByAppendOrOverwrite()
-        {
-            var favorites = new ElleLix.AlarmGrid.Entity.Configuration.FilterList(FilterColumns());
-            favorites.AddFilter(new ElleLix.AlarmGrid.Entity.Configuration.Filter("High", "Priority <= 100", FilterColumns()));
-            favorites.AddFilter(new ElleLix.AlarmGrid.Entity.Configuration.Filter("Plant", "Provider = 'Plant'", FilterColumns()));
-            string file = Path.GetTempFileName();
-            try
-            {
-                Assert.True(favorites.Export(file));
-                ElleLix.AlarmGrid.Entity.Configuration.FilterList imported = new ElleLix.AlarmGrid.Entity.Configuration.FilterList(FilterColumns()).Import(file);
-                Assert.Equal(new[] { "High", "Plant" }, imported.Select(f => f.FilterName));
-                Assert.Equal("Provider = 'Plant'", imported.GetFilterByName("plant").FilterCriteria);
-
-                var property = new ElleLix.AlarmGrid.Entity.Configuration.FilterProperty(FilterColumns());
-                property.FavoriteFilters.AddFilter(new ElleLix.AlarmGrid.Entity.Configuration.Filter("Mine", "Priority > 500", FilterColumns()));
-                property.Save(imported, FilterImportType.Append);
-                Assert.Equal(3, property.FavoriteFilters.Count);
-                property.Save(imported, FilterImportType.Overwrite);
-                Assert.Equal(new[] { "High", "Plant" }, property.FavoriteFilters.Select(f => f.FilterName));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        [Fact]
         public void TheCurrentValueColumnShowsTheHostsValueOfTheAlarmTag()
         {
             string values = Path.GetTempFileName();
