@@ -1,3 +1,4 @@
+// Stand-in for the visualization host's expression members that the trend control (036) calls.
 using ElleLix.Visualization.GraphicLibraryPublic;
 
 namespace Host

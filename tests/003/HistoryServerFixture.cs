@@ -13,7 +13,8 @@ namespace ElleLix.Tests.HistData
     /// </summary>
     public class HistoryServerFixture : SqlServerFixture
     {
-        /// <summary>The SQL Server stand-in takes any password for now.</summary>
+        // The SQL Server stand-in checks SQL logins against logins.txt in its folder when that file
+        // exists (AWrongPasswordIsRefused writes one); without it any password is taken.
 
         static HistoryServerFixture()
         {
