@@ -28,8 +28,8 @@ namespace Host
                 Console.Error.WriteLine("no object editor registered as " + args[0]);
                 return 2;
             }
-            aaCAS cas = new aaCAS(args[1]);
-            bool readOnly = cas.ObjectReadOnly || (args.Length > 2 && string.Equals(args[2], "readonly", StringComparison.OrdinalIgnoreCase));
+            aaCAS cas = new aaCAS(args[1], args.Length > 2 && string.Equals(args[2], "readonly", StringComparison.OrdinalIgnoreCase));
+            bool readOnly = cas.ObjectReadOnly;
             aaBaseEditorForm editor = (aaBaseEditorForm)Activator.CreateInstance(type);
             using (Form window = CreateWindow(editor, cas, readOnly, args[0]))
             {
@@ -90,7 +90,7 @@ namespace Host
             editor.DirtyChanged += delegate
             {
                 window.Text = title + (editor.Dirty ? " *" : "");
-                apply.Enabled = editor.Dirty;
+                apply.Enabled = editor.Dirty && !readOnly;
             };
             apply.Click += delegate
             {
@@ -105,7 +105,7 @@ namespace Host
                 }
             };
             // Commands (add, delete, change type) go straight to the store without making the editor dirty.
-            EventHandler storeChanged = delegate { apply.Enabled = editor.Dirty || cas.Dirty; };
+            EventHandler storeChanged = delegate { apply.Enabled = (editor.Dirty || cas.Dirty) && !readOnly; };
             Application.Idle += storeChanged;
             close.Click += delegate { window.Close(); };
             window.Load += delegate { editor.Open(cas, readOnly); };

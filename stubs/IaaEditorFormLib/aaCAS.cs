@@ -61,11 +61,14 @@ namespace IaaEditorFormLib
         private readonly XElement m_Object;
         private readonly string m_Folder;
         private int m_LastError;
+        private readonly bool m_ReadOnly;
 
-        /// <summary>Opens the object file at <paramref name="path"/>.</summary>
-        public aaCAS(string path) : this(XDocument.Load(path).Root, Path.GetDirectoryName(Path.GetFullPath(path)))
+        /// <summary>Opens the object file at <paramref name="path"/>; read-only (as the IDE opens an
+        /// object for viewing), it refuses every write.</summary>
+        public aaCAS(string path, bool readOnly = false) : this(XDocument.Load(path).Root, Path.GetDirectoryName(Path.GetFullPath(path)))
         {
             FilePath = Path.GetFullPath(path);
+            m_ReadOnly = readOnly;
         }
 
         /// <summary>An object from its XML; phrase tables are looked up in <paramref name="folder"/>.</summary>
@@ -122,8 +125,8 @@ namespace IaaEditorFormLib
         /// <summary>A template's tag name starts with '$', unless the file says otherwise.</summary>
         public bool IsTemplate => m_Attributes.TryGetValue("_IsTemplate", out Attribute a) ? System.Convert.ToBoolean(a.Value) : Tagname.StartsWith("$");
 
-        /// <summary>The object is open for viewing only (checked out elsewhere).</summary>
-        public bool ObjectReadOnly => string.Equals((string)m_Object.Attribute("readonly"), "true", StringComparison.OrdinalIgnoreCase);
+        /// <summary>The object is open for viewing only (checked out elsewhere, or opened read-only).</summary>
+        public bool ObjectReadOnly => m_ReadOnly || string.Equals((string)m_Object.Attribute("readonly"), "true", StringComparison.OrdinalIgnoreCase);
 
         public object GalaxyBrowser => null;
 
