@@ -108,7 +108,9 @@ namespace Host
             EventHandler storeChanged = delegate { apply.Enabled = (editor.Dirty || cas.Dirty) && !readOnly; };
             Application.Idle += storeChanged;
             close.Click += delegate { window.Close(); };
-            window.Load += delegate { editor.Open(cas, readOnly); };
+            // As the IDE does, the editor is bound to its object before it shows, so its own Load
+            // comes after the data is in (010 opens a notice's gate there).
+            editor.Open(cas, readOnly);
             window.FormClosed += delegate
             {
                 Application.Idle -= storeChanged;
