@@ -88,6 +88,8 @@ namespace SqlServer
         {
             var c = new SqliteConnection("Data Source=" + path + ";Pooling=False;Default Timeout=30");
             c.Open();
+            // "name" is an identifier, as in SQL Server: SQLite would take an unknown one as a string.
+            SQLitePCL.raw.sqlite3_db_config(c.Handle, SQLitePCL.raw.SQLITE_DBCONFIG_DQS_DML, 0, out int _);
             return c;
         }
 

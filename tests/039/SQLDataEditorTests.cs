@@ -337,7 +337,7 @@ namespace ElleLix.Tests.SqlDataEditor
                     "<attribute id='130' type='String'>" + h.Saved("_UserPassword") + "</attribute>" +
                     "<attribute id='131' type='String'>" + h.Saved("_UserName") + "</attribute>" +
                     "<attribute id='134' type='String' /><attribute id='135' type='String' />" +
-                    "<attribute id='136' type='Boolean' sethandler='false'>false</attribute>" +
+                    "<attribute id='136' type='Boolean' sethandler='false'>true</attribute>" +
                     "<attribute id='140' type='String'>" + h.Saved("IdentityColumnName") + "</attribute>" +
                     "<attribute id='143' type='Enum' sethandler='false'>3</attribute>" +
                     "<attribute id='150' type='Boolean'>true</attribute>" +

@@ -131,15 +131,15 @@ namespace ElleLix.Tests.SQLData
         public void AppendsAttributesReadsToTempAndNavigatesTheRecords()
         {
             RuntimeEngine engine = Connected(out string database);
+            // the column's type (read at connect) makes the unquoted value a string literal
+            engine.Write("QueryColumnName", "Product");
+            engine.Write("QueryColumnValue", "Widget");
             Assert.Equal(MxStatusCategory.MxCategoryOk, Command(engine, "AttrToDBAppendCmd").Category);
             Set(engine, "Line_001.Quantity", "20");
             Assert.Equal(MxStatusCategory.MxCategoryOk, Command(engine, "AttrToDBAppendCmd").Category);
             Assert.Equal(2, Convert.ToInt32(Scalar(database, "SELECT COUNT(*) FROM Batches WHERE Product = 'Widget'")));
             Assert.Equal("2", Value(engine, "DBWriteCnt"));
 
-            // the column's type (read at connect) makes the unquoted value a string literal
-            engine.Write("QueryColumnName", "Product");
-            engine.Write("QueryColumnValue", "Widget");
             Assert.Equal(MxStatusCategory.MxCategoryOk, Command(engine, "DBToTempCmd").Category);
             Assert.Equal("2", Value(engine, "RecordCnt"));
             Assert.Equal("1", Value(engine, "RecordCurrentIndex"));
