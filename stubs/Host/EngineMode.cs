@@ -1,10 +1,13 @@
 // Stand-in for the runtime engine host program.
 // Usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [--context=action|security] [[scan:]Attribute=Value ...]
+//                    [+ <ProgId> <object.xml> [[scan:]Attribute=Value ...] ...]
 // Runs the runtime object marked [ProgId] over the attributes of the object file
 // (format: stubs/ArchestrA/EngineStore.cs): Initialize, Startup, on scan, then <scans> scans
 // of Execute every <period> ms (default 10 scans, 200 ms). Each Attribute=Value is a client
 // write handed to SetHandler before scan <scan> (default 1). The attributes are printed after
 // the first scan, those that changed after each later one, and all of them after Shutdown.
+// Objects after "+" run in the same process (sharing what is process-wide, such as the DCM's
+// connections), started in order and scanned together; each has its own writes.
 // A value "@file" or "base64:..." is a custom structure of those bytes; an array attribute takes
 // ";"-separated elements. The file's registry values are set in HKLM while the object runs.
 using System;
@@ -22,17 +25,31 @@ namespace Host
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [--context=action|security] [[scan:]Attribute=Value ...]");
+                Console.Error.WriteLine("usage: Host engine <ProgId> <object.xml> [scans] [--period=ms] [--context=action|security] [[scan:]Attribute=Value ...] [+ <ProgId> <object.xml> [[scan:]Attribute=Value ...] ...]");
                 return 2;
             }
             int scans = 10;
             int period = 200;
             var context = ElleLix.Core.ECALLCONTEXTFLAG.aaCALLCONTEXT_NONE;
-            var writes = new List<KeyValuePair<int, string>>();
-            for (int i = 2; i < args.Length; i++)
+            var objects = new List<string[]>();
+            var writes = new List<List<KeyValuePair<int, string>>>();
+            for (int i = 0; i < args.Length; i++)
             {
                 string arg = args[i];
-                if (arg.StartsWith("--period=", StringComparison.Ordinal))
+                if (i == 0 || arg == "+")
+                {
+                    // An object: its ProgId and file, first or after "+".
+                    int at = arg == "+" ? i + 1 : i;
+                    if (at + 1 >= args.Length)
+                    {
+                        Console.Error.WriteLine("+ needs <ProgId> <object.xml>");
+                        return 2;
+                    }
+                    objects.Add(new[] { args[at], args[at + 1] });
+                    writes.Add(new List<KeyValuePair<int, string>>());
+                    i = at + 1;
+                }
+                else if (arg.StartsWith("--period=", StringComparison.Ordinal))
                 {
                     period = int.Parse(arg.Substring(9), CultureInfo.InvariantCulture);
                 }
@@ -55,7 +72,7 @@ namespace Host
                     {
                         at = 1;
                     }
-                    writes.Add(new KeyValuePair<int, string>(at, arg));
+                    writes[writes.Count - 1].Add(new KeyValuePair<int, string>(at, arg));
                 }
                 else
                 {
@@ -63,41 +80,62 @@ namespace Host
                 }
             }
 
-            Type runtimeClass = RuntimeEngine.FindByProgId(args[0], Program.BaseDirectory);
-            if (runtimeClass == null)
-            {
-                Console.Error.WriteLine("no runtime object with ProgId " + args[0]);
-                return 2;
-            }
-            EngineStore store = EngineStore.Load(args[1]);
-            List<Action> restore = SetRegistry(store);
+            var engines = new List<RuntimeEngine>();
+            var restore = new List<Action>();
             try
             {
-                var engine = new RuntimeEngine(runtimeClass, store) { Log = Console.Out };
-                Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
-                engine.Start();
+                foreach (string[] o in objects)
+                {
+                    Type runtimeClass = RuntimeEngine.FindByProgId(o[0], Program.BaseDirectory);
+                    if (runtimeClass == null)
+                    {
+                        Console.Error.WriteLine("no runtime object with ProgId " + o[0]);
+                        return 2;
+                    }
+                    EngineStore store = EngineStore.Load(o[1]);
+                    restore.InsertRange(0, SetRegistry(store));
+                    var engine = new RuntimeEngine(runtimeClass, store) { Log = Console.Out };
+                    Console.WriteLine("engine: " + runtimeClass.FullName + " as " + engine.Store.Tagname);
+                    engine.Start();
+                    engines.Add(engine);
+                }
                 for (int scan = 1; scan <= scans; scan++)
                 {
-                    foreach (KeyValuePair<int, string> w in writes)
+                    for (int e = 0; e < engines.Count; e++)
                     {
-                        if (w.Key == scan)
+                        foreach (KeyValuePair<int, string> w in writes[e])
                         {
-                            int eq = w.Value.IndexOf('=');
-                            engine.Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
+                            if (w.Key == scan)
+                            {
+                                int eq = w.Value.IndexOf('=');
+                                engines[e].Write(w.Value.Substring(0, eq), w.Value.Substring(eq + 1), context);
+                            }
                         }
+                        engines[e].Scan();
                     }
-                    engine.Scan();
-                    Console.WriteLine("scan " + scan + ":");
-                    engine.Store.Print(Console.Out, scan > 1);
+                    foreach (RuntimeEngine engine in engines)
+                    {
+                        Console.WriteLine("scan " + scan + Of(engine, engines) + ":");
+                        engine.Store.Print(Console.Out, scan > 1);
+                    }
                     Thread.Sleep(period);
                 }
-                foreach (EngineWrite pending in engine.Pending)
+                foreach (RuntimeEngine engine in engines)
                 {
-                    Console.WriteLine("still pending: #" + pending.ResponseId + " " + pending.Name + "=" + pending.Text);
+                    foreach (EngineWrite pending in engine.Pending)
+                    {
+                        Console.WriteLine("still pending: #" + pending.ResponseId + Of(engine, engines) + " " + pending.Name + "=" + pending.Text);
+                    }
                 }
-                engine.Stop();
-                Console.WriteLine("after shutdown:");
-                engine.Store.Print(Console.Out, false);
+                foreach (RuntimeEngine engine in engines)
+                {
+                    engine.Stop();
+                }
+                foreach (RuntimeEngine engine in engines)
+                {
+                    Console.WriteLine("after shutdown" + Of(engine, engines) + ":");
+                    engine.Store.Print(Console.Out, false);
+                }
             }
             finally
             {
@@ -107,6 +145,12 @@ namespace Host
             // Threads the object left running (connection queues, timers) do not hold the engine.
             Environment.Exit(0);
             return 0;
+        }
+
+        /// <summary>" <tagname>" when several objects run, else nothing.</summary>
+        private static string Of(RuntimeEngine engine, List<RuntimeEngine> engines)
+        {
+            return engines.Count > 1 ? " " + engine.Store.Tagname : "";
         }
 
         /// <summary>Sets the object file's HKLM values; returns what puts the earlier ones back

@@ -7,6 +7,7 @@ using ArchestrA.Engine;
 using DCMDiagnosticsRuntimeServer;
 using ElleLix.Core;
 using ElleLix.Database.ConnectionManager;
+using SQLDataRuntimeServer;
 using Xunit;
 
 namespace ElleLix.Tests.DCMDiagnostics
@@ -49,11 +50,32 @@ namespace ElleLix.Tests.DCMDiagnostics
             }
         }
 
+        /// <summary>A SQLData object (042) that connects to its own database at startup.</summary>
+        private string SqlDataXml() =>
+            "<object tagname='SQLData_019' primitive='100'>" +
+            "<attribute id='100' type='String'>SQLData019</attribute>" +
+            "<attribute id='101' type='String'>Batches</attribute>" +
+            "<attribute id='102' type='String'>" + sql.Server + "</attribute>" +
+            "<attribute id='103' type='String'>&lt;TABLE&gt;&lt;FIELD fieldname='BatchID' fieldtype='Integer' primary='1' access='1' tag='---' /&gt;&lt;/TABLE&gt;</attribute>" +
+            "<attribute id='105' type='String' /><attribute id='107' type='String' />" +
+            "<attribute id='114' type='Integer'>10000</attribute>" +
+            "<attribute id='130' type='String'>pw</attribute><attribute id='131' type='String'>sqldata</attribute>" +
+            "<attribute id='134' type='String' /><attribute id='135' type='String' />" +
+            "<attribute id='136' type='Boolean' sethandler='false'>false</attribute>" +
+            "<attribute id='140' type='String'>BatchID</attribute>" +
+            "<attribute id='143' type='Enum' sethandler='false'>3</attribute>" +
+            "<attribute id='150' type='Boolean'>true</attribute>" +
+            "<attribute id='168' type='Status' array='true' />" +
+            "<attribute id='170' type='Integer'>15</attribute><attribute id='171' type='Integer'>5</attribute>" +
+            "<attribute id='172' type='Integer'>30</attribute><attribute id='173' type='Integer'>100</attribute>" +
+            "</object>";
+
         [Fact]
-        public void PublishesGlobalAndSelectedConnectionDiagnosticsOnItsTimer()
+        public void PublishesGlobalDiagnosticsAndTheConnectionOfAnObjectBesideIt()
         {
             DCMConnectionMgr manager = DCMConnectionMgr.Instance();
-            DCMConnection connection = manager.CreateConnection(DCMProviderType.SqlServer_MSDASQL, "Data Source=127.0.0.1,1;User ID=u;Password=p");
+            var sqlData = new RuntimeEngine(typeof(SQLDataRuntime), EngineStore.Parse(SqlDataXml()));
+            sqlData.Start();
             try
             {
                 RuntimeEngine engine = Started();
@@ -63,13 +85,14 @@ namespace ElleLix.Tests.DCMDiagnostics
                 Assert.Equal((expected.Tables.Count - 1).ToString(), Value(engine, "CurrentConnectionCount"));
                 DataRow version = expected.Tables[0].Rows.Cast<DataRow>().First(r => (string)r[0] == "DCMVersion");
                 Assert.Equal((string)version[1], Value(engine, "Global_DCMVersion"));
-                DataRow name = expected.Tables[1].Rows.Cast<DataRow>().First(r => (string)r[0] == "ConnectionName");
-                Assert.Equal((string)name[1], Value(engine, "Connection_ConnectionName"));
+                // the object's connection is the newest, named after the object
+                Assert.Equal(MxStatusCategory.MxCategoryOk, engine.Write("CurrentConnectionIndex", (expected.Tables.Count - 2).ToString()).Result.Category);
+                Assert.Equal("SQLData_019", Value(engine, "Connection_ConnectionName"));
                 engine.Stop();
             }
             finally
             {
-                connection.Dispose();
+                sqlData.Stop();
             }
         }
 
