@@ -1,8 +1,9 @@
 // Stand-in for Microsoft SQL Server: the T-SQL of the history client (parts 001 and 003) that the
 // statement runner (Session.cs) has no spelling for, turned into statements it runs:
 //  - stored procedures kept as text in the database's sys_procedures table (the history seed holds
-//    them): EXEC [@ret =] name args runs the body with its parameters, RETURN sets @ret, and
-//    OBJECT_ID('name') finds them;
+//    them): EXEC [@ret =] name args runs the body with its parameters, RETURN sets @ret, INSERT
+//    [INTO] table EXEC name puts the rows it selects into the table, and OBJECT_ID('name') finds them;
+//  - #tables, as TEMP tables of the session;
 //  - server cursors (DECLARE name CURSOR ... FOR select, OPEN, FETCH ABSOLUTE n [INTO @v], CLOSE,
 //    DEALLOCATE) over a temporary table filled at OPEN;
 //  - WHILE (condition) BEGIN ... [IF condition BREAK] ... END;
@@ -186,7 +187,19 @@ namespace SqlServer
             {
                 if (t[i].Kind != Tok.Word || (i > 0 && t[i - 1].IsSym("."))) continue;
                 string u = t[i].Upper;
-                if ((u == "EXEC" || u == "EXECUTE") && !Next(t, i, "(")) changed |= Exec(s, t, ref i);
+                if ((u == "EXEC" || u == "EXECUTE") && !Next(t, i, "("))
+                {
+                    int insert = InsertBefore(t, i), from = i;
+                    bool done = Exec(s, t, ref i);
+                    if (done && insert >= 0) i = IntoTable(t, insert, from, i);
+                    changed |= done;
+                }
+                else if (u == "CREATE" && i + 2 < t.Count && t[i + 1].Is("TABLE") && t[i + 2].Text.StartsWith("#"))
+                {
+                    // a #table lives as long as its session: SQLite's TEMP table of the connection
+                    t.Insert(i + 1, W("TEMP"));
+                    changed = true;
+                }
                 else if (u == "DECLARE" && i + 2 < t.Count && t[i + 2].Is("CURSOR")) { DeclareCursor(s, t, i); changed = true; i--; }
                 else if (u == "DECLARE" && i + 1 < t.Count && t[i + 1].Text.StartsWith("@"))
                 {
@@ -430,6 +443,37 @@ namespace SqlServer
             t.InsertRange(at, code);
             at += code.Count - 1;
             return true;
+        }
+
+        /// <summary>INSERT [INTO] table [(columns)] right before an EXEC: where it starts, else -1.</summary>
+        static int InsertBefore(List<Token> t, int exec)
+        {
+            for (int i = exec - 1; i >= 0 && !t[i].IsSym(";"); i--)
+            {
+                if (t[i].Is("INSERT")) return i;
+                if (t[i].Kind == Tok.Word && Starters.Contains(t[i].Upper)) break;
+            }
+            return -1;
+        }
+
+        /// <summary>INSERT ... EXEC: the rows of each SELECT in the procedure's code (from..to) go into the table.</summary>
+        static int IntoTable(List<Token> t, int insert, int from, int to)
+        {
+            var target = t.GetRange(insert, from - insert);
+            t.RemoveRange(insert, target.Count);
+            to -= target.Count;
+            for (int k = insert; k <= to; )
+            {
+                if (t[k].IsSym(";")) { k++; continue; }
+                if (t[k].Is("SELECT") && !(k + 1 < t.Count && t[k + 1].Text.StartsWith("@")))
+                {
+                    t.InsertRange(k, target);
+                    k += target.Count;
+                    to += target.Count;
+                }
+                k = StatementEnd(t, k + 1);
+            }
+            return to;
         }
 
         #endregion

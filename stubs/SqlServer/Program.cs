@@ -3,6 +3,9 @@
 using System;
 using System.Threading;
 
+// The SQL-over-HTTP stand-in (stubs/SqlHttp) runs its statements through this one's session and seed.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SqlHttp")]
+
 namespace SqlServer
 {
     public static class Program

@@ -254,9 +254,9 @@ namespace SqlServer
 
         /// <summary>The SQL logins: lines "user=password" in logins.txt in the data folder; without
         /// that file every login is accepted.</summary>
-        bool LoginAccepted(string user, string password)
+        internal static bool LoginAccepted(string folder, string user, string password)
         {
-            string path = System.IO.Path.Combine(m_server.Folder, "logins.txt");
+            string path = System.IO.Path.Combine(folder, "logins.txt");
             if (!System.IO.File.Exists(path)) return true;
             foreach (string line in System.IO.File.ReadAllLines(path))
             {
@@ -275,7 +275,7 @@ namespace SqlServer
             try
             {
                 string user = ReadLoginString(msg, 40);
-                if (!LoginAccepted(user, ReadLoginPassword(msg)))
+                if (!LoginAccepted(m_server.Folder, user, ReadLoginPassword(msg)))
                     throw new SqlError(18456, "Login failed for user '" + user + "'.", 14);
                 m_session = new Session(m_server.Folder, database);
             }
