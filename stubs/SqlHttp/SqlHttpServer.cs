@@ -1,7 +1,10 @@
 // Stand-in for the history server's SQL-over-HTTP bridge that 006's aaSqlHttpConnection posts to.
 // A loopback HTTP server: each POST to /<database> carries "sql=<statement>[ FOR XML ...]&root=<name>";
-// the statement runs on the SQLite file <folder>/<database>.db and the rows come back as XML
-// (FOR XML RAW with an XDR schema, as XMLDATA asks), wrapped in the root element.
+// the statement runs as one batch of a new session of the SQL Server stand-in (stubs/SqlServer: its
+// seed, its T-SQL handling) on <folder>/<database>.db, and the last result set comes back as XML
+// (FOR XML RAW with an XDR schema typed as the TDS stand-in types the columns, as XMLDATA asks),
+// wrapped in the root element. With logins.txt in the folder, requests log in with Basic
+// authentication and a login that the SQL Server stand-in refuses gets 401.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,7 +14,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
-using Microsoft.Data.Sqlite;
+using SqlServer;
 
 namespace SqlHttp
 {
@@ -25,7 +28,11 @@ namespace SqlHttp
         public SqlHttpServer(int port, string folder)
         {
             SQLitePCL.Batteries_V2.Init();
-            m_folder = folder;
+            m_folder = Path.GetFullPath(folder);
+            Directory.CreateDirectory(m_folder);
+            Catalog.Seed(m_folder);
+            m_listener.AuthenticationSchemeSelectorDelegate = request =>
+                File.Exists(Path.Combine(m_folder, "logins.txt")) ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
             m_listener.Prefixes.Add(string.Format(CultureInfo.InvariantCulture, "http://127.0.0.1:{0}/", port));
             m_listener.Start();
             m_thread = new Thread(Serve) { IsBackground = true, Name = "SqlHttp" };
@@ -41,8 +48,10 @@ namespace SqlHttp
             }
             using (new SqlHttpServer(int.Parse(args[0], CultureInfo.InvariantCulture), args[1]))
             {
-                Console.WriteLine("SqlHttp listening on 127.0.0.1:" + args[0] + "; Enter stops it.");
-                Console.ReadLine();
+                Console.WriteLine("SqlHttp listening on 127.0.0.1:" + args[0] + "; Ctrl+C stops it.");
+                ManualResetEvent stop = new ManualResetEvent(false);
+                Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+                stop.WaitOne();
             }
             return 0;
         }
@@ -75,6 +84,11 @@ namespace SqlHttp
             byte[] body;
             try
             {
+                if (!LoggedIn(context))
+                {
+                    context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"SqlHttp\"");
+                    throw new UnauthorizedAccessException("Login failed for user '" + (context.User == null ? "" : context.User.Identity.Name) + "'.");
+                }
                 string request;
                 using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                 {
@@ -94,7 +108,7 @@ namespace SqlHttp
             }
             catch (Exception ex)
             {
-                status = 500;
+                status = ex is UnauthorizedAccessException ? 401 : 500;
                 body = Encoding.UTF8.GetBytes(ex.Message);
                 context.Response.ContentType = "text/plain; charset=utf-8";
             }
@@ -102,6 +116,17 @@ namespace SqlHttp
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);
             context.Response.OutputStream.Close();
+        }
+
+        /// <summary>Basic authentication, where asked for, with a login the SQL Server stand-in accepts.</summary>
+        private bool LoggedIn(HttpListenerContext context)
+        {
+            if (!File.Exists(Path.Combine(m_folder, "logins.txt")))
+            {
+                return true;
+            }
+            HttpListenerBasicIdentity login = context.User == null ? null : context.User.Identity as HttpListenerBasicIdentity;
+            return login != null && TdsConnection.LoginAccepted(m_folder, login.Name, login.Password);
         }
 
         /// <summary>Splits name=value fields at '&amp;' and undoes the %XX escapes.</summary>
@@ -120,13 +145,10 @@ namespace SqlHttp
         }
 
         private static readonly Regex s_forXml = new Regex(@"\s+FOR\s+XML\s+(RAW|AUTO)\b(?<options>.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex s_rowCount = new Regex(@"\s+SELECT\s+(\w+)\s*=\s*@@ROWCOUNT\b", RegexOptions.IgnoreCase);
-        private static readonly Regex s_serverProperty = new Regex(@"\b(\w+)\s*=\s*SERVERPROPERTY\s*\(\s*'Edition'\s*\)", RegexOptions.IgnoreCase);
 
         /// <summary>
-        /// Runs the statement and writes its first result set as XML. The only T-SQL rewrites are
-        /// those the callers' SQL needs: the FOR XML clause, "name=@@ROWCOUNT" and
-        /// "name=SERVERPROPERTY('Edition')".
+        /// Runs the statement as one batch of a new session and writes its last result set (the
+        /// one that the FOR XML clause at its end belongs to) as XML.
         /// </summary>
         private string Run(string database, string sql, string root)
         {
@@ -136,28 +158,15 @@ namespace SqlHttp
             {
                 sql = sql.Substring(0, forXml.Index);
             }
-            sql = s_rowCount.Replace(sql, "; SELECT changes() AS $1");
-            sql = s_serverProperty.Replace(sql, "'SQLite ' || sqlite_version() AS $1");
-
-            string path = Path.Combine(m_folder, Path.GetFileName(database) + ".db");
-            using (SqliteConnection connection = new SqliteConnection("Data Source=" + path))
+            ResultSet last = null;
+            using (Session session = new Session(m_folder, database))
             {
-                connection.Open();
-                using (SqliteCommand command = connection.CreateCommand())
-                {
-                    command.CommandText = sql;
-                    using (SqliteDataReader reader = command.ExecuteReader())
-                    {
-                        while (reader.FieldCount == 0 && reader.NextResult())
-                        {
-                        }
-                        return WriteRows(reader, root, xmlData);
-                    }
-                }
+                session.Execute(sql, null, outcome => last = outcome.Result ?? last);
             }
+            return WriteRows(last, root, xmlData);
         }
 
-        private static string WriteRows(SqliteDataReader reader, string root, bool xmlData)
+        private static string WriteRows(ResultSet result, string root, bool xmlData)
         {
             const string xdr = "urn:schemas-microsoft-com:xml-data";
             const string xdrTypes = "urn:schemas-microsoft-com:datatypes";
@@ -168,30 +177,16 @@ namespace SqlHttp
                 {
                     xml.WriteStartElement(root);
                 }
-                if (reader.FieldCount > 0)
+                // A result without rows is empty, as FOR XML gives it: no schema, no rows.
+                if (result != null && result.Rows.Count > 0)
                 {
                     List<string> names = new List<string>();
-                    string[] declared = new string[reader.FieldCount];
-                    for (int i = 0; i < reader.FieldCount; i++)
+                    foreach (Column column in result.Columns)
                     {
-                        names.Add(XmlConvert.EncodeLocalName(reader.GetName(i)));
-                        declared[i] = reader.GetDataTypeName(i).ToUpperInvariant();
-                    }
-                    List<object[]> rows = new List<object[]>();
-                    while (reader.Read())
-                    {
-                        object[] values = new object[reader.FieldCount];
-                        reader.GetValues(values);
-                        rows.Add(values);
-                    }
-                    // A result without rows is empty, as FOR XML gives it: no schema, no rows.
-                    string[] types = new string[names.Count];
-                    for (int i = 0; i < types.Length; i++)
-                    {
-                        types[i] = XdrType(declared[i], i, rows);
+                        names.Add(XmlConvert.EncodeLocalName(column.Name));
                     }
                     string rowNamespace = null;
-                    if (xmlData && rows.Count > 0)
+                    if (xmlData)
                     {
                         xml.WriteStartElement("Schema", xdr);
                         xml.WriteAttributeString("name", "Schema1");
@@ -204,7 +199,7 @@ namespace SqlHttp
                         {
                             xml.WriteStartElement("AttributeType", xdr);
                             xml.WriteAttributeString("name", names[i]);
-                            xml.WriteAttributeString("type", xdrTypes, types[i]);
+                            xml.WriteAttributeString("type", xdrTypes, XdrType(result.Columns[i].Type));
                             xml.WriteEndElement();
                         }
                         for (int i = 0; i < names.Count; i++)
@@ -217,15 +212,15 @@ namespace SqlHttp
                         xml.WriteEndElement();
                         rowNamespace = "x-schema:#Schema1";
                     }
-                    foreach (object[] values in rows)
+                    foreach (object[] values in result.Rows)
                     {
                         xml.WriteStartElement("row", rowNamespace);
                         for (int i = 0; i < values.Length; i++)
                         {
-                            if (values[i] != null && values[i] != DBNull.Value)
+                            string value = ToXmlText(result.Columns[i].Type, values[i]);
+                            if (value != null)
                             {
-                                string value = ToXmlText(values[i]);
-                                xml.WriteAttributeString(names[i], types[i] == "dateTime" ? value.Replace(' ', 'T') : value);
+                                xml.WriteAttributeString(names[i], value);
                             }
                         }
                         xml.WriteEndElement();
@@ -239,32 +234,44 @@ namespace SqlHttp
             return text.ToString();
         }
 
-        /// <summary>The XDR type of a column: from its values, else from its declared type.</summary>
-        private static string XdrType(string declared, int ordinal, List<object[]> rows)
+        /// <summary>The XDR type of a column: the one that reads back as the type SqlClient gives it over TDS.</summary>
+        private static string XdrType(ColType type)
         {
-            foreach (object[] values in rows)
+            switch (type)
             {
-                object value = values[ordinal];
-                if (value is long) return declared.Contains("BIGINT") ? "i8" : "i4";
-                if (value is double) return "r8";
-                if (value is byte[]) return "bin.base64";
-                if (value is string) return (declared.Contains("DATE") || declared.Contains("TIME")) ? "dateTime" : "string";
+                case ColType.Bit: return "boolean";
+                case ColType.TinyInt: return "ui1";
+                case ColType.SmallInt: return "i2";
+                case ColType.Int: return "i4";
+                case ColType.BigInt: return "i8";
+                case ColType.Float: return "r8";
+                case ColType.DateTime: return "dateTime";
+                case ColType.VarBinary: return "bin.base64";
+                default: return "string";
             }
-            if (declared.Contains("BIGINT")) return "i8";
-            if (declared.Contains("INT") || declared.Contains("BIT")) return "i4";
-            if (declared.Contains("REAL") || declared.Contains("FLOA") || declared.Contains("DOUB")) return "r8";
-            if (declared.Contains("DATE") || declared.Contains("TIME")) return "dateTime";
-            return "string";
         }
 
-        private static string ToXmlText(object value)
+        /// <summary>A value as its column's XDR type spells it; null for NULL (the attribute is left out).</summary>
+        private static string ToXmlText(ColType type, object value)
         {
-            byte[] bytes = value as byte[];
-            if (bytes != null)
+            if (value == null || value is DBNull)
             {
-                return Convert.ToBase64String(bytes);
+                return null;
             }
-            return Convert.ToString(value, CultureInfo.InvariantCulture);
+            switch (type)
+            {
+                case ColType.Bit: return Values.ToLong(value) != 0 ? "1" : "0";
+                case ColType.TinyInt:
+                case ColType.SmallInt:
+                case ColType.Int:
+                case ColType.BigInt: return Values.ToLong(value).ToString(CultureInfo.InvariantCulture);
+                case ColType.Float: return XmlConvert.ToString(Convert.ToDouble(value, CultureInfo.InvariantCulture));
+                case ColType.DateTime:
+                    DateTime? time = Values.ToDateTime(value);
+                    return time == null ? null : time.Value.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
+                case ColType.VarBinary: return Convert.ToBase64String(value as byte[] ?? Encoding.UTF8.GetBytes(Values.ToText(value)));
+                default: return Values.ToText(value);
+            }
         }
     }
 }

@@ -24,7 +24,7 @@ namespace ElleLix.Tests.HistClientUtil
             probe.Stop();
             m_server = new SqlHttpServer(port, m_folder);
             m_connection.BaseAddress = "http://127.0.0.1:" + port;
-            m_connection.SQLServer = "Runtime";
+            m_connection.SQLServer = "master";
             m_connection.LoginID = "wwUser";
         }
 
