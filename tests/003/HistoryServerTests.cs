@@ -317,5 +317,37 @@ namespace ElleLix.Tests.HistData
             server.RemoveAnnotation(key);
             Assert.Throws<ApplicationException>(() => server.RemoveAnnotation(key));
         }
+
+        [Fact]
+        public void LogsOnOverHttpAndBrowsesATag()
+        {
+            m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Http.Flow', 1, 'over http')");
+            File.WriteAllText(Path.Combine(m_fx.Folder, "logins.txt"), "sa=sa\n");
+            int port = int.Parse(HistoryServerFixture.DownServer().Split(',')[1]);
+            try
+            {
+                using (new SqlHttp.SqlHttpServer(port, m_fx.Folder))
+                {
+                    IServerInterface server = NewList().Add("127.0.0.1");
+                    server.UseHttp = true;
+                    server.BaseURLAddress = "http://127.0.0.1:" + port;
+                    server.VirtualDirectoryName = "Runtime";
+                    server.TrustedConnection = false;
+                    server.LoginID = "sa";
+                    server.Password = "wrong";
+                    string message;
+                    Assert.False(server.LogOn(out message));
+                    Assert.Contains("401", message);
+
+                    server.Password = "sa";
+                    Assert.True(server.LogOn(out message), message);
+                    Assert.Equal("over http", Pick(server, "Http.Flow").Description);
+                }
+            }
+            finally
+            {
+                File.Delete(Path.Combine(m_fx.Folder, "logins.txt"));
+            }
+        }
     }
 }
