@@ -159,6 +159,49 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void SignedAcknowledgementWithAWrongPasswordAcknowledgesNothing()
+        {
+            string users = Path.GetTempFileName();
+            File.WriteAllLines(users, new[] { @"PLANT\op1:secret" });
+            string before = ArchestrA.Security.UserAuthenticatorClass.UsersFile;
+            ArchestrA.Security.UserAuthenticatorClass.UsersFile = users;
+            try
+            {
+                using (var host = new AlarmGridHost(g => g.AckSignature.Required = true))
+                {
+                    RaiseSample();
+                    Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                    bool openAfterTheFailure = false;
+                    AlarmGridHost.WhenShown("AckSignedCommentForm", f =>
+                    {
+                        AlarmGridHost.Field<TextBox>(f, "txtbUser").Text = "op1";
+                        AlarmGridHost.Field<TextBox>(f, "txtbDomain").Text = "PLANT";
+                        AlarmGridHost.Field<TextBox>(f, "txtbPassword").Text = "wrong";
+                        AlarmGridHost.WhenShown("MessageBoxForm", box =>
+                        {
+                            box.Close();
+                            // Back in the signing dialog's own loop, once the click is over.
+                            AlarmGridHost.WhenShown("AckSignedCommentForm", again =>
+                            {
+                                openAfterTheFailure = true;
+                                AlarmGridHost.Field<Button>(again, "btnCancel").PerformClick();
+                            });
+                        });
+                        AlarmGridHost.Field<Button>(f, "btnOK").PerformClick();
+                    });
+                    host.Grid.Ack.All("shift change");
+                    Assert.True(openAfterTheFailure);
+                    Assert.All(AlarmList.Current, a => Assert.Equal(AlarmRecordState.UnAck_Alm, a.ar_State));
+                }
+            }
+            finally
+            {
+                ArchestrA.Security.UserAuthenticatorClass.UsersFile = before;
+                File.Delete(users);
+            }
+        }
+
+        [Fact]
         public void TheSortDialogSortsByTheChosenColumn()
         {
             using (var host = new AlarmGridHost())

@@ -27,7 +27,7 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
         private object[] m_CertificateArray;
         private object[] m_CredentialsArray;
         private ushort m_comboIndex;
-        private bool m_bDialogOpen;
+        private bool m_bDialogOpen = true;
         private int m_nReadersCount;
         private SmartCardWrapper m_SmartCardWrapper;
         private bool m_IsUserLoggedIn;
@@ -485,8 +485,7 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
                         MessageUtil.LogWarningMessage(StringUtil.GetErrorMessage("ACK_Login_Fail"));
                         txtbPassword.Text = string.Empty;
                         txtbPassword.Focus();
-                        // Keeps the dialog open: the FormClosing that follows this click is
-                        // cancelled once.
+                        // Keeps the dialog open: the OK button's close is cancelled.
                         m_bDialogOpen = true;
                     }
                     else
@@ -550,8 +549,7 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
             catch (Exception ex)
             {
                 MessageUtil.LogErrorMessage("btnOK_Click of ACK Signature Dialog. Error: " + ex.ToString());
-                // Any exception closes the dialog as cancelled. m_bDialogOpen is already false
-                // here, so the close is not blocked.
+                // Any exception closes the dialog as cancelled: only an OK close is blocked.
                 DialogResult = System.Windows.Forms.DialogResult.Cancel;
             }            
         }
@@ -661,11 +659,13 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
         private void AckSignedCommentForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // The OK button is set in the designer to return DialogResult.OK, so the form tries to
-            // close after every OK click. A true m_bDialogOpen cancels that close so the operator
-            // can try again after a failed validation or login. The flag is reset straight away so
-            // the next close (Cancel, the close box, or the error path in btnOK_Click) goes
-            // through.
-            e.Cancel = m_bDialogOpen;
+            // close on every OK click: .NET after btnOK_Click, Mono before it (its DialogResult
+            // setter closes a modal form at once, and the button sets it before raising Click).
+            // A true m_bDialogOpen (at first, and after a failed validation or login) cancels that
+            // close so the operator can try again; it is reset straight away, and a successful
+            // log-on leaves it false and closes again. Other closes (Cancel, the close box, the
+            // error path) go through.
+            e.Cancel = m_bDialogOpen && DialogResult == System.Windows.Forms.DialogResult.OK;
             m_bDialogOpen = false;
         }
 
