@@ -102,6 +102,9 @@ namespace ElleLix.Tests.AlarmGrid
             grid.Database.UserID = "alarmuser";
             grid.Database.Password = "s3cret";
             grid.Time.Format = "yyyy-MM-dd HH:mm";
+            grid.AckSignature.Required = true;
+            grid.AckSignature.MaxPriority = 20;
+            grid.AckComment.UseDefault = true;
             var doc = new XmlDocument();
             XmlElement root = doc.CreateElement("Configuration");
             doc.AppendChild(root);
@@ -122,6 +125,9 @@ namespace ElleLix.Tests.AlarmGrid
             Assert.Equal("WWAlmDb", loaded.Database.Name);
             Assert.Equal("SQL Server", loaded.Database.Authentication);
             Assert.Equal("yyyy-MM-dd HH:mm", loaded.Time.Format);
+            Assert.True(loaded.AckSignature.Required);
+            Assert.Equal(20, loaded.AckSignature.MaxPriority);
+            Assert.True(loaded.AckComment.UseDefault);
         }
 
         private static byte[] SaveBinary(AlarmClient grid)

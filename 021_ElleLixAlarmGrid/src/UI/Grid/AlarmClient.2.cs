@@ -966,7 +966,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
         /// Gets or sets the ack signature.
         /// </summary>
         [Browsable(false)]
-        [NeedSerialize("AlarmControlGrid.AckComment")]
+        [NeedSerialize("AlarmControlGrid.AckSignature")]
         public AckSignature AckSignature
         {
             /// <summary>

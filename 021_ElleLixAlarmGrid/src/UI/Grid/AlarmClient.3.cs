@@ -847,6 +847,13 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 control.AckComment = (AckComment)obj;
             }
+            if (propertyName == "AlarmControlGrid.AckSignature")
+            {
+                AckSignature saved = (AckSignature)obj;
+                control.AckSignature.Required = saved.Required;
+                control.AckSignature.MinPriority = saved.MinPriority;
+                control.AckSignature.MaxPriority = saved.MaxPriority;
+            }
             if (propertyName == "AlarmControlGrid.Database")
             {
                 control.Database = (Database)obj;

@@ -19,6 +19,10 @@ namespace ElleLix.AlarmGrid.UI.Grid.Properties
         private bool m_IsDesignTimeMode = false;
         
         //Constructor
+        public AckSignature() : this(false)
+        {
+        }
+
         public AckSignature(bool bIsDesigTime )
         {
             m_IsDesignTimeMode = bIsDesigTime;
