@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -102,22 +103,35 @@ namespace ElleLix.Tests.UserDefined
             }
         }
 
+        /// <summary>Double-clicks the name of <paramref name="item"/>, types <paramref name="text"/> into the
+        /// list's edit box and presses Return.</summary>
+        private static void EditName(ListView list, ListViewItem item, string text)
+        {
+            Rectangle name = item.SubItems[1].Bounds;
+            Cursor.Position = list.PointToScreen(new Point(name.X + 5, name.Y + name.Height / 2));
+            typeof(aaListView).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            TextBox box = (TextBox)list.Controls[0];
+            Assert.True(box.Visible);
+            Assert.Equal(item.SubItems[1].Text, box.Text);
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+            Assert.False(box.Visible);
+        }
+
         [Fact]
         public void RenamesInTheListAndRefusesATakenName()
         {
             using (SampleEditorHarness h = Open())
             {
                 ListView list = Own(h);
-                MethodInfo onEditing = typeof(aaListView).GetMethod("OnEditing", BindingFlags.Instance | BindingFlags.NonPublic);
                 ListViewItem level = list.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "Level");
                 level.Selected = true;
-                onEditing.Invoke(list, new object[] { new aaListView.EditingEventArgs(level, 1, "TankLevel") });
+                EditName(list, level, "TankLevel");
                 Assert.Equal("TankLevel", level.SubItems[1].Text);
                 Assert.Equal("TankLevel", h.Get<TextBox>("attrNameTextBox").Text);
                 Assert.Equal("TankLevel.Historized", h.Get<aaCheckBox>("historizeCheckBox").Attribute);
 
-                string caption = h.AnswerDialog(() => onEditing.Invoke(list, new object[] { new aaListView.EditingEventArgs(level, 1, "Pump") }),
-                    dialog => dialog.DialogResult = DialogResult.OK);
+                string caption = h.AnswerDialog(() => EditName(list, level, "Pump"), dialog => dialog.DialogResult = DialogResult.OK);
                 Assert.Equal("ArchestrA IDE", caption);
                 Assert.Equal("TankLevel", level.SubItems[1].Text);
 

@@ -177,6 +177,10 @@ namespace ArchestraEditorFramework
 			m_EditBox.Bounds = new Rectangle(cell.X, cell.Y, Math.Max(cell.Width, 40), Math.Max(cell.Height, m_EditBox.PreferredHeight));
 			m_EditBox.Text = sText;
 			m_EditBox.Visible = true;
+			// Mono shows a child under the list's own item area (it stacks it after its implicit
+			// controls); adding the box again restacks the children with the box on top.
+			Controls.Remove(m_EditBox);
+			Controls.Add(m_EditBox);
 			m_EditBox.BringToFront();
 			m_EditBox.Focus();
 			m_EditBox.SelectAll();
