@@ -580,7 +580,7 @@ namespace SqlServer
                         if (reader.FieldCount > 0)
                         {
                             DataTable schema = m_browse ? reader.GetSchemaTable() : null;
-                            rs = Read(reader);
+                            rs = Read(reader, IsNullTypes(sql));
                             if (schema != null) BrowseInfo(rs, schema);
                         }
                         affected = reader.RecordsAffected;
@@ -625,12 +625,57 @@ namespace SqlServer
             }
         }
 
-        static ResultSet Read(SqliteDataReader reader)
+        /// <summary>
+        /// T-SQL gives ISNULL(a, b) (IFNULL here) the type of a, where SQLite declares no type for
+        /// an expression: the declared types of the select list with each such item put back to
+        /// its a (null where none is declared, or when no item is one).
+        /// </summary>
+        string[] IsNullTypes(string sql)
+        {
+            var t = Lexer.Split(sql);
+            if (t.Count == 0 || !t[0].Is("SELECT")) return null;
+            bool changed = false;
+            for (int i = 1, depth = 0; i < t.Count && !(depth == 0 && t[i].Is("FROM")); i++)
+            {
+                if (t[i].IsSym("(")) depth++;
+                else if (t[i].IsSym(")")) depth--;
+                else if (depth == 0 && (t[i].Is("IFNULL") || t[i].Is("COALESCE")) && i + 1 < t.Count && t[i + 1].IsSym("(")
+                    && (t[i - 1].Is("SELECT") || t[i - 1].Is("DISTINCT") || t[i - 1].IsSym(",")))
+                {
+                    int close = i + 1, comma = -1;
+                    for (int d = 0; close < t.Count; close++)
+                    {
+                        if (t[close].IsSym("(")) d++;
+                        else if (t[close].IsSym(")") && --d == 0) break;
+                        else if (d == 1 && comma < 0 && t[close].IsSym(",")) comma = close;
+                    }
+                    if (comma < 0 || close >= t.Count) return null;
+                    t.RemoveRange(comma, close - comma + 1);
+                    t.RemoveRange(i, 2);
+                    i--;
+                    changed = true;
+                }
+            }
+            if (!changed) return null;
+            if (SQLitePCL.raw.sqlite3_prepare_v2(m_conn.Handle, Lexer.Join(t, 0, t.Count), out SQLitePCL.sqlite3_stmt stmt) != SQLitePCL.raw.SQLITE_OK)
+            {
+                stmt.Dispose();
+                return null;
+            }
+            using (stmt)
+            {
+                var types = new string[SQLitePCL.raw.sqlite3_column_count(stmt)];
+                for (int i = 0; i < types.Length; i++) types[i] = SQLitePCL.raw.sqlite3_column_decltype(stmt, i).utf8_to_string();
+                return types;
+            }
+        }
+
+        static ResultSet Read(SqliteDataReader reader, string[] isNullTypes)
         {
             var rs = new ResultSet();
             int n = reader.FieldCount;
             var decl = new string[n];
-            for (int i = 0; i < n; i++) decl[i] = SafeTypeName(reader, i);
+            for (int i = 0; i < n; i++) decl[i] = (isNullTypes != null && i < isNullTypes.Length ? isNullTypes[i] : null) ?? SafeTypeName(reader, i);
             bool first = true;
             while (reader.Read())
             {

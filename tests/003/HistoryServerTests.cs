@@ -250,8 +250,14 @@ namespace ElleLix.Tests.HistData
         [Fact]
         public void TagsAreBrowsedByFilterInPages()
         {
-            m_fx.Exec("INSERT INTO Tag (TagName, TagType, Description) VALUES ('Browse.A', 1, 'one'), ('Browse.B', 1, 'two'), ('Browse.C', 2, 'three'), ('Browse.D', 1, 'four');" +
-                      "INSERT INTO AnalogTag (TagName, InterpolationType) VALUES ('Browse.A', 1), ('Browse.B', 0), ('Browse.D', 1);");
+            m_fx.Exec("INSERT INTO IOServer (ComputerName, ApplicationName) VALUES ('MILL7', 'OPCLink');" +
+                      "INSERT INTO Topic (IOServerKey, Name) SELECT MAX(IOServerKey), 'Kiln' FROM IOServer;" +
+                      "INSERT INTO EngineeringUnit (Unit) VALUES ('degC'); INSERT INTO Message (Message0, Message1) VALUES ('Stopped', 'Running');" +
+                      "INSERT INTO Tag (TagName, TagType, Description) VALUES ('Browse.A', 1, 'one'), ('Browse.B', 1, 'two'), ('Browse.C', 2, 'three'), ('Browse.D', 1, 'four');" +
+                      "UPDATE Tag SET IOServerKey = (SELECT MAX(IOServerKey) FROM IOServer), TopicKey = (SELECT MAX(TopicKey) FROM Topic), ItemName = TagName WHERE TagName LIKE 'Browse.%';" +
+                      "INSERT INTO AnalogTag (TagName, InterpolationType, EUKey, MinEU, MaxEU) SELECT 'Browse.A', 1, MAX(EUKey), 20, 1450 FROM EngineeringUnit;" +
+                      "INSERT INTO AnalogTag (TagName, InterpolationType) VALUES ('Browse.B', 0), ('Browse.D', 1);" +
+                      "INSERT INTO DiscreteTag (TagName, MessageKey) SELECT 'Browse.C', MAX(MessageKey) FROM Message;");
             IServerInterface server = LoggedOn(NewList());
             IGroup allTags = ((IGroupManage)((IGroup)server).GetGroups().First(g => g.Name == "Public Groups")).FindGroup("All Tags");
 
@@ -265,9 +271,17 @@ namespace ElleLix.Tests.HistData
                 aaTag last = request.GetTag(2);
                 Assert.Equal("Browse.A", last.Name);
                 Assert.Equal("one", last.Description);
+                // Every field of the tag is read, in the types the history server gives them.
+                Assert.Equal(@"\\MILL7\OPCLink|Kiln!Browse.A", last.IOAddress);
+                Assert.Equal("degC", last.Units);
+                Assert.Equal(1450.0, last.MaxEU);
+                Assert.Equal(aaInterpolationType.Linear, request.GetTag(0).InterpolationType);
                 Assert.Null(request.GetTag(3));
                 Assert.Equal(1, request.FindTag(0, "Browse.B", true));
             }
+            aaTag discrete = Pick(server, "Browse.C");
+            Assert.Equal("Running", discrete.Message1);
+            Assert.Equal(@"\\MILL7\OPCLink|Kiln!Browse.C", discrete.IOAddress);
         }
 
         [Fact]

@@ -13,7 +13,7 @@ INSERT INTO SystemParameter (Name, Value, Description) VALUES ('zalleDorSchemaVe
 -- Tag definitions; each tag is in the public group All Tags (NameKey 2).
 CREATE TABLE Tag (wwTagKey integer PRIMARY KEY AUTOINCREMENT, TagName nvarchar(256) NOT NULL UNIQUE,
   TagType int NOT NULL DEFAULT 1, Description nvarchar(512), DateCreated datetime DEFAULT CURRENT_TIMESTAMP,
-  StorageType int DEFAULT 2, AcquisitionType int DEFAULT 1, IOServerKey int, StorageNodeKey int DEFAULT 1,
+  StorageType smallint DEFAULT 2, AcquisitionType int DEFAULT 1, IOServerKey int, StorageNodeKey int DEFAULT 1,
   TopicKey int, ItemName nvarchar(256), wwDomainTagKey int);
 CREATE TABLE TagRef (TagName nvarchar(256) NOT NULL, wwTagKey int, wwDomainTagKey int, ServerKey int DEFAULT 1);
 CREATE TRIGGER TagRefInsert AFTER INSERT ON Tag BEGIN
@@ -27,7 +27,7 @@ CREATE TRIGGER TagRefDelete AFTER DELETE ON Tag BEGIN
 END;
 CREATE TABLE EngineeringUnit (EUKey integer PRIMARY KEY AUTOINCREMENT, Unit nvarchar(32) NOT NULL);
 CREATE TABLE AnalogTag (TagName nvarchar(256) PRIMARY KEY, EUKey int, MinEU float DEFAULT 0, MaxEU float DEFAULT 100,
-  MinRaw float DEFAULT 0, MaxRaw float DEFAULT 100, RawType int DEFAULT 3, InterpolationType int DEFAULT 254);
+  MinRaw float DEFAULT 0, MaxRaw float DEFAULT 100, RawType int DEFAULT 3, InterpolationType tinyint DEFAULT 254);
 CREATE TABLE Message (MessageKey integer PRIMARY KEY AUTOINCREMENT, Message0 nvarchar(64), Message1 nvarchar(64));
 CREATE TABLE DiscreteTag (TagName nvarchar(256) PRIMARY KEY, MessageKey int);
 CREATE TABLE StringTag (TagName nvarchar(256) PRIMARY KEY, MaxLength int DEFAULT 128);
