@@ -121,8 +121,9 @@ namespace ElleLix.HistClient.UI
         /// </summary>
         object m_SelectedValue;
 		/// <summary>
-		/// True from OnEnter until the first mouse-up or leave. While set, a mouse click's caret
-		/// index is computed from the mouse X position instead of SelectionStart.
+		/// True from OnEnter until the first mouse-up or leave. While set, a mouse click on
+		/// selected text has its caret index computed from the mouse X position instead of
+		/// SelectionStart.
 		/// </summary>
 		bool m_bEnteredTimeOffsetControl;
 	
@@ -547,14 +548,17 @@ namespace ElleLix.HistClient.UI
 			
 			FireEnteredTimeOffsetControl();
 			// Reformat the text from the stored span on entry. This replaces any description text
-			// with the editable layout.
-			SetTextFromResolution();
+			// with the editable layout; text being edited (Mono enters again at each click) stays.
+			if (Text != m_RetainedText)
+				SetTextFromResolution();
 			base.OnEnter (e);
 		}
 	
 		protected override void OnGotFocus(EventArgs e)
 		{		
-			// Put the caret back where typing last left it.
+			// The base selects all the text (under Mono), so it runs first. Then put the caret
+			// back where typing last left it.
+			base.OnGotFocus (e);
 			if (m_RememberSelection != 0)
 			{
 				Select(m_RememberSelection,0);
@@ -563,7 +567,6 @@ namespace ElleLix.HistClient.UI
 			{
 				Select(DAYPOSITIONLEFT,0);
 			}
-			base.OnGotFocus (e);
 		}
 
 		protected override void OnLostFocus(EventArgs e)
@@ -1662,7 +1665,8 @@ namespace ElleLix.HistClient.UI
 		private void FixSelectionFromMouseActivity(MouseEventArgs e)
 		{
 			int iSelectionStart = 0;
-			if (m_bEnteredTimeOffsetControl)
+			// Mono has already put the caret where the click was; only a selection is measured.
+			if (m_bEnteredTimeOffsetControl && SelectionLength > 0)
 			{
 				int characterPositionOfMouseCursor = GetCharacterPositionOfMouseCursor(e);		
 				iSelectionStart = characterPositionOfMouseCursor;
@@ -1844,6 +1848,10 @@ namespace ElleLix.HistClient.UI
 		{
 			try
 			{
+				// A cleared selection picks nothing (Windows clears it unasked when the text is set;
+				// under Mono the time range picker clears it).
+				if (SelectedItem == null)
+					return;
                 m_SelectedValue = ((aaStringObjectPair)SelectedItem).Object;	
 				
 				TimeSpan timeSpan = (TimeSpan)m_AllPredefinedRanges[(aaTimeRangeEnumeration)m_SelectedValue];
@@ -1858,6 +1866,9 @@ namespace ElleLix.HistClient.UI
 									
 				aaTimeRangeEnumeration val = (aaTimeRangeEnumeration)m_SelectedValue;
 				FireResolutionChanged(val, true);
+				// Windows reads ForeColor when it next paints the text, which ends the pick (see
+				// ForeColor), so later typing is a custom offset; Mono paints without reading it.
+				m_SelectedValue = null;
 			}
 			catch (System.Exception exception)
 			{

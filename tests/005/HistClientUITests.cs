@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.UI;
@@ -87,6 +90,32 @@ namespace ElleLix.Tests.HistClientUI
                 Assert.Equal(new TimeSpan(2, 0, 0), aaTimeOffsetControl.TimeSpan(aaTimeRangeEnumeration.TwoHours));
                 Assert.Equal(TimeSpan.FromDays(7), aaTimeOffsetControl.TimeSpan(duration.GetPredefinedDurationForTimeSpan(TimeSpan.FromDays(7))));
                 Assert.Equal(aaTimeRangeEnumeration.Custom, duration.GetPredefinedDurationForTimeSpan(TimeSpan.FromSeconds(7)));
+            }
+
+            // Typed entry after a pick from the list: focus puts the caret in the days, the arrows
+            // move to the minutes, digits overtype them, and leaving gives the offset typed.
+            using (Form form = new Form())
+            using (aaTimeOffsetControl duration = new aaTimeOffsetControl(aaDateModeEnumeration.Absolute))
+            using (TextBox next = new TextBox())
+            {
+                form.Controls.Add(next);
+                form.Controls.Add(duration);
+                form.Show();
+                duration.SelectedIndex = 1;
+                Assert.Equal(300000L, duration.Resolution);
+                var changes = new List<aaTimeRangeEnumeration>();
+                duration.ResolutionChanged += (range, fire) => changes.Add(range);
+                duration.Focus();
+                Application.DoEvents();
+                var flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                foreach (Keys key in new[] { Keys.Right, Keys.Right, Keys.Right, Keys.Right })
+                    typeof(aaTimeOffsetControl).GetMethod("cbo_KeyDown", flags).Invoke(duration, new object[] { duration, new KeyEventArgs(key) });
+                foreach (char digit in "25")
+                    typeof(aaTimeOffsetControl).GetMethod("cbo_KeyPress", flags).Invoke(duration, new object[] { duration, new KeyPressEventArgs(digit) });
+                next.Focus();
+                Application.DoEvents();
+                Assert.Equal(aaTimeRangeEnumeration.Custom, Assert.Single(changes));
+                Assert.Equal(new TimeSpan(0, 25, 0), duration.ResolutionInTimeSpan);
             }
         }
 
