@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using ElleLix.HistClient.UI;
 using ElleLix.HistClient.Util;
@@ -17,6 +18,9 @@ namespace ElleLix.Tests.HistClientUI
             {
                 Assert.Equal("About " + brand + " Query Control", about.Text);
                 Assert.Equal(brand + " Query Control", TagPickerTests.Field<Label>(about, "lbl_programname").Text);
+                // The version the history client's versioning attributes carry.
+                Assert.EndsWith(", " + typeof(HCAboutDialog).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion,
+                    TagPickerTests.Field<Label>(about, "lbl_version").Text);
             }
             using (HCAboutDialog about = new HCAboutDialog(ApplicationType.ReportApplication))
             {
