@@ -1,6 +1,6 @@
 // `Host control <type> [arguments]`: the client programs create some dialogs with constructor arguments
-// (e.g. the About box with the program it is for). A type without a parameterless constructor is built with
-// the public constructor taking as many parameters as arguments are given, each string converted to its
+// (e.g. the About box with the program it is for, the time offset control with its date mode). Unless the
+// argument is a properties file or none is given, the type is built with the public constructor taking as many parameters as arguments are given, each string converted to its
 // parameter's type (enums by name, numbers and bools as written).
 using System;
 using System.ComponentModel;
@@ -13,7 +13,7 @@ namespace Host
     {
         private static object Create(Type type, string[] args)
         {
-            if (type.GetConstructor(Type.EmptyTypes) != null)
+            if (type.GetConstructor(Type.EmptyTypes) != null && (args.Length < 2 || HasPropertiesFile(args)))
             {
                 return Activator.CreateInstance(type);
             }
@@ -40,6 +40,11 @@ namespace Host
                 }
             }
             return ctor.Invoke(values);
+        }
+
+        private static bool HasPropertiesFile(string[] args)
+        {
+            return args.Length == 2 && System.IO.File.Exists(args[1]);
         }
     }
 }

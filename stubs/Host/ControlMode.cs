@@ -1,7 +1,7 @@
 // `Host control <type> [properties]`: the client programs. Shows a library control or dialog in a window.
 // A properties file ("Name=Value" a line, # comments) sets the control's properties in order once the
-// window is shown, as a graphic's scripts would (cmd* triggers included). A type without a parameterless
-// constructor takes its constructor arguments instead: `Host control <type> [arguments]` (ControlMode.Arguments.cs).
+// window is shown, as a graphic's scripts would (cmd* triggers included). Arguments that are not a properties
+// file are constructor arguments instead: `Host control <type> [arguments]` (ControlMode.Arguments.cs).
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -33,7 +33,7 @@ namespace Host
             switch (instance)
             {
                 case Form form:
-                    if (args.Length > 1 && type.GetConstructor(Type.EmptyTypes) != null)
+                    if (HasPropertiesFile(args))
                     {
                         form.Shown += (s, e) => SetProperties(form, args[1]);
                     }
@@ -46,7 +46,7 @@ namespace Host
                     Form window = new Form { Text = type.FullName, Width = 800, Height = 600 };
                     control.Dock = DockStyle.Fill;
                     window.Controls.Add(control);
-                    if (args.Length > 1 && type.GetConstructor(Type.EmptyTypes) != null)
+                    if (HasPropertiesFile(args))
                     {
                         window.Shown += (s, e) => SetProperties(control, args[1]);
                     }

@@ -19,7 +19,8 @@ namespace ElleLix.Tests.HistClientUI
                 Assert.Equal("About " + brand + " Query Control", about.Text);
                 Assert.Equal(brand + " Query Control", TagPickerTests.Field<Label>(about, "lbl_programname").Text);
                 // The version the history client's versioning attributes carry.
-                Assert.EndsWith(", " + typeof(HCAboutDialog).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion,
+                Assembly ui = typeof(HCAboutDialog).Assembly;
+                Assert.Equal(ui.GetName().Version.ToString(2) + ", " + ui.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion,
                     TagPickerTests.Field<Label>(about, "lbl_version").Text);
             }
             using (HCAboutDialog about = new HCAboutDialog(ApplicationType.ReportApplication))
