@@ -2273,9 +2273,7 @@ namespace ElleLix.HistClient.UI
                                 RTTServer server = Servers.GetServer(histSource);
                                 if (server != null)
                                 {
-                                    // The new tag is assigned to the selected chart item, not
-                                    // necessarily to the pen that changed.
-                                    historytag = (m_chartControl.SelectedItem as aaTrendItem).Tag = CreateTagForRTT(server.Name, histTag);
+                                    historytag = trendItem.Tag = CreateTagForRTT(server.Name, histTag);
                                 }
                             }
                             else
@@ -3149,7 +3147,7 @@ namespace ElleLix.HistClient.UI
                                             RTTServer server = Servers.GetServer(penDataSource);
                                             if (server != null)
                                             {
-                                                newTag = (m_chartControl.SelectedItem as aaTrendItem).Tag = CreateTagForRTT(server.Name, penTagName);
+                                                newTag = changedTrendItem.Tag = CreateTagForRTT(server.Name, penTagName);
                                             }
                                         }
                                         else
@@ -3192,7 +3190,7 @@ namespace ElleLix.HistClient.UI
                                             RTTServer server = Servers.GetServer(penDataSource);
                                             if (server != null)
                                             {
-                                                newTag = (m_chartControl.SelectedItem as aaTrendItem).Tag = CreateTagForRTT(server.Name, penTagName);
+                                                newTag = changedTrendItem.Tag = CreateTagForRTT(server.Name, penTagName);
                                             }
                                         }
                                         else
@@ -3203,7 +3201,7 @@ namespace ElleLix.HistClient.UI
                                         m_chartControl.UpdateRTItemsForRetrieval(newTag, penItem.PenID);
                                         m_isDirty = penItem.IsFirstTime = true;
                                         ClearPenDataSet(penItem);
-                                        (m_chartControl.SelectedItem as aaTrendItem).ResetData();
+                                        changedTrendItem.ResetData();
                                         m_chartControl.Refresh();
                                         break;
                                     }
