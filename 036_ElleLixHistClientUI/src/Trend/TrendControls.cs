@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Reflection;
 using System.Windows.Forms;
 using ElleLix.Visualization.GraphicLibraryPublic;
 
@@ -121,6 +122,9 @@ namespace ElleLix.HistClient.UI
             m_dataGridItem = item;
             m_propertyName = propertyName;
             AllowNull = false;
+            // Mono's bool column starts with row 0 as its row in edit (with no check state), so the first
+            // pen's box would draw unchecked and commit false: no row is in edit until the grid edits one.
+            typeof(DataGridBoolColumn).GetField("editing_row", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(this, -1);
         }
 
         /// <summary>A row past the end of the list (an empty pen list), or one the grid has not laid out yet
