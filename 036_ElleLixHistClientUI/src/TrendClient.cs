@@ -2052,7 +2052,7 @@ namespace ElleLix.HistClient.UI
         /// Releases the handles in the same slot order SubscribeExpressions used, userData 0 to 6,
         /// and removes each map entry. Any failure stops the rest silently.
         /// </summary>
-        private void UnSubscribeExpressionsAll(aaPenItem item)
+        internal void UnSubscribeExpressionsAll(aaPenItem item)
         {
             try
             {

@@ -736,12 +736,38 @@ namespace ElleLix.HistClient.UI
             
             // PenData is set to the working clone before PenList is replaced, so the control ends
             // up holding the same object with the new list.
+            aaPenEditorData running = m_control.PenData;
             m_control.PenData = m_data;
             m_data.PenList = tempdic;
             
             if (0 == tempdic.Count)
             {
                 m_control.PenData = m_data;
+            }
+
+            // At run time the committed pens take the place of the running ones: those end their
+            // expressions and leave the chart, the committed ones are subscribed and drawn again
+            // from all their rows.
+            if (!TrendClient.IsDesignMode)
+            {
+                foreach (aaPenItem item in running.PenList.Values)
+                {
+                    m_control.UnSubscribeExpressionsAll(item);
+                    if (!tempdic.ContainsKey(item.PenID))
+                    {
+                        m_control.pens.Remove(item.PenID);
+                    }
+                }
+                foreach (ITrendItemImpl item in m_control.ChartControl.Items)
+                {
+                    m_control.ChartControl.Remove(item);
+                }
+                m_control.ChartControl.ResetData();
+                foreach (aaPenItem item in tempdic.Values)
+                {
+                    m_control.SubscribeExpressionsAll(item);
+                    m_control.ActivateExpressionsAll(item);
+                }
             }
 
             UpdateChartControl(m_control.ChartControl, m_data, m_control, _servers);
