@@ -161,9 +161,11 @@ namespace Host
                     continue;
                 }
                 string name = s.Expression.ExpressionString ?? string.Empty;
-                // A constant (a string-constant expression, or an empty text) keeps its own value; other names not in the values file count up.
+                // A constant (a string-constant or static-text expression, or an empty text) keeps its own value; other names not in the values file count up.
+                aaExpressionType type = s.Expression.ExpectedExpressionType;
                 string value = values.TryGetValue(name, out string v) ? v
-                    : s.Expression.IsConstant || s.Expression.ExpectedExpressionType == aaExpressionType.StringConstant || name.Trim().Length == 0 ? name.Trim().Trim('"')
+                    : s.Expression.IsConstant || type == aaExpressionType.StringConstant || type == aaExpressionType.StaticText
+                        || type == aaExpressionType.FreeStringAliasDotDot || name.Trim().Length == 0 ? name.Trim().Trim('"')
                     : (m_tick % 100).ToString(CultureInfo.InvariantCulture);
                 if (s.Expression.SetValue(value))
                 {
