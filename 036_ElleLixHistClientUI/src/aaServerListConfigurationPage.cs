@@ -305,6 +305,9 @@ namespace ElleLix.HistClient.UI
 
         public void UpdateHistorianServerList()
         {
+            // Mono's read-only DataGrid moves to the first row added to an empty table before it
+            // makes the row, so a single row would be left unmade: the rows are added unbound.
+            m_aaDataGridHistorySources.DataGrid.DataSource = null;
             m_dataTable.Clear();
             foreach (IServerInterface temp in Servers.Items)
             {
@@ -315,6 +318,7 @@ namespace ElleLix.HistClient.UI
                 newRow[2] = GetServerType(server.ServerType);
                 m_dataTable.Rows.Add(newRow);
             }
+            m_aaDataGridHistorySources.DataGrid.DataSource = m_dataTable;
         }
 
         private string GetServerType(aaServerType serverType)
