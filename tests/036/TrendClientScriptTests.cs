@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -6,6 +7,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using ElleLix.HistClient;
 using ElleLix.HistClient.UI;
+using ElleLix.Tests.HistData;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using Xunit;
 
@@ -13,8 +15,16 @@ namespace ElleLix.Tests.Trend
 {
     /// <summary>The trend at run time in the host stand-in, driven through its script methods
     /// (IRTTrendScriptMethods and the history-source methods), as a run script does.</summary>
+    [Collection("HistData")]
     public class TrendClientScriptTests
     {
+        private readonly HistoryServerFixture m_fx;
+
+        public TrendClientScriptTests(HistoryServerFixture fx)
+        {
+            m_fx = fx;
+        }
+
         /// <summary>Runs the trend in a window of the host stand-in with the given values file.</summary>
         internal static void RunTrend(string values, Action<TrendClient, aaChartControl> job)
         {
@@ -129,6 +139,33 @@ namespace ElleLix.Tests.Trend
                 Assert.Empty(chart.Items);
                 Assert.False(trend.ClearPens());
                 Assert.False(trend.ScaleUpAllPens());
+            });
+        }
+
+        /// <summary>Two pens with history from the historian: each plots the history of its own tag.</summary>
+        [Fact]
+        public void TwoHistoryPensEachPlotTheHistoryOfTheirOwnTag()
+        {
+            using (SqlConnection c = new SqlConnection(m_fx.ConnectionString("Runtime")))
+            {
+                c.Open();
+                SqlCommand cmd = c.CreateCommand();
+                cmd.CommandText = "INSERT INTO Tag (TagName, TagType) VALUES (@a, 1), (@b, 1);" +
+                    "INSERT INTO History (DateTime, TagName, Value, vValue, Quality, QualityDetail, OPCQuality) VALUES " +
+                    "(@t, @a, 20, 20, 0, 192, 192), (@t, @b, 70, 70, 0, 192, 192)";
+                cmd.Parameters.AddWithValue("@a", "Two.Press");
+                cmd.Parameters.AddWithValue("@b", "Two.Temp");
+                cmd.Parameters.AddWithValue("@t", DateTime.Now.AddSeconds(-40).ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture));
+                cmd.ExecuteNonQuery();
+            }
+            RunTrend("Two.Press=25\nTwo.Temp=75\n", (trend, chart) =>
+            {
+                Assert.NotNull(trend.AddHistorianSource(m_fx.Server, "Historian"));
+                Assert.True(trend.AddPen("Press", "Two.Press", m_fx.Server, "Two.Press", 1));
+                Assert.True(trend.AddPen("Temp", "Two.Temp", m_fx.Server, "Two.Temp", 1));
+                aaTrendItem press = (aaTrendItem)chart.Items[0], temp = (aaTrendItem)chart.Items[1];
+                DateTime past = DateTime.UtcNow.AddSeconds(-30);
+                Assert.True(WaitFor(() => press.ValueAt(past) == 20 && temp.ValueAt(past) == 70, 30), "each pen's history plotted");
             });
         }
 
