@@ -622,7 +622,9 @@ namespace ElleLix.HistClient.UI
                                 UpdateGrid(selRow);
 
                                 m_datagridBaseControl.DataGrid.Focus();
-                                m_datagridBaseControl.DataGrid.CurrentCell = new DataGridCell((selRow - 1), 1);
+                                // Mono's grid fails moving to a cell of a list the delete emptied.
+                                if (GetItemCount() > 0)
+                                    m_datagridBaseControl.DataGrid.CurrentCell = new DataGridCell((selRow - 1), 1);
                             }
 
                             // Column widths are recomputed after the row set changes.
