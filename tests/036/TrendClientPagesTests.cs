@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ElleLix.HistClient;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.UI;
 using ElleLix.HistClient.UI.RTTrendProperties;
@@ -209,10 +210,13 @@ namespace ElleLix.Tests.Trend
                 Host.ClientMode.Save(trend, file);
             }
 
-            // the saved configuration (binary, version 3) loads into another trend
+            // the saved configuration (binary, version 3) loads into another trend, which runs
             Assert.Equal(3, BitConverter.ToInt32(File.ReadAllBytes(file), 0));
+            string values = Path.GetTempFileName();
+            File.WriteAllText(values, "Tank.Level=42\nTank.Flow=17\n");
             TrendClient loaded = new TrendClient();
-            ((IWellKnownClientControl)loaded).Initialize(new Host.ClientSite(true, null));
+            Host.ClientSite running = new Host.ClientSite(false, values);
+            ((IWellKnownClientControl)loaded).Initialize(running);
             Host.ClientMode.Load(loaded, file);
             aaPenItem back = OnlyPen(loaded);
             Assert.Equal("Tank.Level", back.Expression);
@@ -222,12 +226,41 @@ namespace ElleLix.Tests.Trend
             Assert.Equal(2, Get(loaded, "TrendOptionData.PenPrecision"));
             Assert.Equal(false, Get(loaded, "TrendAppearanceData.ShowHGrid"));
             Assert.Equal(7, Get(loaded, "TrendAppearanceData.GridLinesX"));
-            HistorySourceProperty[] sources = loaded.HistorySources.Items.OrderBy(s => s.ServerName).ToArray();
-            Assert.Equal(new[] { m_fx.Server.ToUpperInvariant(), "LOCALNODE" }, sources.Select(s => s.ServerName).ToArray());
-            Assert.Equal("sa", sources[0].UserID);
-            Assert.Equal("History files", sources[1].Type);
-            Assert.Equal(Path.GetTempPath(), sources[1].UNCPath);
+            using (Form window = new Form { Width = 800, Height = 500, ShowInTaskbar = false })
+            {
+                loaded.Dock = DockStyle.Fill;
+                window.Controls.Add(loaded);
+                window.Show();
+                ((IRuntimeEvents)loaded).OnStartup();
+                ((IRuntimeEvents)loaded).OnShow();
+                HistorySourceProperty[] sources = loaded.HistorySources.Items.OrderBy(s => s.ServerName).ToArray();
+                Assert.Equal(new[] { m_fx.Server.ToUpperInvariant(), "LOCALNODE" }, sources.Select(s => s.ServerName).ToArray());
+                Assert.Equal("sa", sources[0].UserID);
+                Assert.Equal("History files", sources[1].Type);
+                Assert.Equal(Path.GetTempPath(), sources[1].UNCPath);
+
+                // the pen is drawn (its Show box, first on the Pens page, kept); the Pens page's delete
+                // of it and add of another reach the running chart
+                aaChartControl chart = TrendClientScriptTests.FindChart(loaded);
+                aaTrendItem level = (aaTrendItem)chart.Items.Single();
+                Assert.True(level.Visible);
+                Assert.True(TrendClientScriptTests.WaitFor(() => level.ValueAt(DateTime.UtcNow.AddSeconds(1)) == 42, 15), "pen drawn");
+                Drive(() => Host.ClientMode.ShowPages(loaded, running), dialog =>
+                {
+                    Control pens = Page(dialog, 0);
+                    ((ToolStripButton)Get(pens, "m_aaDataGridTableControl.m_deleteButton")).PerformClick();
+                    ((ToolStripButton)Get(pens, "m_aaDataGridTableControl.m_addButton")).PerformClick();
+                    ((aaPenItem)((IList)Get(pens, "m_lstItems"))[0]).Expression = "Tank.Flow";
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                aaTrendItem flow = (aaTrendItem)chart.Items.Single();
+                Assert.Equal("Tank.Flow", flow.PenData.RTTagName);
+                Assert.True(TrendClientScriptTests.WaitFor(() => flow.ValueAt(DateTime.UtcNow.AddSeconds(1)) == 17, 15), "added pen drawn");
+                ((IRuntimeEvents)loaded).OnHide();
+                ((IRuntimeEvents)loaded).OnShutDown();
+            }
             File.Delete(file);
+            File.Delete(values);
         }
 
         [Fact]
