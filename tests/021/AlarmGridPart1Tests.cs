@@ -131,47 +131,8 @@ namespace ElleLix.Tests.AlarmGrid
                     AlarmGridHost.WhenShown("AckSignedCommentForm", f => AlarmGridHost.Field<Button>(f, "btnCancel").PerformClick());
                     host.Grid.Ack.All("shift change");
                     Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Tank1.Level").ar_State);
-                    bool stayedOpen = false;
-                    AlarmGridHost.WhenShown("AckSignedCommentForm", f =>
-                    {
-                        AlarmGridHost.Field<TextBox>(f, "txtbUser").Text = "op1";
-                        AlarmGridHost.Field<TextBox>(f, "txtbDomain").Text = "PLANT";
-                        AlarmGridHost.Field<TextBox>(f, "txtbPassword").Text = "wrong";
-                        AlarmGridHost.WhenShown("MessageBoxForm", box => box.Close());
-                        AlarmGridHost.Field<Button>(f, "btnOK").PerformClick();
-                        Application.DoEvents();
-                        stayedOpen = f.Visible;
-                        AlarmGridHost.Field<TextBox>(f, "txtbPassword").Text = "secret";
-                        AlarmGridHost.Field<Button>(f, "btnOK").PerformClick();
-                    });
-                    host.Grid.Ack.All("shift change");
-                    Assert.True(stayedOpen);
-                    Assert.All(AlarmList.Current, a => Assert.Equal(AlarmRecordState.Ack_Alm, a.ar_State));
-                    Assert.Contains("Signed ACK - shift change", Record("Pump1.Flow").AckComment);
-                    Assert.Equal("op1", Record("Pump1.Flow").AckOperatorName);
-                }
-            }
-            finally
-            {
-                ArchestrA.Security.UserAuthenticatorClass.UsersFile = before;
-                File.Delete(users);
-            }
-        }
-
-        [Fact]
-        public void SignedAcknowledgementWithAWrongPasswordAcknowledgesNothing()
-        {
-            string users = Path.GetTempFileName();
-            File.WriteAllLines(users, new[] { @"PLANT\op1:secret" });
-            string before = ArchestrA.Security.UserAuthenticatorClass.UsersFile;
-            ArchestrA.Security.UserAuthenticatorClass.UsersFile = users;
-            try
-            {
-                using (var host = new AlarmGridHost(g => g.AckSignature.Required = true))
-                {
-                    RaiseSample();
-                    Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
-                    bool openAfterTheFailure = false;
+                    // A wrong password leaves the dialog open with nothing acknowledged; the right one then signs.
+                    bool openAfterTheFailure = false, noneAckedAfterTheFailure = false;
                     AlarmGridHost.WhenShown("AckSignedCommentForm", f =>
                     {
                         AlarmGridHost.Field<TextBox>(f, "txtbUser").Text = "op1";
@@ -184,14 +145,19 @@ namespace ElleLix.Tests.AlarmGrid
                             AlarmGridHost.WhenShown("AckSignedCommentForm", again =>
                             {
                                 openAfterTheFailure = true;
-                                AlarmGridHost.Field<Button>(again, "btnCancel").PerformClick();
+                                noneAckedAfterTheFailure = AlarmList.Current.All(a => a.ar_State == AlarmRecordState.UnAck_Alm);
+                                AlarmGridHost.Field<TextBox>(again, "txtbPassword").Text = "secret";
+                                AlarmGridHost.Field<Button>(again, "btnOK").PerformClick();
                             });
                         });
                         AlarmGridHost.Field<Button>(f, "btnOK").PerformClick();
                     });
                     host.Grid.Ack.All("shift change");
                     Assert.True(openAfterTheFailure);
-                    Assert.All(AlarmList.Current, a => Assert.Equal(AlarmRecordState.UnAck_Alm, a.ar_State));
+                    Assert.True(noneAckedAfterTheFailure);
+                    Assert.All(AlarmList.Current, a => Assert.Equal(AlarmRecordState.Ack_Alm, a.ar_State));
+                    Assert.Contains("Signed ACK - shift change", Record("Pump1.Flow").AckComment);
+                    Assert.Equal("op1", Record("Pump1.Flow").AckOperatorName);
                 }
             }
             finally
