@@ -136,9 +136,9 @@ namespace ElleLix.HistClient.UI
                 }
             }
 
-            // The version and build date come from this UI assembly, whose versioning attributes
-            // (CymeTix/Versioning.cs) carry the history client's version.
-            string assemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            // The version and build date come from the assembly that called this constructor, not
+            // from this UI assembly, so each hosting application shows its own file's details.
+            string assemblyPath = System.Reflection.Assembly.GetCallingAssembly().Location;
             // The text reads "<AF version>, <product version>"; for example "3.1" and "17.0.18000"
             // give "3.1, 17.0.18000".
             string versionNumber = string.Format(System.Globalization.CultureInfo.CurrentCulture, 

@@ -1,4 +1,4 @@
-using System.Reflection;
+using System.Diagnostics;
 using System.Windows.Forms;
 using ElleLix.HistClient.UI;
 using ElleLix.HistClient.Util;
@@ -18,9 +18,9 @@ namespace ElleLix.Tests.HistClientUI
             {
                 Assert.Equal("About " + brand + " Query Control", about.Text);
                 Assert.Equal(brand + " Query Control", TagPickerTests.Field<Label>(about, "lbl_programname").Text);
-                // The version the history client's versioning attributes carry.
-                Assembly ui = typeof(HCAboutDialog).Assembly;
-                Assert.Equal(ui.GetName().Version.ToString(2) + ", " + ui.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion,
+                // The product version is that of the assembly that opened the dialog (here the tests'), not 005's.
+                Assert.Equal(typeof(zalleDorGlobalFunctions).Assembly.GetName().Version.ToString(2) + ", "
+                    + FileVersionInfo.GetVersionInfo(typeof(AboutTests).Assembly.Location).ProductVersion,
                     TagPickerTests.Field<Label>(about, "lbl_version").Text);
             }
             using (HCAboutDialog about = new HCAboutDialog(ApplicationType.ReportApplication))

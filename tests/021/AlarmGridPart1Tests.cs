@@ -242,6 +242,10 @@ namespace ElleLix.Tests.AlarmGrid
                     Assert.NotNull(host.Grid.QueryFilters.GetFilterByName("Boilers"));
                     host.Grid.Favorites.Select("Boilers");
                     Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 1));
+                    // Overwrite makes the file's list the favorites: one added since is gone.
+                    host.Grid.QueryFilters.FavoriteFilters.AddFilter(new Filter("Pumps", "Group = 'Area1'", columns));
+                    host.Grid.Favorites.Import(folder, "favorites.xml", "Overwrite");
+                    Assert.Equal(new[] { "Boilers" }, host.Grid.QueryFilters.FavoriteFilters.Select(f => f.FilterName));
                 }
                 finally
                 {
