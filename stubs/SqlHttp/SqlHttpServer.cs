@@ -31,8 +31,6 @@ namespace SqlHttp
             m_folder = Path.GetFullPath(folder);
             Directory.CreateDirectory(m_folder);
             Catalog.Seed(m_folder);
-            m_listener.AuthenticationSchemeSelectorDelegate = request =>
-                File.Exists(Path.Combine(m_folder, "logins.txt")) ? AuthenticationSchemes.Basic : AuthenticationSchemes.Anonymous;
             m_listener.Prefixes.Add(string.Format(CultureInfo.InvariantCulture, "http://127.0.0.1:{0}/", port));
             m_listener.Start();
             m_thread = new Thread(Serve) { IsBackground = true, Name = "SqlHttp" };
@@ -84,15 +82,16 @@ namespace SqlHttp
             byte[] body;
             try
             {
-                if (!LoggedIn(context))
-                {
-                    context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"SqlHttp\"");
-                    throw new UnauthorizedAccessException("Login failed for user '" + (context.User == null ? "" : context.User.Identity.Name) + "'.");
-                }
                 string request;
                 using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
                 {
                     request = reader.ReadToEnd();
+                }
+                string user;
+                if (!LoggedIn(context, out user))
+                {
+                    context.Response.AddHeader("WWW-Authenticate", "Basic realm=\"SqlHttp\"");
+                    throw new UnauthorizedAccessException("Login failed for user '" + user + "'.");
                 }
                 Dictionary<string, string> fields = ParseFields(request);
                 string sql;
@@ -118,15 +117,25 @@ namespace SqlHttp
             context.Response.OutputStream.Close();
         }
 
-        /// <summary>Basic authentication, where asked for, with a login the SQL Server stand-in accepts.</summary>
-        private bool LoggedIn(HttpListenerContext context)
+        /// <summary>Basic authentication, where asked for, with a login the SQL Server stand-in accepts.
+        /// The header is read here, not by the listener: Mono's listener answers a request without one
+        /// itself and may then leave a waiting GetContext unwoken, which stops the server.</summary>
+        private bool LoggedIn(HttpListenerContext context, out string user)
         {
+            user = "";
             if (!File.Exists(Path.Combine(m_folder, "logins.txt")))
             {
                 return true;
             }
-            HttpListenerBasicIdentity login = context.User == null ? null : context.User.Identity as HttpListenerBasicIdentity;
-            return login != null && TdsConnection.LoginAccepted(m_folder, login.Name, login.Password);
+            string header = context.Request.Headers["Authorization"];
+            if (header == null || !header.StartsWith("Basic ", StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+            string login = Encoding.UTF8.GetString(Convert.FromBase64String(header.Substring(6).Trim()));
+            int colon = login.IndexOf(':');
+            user = colon < 0 ? login : login.Substring(0, colon);
+            return colon >= 0 && TdsConnection.LoginAccepted(m_folder, user, login.Substring(colon + 1));
         }
 
         /// <summary>Splits name=value fields at '&amp;' and undoes the %XX escapes.</summary>

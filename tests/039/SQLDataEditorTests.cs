@@ -353,11 +353,19 @@ namespace ElleLix.Tests.SqlDataEditor
             Stopwatch watch = Stopwatch.StartNew();
             EngineWrite write = null;
             int connectedScans = 0;
+            Func<bool> qualityTableMade = () =>
+            {
+                using (System.Data.SqlClient.SqlConnection c = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1;Initial Catalog=SQLDataDemo;User ID=sa;Password=sa;Encrypt=false"))
+                {
+                    c.Open();
+                    return Convert.ToInt32(new System.Data.SqlClient.SqlCommand("SELECT COUNT(*) FROM sys.tables WHERE name = 'Batches_aaQuality'", c).ExecuteScalar()) == 1;
+                }
+            };
             while (write == null || !write.Completed || value("Line_001.Product") == "none")
             {
                 Assert.True(watch.ElapsedMilliseconds < 15000, "timed out: " + value("ErrorDesc"));
-                // The connection's own commands (database, tables, column types) run first.
-                if (write == null && value("DBConnectState") == "True" && ++connectedScans > 10)
+                // The connection's own commands (database, tables, column types, quality table) run first.
+                if (write == null && value("DBConnectState") == "True" && qualityTableMade() && ++connectedScans > 10)
                 {
                     write = engine.Write("DBToAttrCmd", "true");
                 }

@@ -64,7 +64,9 @@ namespace ElleLix.Tests.SQLData
             if (autoConnect)
             {
                 ScanUntil(engine, () => Value(engine, "DBConnectState") == "True");
-                // the connection's own commands (database, tables, column types) run first
+                // the connection's own commands (database, tables, column types, quality table) run first
+                string name = database;
+                ScanUntil(engine, () => TableMade(name, "Batches_aaQuality"));
                 for (int i = 0; i < 10; i++)
                 {
                     engine.Scan();
@@ -112,14 +114,27 @@ namespace ElleLix.Tests.SQLData
             }
         }
 
+        /// <summary>Whether the object has made the table yet (false while its database is not made).</summary>
+        private bool TableMade(string database, string table)
+        {
+            try
+            {
+                return Convert.ToInt32(Scalar(database, "SELECT COUNT(*) FROM sys.tables WHERE name = '" + table + "'")) == 1;
+            }
+            catch (SqlException)
+            {
+                return false;
+            }
+        }
+
         [Fact]
         public void ConnectCreatesTheDatabaseAndTablesAndDisconnectCloses()
         {
             RuntimeEngine engine = Connected(out string database, autoConnect: false);
             Assert.Equal(MxStatusCategory.MxCategoryOk, engine.Write("DBConnectStateCmd", "true").Result.Category);
             ScanUntil(engine, () => Value(engine, "DBConnectState") == "True");
-            ScanUntil(engine, () => Convert.ToInt32(Scalar(database, "SELECT COUNT(*) FROM sys.tables WHERE name = 'Batches_aaQuality'")) == 1);
-            Assert.Equal(1, Convert.ToInt32(Scalar(database, "SELECT COUNT(*) FROM sys.tables WHERE name = 'Batches'")));
+            ScanUntil(engine, () => TableMade(database, "Batches_aaQuality"));
+            Assert.True(TableMade(database, "Batches"));
 
             Assert.Equal(MxStatusCategory.MxCategoryOk, engine.Write("DBConnectStateCmd", "false").Result.Category);
             ScanUntil(engine, () => Value(engine, "DBConnectState") == "False");
