@@ -234,6 +234,12 @@ namespace ElleLix.HistClient.Database
                     break;
 
                 case aaSortColumn.BySourceTag:
+                    // Older servers sort by name only and always ascending.
+                    if (!m_server10AndAbove)
+                    {
+                        op = '>';
+                        goto default;
+                    }
                     sb.Append('(');
                     // A null SourceTag is compared as an empty string, so tags without a source
                     // still have a position in the order.
@@ -407,6 +413,9 @@ namespace ElleLix.HistClient.Database
                     break;
 
             }
+            // Every sort order uses the HierarchicalName alias when hierarchical names are on.
+            if (this.UseHierarchicalName)
+                m_hierarchicalNameJoins = aaTag.HierachicalNameJoins;
             m_orderByClause = sb.ToString();
         }
 
