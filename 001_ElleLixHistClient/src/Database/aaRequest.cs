@@ -934,18 +934,20 @@ namespace ElleLix.HistClient.Database
                     if (m_filter.UseHierarchicalName)
                     {
                         // Both sides are upper-cased invariantly, and the ordinal comparison
-                        // ignoring case is used as well. exactMatch is not used on this path, so
-                        // every match is a prefix match.
-                        if (GetTag(index).HierarchicalName.ToUpper(System.Globalization.CultureInfo.InvariantCulture).StartsWith(
-                            startsWith, StringComparison.OrdinalIgnoreCase))
+                        // ignoring case is used as well. exactMatch selects a whole-name match
+                        // instead of a prefix match.
+                        string hierName = GetTag(index).HierarchicalName.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
+                        if (exactMatch ? hierName.Equals(startsWith, StringComparison.OrdinalIgnoreCase) :
+                            hierName.StartsWith(startsWith, StringComparison.OrdinalIgnoreCase))
                         {
                             return index;
                         }
                     }
                     else
                     {
-                        if (GetTag(index).Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture).StartsWith(
-                            startsWith, StringComparison.OrdinalIgnoreCase))
+                        string tagName = GetTag(index).Name.ToUpper(System.Globalization.CultureInfo.InvariantCulture);
+                        if (exactMatch ? tagName.Equals(startsWith, StringComparison.OrdinalIgnoreCase) :
+                            tagName.StartsWith(startsWith, StringComparison.OrdinalIgnoreCase))
                         {
                             return index;
                         }
@@ -1042,7 +1044,8 @@ namespace ElleLix.HistClient.Database
             if (null == tag)
             {
                 // A null tag is stored as well, and TagInCache treats such an entry as a miss.
-                m_cache.Add(index, t);
+                m_cache[index] = t;
+                m_lru.Remove(index);
                 m_lru.Add(index);
             }
             else
