@@ -412,8 +412,8 @@ namespace ElleLix.HistClient.Database{
                 // Example: a 60 minute range with 60 cycles gives 60000 ms per cycle. A moving
                 // average over 5 values gives compPts 4, so the start moves back 240000 ms (4
                 // minutes) and 64 cycles are requested. A zero cycle count gives an infinite
-                // interval here.
-                double millisecondsInCyclePeriod = rangeOfPeriod.TotalMilliseconds / m_iCycleCount;
+                // interval here unless a resolution is set, which then gives the cycle period.
+                double millisecondsInCyclePeriod = m_iResolution > 0 ? m_iResolution : rangeOfPeriod.TotalMilliseconds / m_iCycleCount;
                 double negOffsetMilliseconds = -(millisecondsInCyclePeriod * compPts);
 
                 // Only the averaged tags use this earlier start. All other tags keep startTime.
@@ -1209,8 +1209,10 @@ namespace ElleLix.HistClient.Database{
                     //   - Save the value in tmpVals for when we need to remove it
                     //   - When we have m_MovingAvgValues values in tmpVals start updating the value field
                     foreach (DataRowView row in dv) {
-                        // This cast requires aaDV to hold a double for every row of an averaged
-                        // tag.
+                        // Rows without a value are left as they are and not averaged.
+                        if (row[aaRetrievalOptions.DoubleValueColumn] is DBNull) {
+                            continue;
+                        }
                         double val = (double)row[aaRetrievalOptions.DoubleValueColumn];
                         sum += val;
 
