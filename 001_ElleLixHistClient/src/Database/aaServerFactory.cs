@@ -75,8 +75,8 @@ namespace ElleLix.HistClient.Database
             object obj;
 
             IServerBase IServer = null;
-            // This loads from assemPath only when no assembly is cached. After any Create call the
-            // cached one is used and assemPath is ignored.
+            aaServerAssm = null;
+            // This loads the assembly from assemPath on every call.
             if (aaServerAssm == null)
             {
                 aaServerAssm = Assembly.LoadFrom(assemPath);
