@@ -10,8 +10,8 @@ namespace ElleLix.HistClient.Database
     public static class aaServersFactory
     {
         /// <summary>
-        /// One assembly is cached for all overloads. The first load wins, and later calls ignore
-        /// the assembly name or path they pass.
+        /// One assembly is cached for all overloads. The first load wins for the default overloads;
+        /// calls passing an assembly name or path create the type from that assembly.
         /// </summary>
         static private Assembly aaServersAssm;
 
@@ -92,16 +92,16 @@ namespace ElleLix.HistClient.Database
 
             IServersInterface IServers = null;
 
+            Assembly assm = Assembly.Load(assemblyName);
             if (aaServersAssm == null)
             {
-                aaServersAssm = Assembly.Load(assemblyName);
+                aaServersAssm = assm;
             }
 
-            if (aaServersAssm != null)
+            if (assm != null)
             {
-                // typeName is looked up in the cached assembly, which may not be the one named by
-                // assemblyName.
-                obj = aaServersAssm.CreateInstance(typeName, false,
+                // typeName is looked up in the assembly named by assemblyName.
+                obj = assm.CreateInstance(typeName, false,
                                                    BindingFlags.CreateInstance,
                                                    null, new Object[] { persistToFile }, null, null);
                 IServers = obj as IServersInterface;
@@ -116,14 +116,15 @@ namespace ElleLix.HistClient.Database
 
             IServersInterface IServers = null;
 
+            Assembly assm = Assembly.LoadFrom(assemblyPath);
             if (aaServersAssm == null)
             {
-                aaServersAssm = Assembly.LoadFrom(assemblyPath);
+                aaServersAssm = assm;
             }
 
-            if (aaServersAssm != null)
+            if (assm != null)
             {
-                obj = aaServersAssm.CreateInstance(typeName, false,
+                obj = assm.CreateInstance(typeName, false,
                                                    BindingFlags.CreateInstance,
                                                    null, new Object[] { persistToFile }, null, null);
                 IServers = obj as IServersInterface;
