@@ -825,14 +825,13 @@ namespace ElleLix.HistClient.Database
                         // lock before using the shared connection object
                         System.Threading.Monitor.Enter(connLock = serverInterface.ConnectionLock, ref lockTaken);
                     DataView results = serverInterface.CreateDataViewNoLock(
-                        AdditionalBasicQuery +
+                        "SELECT" + AdditionalQueryForRequest +
                         "\n    WHERE TagName IN (" + tagsToAsk + ")");
                     foreach(DataRowView row in results)
                     {
-                        // row[0] is TagName only in the multi-tag form. AdditionalQueryForRequest
-                        // selects TagName first, but AdditionalBasicQuery selects only the
-                        // interpolation type. With that query, this lookup uses the interpolation
-                        // value as the key and reads from index 1.
+                        // row[0] is TagName, which AdditionalQueryForRequest selects first, so the
+                        // lookup uses the tag name as the key and the interpolation type is read
+                        // from index 1.
                         aaTag matchingTag = (aaTag)tags[row[0]];
                         if( matchingTag != null )
                         {
@@ -856,7 +855,7 @@ namespace ElleLix.HistClient.Database
                     if( serverDCM != null)
                     {
                         DataSet ds = serverDCM.GetDataSet(
-                        AdditionalBasicQuery +
+                        "SELECT" + AdditionalQueryForRequest +
                         "\n    WHERE TagName IN (" + tagsToAsk + ")");
                 DataView results = ds.Tables[0].DefaultView;
                     foreach(DataRowView row in results)
@@ -1414,8 +1413,13 @@ namespace ElleLix.HistClient.Database
                 if (server != null && server.IsVersion10Pt2OrHigher)
                 {
                     // For the tags having SourceTags, getting the Replicated tag details using Local tag.
-                    DataView queryResult = server.CreateDataViewNoLock("SELECT ReplicationTagEntity.SourceTagName, ReplicationTagEntity.DestinationTagName, ReplicationServer.ReplicationServerName from ReplicationTagEntity LEFT JOIN ReplicationServer ON ReplicationTagEntity.ReplicationServerKey=ReplicationServer.ReplicationServerKey " +
+                    DataView queryResult;
+                    // lock before using the shared connection object
+                    lock (server.ConnectionLock)
+                    {
+                    queryResult = server.CreateDataViewNoLock("SELECT ReplicationTagEntity.SourceTagName, ReplicationTagEntity.DestinationTagName, ReplicationServer.ReplicationServerName from ReplicationTagEntity LEFT JOIN ReplicationServer ON ReplicationTagEntity.ReplicationServerKey=ReplicationServer.ReplicationServerKey " +
                         "WHERE ReplicationTagEntity.SourceTagName IN (" + ElleLix.HistClient.Util.aaQueryBuilder.SingleQuote(this.Name) + ") order by ReplicationServer.ReplicationServerName,ReplicationTagEntity.DestinationTagName");
+                    }
                     foreach (DataRowView row in queryResult)
                     {
                         ReplicationTags replicationTags = new ReplicationTags();
