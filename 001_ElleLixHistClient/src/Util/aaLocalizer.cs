@@ -32,6 +32,14 @@ namespace ElleLix.HistClient.Util
         /// <result>Unit.</result>
         void IDisposable.Dispose()
         {
+            if (m_resourceManager != null)
+            {
+                lock (s_resourceManagers)
+                {
+                    if (s_resourceManagers[m_resourceManager.BaseName] == this)
+                        s_resourceManagers.Remove(m_resourceManager.BaseName);
+                }
+            }
             m_resourceManager = null;
         }
         #endregion IDisposable implementation
