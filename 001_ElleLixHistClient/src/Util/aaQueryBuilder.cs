@@ -19,8 +19,8 @@ namespace ElleLix.HistClient.Util
 	public class aaQueryBuilder
 	{
 	    /// <summary>
-	    /// The builder writes into one StringBuilder that is never cleared, so each ProduceSQLText
-	    /// call appends to the text from earlier calls.
+	    /// The builder writes into one StringBuilder, which each ProduceSQLText call clears
+	    /// before writing the query.
 	    /// </summary>
 	    const string				s_eol = "\r\n";
 
@@ -183,6 +183,8 @@ namespace ElleLix.HistClient.Util
      	/// </summary>
      	public string ProduceSQLText( bool excludeLinesAfterSelect )
     	{
+    		m_sb.Length = 0;
+
     		if ( null != m_openQuery )
     			m_sb.Append( "SET QUOTED_IDENTIFIER OFF" ).Append( s_eol );
 
