@@ -425,6 +425,7 @@ namespace ElleLix.Database.ConnectionManager
                     "DCMCommand::Execute from within an ExecuteComplete callback is not allowed.");
             }
 
+            m_bCancel = false;
             DCMConnectionMgr connMgr = DCMConnectionMgr.Instance();
             // The work item is built with the async flag false and handed to the connection
             // manager's queue. If no manager instance exists, nothing is queued and the command's
@@ -841,9 +842,9 @@ namespace ElleLix.Database.ConnectionManager
                     {
                         m_CommandStatus = DCMCommandStatus.Executing;
                         da.Update(mods, tableName);
-                        // AcceptChanges is applied to the copy returned by GetChanges, after
-                        // Update has written it.
-                        mods.AcceptChanges();
+                        // AcceptChanges is applied to the written table of the command's data
+                        // set, after Update has written it.
+                        m_CommandDataSet.Tables[tableName].AcceptChanges();
                     }
                     catch (DbException excep)
                     {
