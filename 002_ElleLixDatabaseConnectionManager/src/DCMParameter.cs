@@ -76,11 +76,13 @@ namespace ElleLix.Database.ConnectionManager
 					switch (dbType)
 					{
 						case System.Data.DbType.String:
-							oledbParam.OleDbType = System.Data.OleDb.OleDbType.VarChar;
+							oledbParam.OleDbType = System.Data.OleDb.OleDbType.VarWChar;
 							break;
 						case System.Data.DbType.Int32:
-						case System.Data.DbType.Int64:
 							oledbParam.OleDbType = System.Data.OleDb.OleDbType.Integer;
+							break;
+						case System.Data.DbType.Int64:
+							oledbParam.OleDbType = System.Data.OleDb.OleDbType.BigInt;
 							break;
 						case System.Data.DbType.Decimal:
 							oledbParam.OleDbType = System.Data.OleDb.OleDbType.Decimal;
