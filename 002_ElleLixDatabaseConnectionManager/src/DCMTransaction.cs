@@ -590,6 +590,7 @@ namespace ElleLix.Database.ConnectionManager
                 m_TransactionStatus = DCMTransactionStatus.Failed;
                 if (m_TransactionException == null)
                     m_TransactionException = ioEx;                
+                bRollback = true;
             }
             catch (Exception ex)
             {
@@ -719,18 +720,18 @@ namespace ElleLix.Database.ConnectionManager
                 m_iAsyncCallThreadId = Thread.CurrentThread.ManagedThreadId;
 
                 this.ExecuteCompleted(this, e);
+            }
 
-                // The flag is released only once every nested ExecuteAsync has had its callback. A
-                // positive count is only decremented here.
-                if (m_iAllowedAsyncCount == 0)
-                {
-                    m_bClientConsumedCallBack = true;
-                    m_iAsyncCallThreadId = -1;
-                }
-                else if (m_iAllowedAsyncCount > 0)
-                {
-                    m_iAllowedAsyncCount = m_iAllowedAsyncCount - 1;
-                }
+            // The flag is released only once every nested ExecuteAsync has had its callback. A
+            // positive count is only decremented here.
+            if (m_iAllowedAsyncCount == 0)
+            {
+                m_bClientConsumedCallBack = true;
+                m_iAsyncCallThreadId = -1;
+            }
+            else if (m_iAllowedAsyncCount > 0)
+            {
+                m_iAllowedAsyncCount = m_iAllowedAsyncCount - 1;
             }
         }
 
