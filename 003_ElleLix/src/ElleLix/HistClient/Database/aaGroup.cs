@@ -547,6 +547,9 @@ namespace ElleLix.HistClient.Database {
 			sqlString="SELECT NameKey FROM "+GroupNameSpaceTable
 				+" WHERE ParentKey="+parentKey+UserKeyWhere();
 			DataView dataView=m_server.CreateDataViewNoLock(sqlString);
+			for (int i=0; i<dataView.Count; i++) {
+				groups.Add((int) dataView[i].Row[0]);
+			}
 			return groups;
 		}
 		
