@@ -2982,7 +2982,7 @@ namespace ElleLix.HistClient.Database
                     DataView data = null;
                     Thread.Sleep(100);
                     // From major version 9, faaUser_ID returns int. Older servers use USER_ID,
-                    // which is read as a short.
+                    // whose value is converted to int.
                     if (majorVersion >= 9)
                     {
 
@@ -2993,7 +2993,7 @@ namespace ElleLix.HistClient.Database
                     else
                     {
                         data = CreateDataViewNoLock("SELECT userKey=USER_ID()");
-                        m_userKey = (short)data[0][0];
+                        m_userKey = Convert.ToInt32(data[0][0], CultureInfo.InvariantCulture);
                     }
                     Thread.Sleep(100);
                 }
