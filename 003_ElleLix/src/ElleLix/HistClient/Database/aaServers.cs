@@ -124,14 +124,17 @@ namespace ElleLix.HistClient.Database
                 try
                 {
                     // Any failure to resolve or read the file is swallowed, so construction always
-                    // succeeds, possibly with an empty list.
+                    // succeeds, possibly with an empty list; unless the file is malformed,
+                    // persistence is then turned off so the stored list is kept.
                     m_persistenceFileName = aaXmlTools.ApplicationDataPath(null, "servers.xml");
-                    // Servers loaded here go through AddServer, which rewrites the file as each
-                    // one is added.
+                    // Servers loaded here go through AddServer; the file is not rewritten while
+                    // loading.
                     ReadListFromFile();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    if (!(ex is XmlException))
+                        m_persistenceFileName = null;
                 }
             }
             else
@@ -291,7 +294,7 @@ namespace ElleLix.HistClient.Database
             // Resets the persistence target to the shared file even when this instance was built
             // with persistence off, so the WriteListToFile below will write.
             m_persistenceFileName = aaXmlTools.ApplicationDataPath(null, "servers.xml");
-            if (string.IsNullOrEmpty(m_persistenceFileName))
+            if (!string.IsNullOrEmpty(m_persistenceFileName) && !File.Exists(m_persistenceFileName))
             {
                 // the 'servers.xml' doesn't exist then create one.
                 XmlDocument doc = new XmlDocument();
@@ -845,7 +848,7 @@ namespace ElleLix.HistClient.Database
         private void WriteListToFile()
         {
             // A null file name means persistence is off.
-            if (m_persistenceFileName == null)
+            if (m_persistenceFileName == null || m_loadingList)
             {
                 return;
             }
@@ -927,6 +930,7 @@ namespace ElleLix.HistClient.Database
         private void ReadListFromFile()
         {
             new FileIOPermission(FileIOPermissionAccess.Read, m_persistenceFileName).Assert();
+            m_loadingList = true;
 
             try
             {
@@ -972,6 +976,7 @@ namespace ElleLix.HistClient.Database
             }
             finally
             {
+                m_loadingList = false;
                 CodeAccessPermission.RevertAssert();
             }
         }
@@ -1067,6 +1072,8 @@ namespace ElleLix.HistClient.Database
         private SortedList m_servers;
         private string m_persistenceKey;
         private string m_persistenceFileName;
+        [NonSerialized]
+        private bool m_loadingList;
         private aaTimeZoneList m_timeZones;
         private string m_applicationName;
         /// <summary>
