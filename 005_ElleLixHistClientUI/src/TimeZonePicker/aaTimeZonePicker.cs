@@ -83,6 +83,9 @@ namespace ElleLix.HistClient.UI.TimeZonePicker
                 {
                     components.Dispose();
                 }
+
+                // Unhook from the server events so they no longer reach this control.
+                Servers = null;
             }
 
             base.Dispose(disposing);
@@ -318,11 +321,12 @@ namespace ElleLix.HistClient.UI.TimeZonePicker
             }
             set
             {
-                // If Servers has never been set or read, the list is empty, and setting index 0 on
-                // an empty list throws ArgumentOutOfRangeException.
+                // If Servers has never been set or read, the list is created here so that the
+                // combo box has items to select.
                 if (m_servers == null)
                 {
                     Logger.LogTrace(s_localizer.GetString("UI_TimeZonePicker_sersetInfo"));
+                    Servers = aaServersFactory.Create(false);
                 }
 
                 if (value != null)
