@@ -368,7 +368,10 @@ namespace ElleLix.HistClient.UI
 				m_penWidthChangedDelegate(sender , e);			
 				// The parent is repainted only when someone listens, so a change with no
 				// subscriber does not redraw the chart.
-				Parent.Invalidate( true );
+				if ( Parent != null )
+				{
+					Parent.Invalidate( true );
+				}
 			}
 		}
 
