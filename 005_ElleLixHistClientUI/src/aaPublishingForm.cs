@@ -896,7 +896,7 @@ namespace ElleLix.HistClient.UI
 				// Update Image File...
 				sqlBuilder.Append("DECLARE @imagePtr binary(16) ");
 				// Associate the ReportData field with the "image" pointer.
-				sqlBuilder.Append("SELECT @imagePtr=TEXTPTR(ReportData) FROM zalleDorReport (UPDLOCK) ");
+				sqlBuilder.Append("SELECT @imagePtr=TEXTPTR(ReportData) FROM zalleDorReport (UPDLOCK)").Append(sql).Append(" ");
 				// Write the report data as Base64 Encoded String....
 				sqlBuilder.Append("WRITETEXT zalleDorReport.ReportData @imagePtr ");
 				// The file bytes are stored as Base64 text, so every 3 bytes become 4 characters;
