@@ -365,6 +365,10 @@ namespace ElleLix.HistClient.UI
             // For example, renaming A to B stores A->B. A later rename of B to C finds key A,
             // whose value B matches the selection, and stores A->C, so the original key is kept.
             // This block reads SelectedItem and so needs a selected server.
+            if (m_bIsUpdateOnly && lstServers.SelectedItem == null)
+            {
+                return;
+            }
             if (m_bIsUpdateOnly)
             {
                 string origServerName = string.Empty;
