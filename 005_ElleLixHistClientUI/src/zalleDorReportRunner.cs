@@ -259,6 +259,17 @@ namespace ElleLix.HistClient.UI
 				}
 				//**********  Word 9 , 10 and 11 use different numbers of arguments
 
+				object docs = wordType.InvokeMember("Documents",
+					BindingFlags.GetProperty,
+					null,
+					oWord,
+					null, CultureInfo.InvariantCulture);
+				docs.GetType().InvokeMember("Open",
+					BindingFlags.InvokeMethod,
+					null,
+					docs,
+					openp, CultureInfo.InvariantCulture);
+
 				//	get and print result
 				object result = wordType.InvokeMember("Run", 
 					BindingFlags.InvokeMethod, 
