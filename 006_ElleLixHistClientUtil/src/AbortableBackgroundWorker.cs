@@ -20,12 +20,14 @@ namespace ElleLix.HistClient.Util
 			} catch ( ThreadAbortException ) {
 				e.Cancel = true;
 				Thread.ResetAbort();
+			} finally {
+				this.workerThread = null;
 			}
 		}
 
 		public void Abort()
 		{
-			// Does nothing if no work has started or Abort was already called.
+			// Does nothing if no work is running or Abort was already called.
 			if ( this.workerThread != null ) {
 				this.workerThread.Abort();
 				this.workerThread = null;
