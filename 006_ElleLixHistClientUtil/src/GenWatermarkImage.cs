@@ -246,6 +246,12 @@ namespace ElleLix.HistClient.Util
 
                imageAttributes.SetColorMatrix ( clrMatrix, ColorMatrixFlag.Default, 
                                                 ColorAdjustType.Bitmap ); 
+
+               clonedBaseImageGraphics.Clear ( Color.Transparent );
+
+               clonedBaseImageGraphics.DrawImage ( m_baseImageBitmap, new Rectangle ( 0, 0, m_baseImageWidth,
+                                                   m_baseImageHeight ), 0, 0, m_baseImageWidth,
+                                                   m_baseImageHeight, GraphicsUnit.Pixel, imageAttributes );
             }   
          }                             
          catch ( Exception ex )
