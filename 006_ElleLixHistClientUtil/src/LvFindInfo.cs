@@ -15,10 +15,6 @@ namespace ElleLix.HistClient.Util
 				//  LVFI_WRAP		0x0020	//	wrap when reaching the end of the list
 		public IntPtr psz;		
 		public uint lParam;
-		/// <summary>
-		/// POINT is declared with long fields, so this field is larger than the native 32-bit
-		/// POINT.
-		/// </summary>
 		private POINT pt;		// used for  LVM_FINDITEM's positional search
 		public uint vkDirection; // used only with LVM_FINDITEM's positional search; 
 				// the virtual key giving the direction to search in

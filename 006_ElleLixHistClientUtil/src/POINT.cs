@@ -6,7 +6,7 @@ namespace ElleLix.HistClient.Util
 
 	internal struct POINT
 	{
-		private long    x;
-		private long    y;
+		private int     x;
+		private int     y;
 	}
 }
