@@ -590,8 +590,9 @@ namespace ElleLix.HistClient.Util.UI
 		protected override void OnHandleDestroyed(EventArgs e) 
 		{
 			// Resetting goes through the property, so the stored count is zero after the handle is
-			// destroyed.
-			this.ItemCount = 0;
+			// destroyed, unless the handle is only being recreated.
+			if (!this.RecreatingHandle)
+				this.ItemCount = 0;
 			base.OnHandleDestroyed(e);
 		}
 	}
