@@ -42,8 +42,7 @@ public class aaColorDialog : System.Windows.Forms.ColorDialog,IDisposable
 
     public void Dispose()
     {
-        // The null check makes a second call do nothing, which matters because the finalizer also
-        // calls Dispose.
+        // The null check makes a second call do nothing.
         if (this.m_lblOpacityPercentage!=null)
         {
             this.m_lblOpacityPercentage.Dispose();
@@ -54,7 +53,8 @@ public class aaColorDialog : System.Windows.Forms.ColorDialog,IDisposable
         }
     }
 
-    ~aaColorDialog(){Dispose();}
+    // Managed controls belong to the UI thread and are not touched from the finalizer thread.
+    ~aaColorDialog(){}
 
     public new Color Color
     {
