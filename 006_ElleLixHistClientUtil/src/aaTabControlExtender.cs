@@ -24,11 +24,12 @@ namespace ElleLix.HistClient.Util
 		PaintEventHandler m_paintEventHandler;
 
 		/// <summary>
-		/// These flags are shared by every extended component, so each getter returns the last
-		/// value set for any component.
+		/// The UserDrawnTabs flag is shared by every extended component, so its getter returns the
+		/// last value set for any component. UserPainted values are kept per component.
 		/// </summary>
 		bool m_userDrawnTabs = false;
 		bool m_userPaintedTab = false;
+		System.Collections.Hashtable m_userPaintedTabs = new System.Collections.Hashtable();
 		#region Constructor
 
 		/// <summary>
@@ -54,6 +55,7 @@ namespace ElleLix.HistClient.Util
 		{
 			// The flag is stored even when the theme is off or the component is not a TabPage.
 			m_userPaintedTab = bUserDrawn;
+			m_userPaintedTabs[component] = bUserDrawn;
 			TabPage tp = component as TabPage;
 
 			// Theme style only
@@ -79,7 +81,7 @@ namespace ElleLix.HistClient.Util
 		/// <returns>The get_UserPainted value</returns>
 		public bool GetUserPainted(Component component)
 		{
-			return m_userPaintedTab;
+			return m_userPaintedTabs.ContainsKey(component) && (bool)m_userPaintedTabs[component];
 		}
 		#endregion
 
@@ -107,6 +109,7 @@ namespace ElleLix.HistClient.Util
 				else
 				{
 					tc.DrawItem -= this.m_drawItemEventhandler;
+					tc.DrawMode = TabDrawMode.Normal;
 				}
 
 				tc.Invalidate();
