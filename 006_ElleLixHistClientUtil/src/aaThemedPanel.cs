@@ -197,14 +197,21 @@ LinearGradientMode.Horizontal);
 // paint the background of the control
 if (this.BackColor != BackEndColor)
 {
-// When both colours are equal this method paints no panel background at all, and the base
-// background painting is not called.
+// When both colours are equal the panel background is filled with the solid BackColor instead,
+// and the base background painting is not called.
 ElleLix.HistClient.Util.aaThemeUtilities.FillRectangle(
 e.Graphics, 
 new Rectangle(0, 0, width, this.Height), 
 this.BackColor,
 BackEndColor,
 LinearGradientMode);
+}
+else
+{
+using (SolidBrush brush = new SolidBrush(this.BackColor))
+{
+e.Graphics.FillRectangle(brush, new Rectangle(0, 0, width, this.Height));
+}
 }
 }
 }
