@@ -590,16 +590,24 @@ namespace ElleLix.HistClient.Util
 		public static string ToCanonicalForm(TimeSpan ts) 
 		{
 			// Cache local references for speed. ;o)
-			string tod = Application.CurrentCulture.DateTimeFormat.TimeSeparator;
+			string tod = CultureInfo.InvariantCulture.DateTimeFormat.TimeSeparator;
 			StringBuilder sb = new StringBuilder();
-			AppendSign(sb, ref ts);
+			if(ts.Ticks > 0)
+			{
+				sb.Append(CultureInfo.InvariantCulture.NumberFormat.PositiveSign);
+			}
+			else if(ts.Ticks < 0)
+			{
+				sb.Append(CultureInfo.InvariantCulture.NumberFormat.NegativeSign);
+				ts = ts.Negate();
+			}
 
 			long n = (long)Math.Round(ts.TotalMilliseconds);     // round to the nearest millisecond
 			// Here zero days are suppressed, so offsets under a day start with the hour.
 			AppendField(sb, ref n,MS_PER_DAY,0," ",true);
 			AppendField(sb, ref n,MS_PER_HOUR,0,tod,false);
 			AppendField(sb, ref n,MS_PER_MIN,2,tod,false);
-			AppendField(sb, ref n,MS_PER_SEC,2,Application.CurrentCulture.NumberFormat.NumberDecimalSeparator,false);
+			AppendField(sb, ref n,MS_PER_SEC,2,CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator,false);
 			return AppendLastField(sb, n,1,3);
 		}
 
