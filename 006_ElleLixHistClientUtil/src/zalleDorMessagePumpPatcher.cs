@@ -116,9 +116,9 @@ namespace ElleLix.HistClient.Util
 
 			        try
 			        {
-                        // Leaving the using block disposes the form right after Show, while its
-                        // Deactivate handler is still hooked up.
-                        using ( PatchForm tmpForm = new PatchForm ( parent ) )
+                        // The form is not disposed here; closing it from its Deactivate handler,
+                        // after the parent has been restored, releases it.
+                        PatchForm tmpForm = new PatchForm ( parent );
 			            {
 				            // The form close itself if the user interacts with
 				            // something on it
