@@ -32,14 +32,10 @@ namespace OPCClientEditor
                 // The scan group overload gets a forced reload after a removal, because the next
                 // selection can carry the same name as the cached primitive even though the
                 // removed group's items are gone.
-                bool SGListIsEmpty = false;
-                if (scanGroupList.Items.Count == 0)
-                    SGListIsEmpty = true;
-                // The reload is forced unconditionally here; the value of SGListIsEmpty is passed
-                // as the force flag.
+                // The reload is forced unconditionally here; true is passed as the force flag.
                 HandleParentChanged("ScanGroupList", this.scanGroupList, this.removeScanGroupButton,
                     this.scanGroupItemList, this.scanGroupAttributeHeadLabel, this.addScanGroupItemButton,
-                    this.removeScanGroupItemButton, this.SGAttrListLock, this.SGItemImportBtn, this.SGItemExportBtn, SGListIsEmpty);
+                    this.removeScanGroupItemButton, this.SGAttrListLock, this.SGItemImportBtn, this.SGItemExportBtn, true);
             }
         }
 
