@@ -80,7 +80,7 @@ namespace OPCClientEditor
             else
             {
                 int delimit = serverName.LastIndexOf(@"\");
-                if (delimit!= -1)
+                if (delimit > 1)
                 {
                     server.HostName = serverName.Substring(2, delimit-2);
                     server.ProgID = serverName.Substring(delimit+1);
