@@ -395,8 +395,8 @@ namespace ArchestrA.Engine
             }
         }
 
-        /// <summary>Deletes the checkpoints of the objects unregistered last (count IDs from firstObjectId on
-        /// the unregistered list).</summary>
+        /// <summary>Deletes the checkpoints of count unregistered objects, from firstObjectId on the
+        /// unregistered list.</summary>
         public void DeleteCheckpoints(int count, ref int firstObjectId)
         {
             lock (checkpoints)
@@ -405,8 +405,8 @@ namespace ArchestrA.Engine
                 foreach (int id in unregistered.Skip(Math.Max(first, 0)).Take(count).ToList())
                 {
                     checkpoints.Remove(id);
+                    unregistered.Remove(id);
                 }
-                unregistered.Clear();
             }
         }
 

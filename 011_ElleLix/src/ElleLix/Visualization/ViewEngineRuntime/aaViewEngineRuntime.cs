@@ -721,8 +721,11 @@ namespace ElleLix.Visualization.ViewEngineRuntime
 				if (objectIds.Count > 0)
 				{
 					m_Scheduler.CheckpointObjects();
-					int id = (int) objectIds[0];
-					m_Checkpointer.DeleteCheckpoints(objectIds.Count, ref id);
+					foreach (int objId in objectIds)
+					{
+						int id = objId;
+						m_Checkpointer.DeleteCheckpoints(1, ref id);
+					}
 
 					Logger.LogTrace("DeleteCheckpoints succeeded");
 				}
