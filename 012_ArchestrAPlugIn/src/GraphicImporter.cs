@@ -1707,7 +1707,7 @@ internal sealed partial class GraphicImporter {
 
             if (gradientBrush is LinearGradientBrush) {
                 var linearBrush = brush as LinearGradientBrush;
-                direction = (ushort)(Math.Atan2(linearBrush.EndPoint.Y - linearBrush.StartPoint.Y + Math.PI, linearBrush.EndPoint.X - linearBrush.StartPoint.X) * 180.0 / Math.PI);
+                direction = (ushort)((Math.Atan2(linearBrush.EndPoint.Y - linearBrush.StartPoint.Y, linearBrush.EndPoint.X - linearBrush.StartPoint.X) + Math.PI) * 180.0 / Math.PI);
             } else if (gradientBrush is RadialGradientBrush) {
                 gradientType = aaGradientType.aaGradientType_Radial;
                 var radialBrush = gradientBrush as RadialGradientBrush;
