@@ -296,6 +296,7 @@ namespace melretro.ArchestrAPlugIn
                             case MessageBoxResult.Yes:
                                 var results = new OperationStatus();
                                 galaxyConf.DeleteObjects(new int[] { objectInfo.Id }, 0, results);
+                                moResult = (EDIT_OBJECT_RESULT)galaxyConf.EditCategoryObject(folderName, currentName, category, action, moaAttrbute, out output);
                                 break;
 
                             // If no, rename the object until unique
@@ -1456,6 +1457,7 @@ namespace melretro.ArchestrAPlugIn
                             catch (Exception eee)
                             {
                                 ErrorReporter.Log("Problem saving symbol graphic: " + symbolContainer.HierarchicalName + ":" + eee.Message);
+                                throw;
                             }
                             var graphicAttr = GetAttributeWithObjectTagPrefix(archestraSymbolInfo.GraphicExtensionName, EncodedStrings.DecodeString(144679487));
                             if (stream.CanRead)
