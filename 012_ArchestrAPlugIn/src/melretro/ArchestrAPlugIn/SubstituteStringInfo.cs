@@ -129,6 +129,7 @@ namespace melretro.ArchestrAPlugIn
       // otherwise fall back to the first one, or null if the list is empty.
       if (e.PropertyName == nameof(EmbeddedConfigurationInfo.ContextualElement) && _embeddedConfigurationInfo.ContextualElement != null)
       {
+        var literalValue = SubstituteValue;
         if (SelectedAttribute != null)
         {
           SelectedAttribute = Attributes.FirstOrDefault(IsThisSelectedAttriute);
@@ -138,7 +139,14 @@ namespace melretro.ArchestrAPlugIn
           SelectedAttribute = Attributes.Count > 0 ? Attributes[0] : null;
         }
 
-        UpdateSubstituteValue();
+        if (IsLitteral)
+        {
+          SubstituteValue = literalValue ?? string.Empty;
+        }
+        else
+        {
+          UpdateSubstituteValue();
+        }
       }
     }
 
