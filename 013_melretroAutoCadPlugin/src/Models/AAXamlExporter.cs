@@ -774,7 +774,7 @@ namespace melretro.AutoCadPlugin.Models
             writer.WriteAttributeString("xmlns:x", "http://schemas.microsoft.com/winfx/2006/xaml");
             if (write)
             {
-                writer.WriteAttributeString("xmlns", "clr-namespace:System;assembly=mscorlib");
+                writer.WriteAttributeString("xmlns:sys", "clr-namespace:System;assembly=mscorlib");
             }
             writer.WriteStartElement("Resource");
         }
@@ -1235,9 +1235,7 @@ namespace melretro.AutoCadPlugin.Models
 
             private void AppendRay(Segment4D ray)
             {
-                Vector4D start4 = exporter.m_layoutFitTransform.Transform(ray.Start);
-                Vector4D end4 = exporter.m_layoutFitTransform.Transform(ray.End);
-                AppendLine(start4, end4);
+                AppendLine(ray.Start, ray.End);
             }
 
             public void CreateShape(DxfEntity entity, IShape4D path)
