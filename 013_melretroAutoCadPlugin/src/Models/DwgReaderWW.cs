@@ -146,6 +146,7 @@ namespace melretro.AutoCadPlugin.Models
                                         exporter.GetLayoutImageSources(dwgLayout);
                                         layouts.Add(dwgLayout);
                                     });
+                                    progressCount++;
                                 }
                                 else
                                 {
@@ -193,8 +194,8 @@ namespace melretro.AutoCadPlugin.Models
             try
             {
                 WW.Cad.Model.Entities.DxfInsert insert = null;
-                // The thumbnail is drawn from the first insert found in any layout of the model,
-                // whatever block it references, so the image is not tied to the block passed in.
+                // The thumbnail is drawn from the first insert of the block passed in found in any
+                // layout of the model.
                 var layout = this.GetLayoutWithFirstInsert(aBlock, out insert);
                 if (insert != null)
                 {
@@ -223,13 +224,13 @@ namespace melretro.AutoCadPlugin.Models
         private WW.Cad.Model.Objects.DxfLayout GetLayoutWithFirstInsert(WW.Cad.Model.Tables.DxfBlock aBlock, out WW.Cad.Model.Entities.DxfInsert firstInsert)
         {
             firstInsert = null;
-            // Layouts are searched in model order and the first layout holding any insert wins;
-            // null is returned with firstInsert left null when no layout has an insert, and the
-            // caller then leaves the thumbnail unset.
+            // Layouts are searched in model order and the first layout holding an insert of the
+            // block wins; null is returned with firstInsert left null when no layout has such an
+            // insert, and the caller then leaves the thumbnail unset.
             foreach (var layout in aBlock.Model.Layouts)
             {
                 firstInsert =
-                    layout.Entities.FirstOrDefault(entity => entity is WW.Cad.Model.Entities.DxfInsert)
+                    layout.Entities.FirstOrDefault(entity => entity is WW.Cad.Model.Entities.DxfInsert && ((WW.Cad.Model.Entities.DxfInsert)entity).Block == aBlock)
                               as WW.Cad.Model.Entities.DxfInsert;
                 if (firstInsert != null)
                 {
