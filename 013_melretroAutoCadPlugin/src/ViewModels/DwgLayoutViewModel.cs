@@ -171,6 +171,7 @@ namespace melretro.AutoCadPlugin.ViewModels
                 }
 
                 Model.CopyThumbnailsToLayout();
+                RaisePropertyChanged(() => OneLayerExistsInGalaxy);
             }
         }
 
