@@ -30,7 +30,7 @@ namespace melretro.GBI.Common.Models
             // is the attribute name.
             if(instance != null && this.Text != null && instance.Attributes.ContainsKey(Text))
             {
-                string innerValue = instance.Attributes[Text].Value;
+                string innerValue = instance.Attributes[Text].Value ?? string.Empty;
 
                 // A Function value without a case also falls through to Text.
                 switch (this.Function)
