@@ -50,6 +50,8 @@ namespace melretro.GBI.Common.Models
             m_graphicRule = new GalaxyBindingGraphicRule(bindings.GraphicRule);
             foreach (var attributeRule in bindings.AttributeRules.Values)
                 m_attributeRules.Add(new GalaxyBindingAttributeRule(attributeRule));
+            foreach (var customRule in bindings.CustomAttributeRules)
+                m_customAttributeRules.Add(new GalaxyBindingAttributeRule(customRule));
         }
         #endregion
 
