@@ -97,7 +97,7 @@ namespace melretro.GBI.Common.Models
                     DirectoryInfo di = new DirectoryInfo(THUMBNAILS_TEMP_PATH);
                     foreach(FileInfo fi in di.GetFiles())
                     {
-                        fi.Delete(); 
+                        try { fi.Delete(); } catch (IOException) { } catch (UnauthorizedAccessException) { }
                     }
                 }
                 Directory.CreateDirectory(THUMBNAILS_TEMP_PATH);
@@ -126,6 +126,7 @@ namespace melretro.GBI.Common.Models
                             PixelFormats.Default);
 
                             (bmp as RenderTargetBitmap).Render(svgImage);
+                            bmp.Freeze();
                         });
                 }
 
@@ -221,7 +222,10 @@ namespace melretro.GBI.Common.Models
             if ((thumbnailData != null) && (thumbnailData.Length > 1))
             {
                 MemoryStream ms = new MemoryStream(thumbnailData);
-                image = new Bitmap(ms);
+                using (Bitmap decoded = new Bitmap(ms))
+                {
+                    image = new Bitmap(decoded);
+                }
                 ms.Close();
             }
 
