@@ -93,6 +93,7 @@ namespace melretro.GBI.Common.ViewModels
             // A fresh collection is built for each new model, so bindings to Elements need a fresh
             // read after Model changes. The handler is attached only after filling, so loading
             // does not add the elements to the model a second time.
+            m_elements.CollectionChanged -= m_elements_CollectionChanged;
             m_elements = new ObservableCollection<ConcatenationElementViewModel>();
             if (Model != null)
             {
@@ -100,6 +101,7 @@ namespace melretro.GBI.Common.ViewModels
                     m_elements.Add(getNewConcatenationViewModel(item));
             }
             m_elements.CollectionChanged += m_elements_CollectionChanged;
+            RaisePropertyChanged(() => Elements);
         }
 
         public IInstance PreviewInstance
