@@ -97,7 +97,7 @@ namespace melretro.GBI.Common.ViewModels
 
         private void checkExistence()
         {
-            if (m_bindings != null)
+            if (m_bindings != null && m_bindings.Target != null)
                 m_bindings.Target.CheckExistence(new List<IGalaxyBindable>() { m_bindings.Model });
         }
         
@@ -153,7 +153,7 @@ namespace melretro.GBI.Common.ViewModels
                         {
                             // Browsing needs a connected target and a graphic rule that already
                             // exists in the galaxy.
-                            return m_bindings != null && m_bindings.Model != null && m_bindings.Target != null && m_bindings.Target.Connected && m_bindings.Model.GraphicRule.ExistsInGalaxy == true;
+                            return m_bindings != null && m_bindings.Model != null && m_bindings.Target != null && m_bindings.Target.Connected && m_bindings.Model.GraphicRule != null && m_bindings.Model.GraphicRule.ExistsInGalaxy == true;
                         }));
             }
         }
