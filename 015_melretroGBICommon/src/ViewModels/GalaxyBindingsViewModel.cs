@@ -184,7 +184,7 @@ namespace melretro.GBI.Common.ViewModels
         /// The locator uses this constructor. Model is taken from the item the data service passes
         /// to its callback, and with a null service Model stays unset.
         /// </summary>
-        public GalaxyBindingsViewModel(IDataService dataService) : base(null)
+        public GalaxyBindingsViewModel(IDataService dataService) : this(null, null)
         {
             if (dataService != null)
                 dataService.GetData((item) =>
@@ -275,7 +275,7 @@ namespace melretro.GBI.Common.ViewModels
             {
                 if (Model != null)
                 {
-                    // The list is built on the first read while a Model is set and is then kept. A
+                    // The list is built on the first read while a Model is set and is then kept until Model changes. A
                     // new read-only wrapper is returned on every read.
                     if (m_attributes == null)
                         m_attributes = getAttributeRuleViewModelList();
@@ -488,6 +488,8 @@ namespace melretro.GBI.Common.ViewModels
                 // the tagname rule view model are rebuilt from it.
                 base.Model = value;
                 getCustomAttributes();
+                m_attributes = null;
+                RaisePropertyChanged(() => AttributeRules);
                 m_tagnameRule = (Model != null && Model.Template != null) ?
                     new ConcatenatedValueViewModel() { Model = Model.Template.TagnameRule } :
                     null;
