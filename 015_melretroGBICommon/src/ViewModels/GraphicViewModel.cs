@@ -79,7 +79,11 @@ namespace melretro.GBI.Common.ViewModels
                 return m_editBindings ?? (m_editBindings = new RelayCommand(() =>
                 {
                     // The bindings returned by the target replace the graphic's bindings.
+                    if (Model.Bindings != null && Model.Bindings.GraphicRule != null)
+                        Model.Bindings.GraphicRule.PropertyChanged -= graphicRule_PropertyeChanged;
                     Model.Bindings = m_target.EditBindings(Model.Bindings, m_source);
+                    if (Model.Bindings != null && Model.Bindings.GraphicRule != null)
+                        Model.Bindings.GraphicRule.PropertyChanged += graphicRule_PropertyeChanged;
                     RaisePropertyChanged(() => Bindings);
                 }, () => { return Model != null && m_target != null; }));
             }
