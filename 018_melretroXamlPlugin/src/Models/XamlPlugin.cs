@@ -296,7 +296,7 @@ namespace melretro.XamlPlugin.Models
 			if (resizeXaml)
 			{
 				string tempPath = System.IO.Path.GetTempPath();
-				exchangeFile = System.IO.Path.Combine(tempPath, fi.Name);
+				exchangeFile = System.IO.Path.Combine(tempPath, Guid.NewGuid().ToString("N") + "_" + fi.Name);
 				XmlWriterSettings settings = new XmlWriterSettings();
 				settings.Indent = true;
 				using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(exchangeFile, settings))
