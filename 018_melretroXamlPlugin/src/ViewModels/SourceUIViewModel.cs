@@ -44,6 +44,9 @@ namespace melretro.XamlPlugin.ViewModels
 					Model.ConnectionChanged -= UpdateData;
 
 				base.Model = value;
+				graphics = null;
+				RaisePropertyChanged(() => Graphics);
+				RaisePropertyChanged(() => AreAllGraphicsChecked);
 
 				if (Model != null)
 					Model.ConnectionChanged += UpdateData;
