@@ -369,9 +369,10 @@ namespace Dundas.Charting.WinControl
 			set 
 			{ 
 				if(value == null) value = string.Empty;
-				// Text is stored only when it differs from the executor default and a proxy
-				// exists, so a default value is never stored as an override.
-				if ( text != value && this.CommandProxy != null && !this.CommandProxy.Text.Equals(value))
+				// Text is stored only when a proxy exists; a value equal to the executor default
+				// clears the override, so a default value is never stored as an override.
+				if(this.CommandProxy != null && this.CommandProxy.Text.Equals(value)) value = string.Empty;
+				if ( text != value && this.CommandProxy != null)
 				{
 					text = value;
 					this.UpdateUI(UpdateUIPart.Text);
@@ -423,7 +424,8 @@ namespace Dundas.Charting.WinControl
 				if(value == null) value = string.Empty;
 				// The same rule as Text: descriptions equal to the executor default are not
 				// stored.
-				if ( this.description != value && this.CommandProxy != null && !this.CommandProxy.Description.Equals(value))
+				if(this.CommandProxy != null && this.CommandProxy.Description.Equals(value)) value = string.Empty;
+				if ( this.description != value && this.CommandProxy != null)
 				{
 					this.description = value;
 					this.UpdateUI(UpdateUIPart.Description);
