@@ -511,8 +511,8 @@ namespace Dundas.Charting.WinControl
 
                 // InnerList bypasses the collection hooks, so the moved command keeps its parent
                 // and chart and Modified is not set.
+                this.InnerList.RemoveAt(oldIndex);
                 this.InnerList.Insert(cmd.index, cmd);
-                this.InnerList.RemoveAt(oldIndex + 1);
 			}
 		}
 
