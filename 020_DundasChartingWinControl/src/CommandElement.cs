@@ -157,7 +157,7 @@ namespace Dundas.Charting.WinControl
 		/// </summary>
 		internal virtual void OnRemove()
 		{
-            if (this.Initialized)
+            if (this.Initialized && this.Collection != null)
             {
                 // Send message to all elements.
                 this.ChartUI.SendCommandMessage(CommandMessage.CommandElementRemoved, this, this.Collection.editModeActive);
@@ -169,7 +169,7 @@ namespace Dundas.Charting.WinControl
 		///</summary>
 		internal virtual void OnAdded()
 		{
-            if (this.Initialized)
+            if (this.Initialized && this.Collection != null)
             {
                 // Send message to all elements.
                 this.ChartUI.SendCommandMessage(CommandMessage.CommandElementAdded, this, this.Collection.editModeActive);
