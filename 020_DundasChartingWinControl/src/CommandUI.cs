@@ -144,6 +144,8 @@ namespace Dundas.Charting.WinControl
                 // Detach must run while commandName still holds the old name, because it finds the
                 // old command through the Command getter to remove this object from its
                 // CommandUIList.
+                ChartUI prevOwner = this.Owner;
+                Component prevComponent = this.Component;
                 this.Detach();
 
                 this.commandName = value;
@@ -151,10 +153,11 @@ namespace Dundas.Charting.WinControl
                 // Clears the cached command so the next Command read looks it up again by the new
                 // name.
                 this.command = null;
-                if( ( this.Owner != null) &&
-                    ( this.Owner.initialized ) )
+                if( ( prevOwner != null) &&
+                    ( prevOwner.initialized ) &&
+                    ( this.commandName != String.Empty ) )
                 {
-                    this.Attach(this.Owner, this.Component );
+                    this.Attach(prevOwner, prevComponent );
                 }
             }
         }
@@ -551,7 +554,7 @@ namespace Dundas.Charting.WinControl
                                 Button button = (Button)this.component;
                                 button.Image = this.Command.GetImage();
                             }
-                            if ( this.component is ToolBarButton )
+                            if ( this.component is ToolBarButton && ((ToolBarButton)this.component).Parent != null )
                             {
                                 ToolBarButton button = (ToolBarButton)this.component;
                                 // The toolbar ImageList is created on demand. When the toolbar has
