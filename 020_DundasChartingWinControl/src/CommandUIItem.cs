@@ -144,7 +144,8 @@ namespace Dundas.Charting.WinControl
 
 						// The toolbar is only updated when this item's collection belongs to the
 						// toolbar settings and the toolbar is enabled.
-						if (((ICommandElement)this.Collection).Parent is ToolbarAttributes &&
+						if (this.Collection != null &&
+							((ICommandElement)this.Collection).Parent is ToolbarAttributes &&
 							this.ChartUI.Toolbar.Enabled)
 						{
 							this.ChartUI.Toolbar.ChangeItemFromToolBar(this);
@@ -152,7 +153,8 @@ namespace Dundas.Charting.WinControl
 					}
 					else
 					{
-						if (((ICommandElement)this.Collection).Parent is ToolbarAttributes
+						if (this.Collection != null
+							&& ((ICommandElement)this.Collection).Parent is ToolbarAttributes
 							&& this.ChartUI.Toolbar.Enabled)
 						{
 							this.ChartUI.Toolbar.RemoveItemFromToolBar(this);
