@@ -180,18 +180,19 @@ namespace Dundas.Charting.WinControl.PropertyDialog
 				// Save LineColor
 				stringValue = colorConverter.ConvertToString(null, System.Globalization.CultureInfo.InvariantCulture, this.lineColor);
 				// Line-type series have no fill; their series Color is the line, so the border
-				// colour goes to Color instead of BorderColor. ThreeLineBreak is included here but
-				// not in SetContext's background check.
+				// colour goes to Color instead of BorderColor. This follows the same series types
+				// and 3D area rule as SetContext's background check.
 				if(SmartClientSerializerHelper.GetPropertyValue(element, Constants.TagColor) != null && element is Series)
 				{
-					if(((Series)element).Type == SeriesChartType.Line || 
+					if((((Series)element).Type == SeriesChartType.Line || 
 						((Series)element).Type == SeriesChartType.FastLine ||
 						((Series)element).Type == SeriesChartType.PointAndFigure ||
 						((Series)element).Type == SeriesChartType.Polar ||
 						((Series)element).Type == SeriesChartType.Spline ||
 						((Series)element).Type == SeriesChartType.StepLine ||
-						((Series)element).Type == SeriesChartType.Stock ||
-						((Series)element).Type == SeriesChartType.ThreeLineBreak)
+						((Series)element).Type == SeriesChartType.Stock) &&
+						this.chart.ChartAreas.GetIndex(((Series)element).ChartArea) >= 0 &&
+						!this.chart.ChartAreas[((Series)element).ChartArea].Area3DStyle.Enable3D)
 					{
 						SmartClientSerializerHelper.SetPropertyValue(element, Constants.TagColor, stringValue);
 					}
