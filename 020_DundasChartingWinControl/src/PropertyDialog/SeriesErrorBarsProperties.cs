@@ -162,6 +162,9 @@ namespace Dundas.Charting.WinControl.PropertyDialog
             this.chart = chart;
             this.context = context;
 
+            // Controls are filled from here on, so changes are not user edits
+            this.loadingData = true;
+
             // The default style is None
             this.radioButtonStyleNone.Checked = true;
 
