@@ -777,6 +777,7 @@ namespace Dundas.Charting.WinControl.ToolBox
 					sizeHeight += (imageSize.Height > stringHeightSize.Height) ? imageSize.Height : stringHeightSize.Height;
 					sizeWidth += stringHeightSize.Width;
 				}
+				graphics.Dispose();
 			}
 
 			if (ButtonStyle == CoolBarButtonStyle.DropDown)
@@ -949,7 +950,8 @@ namespace Dundas.Charting.WinControl.ToolBox
 							ControlPaint.DrawImageDisabled(e.Graphics, Owner.ImageList.Images[ImageID], location.X, location.Y, BackColor);
 						}
 					}
-					area.Offset(Owner.ImageList.ImageSize.Width + ButtonImageTextSpacing, 0);
+					if (Owner.ImageList != null)
+						area.Offset(Owner.ImageList.ImageSize.Width + ButtonImageTextSpacing, 0);
 				}
 
 				if (ShowText)
