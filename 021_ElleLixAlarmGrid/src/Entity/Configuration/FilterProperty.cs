@@ -160,11 +160,11 @@ namespace ElleLix.AlarmGrid.Entity.Configuration
         {
             FilterList flist = new FilterList(m_columns);
             //Add default filter to the list
-            Filter df = (Filter)m_defaultfilter.Clone();
+            Filter df = (Filter)DefaultFilter.Clone();
             df.FilterName = "Default";
             flist.Add(df);
             //Put favorite filter to the list
-            foreach (Filter filter in m_favoritefilters )
+            foreach (Filter filter in FavoriteFilters )
             {
                 flist.Add((Filter)filter.Clone());  
             }
@@ -177,10 +177,10 @@ namespace ElleLix.AlarmGrid.Entity.Configuration
         {
             FilterList flist = new FilterList(m_columns);
             //Add default filter to the list
-            Filter df = m_defaultfilter;
+            Filter df = DefaultFilter;
             flist.Add(df);
             //Put favorite filter to the list
-            foreach (Filter filter in m_favoritefilters)
+            foreach (Filter filter in FavoriteFilters)
             {
                 flist.Add(filter);
             }
@@ -206,7 +206,7 @@ namespace ElleLix.AlarmGrid.Entity.Configuration
             {
                 return m_defaultfilter;
             }
-            foreach (Filter filter in m_favoritefilters)
+            foreach (Filter filter in FavoriteFilters)
             {
                 if (String.Compare(FilterName, filter.FilterName, true) == 0)
                 {
