@@ -238,6 +238,7 @@ namespace ElleLix.AlarmGrid.Entity.Configuration
             runtimeBehaviorProperty.ShowContextMenu = this.ShowContextMenu;
             runtimeBehaviorProperty.ShowGrid = this.ShowGrid;
             runtimeBehaviorProperty.ShowHeading = this.ShowHeading;
+            runtimeBehaviorProperty.ShowRowHeader = this.ShowRowHeader;
             runtimeBehaviorProperty.ShowMessage = this.ShowMessage;
             runtimeBehaviorProperty.ShowStatusBar = this.ShowStatusBar;
             // A new menu is built here so that changing the copy's menu items leaves this one
