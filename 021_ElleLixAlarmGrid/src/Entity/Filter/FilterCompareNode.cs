@@ -184,7 +184,10 @@ namespace ElleLix.AlarmGrid.Entity.Filter
             FilterCompareNode node = (FilterCompareNode)base.Clone();
             // The column is cloned before the operator and value are set, because its setter
             // rebuilds the text and the validation.
-            node.NodeColumn = (Column)this.NodeColumn.Clone();
+            if (this.NodeColumn != null)
+            {
+                node.NodeColumn = (Column)this.NodeColumn.Clone();
+            }
             if (this.Oper != null)
             {
                 node.Oper = (Oper)this.Oper.Clone();
