@@ -181,7 +181,7 @@ namespace ElleLix.AlarmGrid.Entity.Filter
             while (rootnode.ParentNode != null)
                 rootnode = rootnode.ParentNode;
 
-            return rootnode.ContainsNode(node);
+            return rootnode.Equals(node) || rootnode.ContainsNode(node);
         }
 
 
