@@ -391,6 +391,10 @@ namespace ElleLix.AlarmGrid.Entity.Filter
                     }
                     resnode.ChildNodes.Add(rightnode);
                 }
+                else
+                {
+                    throw new UnParsableFilterException();
+                }
             }
             if (stacknode.Count == 1)
             {
