@@ -7,7 +7,7 @@ using ElleLix.AlarmGrid.Entity.Configuration;
 namespace ElleLix.AlarmGrid.Entity.Filter
 {
     /// <summary>
-    /// Only the database query text passes values through Escape; display, save and grid filter
+    /// The database query and grid filter text pass values through Escape; display and save
     /// text keep the value unchanged.
     /// </summary>
     internal static class SqlLiteral
@@ -56,7 +56,7 @@ namespace ElleLix.AlarmGrid.Entity.Filter
             {
                 return "";
             }
-            return GetActualColumnName(column) + " " + m_NameDesc.Description + " '" + rightparam + "'";
+            return GetActualColumnName(column) + " " + m_NameDesc.Description + " '" + SqlLiteral.Escape(rightparam) + "'";
         }
     }
 
@@ -161,7 +161,7 @@ namespace ElleLix.AlarmGrid.Entity.Filter
             }
             else
             {
-                return GetActualColumnName(column) + " <> '" + rightparam + "'"; 
+                return GetActualColumnName(column) + " <> '" + SqlLiteral.Escape(rightparam) + "'"; 
             }
         }
 
@@ -194,7 +194,7 @@ namespace ElleLix.AlarmGrid.Entity.Filter
             {
                 return "";
             }
-            return GetActualColumnName(column) + " Not Like '" + rightparam + "'";
+            return GetActualColumnName(column) + " Not Like '" + SqlLiteral.Escape(rightparam) + "'";
         }
     }
 }
