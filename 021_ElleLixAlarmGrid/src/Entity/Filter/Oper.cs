@@ -132,7 +132,7 @@ namespace ElleLix.AlarmGrid.Entity.Filter
 
         public virtual Object Clone()
         {
-            var oper = new Oper(Operator);
+            var oper = this.MemberwiseClone();
             return oper;
         }
     }
