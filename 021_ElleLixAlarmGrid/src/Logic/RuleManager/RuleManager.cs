@@ -108,10 +108,15 @@ namespace ElleLix.AlarmGrid.Logic.RuleManager
                                               List<HideRule> hideRuleList,
                                               HideRuleType hideRuleType)
         {
-            // The caller chooses the rule type. Each rule's own Item is never checked, so a Group
-            // check also applies the provider, group and node of rules of other types.
+            // The caller chooses the rule type. Only rules whose own Item is of that type are
+            // checked.
             foreach (HideRule hideRule in hideRuleList)
             {
+                if (string.Compare(hideRule.Item, hideRuleType.ToString(), true) != 0)
+                {
+                    continue;
+                }
+
                 if (hideRuleType == HideRuleType.Group)
                 {
                     // Case is ignored through ToLower, so a null field on either the alarm or the
