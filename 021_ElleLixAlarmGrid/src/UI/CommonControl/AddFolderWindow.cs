@@ -238,7 +238,7 @@ namespace ElleLix.AlarmGrid.UI.CommonControl
          /// Handle of the window that sent the notification.
          /// </summary>
          public System.IntPtr hwndFrom;
-         public uint idFrom;
+         public System.UIntPtr idFrom;
          /// <summary>
          /// Holds CDN_ codes as unsigned values. CDN_INITDONE is 0xFFFFFDA7, which is 4294966695
          /// unsigned or -601 as a signed int, so compare against DialogChangeStatus members cast to
