@@ -290,7 +290,13 @@ namespace ElleLix.AlarmGrid.UI
                break;
             case ColumnType.Range:
                {
-                  result = true;
+                  int rangeValue;
+                  result = Int32.TryParse(txtRange.Text, out rangeValue);
+                  if (!result)
+                  {
+                     this.errorProvider1.Clear();
+                     this.errorProvider1.SetError(this.txtRange, StringUtil.GetErrorMessage("Error_InvalidInRange"));
+                  }
                }
                break;
             case ColumnType.Numeric:
@@ -398,6 +404,7 @@ namespace ElleLix.AlarmGrid.UI
                this.errorProvider1.Clear();
                this.errorProvider1.SetError(this.txtNumeric, StringUtil.GetErrorMessage("Error_InvalidInRange"));
                e.Cancel = true;
+               return;
             }
          }
          e.Cancel = false;
