@@ -637,7 +637,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 // The name comparison ignores case and surrounding spaces. An equal name, or one
                 // that matches no filter, causes no requery.
-                if (m_FavoritesName.Trim().ToLower() != value.Trim().ToLower() && QueryFilters.GetFilterByName(value) != null)
+                if (FavoritesName.Trim().ToLower() != value.Trim().ToLower() && QueryFilters.GetFilterByName(value) != null)
                 {
                     m_FavoritesName = value.Trim();
                     gridMgr.Requery();
@@ -752,10 +752,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 {
                     this.InitQueryFilter();
                 }
-                else
-                {
-                    this.m_QueryFilters = value;
-                }
+
+                this.m_QueryFilters = value;
             }
         }
 
