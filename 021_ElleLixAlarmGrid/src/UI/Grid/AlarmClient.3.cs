@@ -936,11 +936,11 @@ namespace ElleLix.AlarmGrid.UI.Grid
 
             if (ShowHeading)
             {
-                lblNoRecordMessage.Top = Top + GetGridFENTEVEX().DisplayLayout.Bands[0].Header.Height + 3;
+                lblNoRecordMessage.Top = GetGridFENTEVEX().DisplayLayout.Bands[0].Header.Height + 3;
             }
             else
             {
-                lblNoRecordMessage.Top = Top + 3;
+                lblNoRecordMessage.Top = 3;
             }
 
             // Also update the Alarm status bar on the same event
