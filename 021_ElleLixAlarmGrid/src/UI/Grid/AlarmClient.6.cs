@@ -225,6 +225,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 if (this.m_UndoService != null)
                 {
+                    if (this.ColumnsDetailEntity.ColumnList.Count > 2)
                     MessageUtil.LogTraceMessage("Column Add UndoRedo, before:" + 
                         this.ColumnsDetailEntity.ColumnList[2].ColumnName + 
                         this.ColumnsDetailEntity.ColumnList[2].Width.ToString());
@@ -236,6 +237,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 this.ColumnsManager.AddColumnListToContext(value.ColumnList);
                 this.SortColumn_Internal = value.SortColumn;
                 this.SortOrder = value.SortOrder;
+                if (value.ColumnList.Count > 2)
                 MessageUtil.LogTraceMessage("Column Add UndoRedo, after:" +
                     value.ColumnList[2].ColumnName +
                     value.ColumnList[2].Width.ToString());
@@ -1067,7 +1069,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                             // joined scripts wrapped in parentheses so the OR keeps its grouping.
                             // Criteria without that exact text stay the same.
                             String Where = "Provider = '" + azSql[k] + "'";
-                            if (FilterCriteria.Contains(Where))
+                            if (FilterStr != "" && FilterCriteria.Contains(Where))
                             {
                                 FilterStr = "(" + FilterStr + ")";
                                 FilterCriteria = FilterCriteria.Replace(Where, FilterStr);
