@@ -241,6 +241,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 catch (Exception err)
                 {
                     MessageUtil.LogErrorMessage("InitAsyncCall(): " + err.Message);
+                    this.isRetrieve = false;
+                    staAlarmStatusBar.BtnRequery.Enabled = true;
                 }
             }
 
