@@ -38,6 +38,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
             {
                 // The snapshot for undo is taken through the getter before any field is assigned,
                 // so it holds the colors as they were before this change.
+                m_ColorsProperty = null;
                 if (null != m_UndoService)
                 {
                     m_UndoService.AddUndoRedo("Colors", ColorsProperty.Clone(), FENTEVEX_Description.Colors_Undo_Descrition, this);
