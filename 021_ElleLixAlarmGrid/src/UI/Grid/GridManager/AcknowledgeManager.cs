@@ -83,6 +83,10 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                 heights = GridControl.GetGridFENTEVEX().ActiveRowScrollRegion.Height - 17;
             }
 
+            if (GridControl.GetGridFENTEVEX().ActiveRowScrollRegion.FirstRow == null)
+            {
+                return;
+            }
             // Number of whole rows that fit, e.g. a 242 pixel region with heading and 20 pixel
             // rows gives (242-42)/20 = 10 rows.
             int numRow = heights / GridControl.GetGridFENTEVEX().ActiveRowScrollRegion.FirstRow.Height;
@@ -339,9 +343,9 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                 {
                     isMatch = curAlarm.Priority <= toPiority;
                 }
-                if (isMatch)
+                if (isMatch && CheckACKExist(curAlarm))
                 {
-                    // Unlike the other paths, this one does not apply the frozen-view check before
+                    // Like the other paths, this one applies the frozen-view check before
                     // adding the alarm.
                     CheckAndSubstitueEmptyComment(comment, curAlarm);
                     alarmList.Add(curAlarm);
