@@ -342,8 +342,8 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
     /// </summary>
     public void BindColumns()
     {
-      // isBinding is left true when the grid is frozen and the method returns early. It is also
-      // left true when GetColumnList throws.
+      // isBinding is reset when the grid is frozen and the method returns early. It is also
+      // reset when GetColumnList throws.
       this.GridControl.isBinding = true;
 
       if (this.GridControl.DesignTimeMode)
@@ -357,10 +357,20 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
       // though, the sample data was already written to the context above.
       if (isFrozen)
       {
+        this.GridControl.isBinding = false;
         return;
       }
 
-      List<Column> columnList = GetColumnList();
+      List<Column> columnList;
+      try
+      {
+        columnList = GetColumnList();
+      }
+      catch
+      {
+        this.GridControl.isBinding = false;
+        throw;
+      }
       List<Alarm> visibleAlarms = new List<Alarm>();
 
       if (this.GridControl.UIContext.GetParameter(ContextKey.VisibleAlarm.ToString()) != null)
@@ -508,6 +518,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             continue;
           }
 
+          band.Columns[i].Hidden = false;
           band.Columns[i].Width = (columnList[i]).Width;
           
           band.Columns[i].Header.Caption = (columnList[i]).DisplayName;
@@ -838,6 +849,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 
         if (column.IsVisible)
         {
+          band.Columns[i].Hidden = false;
           band.Columns[i].Width = column.Width;
           band.Columns[i].Header.Caption = column.DisplayName;
         }
