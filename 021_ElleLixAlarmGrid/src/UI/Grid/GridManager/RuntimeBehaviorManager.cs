@@ -145,18 +145,23 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                // With no active row the index stays 0, so row 0 is deselected when the grid has
                // rows.
                int index = 0;
-               if (GridControl.GetGridFENTEVEX().ActiveRow != null)
+               UltraGridRow activeRow = GridControl.GetGridFENTEVEX().ActiveRow;
+               if (activeRow != null)
                {
-                  index = GridControl.GetGridFENTEVEX().ActiveRow.Index;
+                  index = activeRow.Index;
                }
 
                // The active row is cleared before deselecting, so nothing stays highlighted once
                // selection is set to "No".
                GridControl.GetGridFENTEVEX().ActiveRow = null;
 
-               // Only a non-empty grid is checked here; the saved index is taken from the same
-               // Rows collection just before.
-               if (index >= 0 && GridControl.GetGridFENTEVEX().Rows.Count > 0)
+               // The saved active row is deselected directly; otherwise row 0 of a non-empty grid
+               // is deselected.
+               if (activeRow != null)
+               {
+                  activeRow.Selected = false;
+               }
+               else if (index >= 0 && GridControl.GetGridFENTEVEX().Rows.Count > 0)
                {
                   GridControl.GetGridFENTEVEX().Rows[index].Selected = false;
                }
