@@ -60,6 +60,10 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             // the duplicate-column text.
             string errorMessage = "";
             Boolean result = true;
+            if ( sortColumnIndex != SortColumnIndex.First && String.IsNullOrEmpty( columnName ) )
+            {
+                return true;
+            }
             // A missing column is rejected before the duplicate check, so an unknown name never
             // reaches the ToLower comparisons below.
             if ( !GridControl.ColumnsManager.HasColumn( columnName ) )
@@ -279,7 +283,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 
         /// <summary>
         /// Builds a query ORDER BY list such as "tagname Desc,[Group] Asc". A true SortOrder flag
-        /// maps to Desc. An empty First still lets later terms start with a comma.
+        /// maps to Desc. An empty First does not leave a leading comma.
         /// </summary>
         public string GetSortScript()
         {
@@ -298,7 +302,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             }
             if ( !String.IsNullOrEmpty( GridControl.SortColumn_Internal.Second ) )
             {
-                sortScript += "," + GetScriptName( GridControl.SortColumn_Internal.Second ) + " ";
+                sortScript += ( sortScript.Length > 0 ? "," : "" ) + GetScriptName( GridControl.SortColumn_Internal.Second ) + " ";
                 if ( GridControl.SortOrder.Second )
                 {
                     sortScript += "Desc";
@@ -310,7 +314,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             }
             if ( !String.IsNullOrEmpty( GridControl.SortColumn_Internal.Third ) )
             {
-                sortScript += "," + GetScriptName( GridControl.SortColumn_Internal.Third ) + " ";
+                sortScript += ( sortScript.Length > 0 ? "," : "" ) + GetScriptName( GridControl.SortColumn_Internal.Third ) + " ";
                 if ( GridControl.SortOrder.Third )
                 {
                     sortScript += "Desc";
@@ -346,7 +350,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             }
             if ( !String.IsNullOrEmpty( GridControl.SortColumn_Internal.Second ) )
             {
-                sortScript += "," + GetDataSetScriptName( GridControl.SortColumn_Internal.Second ) + " ";
+                sortScript += ( sortScript.Length > 0 ? "," : "" ) + GetDataSetScriptName( GridControl.SortColumn_Internal.Second ) + " ";
                 if ( GridControl.SortOrder.Second )
                 {
                     sortScript += "Desc";
@@ -358,7 +362,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             }
             if ( !String.IsNullOrEmpty( GridControl.SortColumn_Internal.Third ) )
             {
-                sortScript += "," + GetDataSetScriptName( GridControl.SortColumn_Internal.Third ) + " ";
+                sortScript += ( sortScript.Length > 0 ? "," : "" ) + GetDataSetScriptName( GridControl.SortColumn_Internal.Third ) + " ";
                 if ( GridControl.SortOrder.Third )
                 {
                     sortScript += "Desc";
