@@ -792,12 +792,17 @@ namespace ElleLix.AlarmGrid.UI.Grid
             FilterList filtersInControl = m_AlarmControlGrid.QueryFilters.GetAllFilters();
             filtersInControl = filtersInControl.Import(fullFilePath);
             // Remove "Default"
+            List<Filter> defaultFilters = new List<Filter>();
             foreach (Filter filter in filtersInControl)
             {
                 if (String.Compare(filter.FilterName, "Default", true) == 0)
                 {
-                    filtersInControl.Remove(filter);
+                    defaultFilters.Add(filter);
                 }
+            }
+            foreach (Filter filter in defaultFilters)
+            {
+                filtersInControl.Remove(filter);
             }
             m_AlarmControlGrid.QueryFilters.Save(filtersInControl, importType);
         }
