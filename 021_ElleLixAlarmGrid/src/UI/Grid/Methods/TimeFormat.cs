@@ -89,6 +89,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.Methods
             // Only Format is persisted. Type is not written or read. A missing attribute passes
             // null to SetTimeFormat.
             Format = reader["TimeFormat"];
+            reader.Skip();
         }
 
         ///
