@@ -211,16 +211,15 @@ namespace ElleLix.AlarmGrid.UI.Grid.Properties
             DateTime endDate;
 
             IFormatProvider myCulture = CultureInfo.CurrentUICulture;
-            // TryParse uses the current culture, then the value is parsed again with the current
-            // UI culture; if the two cultures differ, a string that passes the first check can
-            // still throw here.
-            if (DateTime.TryParse(startTime, out startDate))
+            // TryParse and Parse both use the current UI culture, so a string that passes the
+            // check parses the same way again.
+            if (DateTime.TryParse(startTime, myCulture, DateTimeStyles.None, out startDate))
             {
                 param++;
                 startDateVaild = true;
                 startDate = DateTime.Parse(startTime, myCulture);
             }
-            if (DateTime.TryParse(endTime, out endDate))
+            if (DateTime.TryParse(endTime, myCulture, DateTimeStyles.None, out endDate))
             {
                 param++;
                 endDateValid = true;
