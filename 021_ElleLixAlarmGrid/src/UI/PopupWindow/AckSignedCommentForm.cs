@@ -493,10 +493,10 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
                         m_strComment = txtbComment.Text;
                         if (IsSmartCardConfigured)
                         {
-                            // An enabled domain box means the password layout was shown, even
-                            // though smart card stayed configured (no readers found), so the typed
+                            // An enabled domain box or no readers found means the password layout
+                            // was shown, even though smart card stayed configured, so the typed
                             // user name is kept.
-                            if (txtbDomain.Enabled)
+                            if (txtbDomain.Enabled || m_nReadersCount == 0)
                             {
                                 m_strUserName = txtbUser.Text;
                             }
