@@ -816,6 +816,7 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
                         this.BindFilterTree();
                         // Once a cut has been pasted, the buffer switches to copy mode.
                         m_iscopy = true;
+                        this.m_copiednode = (FilterNode)this.m_copiednode.Clone();
                     }
 
                     SetTreeFocus(returnNode, m_copiednode);
@@ -975,19 +976,19 @@ namespace ElleLix.AlarmGrid.UI.PopupWindow
         {
             tvFilterTree.SelectedNode = tvFilterTree.GetNodeAt(targetPoint);
 
-            if (tvFilterTree.SelectedNode.Nodes.Count > 0)
+            if (tvFilterTree.SelectedNode != null && tvFilterTree.SelectedNode.Nodes.Count > 0)
             {
                 tvFilterTree.SelectedNode.Expand();
             }
 
             // Each DragOver event scrolls one line when the pointer is within 10 px of the bottom
-            // of the client area, or above Top plus 10 px.
+            // or of the top of the client area.
             if (targetPoint.Y + 10 > this.tvFilterTree.ClientSize.Height)
             {
                 SendMessage(this.tvFilterTree.Handle, WM_VSCROLL, (IntPtr)(SB_LINEDOWN),
                     0);
             }
-            else if (targetPoint.Y < (this.tvFilterTree.Top + 10))
+            else if (targetPoint.Y < 10)
             {
                 SendMessage(this.tvFilterTree.Handle, WM_VSCROLL, (IntPtr)(SB_LINEUP),
                     0);
