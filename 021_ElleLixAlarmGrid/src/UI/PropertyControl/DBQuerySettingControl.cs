@@ -36,6 +36,10 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
         /// </summary>
         private bool m_isDbExist = true;
         private bool m_isViewCreateSuccess = true;
+        /// <summary>
+        /// True while ValidateForKeyPress runs, so that field text is left as typed.
+        /// </summary>
+        private bool m_isEditValidation = false;
 
         /// <summary>
         /// Initializes a new instance of the DBQuerySettingControl class.
@@ -100,14 +104,17 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
         /// <returns></returns>
         bool ValidateConnectionData()
         {
-            // Trimmed values are written back so that the checks, the connection test and SaveData
-            // all see the same text. Each assignment that changes a value raises that field's
-            // TextChanged handler, which runs ValidateData again.
-            this.txtDomain.Text = this.txtDomain.Text.Trim();
-            this.cmbServerName.Text = this.cmbServerName.Text.Trim();
-            this.txtUserName.Text = this.txtUserName.Text.Trim();
-            this.txtPassword.Text = this.txtPassword.Text.Trim();
-            this.cmbTableName.Text = this.cmbTableName.Text.Trim();
+            // Outside edit-time validation, trimmed values are written back so that the checks, the
+            // connection test and SaveData all see the same text. Each assignment that changes a
+            // value raises that field's TextChanged handler, which runs ValidateData again.
+            if (!m_isEditValidation)
+            {
+                this.txtDomain.Text = this.txtDomain.Text.Trim();
+                this.cmbServerName.Text = this.cmbServerName.Text.Trim();
+                this.txtUserName.Text = this.txtUserName.Text.Trim();
+                this.txtPassword.Text = this.txtPassword.Text.Trim();
+                this.cmbTableName.Text = this.cmbTableName.Text.Trim();
+            }
 
             // Windows integrated authentication just need to provide database name and server name
             if (m_authenticationMode == SQLServerAuthenticationMode.WindowsIntegratedMode)
@@ -721,10 +728,15 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
         {
             try
             {
+                m_isEditValidation = true;
                 ValidateData();
             }
             catch
             {
+            }
+            finally
+            {
+                m_isEditValidation = false;
             }
         }
 
