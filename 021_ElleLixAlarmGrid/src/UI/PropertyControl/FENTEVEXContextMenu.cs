@@ -257,6 +257,11 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
         private void FENTEVEXContextMenu_Opening(object sender, CancelEventArgs e)
         {
             SetItem();
+            if (ControlGrid == null || ControlGrid.ContextMenu == null || ControlGrid.ShowContextMenu == false)
+            {
+                e.Cancel = true;
+                return;
+            }
             bool HasRow = false;
             bool SelectedRow = false;
             int totalRowCount = ControlGrid.TotalRowCount;
