@@ -435,7 +435,7 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
             Filter current = (Filter)dgQueryFilters.Rows[e.RowIndex].DataBoundItem;
 
             // disable Default filter's edit button
-            if (!GridControl.DesignTimeMode && current.FilterName.ToLower().Trim() == "Default".ToLower() && cellEdit.GetType() == typeof(DataGridViewDisableButtonCell))
+            if (GridControl != null && !GridControl.DesignTimeMode && current.FilterName.ToLower().Trim() == "Default".ToLower() && cellEdit.GetType() == typeof(DataGridViewDisableButtonCell))
             {
                 // This happens only at runtime, matching the check in CellClick. At design time
                 // the Default filter stays editable.
@@ -454,7 +454,7 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
             }
 
             // if the row is from favotites list, auto select the Favorites filter
-            if (!GridControl.DesignTimeMode && GridControl != null && m_currentfilter != "")
+            if (GridControl != null && !GridControl.DesignTimeMode && m_currentfilter != "")
             {
                 // This runs on every row paint. m_currentfilter is cleared after the first match,
                 // so the favorites row is selected once per LoadData and later paints leave the
