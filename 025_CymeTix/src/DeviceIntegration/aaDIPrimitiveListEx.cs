@@ -466,10 +466,13 @@ namespace DeviceIntegration
 					SSGDictionary = "Archestra:ScanGroup2.aaDCT";
 				}
 
-				AdjustAtrributeData(
-					ref SScanGroupAttributes, 
-					ref SScanGroupAttributesEnum, 
-					ref SScanGroupHeaderPhraseIds);
+				if (SScanGroupAttributes != null && SScanGroupAttributesEnum != null && SScanGroupHeaderPhraseIds != null)
+				{
+					AdjustAtrributeData(
+						ref SScanGroupAttributes, 
+						ref SScanGroupAttributesEnum, 
+						ref SScanGroupHeaderPhraseIds);
+				}
 
 				if (bScanGroupAdded)
 				{
@@ -560,7 +563,7 @@ namespace DeviceIntegration
 					m_ParentForm.SetToolTip(this,m_AttributeArray[0]);
 
 					// Columns are built only when there is a header phrase for every attribute.
-					if (m_iColCount <= m_PhraseIDArray.Length && m_iColCount <= m_AttributeArray.Length)
+					if (m_PhraseIDArray != null && m_iColCount <= m_PhraseIDArray.Length && m_iColCount <= m_AttributeArray.Length)
 					{
 						for(int i=0;i<m_iColCount;i++)
 						{
