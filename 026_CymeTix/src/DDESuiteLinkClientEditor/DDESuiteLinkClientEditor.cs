@@ -1123,10 +1123,10 @@ namespace DDESuiteLinkClientEditor
 
 			HandleParentChanged(scanGroupList, removeScanGroupButton, scanGroupItemList, scanGroupAttributeHeadLabel, addScanGroupItemButton, removeScanGroupItemButton, AttributeListLock, SGItemImportBtn, SGItemExportBtn, false);
 			this.addScanGroupButton.Enabled = !this.ReadOnly;
-			// Adding and importing items need at least one topic. HandleParentChanged, called
-			// above, refines this further once a topic is selected.
-			this.addScanGroupItemButton.Enabled = (!this.ReadOnly && this.scanGroupList.Items.Count != 0);
-			SGItemImportBtn.Enabled = (!this.ReadOnly && this.scanGroupList.Items.Count != 0);				
+			// Adding and importing items need at least one topic. The state set by
+			// HandleParentChanged, called above, from the selection and lock is kept.
+			this.addScanGroupItemButton.Enabled = (this.addScanGroupItemButton.Enabled && !this.ReadOnly && this.scanGroupList.Items.Count != 0);
+			SGItemImportBtn.Enabled = (SGItemImportBtn.Enabled && !this.ReadOnly && this.scanGroupList.Items.Count != 0);				
 
 
 			System.Globalization.CultureInfo ci = Thread.CurrentThread.CurrentCulture;
