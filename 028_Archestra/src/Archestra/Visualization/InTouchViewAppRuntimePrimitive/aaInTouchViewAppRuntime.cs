@@ -140,9 +140,9 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
 
             try
             {
-                bool ItIsOkToUndeploy = AssociatedViewIsRunning;
+                bool ItIsOkToUndeploy = !AssociatedViewIsRunning;
 
-                Logger.LogTrace("AssociatedViewIsRunning = " + ItIsOkToUndeploy);
+                Logger.LogTrace("AssociatedViewIsRunning = " + !ItIsOkToUndeploy);
 
                 // supported in ArchestrA.Framework v1.1+
                 IInternalPrimitiveRuntimeSite internalSite = (IInternalPrimitiveRuntimeSite)m_Site2;
@@ -177,7 +177,7 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
                 //
                 //the undeploy has been rejected or not
                 //
-                return !ItIsOkToUndeploy;
+                return ItIsOkToUndeploy;
             }
             catch (Exception ex)
             {
@@ -185,7 +185,7 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
                 pStatus.success = 0;
                 pStatus.Category = MxStatusCategory.MxCategorySoftwareError;
                 pStatus.detail = (int)MxErrorStatus.mxErrStatusCancelDeployViewInUseMxStatusDetail;
-                return true;
+                return false;
             }
         }
 
