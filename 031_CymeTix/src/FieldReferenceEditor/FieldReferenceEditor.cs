@@ -1350,10 +1350,8 @@ namespace FieldReferenceEditor {
 			// automatically uncheck the PV.Historized check box for any data type that does not support historization 
 			// and disable the PV.Historized check box
 			string selectedDataType = null;
-			// SelectedText is the highlighted part of the combo's text, not the selected item, so
-			// it may be empty; in that case the "time" check fails and the history box stays
-			// enabled.
-			selectedDataType = (System.Convert.ToString(combo_Datatype.SelectedText));
+			// Text holds the selected item's text for a drop-down list combo.
+			selectedDataType = (System.Convert.ToString(combo_Datatype.Text));
 			if(null != selectedDataType)
 			{
 				// The comparison is case-insensitive, so "Time" and "TIME" are treated the same as
