@@ -108,7 +108,7 @@ namespace ElleLix.Visualization.Synchronization
 						OperationCancelStatus = ESyncOpCancelStatus.eSyncOpCancelRequested;
 						//Make sure that the operation has been cancelled
 						while( (OperationCancelStatus != ESyncOpCancelStatus.eSyncOpCancelComplete) 
-							&& (OperationStatus != ESyncOperationStatus.eSyncComplete))
+							&& (OperationStatus != ESyncOperationStatus.eSyncComplete) && (OperationStatus != ESyncOperationStatus.eSyncIdle))
 						{
 							System.Threading.Thread.Sleep(m_iRetryWaitPeriod);
 							Logger.LogTrace("Waiting for folder synchronization cancellation");
@@ -243,8 +243,8 @@ namespace ElleLix.Visualization.Synchronization
 					OperationCancelStatus = ESyncOpCancelStatus.eSyncOpCancelComplete;
 					return;
 				}
-				// If an exception is caught below, the status stays at transferring or merging and
-				// never reaches complete.
+				// If an exception is caught below, the status goes back to idle with the error
+				// message in LastError, so the job can be started again.
 				DeleteTempFolder();
 
 				//Set completion status
@@ -252,9 +252,10 @@ namespace ElleLix.Visualization.Synchronization
 			}
 			catch(Exception exc)
 			{
-				// Only the message is logged. The job status is left at its last value.
+				// The message is logged and the job goes back to idle, with the message kept in LastError.
 				Logger.LogError("Exception caught in SynchronizeFolders method");
 				Logger.LogError(exc.Message);
+				SetSyncOperationInfo(ESyncOperationStatus.eSyncIdle, exc.Message);
 			}
 			Logger.LogTrace("Exit SynchronizeFolders") ;
 		}
@@ -637,6 +638,8 @@ namespace ElleLix.Visualization.Synchronization
 					// source.
 					if (!m_FolderDiff.AreFilesIdentical(strSrcFileName, strDestFileName))
 					{
+						//first change the attributes of the file. Otherwise a read-only file will not be overwritten
+						File.SetAttributes(strDestFileName, FileAttributes.Normal);
 						File.Copy (strSrcFileName,strDestFileName,true);
 					}
 				}
