@@ -370,6 +370,7 @@ namespace ElleLix.HistClient.UI.CommonControls
 
                 // we should always see bUpdated true
                 System.Diagnostics.Trace.Assert(bUpdated == true, "Impossible!", "The server was NOT updated!");
+                m_bCloseCancel = false;
             }
             else
             {
@@ -402,6 +403,7 @@ namespace ElleLix.HistClient.UI.CommonControls
                     // we should always see bAdded true
                     System.Diagnostics.Trace.Assert(bAdded == true, "Impossible!", "The server was NOT added!");
                     this.Cursor = oldCursor;
+                    m_bCloseCancel = false;
 
                 }
             }
@@ -444,7 +446,10 @@ namespace ElleLix.HistClient.UI.CommonControls
                             //yes then add/update it
                             if (dlgRetVal == DialogResult.Yes)
                             {
+                                m_bCloseCancel = true;
                                 AddOrUpdateServer();
+                                if (m_bCloseCancel)
+                                    return;
                             }
 
                             // user wants to stay on the form
@@ -472,7 +477,10 @@ namespace ElleLix.HistClient.UI.CommonControls
                             //yes then add/update it
                             if (dlgResult == DialogResult.Yes)
                             {
+                                m_bCloseCancel = true;
                                 AddOrUpdateServer();
+                                if (m_bCloseCancel)
+                                    return;
                             }
 
                             // user wants to stay on the form
@@ -494,7 +502,10 @@ namespace ElleLix.HistClient.UI.CommonControls
                     //yes then add/update it
                     if (res == DialogResult.Yes)
                     {
+                        m_bCloseCancel = true;
                         AddOrUpdateServer();
+                        if (m_bCloseCancel)
+                            return;
                     }
 
                     // user wants to stay on the form
@@ -935,7 +946,7 @@ namespace ElleLix.HistClient.UI.CommonControls
 
         #region Private Members
         /// <summary>
-        /// Set when the user chose to stay on the form while closing
+        /// Set when the form should stay open while closing
         /// </summary>
         private bool m_bCloseCancel;
         /// <summary>
