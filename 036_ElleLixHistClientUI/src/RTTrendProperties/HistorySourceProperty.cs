@@ -97,8 +97,9 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
-                // The getters below read m_server directly and throw when no server is set, while
+                // The getters below return the blanked fields when no server is set, while
                 // the setters ignore a null server.
+                if (m_server == null) return m_type;
                 if (m_server.ServerType == aaServerType.InTouch)
                 {
                     m_type = Resources.InTouch;
@@ -141,6 +142,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
+                if (m_server == null) return m_domain;
                 if (m_server.ServerType == aaServerType.InTouch)
                 {
                     m_domain = String.Empty;
@@ -164,6 +166,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
+                if (m_server == null) return m_userid;
                 if (m_server.ServerType == aaServerType.InTouch)
                 {
                     m_userid = String.Empty;
@@ -187,6 +190,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
+                if (m_server == null) return m_password;
                 if (m_server.ServerType == aaServerType.InTouch)
                 {
                     m_password = String.Empty;
@@ -210,6 +214,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
+                if (m_server == null) return m_retainpassword;
                 m_retainpassword = m_server.RetainPassword;
                 return m_retainpassword;
             }
@@ -227,6 +232,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
+                if (m_server == null) return m_authentication;
                 if (m_server.ServerType == aaServerType.InTouch)
                 {
                     m_authentication = String.Empty;
@@ -288,6 +294,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
         {
             get
             {
+                if (m_server == null) return m_uncpath;
                 m_uncpath = m_server.UNCPath;
                 return m_uncpath;
             }
@@ -306,12 +313,13 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
             bool retVal = true;
             if (m_server != null)
             {
-                // With no server, retVal stays true even though the message reports an invalid
+                // With no server, retVal is false and the message reports an invalid
                 // server.
                 retVal = m_server.LogOn(out StatusMessage);
             }
             else
             {                
+                retVal = false;
                 StatusMessage = Resources.InvalidServer_Msg;                
             }
 
