@@ -742,7 +742,10 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
                     // After a script sets the high limit, the subscription that drove this limit
                     // from an expression is removed, along with its map entry, so later updates
                     // cannot overwrite the script value.
-                    m_rttcontrol.SubscriptionService.Unsubscribe(penItem.iMaxExpHandle);
+                    if (m_rttcontrol.SubscriptionService != null)
+                    {
+                        m_rttcontrol.SubscriptionService.Unsubscribe(penItem.iMaxExpHandle);
+                    }
 
                     m_rttcontrol.m_penIndexMap.Remove(penItem.userData[2].ToString());
 
@@ -787,7 +790,10 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
                     aaPenItem penItem = m_rttcontrol.PenData.PenList[(m_chartControl.SelectedItem as aaTrendItem).PenData.PenID];
                     // The minimum-limit subscription and its map entry under userData[1] are
                     // removed so the script value is kept.
-                    m_rttcontrol.SubscriptionService.Unsubscribe(penItem.iMinExpHandle);
+                    if (m_rttcontrol.SubscriptionService != null)
+                    {
+                        m_rttcontrol.SubscriptionService.Unsubscribe(penItem.iMinExpHandle);
+                    }
 
                     m_rttcontrol.m_penIndexMap.Remove(penItem.userData[1].ToString());
 
