@@ -242,9 +242,9 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
             if (m_cursorNumber == 1)
             {
                 m_chartControl.TimeAxisCursor1Pen.Color = m_trendAppearance.Color1=  m_color;
-                // The position is passed on exactly as copied, in the displayed time zone with the
-                // offset already applied, not converted back to UTC.
-                m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor1, m_pos);
+                // The position is copied in the displayed time zone with the offset applied, and
+                // converted back to UTC for the chart.
+                m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor1, ToUTC(m_pos));
                 m_chartControl.TimeAxisCursor1Pen.Style = aaTrendAppearanceEditorPage.GetForScriptaaDashStyleFromInt(m_style);
                 m_trendAppearance.Style1 = m_style;
                 m_chartControl.TimeAxisCursor1Pen.Width = m_trendAppearance.Width1 = m_width;
@@ -252,7 +252,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
             else
             {
                 m_chartControl.TimeAxisCursor2Pen.Color = m_trendAppearance.Color2 = m_color;
-                m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor2, m_pos);
+                m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor2, ToUTC(m_pos));
                 m_chartControl.TimeAxisCursor2Pen.Style = aaTrendAppearanceEditorPage.GetForScriptaaDashStyleFromInt(m_style);
                 m_trendAppearance.Style2 = m_style;
                 m_chartControl.TimeAxisCursor2Pen.Width = m_trendAppearance.Width2 = m_width;
@@ -276,6 +276,19 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
                 utcDt += m_chartControl.SelectedItem.TimeOffset;
             }
             return utcDt;
+        }
+
+        /// <summary>
+        /// Undoes FromUTC: takes off the selected pen's time offset, then converts from the
+        /// chart's time zone to UTC.
+        /// </summary>
+        private DateTime ToUTC(DateTime cursorTime)
+        {
+            if (m_chartControl.SelectedItem != null)
+            {
+                cursorTime -= m_chartControl.SelectedItem.TimeOffset;
+            }
+            return m_chartControl.Options.TimeZone.ToUtc(cursorTime);
         }
 
         public Color Color
@@ -318,16 +331,16 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
             }
             set
             {
-                // The value goes to the chart unchanged, while the getter returns a zone and
-                // offset adjusted time, so a read followed by a write may move the cursor.
+                // The value is a zone and offset adjusted time, like the getter's, and goes to the
+                // chart converted back to UTC.
                 m_pos = value;
                 if (m_cursorNumber == 1)
                 {
-                    m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor1, value);
+                    m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor1, ToUTC(value));
                 }
                 else
                 {
-                    m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor2, value);
+                    m_chartControl.SetXCursorPos(m_chartControl.TimeAxisCursor2, ToUTC(value));
                 }
                 m_chartControl.Refresh();
             }
