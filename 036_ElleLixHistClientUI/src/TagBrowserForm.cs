@@ -22,10 +22,11 @@ namespace ElleLix.HistClient.UI
             // in the list is the one used.
             if (m_control.Servers.Count > 0 && aaTagPicker1.CurrentServer == null)
             {
-                // In this branch the trusted-connection flag is already true and the picker's
-                // current server is not assigned; only the other branch sets it.
+                // In this branch the trusted-connection flag is already true; the picker's
+                // current server is assigned on both branches.
                 if (((RTTServer)m_control.Servers.Items[0]).Domain == string.Empty && m_control.Servers.Items[0].TrustedConnection)
                 {
+                    aaTagPicker1.CurrentServer = m_control.Servers.Items[0];
                     //fixed the server
                     m_control.Servers.Items[0].TrustedConnection = true;                
                 }
