@@ -20,6 +20,7 @@ namespace ElleLix.HistClient.UI
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TextBox textBox1;
         private System.Windows.Forms.CheckBox checkBox1;
+        private bool showCheckBox;
 
         /// <summary>
         /// default constructor
@@ -27,6 +28,7 @@ namespace ElleLix.HistClient.UI
         public aaCheckTextEditControl()
         {
             InitializeComponent();
+            showCheckBox = this.checkBox1.Visible;
         }
 
         #region Properties
@@ -65,12 +67,13 @@ namespace ElleLix.HistClient.UI
         {
             get
             {
-                return this.checkBox1.Visible;
+                return showCheckBox;
             }
             set
             {
+                showCheckBox = value;
                 this.checkBox1.Visible = value;
-                if (this.checkBox1.Visible == false)
+                if (showCheckBox == false)
                 {
                     // With the checkbox hidden, the text box stretches left to take its space. For
                     // example, with the text box Right at 120 and the checkbox Left at 0, the text
