@@ -313,6 +313,10 @@ namespace ElleLix.HistClient.UI
                 {
                     m_toolStrip.Enabled = false;
                 }
+                else
+                {
+                    m_toolStrip.Enabled = true;
+                }
             }
         }
 
@@ -875,7 +879,7 @@ namespace ElleLix.HistClient.UI
         {
            
             // Keeps the toolstrip aligned to the right edge of the control when it resizes.
-            m_toolStrip.Left = this.Right - m_toolStrip.Width;
+            m_toolStrip.Left = this.ClientSize.Width - m_toolStrip.Width;
            
           
         }
