@@ -226,11 +226,14 @@ namespace ElleLix.HistClient.UI
                                             RTTags[counter] = parentControl.CreateTagForRTT(item.HistSourceStr, item.HistTagStr);
                                         }
                                        
-                                        RTTags[counter].Name = item.HistTagStr;
-                                        RTTags[counter].Description = item.TagDescriptionStr;
-                                        RTTags[counter].MaxEU = 100d;
-                                        RTTags[counter].MinEU = 0d;
-                                        RTTags[counter].TypeAsTagType = aaTagType.DAS;
+                                        if (RTTags[counter] != null)
+                                        {
+                                            RTTags[counter].Name = item.HistTagStr;
+                                            RTTags[counter].Description = item.TagDescriptionStr;
+                                            RTTags[counter].MaxEU = 100d;
+                                            RTTags[counter].MinEU = 0d;
+                                            RTTags[counter].TypeAsTagType = aaTagType.DAS;
+                                        }
                                     }
 
                                     // Guards the EH runtime path, because CreateTagForRTT may hand
