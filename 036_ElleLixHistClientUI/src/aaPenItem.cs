@@ -685,9 +685,9 @@ namespace ElleLix.HistClient.UI
                 MaximumLimitStr = src.MaximumLimitStr;
 
                 m_penStyle = new aaPenStyle(0, 0, 0, 0, 3, 2);
-                // The style object is shared with the source, not copied, so style edits on either
-                // pen affect both.
-                m_penStyle = src.PenStyle;
+                // The style object is copied from the source, so style edits on either pen stay
+                // separate.
+                m_penStyle = src.PenStyle != null ? src.PenStyle.Clone() : null;
                 
                 HistServerType = src.HistServerType;
             }
