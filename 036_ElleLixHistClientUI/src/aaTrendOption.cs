@@ -94,8 +94,8 @@ namespace ElleLix.HistClient.UI
         /// <param name="src">The source aaTrenOption to be cloned from.</param>
         public aaTrendOption(aaTrendOption src):this()
         {
-            // Only the listed settings are copied. TrendLabelsDisplay and InReplayMode keep the
-            // values of the parameterless constructor, 0 and false. A null source gives the
+            // Only the listed settings are copied. InReplayMode keeps the
+            // value of the parameterless constructor, false. A null source gives the
             // defaults from SetDefaultValues instead.
             if (src != null)
             {
@@ -113,6 +113,7 @@ namespace ElleLix.HistClient.UI
                 this.RefreshChartInterval = src.RefreshChartInterval;
                 this.PenPrecision = src.PenPrecision;
                 this.TrendBackGroundColor = src.TrendBackGroundColor;
+                this.TrendLabelsDisplay = src.TrendLabelsDisplay;
                 this.Version = src.Version;
             }
             else
