@@ -171,7 +171,7 @@ namespace ElleLix.Scripting
 					libraryDependencies.Add(assembly.GetName().Name);
 
 				// Open the file to determine the size
-				if(ErrorMessage.Length == 0)
+				if(ErrorMessage.Length == 0 || ErrorMessage.StartsWith("Warning"))
 				{
 					// Determine the assembly size
 					string assemblyFile = Path.Combine(BinFolder, filename);
@@ -192,7 +192,7 @@ namespace ElleLix.Scripting
 				ErrorMessage = "Internal QuickScript compiler error: " + exception.Message;
 			}
 
-			if(ErrorMessage.Length > 0)
+			if(ErrorMessage.Length > 0 && !ErrorMessage.StartsWith("Warning"))
 			{
 				PutMxValueString(errorMessage, ErrorMessage);
 				PutMxValueInteger(errorLine, ErrorLine);
