@@ -152,10 +152,11 @@ namespace SQLDataEditor
             // is selected. The rebuild clears the text, which also clears aaTextBoxQueryColumn
             // through SelectedIndexChanged, and that text is restored when the stored name is
             // still a column.
+            string storedQueryColumn = this.aaTextBoxQueryColumn.Text;
             cbQueryColumn_DropDown(this, e);
-            if (cbQueryColumn.Items.Contains(this.aaTextBoxQueryColumn.Text))
+            if (cbQueryColumn.Items.Contains(storedQueryColumn))
             { 
-                cbQueryColumn.SelectedIndex = cbQueryColumn.Items.IndexOf(this.aaTextBoxQueryColumn.Text);
+                cbQueryColumn.SelectedIndex = cbQueryColumn.Items.IndexOf(storedQueryColumn);
             }
 
             comboBoxDatabase.Text = this.aasDataBase.Text;
@@ -416,9 +417,9 @@ namespace SQLDataEditor
 					System.Windows.Forms.MessageBox.Show("Error: Invalid character(s) before first string");
 					return false;
 				}
-				// Any quote character closes the string, so 'abc" counts as one constant.
+				// Only the same quote character closes the string, so 'abc" is not a constant.
 				// Characters inside quotes are never checked.
-				int index2 = partToCheck.IndexOfAny("'\"".ToCharArray(), index+1);
+				int index2 = partToCheck.IndexOf(partToCheck[index], index+1);
 				if (index2 == -1)
 				{
 					System.Windows.Forms.MessageBox.Show("Error: Invalid string constant");
@@ -436,7 +437,7 @@ namespace SQLDataEditor
 					}
 					else
 					{
-						index2 = partToCheck.IndexOfAny("'\"".ToCharArray(), index2 + 1);
+						index2 = partToCheck.IndexOf(partToCheck[index2], index2 + 1);
 						if (index2 == -1)
 						{
 							System.Windows.Forms.MessageBox.Show("Error: Invalid string constant");
