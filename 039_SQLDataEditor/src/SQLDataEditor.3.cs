@@ -348,6 +348,8 @@ namespace SQLDataEditor
             // Re-checks the identity column against the renamed row, because the identity lookup
             // goes by item Name, which was just changed.
             textBoxIdenityColumn_Validating(this, new CancelEventArgs(false));
+            if (IdentityColumnSelected() && listBox1.SelectedItems[0].SubItems[4].Text == "True")
+                checkUniqueKey.Checked = true;
             // Pushes the rest of the edit panel into the renamed row and saves before the list is
             // re-sorted, so the selected item is still the one being edited.
             RefreshRow(this, null);
