@@ -130,11 +130,11 @@ namespace ElleLix.Database.Grid
             //check for the version of the operation system.
             OperatingSystem osInfo = Environment.OSVersion;
             int securityImpersonation;
-            // The constants 4 and 2 are passed here as the impersonation level argument of
-            // DuplicateToken, chosen by the same OS version test as the logon type.
+            // The impersonation level argument of DuplicateToken is 2 (SecurityImpersonation)
+            // on every OS version.
             if (osInfo.Version.Major >= 6)
             {
-                securityImpersonation = LOGON32_LOGON_BATCH;
+                securityImpersonation = 2;
             }
             else
             {
