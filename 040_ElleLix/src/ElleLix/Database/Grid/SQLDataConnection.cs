@@ -74,8 +74,10 @@ namespace ElleLix.Database.Grid
                             errorMessage = resources.GetString("InvalidLoginDetected") + Environment.NewLine;
                         }
                     }
-                    // A failed open returns null with errorMessage set, and the connection is kept
-                    // but left closed.
+                    // A failed open returns null with errorMessage set, and the connection is
+                    // dropped so the next call builds one from the current Server and Catalog.
+                    m_connection.Dispose();
+                    m_connection = null;
                     return ret;
                 }
             }
