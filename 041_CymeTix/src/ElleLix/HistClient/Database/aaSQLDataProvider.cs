@@ -178,8 +178,8 @@ namespace ElleLix.HistClient.Database
             sqlCmd = "use master; ";
             sqlCmd += "SELECT sysdatabases.name FROM master.dbo.sysdatabases WHERE sysdatabases.name = '";
             // Single quotes are doubled so a name such as O'Brien stays inside the string literal,
-            // giving 'O''Brien'. A null DBName leaves an empty literal, and the ToUpper call
-            // further down then throws.
+            // giving 'O''Brien'. A null DBName leaves an empty literal, and the test then
+            // returns false.
             sqlCmd += (m_dbName != null) ? m_dbName.Replace("'", "''") : null;
             sqlCmd += "'";
 
@@ -188,7 +188,7 @@ namespace ElleLix.HistClient.Database
             {
                 // The returned name is compared case-insensitively by upper-casing both sides.
                 dbName = m_svrDCM.ExecuteSingleStringValue(sqlCmd);
-                if (dbName.ToUpper() == m_dbName.ToUpper())
+                if (dbName != null && m_dbName != null && dbName.ToUpper() == m_dbName.ToUpper())
                 {
                     bConnected = true;
                 }
@@ -223,9 +223,9 @@ namespace ElleLix.HistClient.Database
             InitializeServer(m_serverName);
             if (m_svrDCM != null)
             {
-                // Every call adds one more subscription on top of the one made at creation. The
-                // handler then runs once per subscription, and GetSQLDataSetCompleted fires that
-                // many times for a single completion.
+                // The existing subscription is removed before it is added again, so only one
+                // subscription remains and GetSQLDataSetCompleted fires once per completion.
+                m_svrDCM.GetDataSetCompleted -= new GetDataSetCompletedEventHandler(m_svrDCM_GetDataSetCompleted);
                 m_svrDCM.GetDataSetCompleted += new GetDataSetCompletedEventHandler(m_svrDCM_GetDataSetCompleted); 
                 m_svrDCM.GetDataSetAsync(sqlQuery);
             }
@@ -273,8 +273,9 @@ namespace ElleLix.HistClient.Database
             if (m_svrDCM != null)
             {
                 m_svrDCM.RequestId = requestId;
-                // As with the SQL path, every call adds another subscription, and the completion
-                // event is raised once per subscription.
+                // As with the SQL path, the subscription is replaced rather than added, so the
+                // completion event is raised once per result.
+                m_svrDCM.GetHistorianDataCompleted -= new GetHistorianDataCompletedEventHandler(m_svrDCM_GetHistorianDataCompleted);
                 m_svrDCM.GetHistorianDataCompleted += new GetHistorianDataCompletedEventHandler(m_svrDCM_GetHistorianDataCompleted);
                 m_svrDCM.GetHistorianDataAsync(tags, options, startTime, endTime);
             }
@@ -367,8 +368,7 @@ namespace ElleLix.HistClient.Database
         #endregion
 
         /// <summary>
-        /// Removes only one subscription per handler. Subscriptions added by the async methods
-        /// remain, and the server object itself is not released.
+        /// Removes the subscription for each handler. The server object itself is not released.
         /// </summary>
         public void Dispose()
         {
