@@ -321,7 +321,7 @@ namespace SQLDataRuntimeServer
             connection.ConnectionName = ConnectionName;
             connection.ConnectionTimeout = DCMConnectionTimeout;
             connection.MaxConnections = MaxConnections;
-            if (mode == AuthenticationMode.Windows)
+            if (mode == AuthenticationMode.Windows || mode == AuthenticationMode.ArchestrA)
             {
                 connection.Impersonate = true;
                 connection.ImpersonateDomainName = domainName;
@@ -809,7 +809,7 @@ namespace SQLDataRuntimeServer
                     s.AppendLine(" ");
                     s.Append("Insert into " + TableNameWithExplicitSchema(table, true) + " ");
                     s.AppendLine("(QualityTableIdentity, ColumnName, Timestamp, Quality)");
-                    s.AppendLine("Values (" + idColumnFormattedValue + ", '" + col.Name + "', '" + now + "', " + q.Quality + ")");
+                    s.AppendLine("Values (" + idColumnFormattedValue + ", '" + col.Name + "', '" + now.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture) + "', " + q.Quality + ")");
                 }
             }
         }
@@ -1783,7 +1783,11 @@ namespace SQLDataRuntimeServer
 
         return d.ToString(new CultureInfo(1033).NumberFormat);
       }
-      else if (t == typeof(System.DateTime) || t == typeof(System.String))
+      else if (t == typeof(System.DateTime))
+      {
+        return "'" + ((DateTime)o).ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
+      }
+      else if (t == typeof(System.String))
       {
         return "'" + o.ToString().Replace("'", "''") + "'";
       }
