@@ -557,7 +557,7 @@ namespace ArchestraEditorFramework
 			return img;
 		}
 
-		protected void Dispose( bool disposing )
+		protected override void Dispose( bool disposing )
 		{
 			if (disposing)
 			{
