@@ -58,6 +58,18 @@ namespace ElleLix.Tests.HistClientUI
         }
 
         [Fact]
+        public void TimeZonePickerTakesTheClientZoneBeforeItsServers()
+        {
+            using (aaTimeZonePicker picker = new aaTimeZonePicker())
+            {
+                // With no server list set or read, the picker makes its own.
+                picker.TimeZone = null;
+                Assert.Null(picker.TimeZone);
+                Assert.NotNull(picker.Servers);
+            }
+        }
+
+        [Fact]
         public void ResolutionPickerEditsTheSpanPartByPart()
         {
             using (Form form = new Form())
@@ -122,6 +134,19 @@ namespace ElleLix.Tests.HistClientUI
                 // No width reads as zero.
                 editor.PenWidth = 0;
                 Assert.Equal(0, editor.PenWidth);
+            }
+        }
+
+        [Fact]
+        public void PenEditorTakesAWidthBeforeItHasAParent()
+        {
+            using (aaPenEditor editor = new aaPenEditor())
+            {
+                int widths = 0;
+                editor.PenWidthChanged += (s, e) => widths++;
+                editor.PenWidth = 3;
+                Assert.Equal(1, widths);
+                Assert.Equal(3, editor.PenWidth);
             }
         }
     }
