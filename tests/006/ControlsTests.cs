@@ -124,6 +124,13 @@ namespace ElleLix.Tests.HistClientUtil
                     Assert.InRange(Math.Abs(bitmap.GetPixel(x, 0).B - SystemColors.ControlLightLight.B), 0, 4);
                     Assert.InRange(Math.Abs(bitmap.GetPixel(x, toolBar.Height - 2).B - SystemColors.Control.B), 0, 4);
                 }
+                // Equal colours paint the panel solid.
+                panel.BackEndColor = panel.BackColor;
+                using (Bitmap bitmap = new Bitmap(panel.Width, panel.Height))
+                {
+                    panel.DrawToBitmap(bitmap, new Rectangle(Point.Empty, panel.Size));
+                    Assert.Equal(SystemColors.Window.ToArgb(), bitmap.GetPixel(10, panel.Height - 1).ToArgb());
+                }
             }
         }
 
@@ -153,6 +160,15 @@ namespace ElleLix.Tests.HistClientUtil
                 list.SelectItem(42, true);
                 Assert.Contains(42, list.SelectedIndices.Cast<int>());
                 Assert.Throws<ArgumentException>(() => list.View = View.LargeIcon);
+
+                // A new parent keeps the rows.
+                using (Form other = new Form())
+                {
+                    other.Controls.Add(list);
+                    other.Show();
+                    Application.DoEvents();
+                    Assert.Equal(5000, list.Items.Count);
+                }
             }
         }
     }
