@@ -210,7 +210,7 @@ namespace melretro.WMFPlugin.Models
                 // as XAML in the temp folder and removed on Disconnect.
                 Viewbox viewBox = ResizeFMECavasMax1980(new WmfConverter().Read(filename));
                 ProcessGraphicElements(viewBox);
-                output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileNameWithoutExtension(filename) + ".xaml");
+                output = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileNameWithoutExtension(filename) + ".xaml");
                 File.WriteAllText(output, System.Windows.Markup.XamlWriter.Save(viewBox));
                 _RemoveFiles.Add(output);
             });
