@@ -52,6 +52,8 @@ namespace ElleLix.Tests.Gbi
 
             Assert.Throws<ArgumentException>(() => value.GetString(other));
             Assert.Equal("PUMP01MISSING", value.GetString(p1));
+            // An attribute never assigned counts as empty.
+            Assert.Equal("MISSING", value.GetString(new InstanceBase(template, "P3")));
         }
 
         [Fact]
