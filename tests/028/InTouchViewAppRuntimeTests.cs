@@ -9,6 +9,7 @@ using ArchestrA.Engine;
 using Ellelix.Visualization.InTouchViewAppRuntimePrimitive;
 using ElleLix.Core;
 using Microsoft.Win32;
+using ViewCommonRuntimeLib;
 using Xunit;
 
 namespace ElleLix.Tests.InTouchViewApp
@@ -144,6 +145,15 @@ namespace ElleLix.Tests.InTouchViewApp
             Assert.Equal("False", Value("SyncInProgress"));
         }
 
+        /// <summary>The response type at the head of the answer the last undeploy request handed back.</summary>
+        private static int UndeployResponse(ViewEnginePlatform platform)
+        {
+            int tag;
+            byte[] answer = null;
+            platform.SetOut.GetCustomStructVB(out tag, ref answer);
+            return BitConverter.ToInt32(answer, 0);
+        }
+
         [Fact]
         public void UndeployNotifyDeletesTheFolderOnlyForAPermittedUserWhileNoViewerRuns()
         {
@@ -161,10 +171,12 @@ namespace ElleLix.Tests.InTouchViewApp
             {
                 engine.Write("UndeployNotify", user.ToString(), ECALLCONTEXTFLAG.MXMSG_SECURITY_TEST);
                 Assert.True(Directory.Exists(local));
+                Assert.Equal((int)ViewAppUndeployResponseType.ViewAppUndeployResponseTypeDeny, UndeployResponse(platform));
             }
 
             engine.Write("UndeployNotify", user.ToString(), ECALLCONTEXTFLAG.MXMSG_SECURITY_TEST);
             Assert.False(Directory.Exists(local));
+            Assert.Equal((int)ViewAppUndeployResponseType.ViewAppUndeployResponseTypeAllow, UndeployResponse(platform));
             Assert.False(InAppList());
 
             EngineWrite bad = engine.Write("UndeployNotify", "not a user", ECALLCONTEXTFLAG.MXMSG_SECURITY_TEST);
