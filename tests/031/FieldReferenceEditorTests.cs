@@ -75,6 +75,12 @@ namespace ElleLix.Tests.FieldReference
                 Assert.Equal(false, h.Saved("PV.Historized"));
                 Assert.Equal("Time", h.Saved("Datatype"));
             }
+            // A point stored as time opens with history turned off as well.
+            using (EditorHarness h = Open(datatype: "Time"))
+            {
+                Assert.False(h.Get<aaCheckBox>("historzePVCheckBox").Checked);
+                Assert.False(Enabled(h, "historzePVCheckBox"), "historzePVCheckBox");
+            }
         }
 
         [Fact]
