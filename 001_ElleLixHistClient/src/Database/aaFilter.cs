@@ -252,6 +252,11 @@ namespace ElleLix.HistClient.Database
                     sb.Append(")) ");
                     break;
                 case aaSortColumn.BySourceServer:
+                    if (!m_server10AndAbove)
+                    {
+                        op = '>';
+                        goto default;
+                    }
                     sb.Append('(');
                     Op(sb, "(case  when SourceServer is null then '' else SourceServer end) ", op, referenceTag.SourceServer).Append(" OR (");
                     if (this.UseHierarchicalName)
