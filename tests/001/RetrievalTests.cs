@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using System.Text.RegularExpressions;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.Util;
@@ -51,6 +52,26 @@ namespace ElleLix.Tests.HistClient
                             sql);
             // Runtime history only: no manual history tables.
             Assert.DoesNotContain("Manual", sql);
+        }
+
+        [Fact]
+        public void AMovingAverageLeadsInByTheResolutionAndLeavesRowsWithoutValue()
+        {
+            FakeServer fake = new FakeServer();
+            DataTable rows = new DataTable();
+            rows.Columns.Add(aaRetrievalOptions.TagNameColumn, typeof(string));
+            rows.Columns.Add(aaRetrievalOptions.DoubleValueColumn, typeof(double));
+            foreach (object value in new object[] { 1.0, 2.0, 3.0, DBNull.Value, 7.0 }) rows.Rows.Add("T1", value);
+            fake.Answer = sql => rows.DefaultView;
+            // A moving average over 3 values, with a one minute resolution and no cycle count.
+            aaRetrievalOptions options = new aaRetrievalOptions(aaRetrievalSource.RuntimeHistoryOnly, aaRetrievalMode.Cyclic, 0, 0, 60000,
+                aaInterpolationType.ServerDefault, 0, 0, aaRetrievalVersion.Latest, aaTimeStampRules.ServerDefault,
+                aaQualityRules.ServerDefault, aaStateCalculation.Average, "", 0, 3, 1000);
+
+            DataView result = options.GetProcessData(fake.Server, Tags(fake, "T1", aaTagType.Analog), Start, End);
+
+            Assert.Contains("DateTime>='20260307 23:58:00.000'", Assert.Single(fake.Sql));
+            Assert.Equal(new object[] { 2.0, DBNull.Value, 4.0 }, result.Cast<DataRowView>().Select(r => r[aaRetrievalOptions.DoubleValueColumn]));
         }
 
         [Fact]

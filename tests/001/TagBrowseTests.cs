@@ -61,6 +61,36 @@ namespace ElleLix.Tests.HistClient
         }
 
         [Fact]
+        public void OlderServersPageASourceSortByNameAscending()
+        {
+            foreach (aaSortColumn column in new[] { aaSortColumn.SourceTag, aaSortColumn.SourceServer })
+            {
+                FakeServer fake = new FakeServer { Version10Pt2 = false };
+                fake.Answer = sql =>
+                    sql.Contains("TagCount") ? (object)3 :
+                    sql.Contains("TagName>'B'") ? FakeServer.TagRows("C", "third", aaTagType.String) :
+                    sql.Contains("AnalogInterpolationType") ? FakeServer.InterpolationRows() :
+                    FakeServer.TagRows("A", "first", aaTagType.String, "B", "second", aaTagType.String);
+                aaFilter filter = new aaFilter(aaFilterTagType.All, null, null, null, false, column, aaSortDirection.Descending, false, false);
+
+                Assert.Equal("C", new aaRequest(fake.Group, filter, 10, 2).GetTag(2).Name);
+                Assert.EndsWith("WHERE Tag.TagName>'B' ORDER BY Tag.TagName", fake.Sql.Last());
+            }
+        }
+
+        [Fact]
+        public void AnExactSearchSkipsTagsThatOnlyStartWithTheName()
+        {
+            FakeServer fake = new FakeServer();
+            fake.Answer = sql =>
+                sql.Contains("TagCount") ? (object)2 :
+                sql.Contains("AnalogInterpolationType") ? FakeServer.InterpolationRows() :
+                FakeServer.TagRows("Pump.Flow", "", aaTagType.String, "Pump", "", aaTagType.String);
+
+            Assert.Equal(1, new aaRequest(fake.Group, new aaFilter(), 10, 2).FindTag(-1, "pump", true));
+        }
+
+        [Fact]
         public void SummaryFiltersJoinTheirCategoryAndMatchNamesExactly()
         {
             FakeServer fake = new FakeServer();
