@@ -54,10 +54,17 @@ namespace ElleLix.Tests.SqlDataProvider
             {
                 var done = new ManualResetEventSlim();
                 DataSet result = null;
-                provider.GetSQLDataSetCompleted += (s, e) => { result = e.DataSet; done.Set(); };
+                int completions = 0;
+                provider.GetSQLDataSetCompleted += (s, e) => { result = e.DataSet; Interlocked.Increment(ref completions); done.Set(); };
                 provider.GetSQLDataSetAsync("SELECT v FROM T");
                 Assert.True(await Task.Run(() => done.Wait(20000)));
                 Assert.Equal(42, result.Tables[0].Rows[0][0]);
+
+                // Each request completes once, however many were made before.
+                done.Reset();
+                provider.GetSQLDataSetAsync("SELECT v FROM T");
+                Assert.True(await Task.Run(() => done.Wait(20000)));
+                Assert.Equal(2, completions);
             }
         }
 
@@ -72,6 +79,8 @@ namespace ElleLix.Tests.SqlDataProvider
                 Assert.NotNull(provider.GetSQLDataSet("SELECT v FROM T"));
             }
             using (aaSQLDataProvider provider = Provider("nosuchdb"))
+                Assert.False(provider.TestConnection());
+            using (aaSQLDataProvider provider = Provider(null))
                 Assert.False(provider.TestConnection());
         }
 
