@@ -259,6 +259,51 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void ImportSkipsAFavoriteNamedDefaultAndKeepsTheOthers()
+        {
+            var columns = new List<Column> { new Column("Group", "Group", ColumnType.String, true, 100, 1) };
+            using (var host = new AlarmGridHost(g =>
+            {
+                g.QueryFilters.FavoriteFilters.AddFilter(new Filter("Default", "Group = 'Area3'", columns));
+                g.QueryFilters.FavoriteFilters.AddFilter(new Filter("Boilers", "Group = 'Area2'", columns));
+            }))
+            {
+                string defaultCriteria = host.Grid.QueryFilters.DefaultFilter.FilterCriteria;
+                string folder = Path.Combine(Path.GetTempPath(), "h36-favorites-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(folder);
+                try
+                {
+                    host.Grid.Favorites.Export(folder, "favorites.xml");
+                    host.Grid.QueryFilters.FavoriteFilters.Clear();
+                    host.Grid.Favorites.Import(folder, "favorites.xml", "Append");
+                    Assert.NotNull(host.Grid.QueryFilters.FavoriteFilters.GetFilterByName("Boilers"));
+                    Assert.Equal(defaultCriteria, host.Grid.QueryFilters.DefaultFilter.FilterCriteria);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                    foreach (string stray in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(folder) + "*"))
+                    {
+                        File.Delete(stray);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void AcknowledgingTheVisibleRowsOfAnEmptyGridDoesNothing()
+        {
+            using (var host = new AlarmGridHost())
+            {
+                host.Settle();
+                host.Grid.Ack.Visible("nothing shown");
+                RaiseSample();
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
+                Assert.Equal(AlarmRecordState.UnAck_Alm, Record("Tank1.Level").ar_State);
+            }
+        }
+
+        [Fact]
         public void RaisesOnChangeWhenTheTimesRefreshAndShutDownAtTheEnd()
         {
             var host = new AlarmGridHost(g =>
