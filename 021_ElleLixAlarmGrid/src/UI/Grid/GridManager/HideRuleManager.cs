@@ -73,9 +73,13 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             {
                 gridHeight = this.GridControl.GetGridFENTEVEX().ActiveRowScrollRegion.Height - 17;
             }
-            // This uses integer division, so a row that is only partly visible is not counted. If
-            // the region has no first row, this line throws; a first row of height zero makes it
-            // divide by zero.
+            // An empty grid has no first row and nothing to hide.
+            if (this.GridControl.GetGridFENTEVEX().ActiveRowScrollRegion.FirstRow == null)
+            {
+                return;
+            }
+            // This uses integer division, so a row that is only partly visible is not counted. A
+            // first row of height zero makes it divide by zero.
             int maxVisibleRowCount = gridHeight
                                    / this.GridControl.GetGridFENTEVEX().ActiveRowScrollRegion.FirstRow.Height;
             int rowCount = 0;
