@@ -121,6 +121,36 @@ namespace ElleLix.Tests.Chart
         }
 
         [Fact]
+        public void RenamingTheCommandOfABoundMenuItemRebindsIt()
+        {
+            var chart = NewChart();
+            var menu = new ContextMenu();
+            var item = new MenuItem();
+            menu.MenuItems.Add(item);
+            var commandUI = new CommandUI("Toggle3D", false, false, true, "");
+            chart.SetCommand(item, commandUI);
+            commandUI.CommandName = "ToggleLegend";
+            item.PerformClick();
+            Assert.False(chart.Legends[0].Enabled);
+            Assert.False(chart.ChartAreas[0].Area3DStyle.Enable3D);
+            // An empty name unbinds the item.
+            commandUI.CommandName = "";
+            item.PerformClick();
+            Assert.False(chart.Legends[0].Enabled);
+        }
+
+        [Fact]
+        public void ACommandMovedToALaterIndexLeavesTheOthersInOrder()
+        {
+            var chart = NewChart();
+            Command[] before = chart.UI.Commands.Cast<Command>().ToArray();
+            before[0].Index = 2;
+            Command[] after = chart.UI.Commands.Cast<Command>().ToArray();
+            Assert.Equal(new[] { before[1], before[2], before[0] }, after.Take(3));
+            Assert.Equal(before.Skip(3), after.Skip(3));
+        }
+
+        [Fact]
         public void PropertyDialogAppliesItsPagesToTheChart()
         {
             var chart = NewChart();
