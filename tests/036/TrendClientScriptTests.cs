@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using ElleLix.HistClient;
 using ElleLix.HistClient.UI;
+using ElleLix.HistClient.Util;
 using ElleLix.Tests.HistData;
 using ElleLix.Visualization.GraphicLibraryPublic;
 using Xunit;
@@ -139,6 +140,21 @@ namespace ElleLix.Tests.Trend
                 Assert.Empty(chart.Items);
                 Assert.False(trend.ClearPens());
                 Assert.False(trend.ScaleUpAllPens());
+            });
+        }
+
+        /// <summary>A script reads a time cursor's position, shown in the chart's time zone, and
+        /// writes it back: the cursor stays where it was.</summary>
+        [Fact]
+        public void ACursorPositionWrittenBackAsReadLeavesTheCursorInPlace()
+        {
+            RunTrend("Tank.Level=42\n", (trend, chart) =>
+            {
+                Assert.True(trend.SetDuration(DateTime.FromOADate(0.75)));
+                chart.Options.TimeZone = new aaTimeZone("Tokyo Standard Time");
+                DateTime pos = trend.TimeAxis.Cursor1.Pos;
+                trend.TimeAxis.Cursor1.Pos = pos;
+                Assert.Equal(pos, trend.TimeAxis.Cursor1.Pos);
             });
         }
 
