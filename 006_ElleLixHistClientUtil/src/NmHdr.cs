@@ -6,7 +6,7 @@ namespace ElleLix.HistClient.Util
     internal struct NMHDR
     {
         public System.IntPtr hwndFrom;
-        public int idFrom;
+        public System.IntPtr idFrom;
         public int code;
     }
 }
