@@ -980,17 +980,17 @@ namespace ElleLix.Database.ConnectionManager
                 // the callback thread and not on some other thread.
                 m_iAsyncCallThreadId = Thread.CurrentThread.ManagedThreadId;
                 ExecuteCompleted(this, e);
-
-                // The number of callback routines allowed is not zero, the user has created more DCMCommands in the callback 
-                // but not disposed them all. We still allow the callback routine to be called.
-                if (m_iAllowedAsyncCount == 0)
-                {
-                    m_bClientConsumedCallBack = true;
-                    m_iAsyncCallThreadId = -1;
-                }
-                else if (m_iAllowedAsyncCount > 0)
-                    m_iAllowedAsyncCount--;
             }
+
+            // The number of callback routines allowed is not zero, the user has created more DCMCommands in the callback 
+            // but not disposed them all. We still allow the callback routine to be called.
+            if (m_iAllowedAsyncCount == 0)
+            {
+                m_bClientConsumedCallBack = true;
+                m_iAsyncCallThreadId = -1;
+            }
+            else if (m_iAllowedAsyncCount > 0)
+                m_iAllowedAsyncCount--;
         }
         #endregion
 
