@@ -60,6 +60,11 @@ namespace ElleLix.Tests.Dcm
                 Assert.Equal(2, t.Rows[0]["id"]);
                 Assert.Equal("two", t.Rows[0]["name"]);
                 Assert.Equal(DCMConnectionStatus.Connected, conn.ConnectionStatus);
+
+                // A cancel ends that run only; the next Execute runs again.
+                query.Cancel();
+                query.Execute();
+                Assert.Equal(DCMCommandStatus.Success, query.CommandStatus);
             }
         }
 
@@ -147,9 +152,37 @@ namespace ElleLix.Tests.Dcm
                 write.CommandDataSet = ds;
                 write.Execute();
                 Assert.Equal(DCMCommandStatus.Success, write.CommandStatus);
+                // The written rows are no longer pending, so a second update sends nothing again.
+                write.Execute();
+                Assert.Equal(DCMCommandStatus.Success, write.CommandStatus);
 
                 read.Execute();
                 Assert.Equal(new object[] { "A", "c" }, read.CommandDataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r["name"]).ToArray());
+            }
+        }
+
+        [Fact]
+        public async Task AHandlerRemovedBeforeTheCallbackLeavesTheCommandAndTransactionUsable()
+        {
+            using (DCMConnection conn = Connect("dcmunsub", "CREATE TABLE T(v int)"))
+            {
+                DCMCommand cmd = Command(conn, DCMExecuteType.Query, "SELECT v FROM T");
+                DCMTransaction trans = conn.CreateTransaction();
+                trans.CreateCommand(DCMExecuteType.Update).CommandText = "INSERT INTO T VALUES (1)";
+                DCMCommandExecuteCompletedEventHandler onCommand = (s, e) => { };
+                DCMTransactionExecuteCompletedEventHandler onTransaction = (s, e) => { };
+                cmd.ExecuteCompleted += onCommand;
+                trans.ExecuteCompleted += onTransaction;
+                cmd.ExecuteAsync();
+                trans.ExecuteAsync();
+                cmd.ExecuteCompleted -= onCommand;
+                trans.ExecuteCompleted -= onTransaction;
+
+                // Once the callbacks are delivered, another thread may run them again.
+                Func<Action, bool> runs = run => { try { run(); return true; } catch (InvalidOperationException) { return false; } };
+                Assert.True(await Task.Run(() => SpinWait.SpinUntil(() => runs(cmd.Execute), 20000)));
+                Assert.True(await Task.Run(() => SpinWait.SpinUntil(() => runs(trans.Execute), 20000)));
+                Assert.Equal(DCMTransactionStatus.Success, trans.TransactionStatus);
             }
         }
 
