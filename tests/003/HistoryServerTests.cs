@@ -238,9 +238,12 @@ namespace ElleLix.Tests.HistData
             Assert.Throws<ApplicationException>(() => station.AddTag("Grp.Flow"));
             station.RemoveTag("Grp.Flow");
             station.AddTag("Grp.Flow");
+            station.AddGroup("Inlet");
 
             station.Delete();
             Assert.Null(publicRoot.FindGroup("Pump Station"));
+            // Its child groups went with it.
+            Assert.Equal(0, Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM PublicNameSpace WHERE Name = 'Inlet'")));
             // Its tags went with it.
             Assert.Equal(0, Convert.ToInt32(m_fx.Scalar("SELECT COUNT(*) FROM PublicGroupTag WHERE TagName = 'Grp.Flow' AND NameKey <> 2")));
             // The root can't be renamed or deleted.
