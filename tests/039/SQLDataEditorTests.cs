@@ -433,6 +433,10 @@ namespace ElleLix.Tests.SqlDataEditor
                 filter.Text = "Product = 'Widget";
                 h.Raise("buttonRefresh_Click");
                 Assert.Contains("Invalid string constant", h.TakeMessages());
+                // Only the opening quote's own kind closes a string constant.
+                filter.Text = "Product = 'x\"' ; DELETE FROM Batches --'";
+                h.Raise("buttonRefresh_Click");
+                Assert.Contains("Filter cannot contain the character ';'", h.TakeMessages());
                 Assert.Single(data.Items);
             }
         }
