@@ -3077,9 +3077,7 @@ namespace ElleLix.HistClient.UI
                     }
 
                     aaFilter filter = GetCurrentFilter();
-                    // This compares the two enum values through their invariant-culture number
-                    // strings, so it is true exactly when the integer values are equal.
-                    if (((int)filter.TagType).ToString(CultureInfo.InvariantCulture).Equals(((int)aaFilterTagType.AllSummaryTags).ToString(CultureInfo.InvariantCulture)))
+                    if (filter.TagType == aaFilterTagType.AllSummaryTags)
                     {
                         // Both summary tabs carry AllSummaryTags as their Tag, so the two are told
                         // apart by matching the tab's text inside its ToString output.
@@ -3139,7 +3137,7 @@ namespace ElleLix.HistClient.UI
                 }
 
                 tabControlTags.SelectedTab.ToolTipText = Localizer.Format(
-                                                            "aaTagPicker_TagCount", (int)lvTags.ItemCount);
+                                                            "aaTagPicker_TagCount", lvTags.ItemCount);
 
                 DeselectSelectedTags();
                 // Only a server (root) node gets its first tag selected automatically. Group nodes
