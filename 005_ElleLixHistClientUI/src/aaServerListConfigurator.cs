@@ -702,12 +702,11 @@ namespace ElleLix.HistClient.UI
 		/// </summary>
 		private void EnableDisableControls()
 		{
-			// ltts is true when the selected server is an LGH server.
-			bool ltts = false;
+			bool selectedIsLGH = false;
 			if (SelectedServer != null)
 			{
 				if (SelectedServer.ServerType == aaServerType.LGH)
-					ltts = true;
+					selectedIsLGH = true;
 			}
             string newName = string.Empty;
             if (LGHServerMode)
@@ -773,7 +772,7 @@ namespace ElleLix.HistClient.UI
 			}
 
 			// LGH servers cannot be logged on or updated through the connection group.
-			if (ltts)
+			if (selectedIsLGH)
 			{
 				btnLogOn.Enabled = btnLogOff.Enabled = btnUpdate.Enabled = false;
 			}
