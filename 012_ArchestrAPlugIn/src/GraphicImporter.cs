@@ -181,20 +181,20 @@ internal sealed partial class GraphicImporter {
                 // document's xmlns is bound to a prefix here for the searches below.
                 nsmgr.AddNamespace(Resources.nsPrefixXmlSchemaDefault, xmlNs);    // In the (invisible) XAML, the graphic elements have an a graphic name defined in the namespace with no prefix.
 
-                string defaultSearching = Resources.trialXpthToGraphicItemWithDefaultNamespace;
+                string defaultSearching = Resources.xpathToGraphicItemsWithDefaultNamespace;
 
                 // There is an owner specified
-                if (xml.DocumentElement.Attributes[Resources.licenseOwnerDefinition] != null) {
+                if (xml.DocumentElement.Attributes[Resources.attrXmlnsOwner] != null) {
                     string ownerNamespacePrefix = Resources.nsInstanceOwnerKey;
-                    nsmgr.AddNamespace(ownerNamespacePrefix, xml.DocumentElement.Attributes[Resources.licenseOwnerDefinition].Value);
+                    nsmgr.AddNamespace(ownerNamespacePrefix, xml.DocumentElement.Attributes[Resources.attrXmlnsOwner].Value);
 
-                    defaultSearching += Resources.trialAdditionalForDefaultNamespaceIsOwned;
+                    defaultSearching += Resources.xpathAdditionalForOwnerNamespace;
                 }
 
                 // Select only the graphic element
                 importContext.nodes = xml.DocumentElement.SelectNodes(defaultSearching, nsmgr);
             } else
-                importContext.nodes = xml.DocumentElement.SelectNodes(Resources.trailXpthToGraphicsItem);
+                importContext.nodes = xml.DocumentElement.SelectNodes(Resources.xpathToGraphicItems);
         } catch (Exception x) {
             // Cancellation is rethrown without being logged as an error. Every other load failure
             // is logged with the file path first.

@@ -615,9 +615,9 @@ namespace melretro.ArchestrAPlugIn.Localization {
         /// <summary>
         ///   Looks up a localized string similar to xmlns:x.
         /// </summary>
-        public static string licenseOwnerDefinition {
+        public static string attrXmlnsOwner {
             get {
-                return ResourceManager.GetString("licenseOwnerDefinition", resourceCulture);
+                return ResourceManager.GetString("attrXmlnsOwner", resourceCulture);
             }
         }
 
@@ -714,27 +714,27 @@ namespace melretro.ArchestrAPlugIn.Localization {
         /// <summary>
         ///   Looks up a localized string similar to /Resources/Resource/*.
         /// </summary>
-        public static string trailXpthToGraphicsItem {
+        public static string xpathToGraphicItems {
             get {
-                return ResourceManager.GetString("trailXpthToGraphicsItem", resourceCulture);
+                return ResourceManager.GetString("xpathToGraphicItems", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to  | /x:Resources/x:Resource/*.
         /// </summary>
-        public static string trialAdditionalForDefaultNamespaceIsOwned {
+        public static string xpathAdditionalForOwnerNamespace {
             get {
-                return ResourceManager.GetString("trialAdditionalForDefaultNamespaceIsOwned", resourceCulture);
+                return ResourceManager.GetString("xpathAdditionalForOwnerNamespace", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to /d:Resources/d:Resource/* | /d:Canvas/*[not(contains(local-name(), '.'))] | /d:Viewbox/d:Canvas/*[not(contains(local-name(), '.'))].
         /// </summary>
-        public static string trialXpthToGraphicItemWithDefaultNamespace {
+        public static string xpathToGraphicItemsWithDefaultNamespace {
             get {
-                return ResourceManager.GetString("trialXpthToGraphicItemWithDefaultNamespace", resourceCulture);
+                return ResourceManager.GetString("xpathToGraphicItemsWithDefaultNamespace", resourceCulture);
             }
         }
     }
