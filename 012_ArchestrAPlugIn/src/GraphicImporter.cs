@@ -248,16 +248,16 @@ internal sealed partial class GraphicImporter {
                         // whose name is not listed are ignored without error.
                         var availableImports = new Dictionary<string, int>(10)
                                                    {
-                                                       { Resources.importKeyCanvas, 0 },
-                                                       { Resources.importKeyImage, 1 },
+                                                       { Resources.importKeyPath, 0 },
+                                                       { Resources.importKeyRectangle, 1 },
                                                        { Resources.importKeyLabel, 2 },
                                                        { Resources.importKeyEllipse, 3 },
-                                                       { Resources.importKeyRectangle, 4 },
-                                                       { Resources.importKeyPolyLine, 5 },
-                                                       { Resources.importKeyPolyGon, 6 },
+                                                       { Resources.importKeyPolygon, 4 },
+                                                       { Resources.importKeyCanvas, 5 },
+                                                       { Resources.importKeyPolyline, 6 },
                                                        { Resources.importTypeLine, 7 },
-                                                       { Resources.importTypePath, 8 },
-                                                       { Resources.importTypeUserControl, 9 },
+                                                       { Resources.importTypeEmbedded, 8 },
+                                                       { Resources.importTypeImage, 9 },
                                                    };
 
                         int mode;

@@ -516,9 +516,9 @@ namespace melretro.ArchestrAPlugIn.Localization {
         /// <summary>
         ///   Looks up a localized string similar to path.
         /// </summary>
-        public static string importKeyCanvas {
+        public static string importKeyPath {
             get {
-                return ResourceManager.GetString("importKeyCanvas", resourceCulture);
+                return ResourceManager.GetString("importKeyPath", resourceCulture);
             }
         }
 
@@ -534,9 +534,9 @@ namespace melretro.ArchestrAPlugIn.Localization {
         /// <summary>
         ///   Looks up a localized string similar to rectangle.
         /// </summary>
-        public static string importKeyImage {
+        public static string importKeyRectangle {
             get {
-                return ResourceManager.GetString("importKeyImage", resourceCulture);
+                return ResourceManager.GetString("importKeyRectangle", resourceCulture);
             }
         }
 
@@ -552,27 +552,27 @@ namespace melretro.ArchestrAPlugIn.Localization {
         /// <summary>
         ///   Looks up a localized string similar to polyline.
         /// </summary>
-        public static string importKeyPolyGon {
+        public static string importKeyPolyline {
             get {
-                return ResourceManager.GetString("importKeyPolyGon", resourceCulture);
+                return ResourceManager.GetString("importKeyPolyline", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to canvas.
         /// </summary>
-        public static string importKeyPolyLine {
+        public static string importKeyCanvas {
             get {
-                return ResourceManager.GetString("importKeyPolyLine", resourceCulture);
+                return ResourceManager.GetString("importKeyCanvas", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to polygon.
         /// </summary>
-        public static string importKeyRectangle {
+        public static string importKeyPolygon {
             get {
-                return ResourceManager.GetString("importKeyRectangle", resourceCulture);
+                return ResourceManager.GetString("importKeyPolygon", resourceCulture);
             }
         }
 
@@ -588,18 +588,18 @@ namespace melretro.ArchestrAPlugIn.Localization {
         /// <summary>
         ///   Looks up a localized string similar to embedded.
         /// </summary>
-        public static string importTypePath {
+        public static string importTypeEmbedded {
             get {
-                return ResourceManager.GetString("importTypePath", resourceCulture);
+                return ResourceManager.GetString("importTypeEmbedded", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized string similar to image.
         /// </summary>
-        public static string importTypeUserControl {
+        public static string importTypeImage {
             get {
-                return ResourceManager.GetString("importTypeUserControl", resourceCulture);
+                return ResourceManager.GetString("importTypeImage", resourceCulture);
             }
         }
 
