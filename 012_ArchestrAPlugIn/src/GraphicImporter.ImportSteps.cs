@@ -83,7 +83,7 @@ internal sealed partial class GraphicImporter {
 
             position = importer.GetPosition(image, true);
             size = new System.Drawing.SizeF(double.IsNaN(image.Width) ? 0f : (float)image.Width, double.IsNaN(image.Height) ? 0f : (float)image.Height);
-            transparency = importer.GetStatusOfArctangent(image.Opacity);
+            transparency = importer.GetTransparency(image.Opacity);
             visible = image.Visibility == Visibility.Visible;
             transform = image.RenderTransform;
             origin = image.RenderTransformOrigin;
@@ -103,7 +103,7 @@ internal sealed partial class GraphicImporter {
             points.Add(new PointF((float)line.X2, (float)line.Y2));
             strokeStyle = importer.createAaLineStyle(line, System.Drawing.Color.Transparent, symbolInfo);
             position = importer.GetPosition(line, false);
-            transparency = importer.GetStatusOfArctangent(line.Opacity);
+            transparency = importer.GetTransparency(line.Opacity);
             visible = line.Visibility == Visibility.Visible;
             transform = line.RenderTransform;
         }

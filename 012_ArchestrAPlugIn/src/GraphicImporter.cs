@@ -339,13 +339,13 @@ internal sealed partial class GraphicImporter {
         }
     }
 
-    int GetStatusOfArctangent(double col) {
-        if (Double.IsNaN(col))
+    int GetTransparency(double opacity) {
+        if (Double.IsNaN(opacity))
             return 0;
 
         // The input is WPF opacity (1 = opaque), returned as transparency percent clamped to
         // 0..100. For example, 0.25 gives 75 and 1.5 gives 0. NaN gives 0.
-        return (int)Math.Max(0, Math.Min(100, (1.0 - col) * 100.0));
+        return (int)Math.Max(0, Math.Min(100, (1.0 - opacity) * 100.0));
     }
 
     /// <summary>
@@ -634,7 +634,7 @@ internal sealed partial class GraphicImporter {
                                                      }
 
                                                      var ellipse = symbol.SymbolContainer.AddEllipse(pos.X, pos.Y, size.Width, size.Height);
-                                                     ellipse.Transparency = this.GetStatusOfArctangent(ellipseInfo.Opacity);
+                                                     ellipse.Transparency = this.GetTransparency(ellipseInfo.Opacity);
                                                      ellipse.FillColor = this.CreateAaFillStyle(ellipseInfo.Fill, System.Drawing.Color.Transparent, symbol);
 
                                                      var lineStyle = this.createAaLineStyle(ellipseInfo, System.Drawing.Color.Transparent, symbol);
@@ -683,7 +683,7 @@ internal sealed partial class GraphicImporter {
                                                          string content = (attributeInfo == null) ? textInfo.Content.ToString() : attributeInfo.Key.ToUpper();
                                                          PointF pos = this.GetPosition(textInfo, true);
                                                          var text = symbol.SymbolContainer.AddText(float.IsNaN(pos.X) ? 0.0f : pos.X, float.IsNaN(pos.Y) ? 0.0f : pos.Y, 0.0f, 0.0f);
-                                                         text.Transparency = this.GetStatusOfArctangent(textInfo.Opacity);
+                                                         text.Transparency = this.GetTransparency(textInfo.Opacity);
                                                          text.Text = content;
                                                          var alignment = aaTextAlignment.aaTextAlignment_TopLeft;
                                                          // Stretch alignment on either axis matches no case
@@ -849,7 +849,7 @@ internal sealed partial class GraphicImporter {
                                                      else
                                                          realRect.LineWeight = 0;
 
-                                                     realRect.Transparency = this.GetStatusOfArctangent(rect.Opacity);
+                                                     realRect.Transparency = this.GetTransparency(rect.Opacity);
                                                      this.AdjustTransforms(rect.RenderTransform, rect.RenderTransformOrigin, realRect);
                                                      symbol.UsedElements.Add(realRect);
                                                  }
@@ -968,7 +968,7 @@ internal sealed partial class GraphicImporter {
                                                      origin = polygon.RenderTransformOrigin;
                                                      tinyPoints = new List<PointF>(polygon.Points.Select(this.ConvertPoint));
                                                      visibility = polygon.Visibility == Visibility.Visible;
-                                                     transparency = this.GetStatusOfArctangent(polygon.Opacity);
+                                                     transparency = this.GetTransparency(polygon.Opacity);
                                                      fillStyle = this.CreateAaFillStyle(polygon.Fill, System.Drawing.Color.Transparent, symbol);
                                                      lineStyle = this.createAaLineStyle(polygon, System.Drawing.Color.Transparent, symbol);
                                                      pos = this.GetPosition(polygon, false);
@@ -1036,7 +1036,7 @@ internal sealed partial class GraphicImporter {
         DispatcherHelper.UIDispatcher.Invoke(delegate {
                                                  Polyline polyLine = GalaxyUtils.LoadFromString<Polyline>(element.OuterXml);
                                                  if (polyLine != null) {
-                                                     transparency = this.GetStatusOfArctangent(polyLine.Opacity);
+                                                     transparency = this.GetTransparency(polyLine.Opacity);
                                                      transform = polyLine.RenderTransform;
                                                      origin = polyLine.RenderTransformOrigin;
                                                      tinyPoints = new List<PointF>(polyLine.Points.Select(this.ConvertPoint));
@@ -1188,7 +1188,7 @@ internal sealed partial class GraphicImporter {
                                                  if (path != null) {
                                                      size.Width = (double.IsNaN(path.Width) ? 0.0f : (float)path.Width);
                                                      size.Height = (double.IsNaN(path.Height) ? 0.0f : (float)path.Height);
-                                                     transparency = this.GetStatusOfArctangent(path.Opacity);
+                                                     transparency = this.GetTransparency(path.Opacity);
                                                      tag = path.Name;
                                                      transform = path.RenderTransform;
                                                      origin = path.RenderTransformOrigin;
