@@ -1541,7 +1541,7 @@ internal sealed partial class GraphicImporter {
         if (arc != null && arc.Count > 0) {
             // A single-segment figure starting at the current point lets WPF compute the arc
             // geometry, which is then sampled by fraction of its length.
-            var pathSegment = new ArcSegment(arc[0], arc.GetDimensions(), arc.GetScale(), arc.GetSnapToGrid(), arc.GetUseDefaults() ? SweepDirection.Counterclockwise : SweepDirection.Clockwise, doCreatePoints);
+            var pathSegment = new ArcSegment(arc[0], arc.GetSize(), arc.GetRotationAngle(), arc.GetLargeArc(), arc.GetCounterclockwise() ? SweepDirection.Counterclockwise : SweepDirection.Clockwise, doCreatePoints);
             var pathSegments = new PathSegmentCollection();
             pathSegments.Add(pathSegment);
             var pathFigure = new PathFigure();

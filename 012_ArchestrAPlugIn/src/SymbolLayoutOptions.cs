@@ -1,56 +1,56 @@
 using System.Windows;
 
 /// <summary>
-/// Immutable layout settings: the setters are private and called only from the constructor.
+/// Immutable arc settings: the setters are private and called only from the constructor.
 /// </summary>
 internal sealed class SymbolLayoutOptions : Polyline2
 {
-    private bool m_UseDefaults;
-    private bool m_SnapToGrid;
-    private Size m_Dimensions;
-    private double m_Scale;
+    private bool m_Counterclockwise;
+    private bool m_LargeArc;
+    private Size m_Size;
+    private double m_RotationAngle;
 
     /// <summary>
-    /// Values are stored exactly as passed; scale and dimensions are not range-checked.
+    /// Values are stored exactly as passed; rotation angle and size are not range-checked.
     /// </summary>
-    public SymbolLayoutOptions(Size _Dimensions, bool _UseDefaults, bool _SnapToGrid, double _Scale)
+    public SymbolLayoutOptions(Size _Size, bool _Counterclockwise, bool _LargeArc, double _RotationAngle)
         : base(ElementKind.SymbolLayout)
     {
-        SetDimensions(_Dimensions);
-        SetUseDefaults(_UseDefaults);
-        SetSnapToGrid(_SnapToGrid);
-        SetScale(_Scale);
+        SetSize(_Size);
+        SetCounterclockwise(_Counterclockwise);
+        SetLargeArc(_LargeArc);
+        SetRotationAngle(_RotationAngle);
     }
-    public bool GetUseDefaults()
+    public bool GetCounterclockwise()
     {
-        return m_UseDefaults;
+        return m_Counterclockwise;
     }
-    private void SetUseDefaults(bool value)
+    private void SetCounterclockwise(bool value)
     {
-        m_UseDefaults = value;
+        m_Counterclockwise = value;
     }
-    public bool GetSnapToGrid()
+    public bool GetLargeArc()
     {
-        return m_SnapToGrid;
+        return m_LargeArc;
     }
-    private void SetSnapToGrid(bool value)
+    private void SetLargeArc(bool value)
     {
-        m_SnapToGrid = value;
+        m_LargeArc = value;
     }
-    public Size GetDimensions()
+    public Size GetSize()
     {
-        return m_Dimensions;
+        return m_Size;
     }
-    private void SetDimensions(Size value)
+    private void SetSize(Size value)
     {
-        m_Dimensions = value;
+        m_Size = value;
     }
-    public double GetScale()
+    public double GetRotationAngle()
     {
-        return m_Scale;
+        return m_RotationAngle;
     }
-    private void SetScale(double value)
+    private void SetRotationAngle(double value)
     {
-        m_Scale = value;
+        m_RotationAngle = value;
     }
 }
