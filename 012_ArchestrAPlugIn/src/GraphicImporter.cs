@@ -871,7 +871,7 @@ internal sealed partial class GraphicImporter {
             var figureInfo = new PolylineGroup(figure.StartPoint, figure.IsClosed);
             foreach (PathSegment segment in figure.Segments) {
                 var segmentInfo = new Polyline2(this.GetElementKind(segment));
-                if (segmentInfo.GetOwner() != ElementKind.Unknown) {
+                if (segmentInfo.GetKind() != ElementKind.Unknown) {
                     if (segment is LineSegment) {
                         segmentInfo.Add((segment as LineSegment).Point);
                     } else if (segment is BezierSegment) {
@@ -1251,7 +1251,7 @@ internal sealed partial class GraphicImporter {
 
                 // Every segment branch advances lastPoint to the segment's end, so the next
                 // segment starts where this one stopped.
-                if (info.GetOwner() == ElementKind.Line) {
+                if (info.GetKind() == ElementKind.Line) {
                     // Draws the line to the specified position.
                     if (info.Count > 0) {
                         Point destination = info[0];
@@ -1277,7 +1277,7 @@ internal sealed partial class GraphicImporter {
 
                         lastPoint = info[0];
                     }
-                } else if (info.GetOwner() == ElementKind.Bezier) {
+                } else if (info.GetKind() == ElementKind.Bezier) {
                     // Draws a curve to the specified position with two set points.
                     List<PointF> points = new List<PointF>();
                     points.Add(this.ConvertPoint(lastPoint));
@@ -1295,7 +1295,7 @@ internal sealed partial class GraphicImporter {
                     group.Add(polyLine);
 
                     lastPoint = info[2];
-                } else if (info.GetOwner() == ElementKind.PolyLine) {
+                } else if (info.GetKind() == ElementKind.PolyLine) {
                     // Draws n number of successive straight lines.
                     PointF[] pList = new PointF[info.Count + 1];
                     pList[0] = this.ConvertPoint(lastPoint);
@@ -1311,7 +1311,7 @@ internal sealed partial class GraphicImporter {
                     group.Add(polyLine);
 
                     lastPoint = info[info.Count - 1];
-                } else if (info.GetOwner() == ElementKind.PolyBezier) {
+                } else if (info.GetKind() == ElementKind.PolyBezier) {
                     // Draws n number of successive curves (count should be multiplication of 3) with three set points per curve.
                     PointF[] curvePoints;
 
@@ -1336,7 +1336,7 @@ internal sealed partial class GraphicImporter {
                     }
 
                     lastPoint = info[info.Count - 1];
-                } else if (info.GetOwner() == ElementKind.Arc) {
+                } else if (info.GetKind() == ElementKind.Arc) {
                     // Draws an arc with the specified size.
                     if (info.Count > 0) {
                         // The arc helper builds its own WPF arc from the current point, since an
@@ -1351,7 +1351,7 @@ internal sealed partial class GraphicImporter {
                         group.Add(polyLine);
                         lastPoint = info[0];
                     }
-                } else if (info.GetOwner() == ElementKind.QuadraticBezier) {
+                } else if (info.GetKind() == ElementKind.QuadraticBezier) {
                     // Draws a quad-curve.
                     List<PointF> points = new List<PointF>();
                     points.Add(this.ConvertPoint(lastPoint));
@@ -1366,7 +1366,7 @@ internal sealed partial class GraphicImporter {
                     polyLine = symbol.SymbolContainer.AddPolyLine(curvePoints);
                     group.Add(polyLine);
                     lastPoint = info[1];
-                } else if (info.GetOwner() == ElementKind.PolyQuadraticBezier) {
+                } else if (info.GetKind() == ElementKind.PolyQuadraticBezier) {
                     // Draws n number of successive quad-curves (count should be multiplication of 2) with two set points per curve.
                     PointF[] quadCurvePoints;
 

@@ -44,14 +44,14 @@ internal class Polyline2 : List<Point>
 
 	#endregion
 	/// <summary>
-	/// The kind is fixed at construction and read back through GetOwner.
+	/// The kind is fixed at construction and read back through GetKind.
 	/// </summary>
 	public Polyline2(ElementKind polyPointsType)
 	{
 		this.polyPointsType = polyPointsType;
 	}
 
-	public ElementKind GetOwner()
+	public ElementKind GetKind()
 	{
 		return polyPointsType;
 	}
