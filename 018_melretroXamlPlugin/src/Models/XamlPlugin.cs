@@ -263,7 +263,7 @@ namespace melretro.XamlPlugin.Models
 			{
 				// The first Canvas found takes the new Width and Height. Without one, the root
 				// element is sized instead.
-				FrameworkElement el = resizeHtmlCanvas(element);
+				FrameworkElement el = findFirstCanvas(element);
 				if (el == null)
 					el = element;
 
@@ -317,7 +317,7 @@ namespace melretro.XamlPlugin.Models
 		/// </summary>
 		/// <param name="fe">Current element to evaluate if this is a Canvas</param>
 		/// <returns>The first Canvas found, or null if there is none</returns>
-		private Canvas resizeHtmlCanvas(FrameworkElement fe)
+		private Canvas findFirstCanvas(FrameworkElement fe)
 		{
 			if (fe is Canvas)
 				return fe as Canvas;
@@ -329,7 +329,7 @@ namespace melretro.XamlPlugin.Models
 				// depth is returned.
 				foreach (FrameworkElement child in p.Children.OfType<FrameworkElement>())
 				{
-					Canvas c = resizeHtmlCanvas(child);
+					Canvas c = findFirstCanvas(child);
 					if (c != null)
 						return c;
 				}
@@ -340,11 +340,11 @@ namespace melretro.XamlPlugin.Models
 				// A Decorator or ContentControl whose child is not a FrameworkElement passes null
 				// down, which ends the search with null.
 				if (d != null)
-					return resizeHtmlCanvas(d.Child as FrameworkElement);
+					return findFirstCanvas(d.Child as FrameworkElement);
 
 				ContentControl cc = fe as ContentControl;
 				if (cc != null)
-					return resizeHtmlCanvas(cc.Content as FrameworkElement);
+					return findFirstCanvas(cc.Content as FrameworkElement);
 			}
 			return null;
 		}
