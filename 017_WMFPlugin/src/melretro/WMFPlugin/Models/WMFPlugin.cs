@@ -80,7 +80,7 @@ namespace melretro.WMFPlugin.Models
         /// <returns></returns>
         protected override FileInfo generateGraphicPath(FileInfo fi)
         {
-            string path = RenderFMECanvasToImage(fi.FullName);
+            string path = ConvertToXamlFile(fi.FullName);
             // A null or empty render path yields null.
             if (!string.IsNullOrEmpty(path))
             {
@@ -200,7 +200,7 @@ namespace melretro.WMFPlugin.Models
             return viewBox;
         }
 
-        private string RenderFMECanvasToImage(string filename)
+        private string ConvertToXamlFile(string filename)
         {
             string output=string.Empty;
             DispatcherHelper.UIDispatcher.Invoke(() =>
