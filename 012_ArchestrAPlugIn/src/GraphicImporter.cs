@@ -1700,9 +1700,9 @@ internal sealed partial class GraphicImporter {
                 // Stops are keyed by offset, so stops with a duplicate offset keep the last
                 // colour.
                 if (!stops.ContainsKey(offset))
-                    stops.Add((float)stop.Offset, stopColor);
+                    stops.Add(offset, stopColor);
                 else
-                    stops[(float)stop.Offset] = stopColor;
+                    stops[offset] = stopColor;
             }
 
             if (gradientBrush is LinearGradientBrush) {

@@ -1497,7 +1497,6 @@ namespace melretro.ArchestrAPlugIn
                         // counted and reported in the log, not saved.
                         const Int16 maxAttributeReferences = 32767;
                         var aCount = 0;
-                        new MxValueClass();
                         for (var i = 0; i < attrNames.Count; i++)
                         {
                             string sName = (string)attrNames[i];
