@@ -108,12 +108,12 @@ namespace melretro.AutoCadPlugin.Models
         private void ColorAttributeMerge(BitmapImage oLayerImage, WriteableBitmap oColorAttribute)
         {
             // Compute bitmap size
-            int iRawWidth = oLayerImage.PixelWidth * ((int)oLayerImage.Format.BitsPerPixel / 8);
+            int iRawWidth = oLayerImage.PixelWidth * (oLayerImage.Format.BitsPerPixel / 8);
             int iDataSize = iRawWidth * oLayerImage.PixelHeight;
 
             // Copy bitmpa pixels
             byte[] buffer = new byte[iDataSize];
-            int iPixelSize = iRawWidth / (int)oLayerImage.PixelWidth;
+            int iPixelSize = iRawWidth / oLayerImage.PixelWidth;
             oLayerImage.CopyPixels(buffer, iRawWidth, 0);
 
             // idx advances one row at a time, so each call groups exactly one row.

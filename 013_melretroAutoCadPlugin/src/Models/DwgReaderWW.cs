@@ -350,7 +350,7 @@ namespace melretro.AutoCadPlugin.Models
                 {
                     var aLayer = item as WW.Cad.Model.Tables.DxfLayer;
                     string layerKey = aLayer == dwgModel.ZeroLayer ? content.Key : aLayer.Name;
-                    layers.Add(new DwgLayer(layerKey, content, aLayer as WW.Cad.Model.Tables.DxfLayer));
+                    layers.Add(new DwgLayer(layerKey, content, aLayer));
                     progressCount++;
                 }
                 // Get block attributes
