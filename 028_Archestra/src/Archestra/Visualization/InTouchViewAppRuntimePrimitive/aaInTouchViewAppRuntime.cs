@@ -153,26 +153,26 @@ namespace Archestra.Visualization.InTouchViewAppRuntimePrimitive
 
                 byte[] tempArray = null;
 
-                System.IO.MemoryStream m_ms = (System.IO.MemoryStream)new System.IO.MemoryStream();
-                System.IO.BinaryWriter m_bw = new System.IO.BinaryWriter(m_ms);
+                System.IO.MemoryStream ms = new System.IO.MemoryStream();
+                System.IO.BinaryWriter bw = new System.IO.BinaryWriter(ms);
 
-                if (m_ms != null && m_bw != null)
+                if (ms != null && bw != null)
                 {
                     ViewAppUndeployResponseType iReqResType = ItIsOkToUndeploy ? ViewAppUndeployResponseType.ViewAppUndeployResponseTypeAllow : ViewAppUndeployResponseType.ViewAppUndeployResponseTypeDeny;
 
-                    m_bw.Write((Int32)iReqResType);
-                    m_bw.Write("");
+                    bw.Write((Int32)iReqResType);
+                    bw.Write("");
                 }
 
-                tempArray = m_ms.ToArray();
+                tempArray = ms.ToArray();
 
                 mxValueOut.PutCustomStructVB((byte)255, ref tempArray);
 
-                m_ms.SetLength(0);
-                m_ms.Close();
-                m_ms = null;
+                ms.SetLength(0);
+                ms.Close();
+                ms = null;
 
-                m_bw.Close();
+                bw.Close();
 
                 //
                 //the undeploy has been rejected or not
