@@ -22,7 +22,7 @@ namespace OPCClientEditor
 		/// Fixed comma separator, kept apart from the culture-based delimiters shown in the
 		/// delimiter boxes.
 		/// </summary>
-		const char DILIMITER = ',';
+		const char DELIMITER = ',';
 
 		String m_CurrentPrimitiveName = "";
 		/// <summary>
@@ -234,7 +234,7 @@ namespace OPCClientEditor
 			// get the current cultureinfo
 			CultureInfo curCultInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
 			// The delimiter boxes start from the current thread culture's list separator, not from
-			// DILIMITER, so the default differs by culture: for example "," for en-US and ";" for
+			// DELIMITER, so the default differs by culture: for example "," for en-US and ";" for
 			// many European cultures. All three boxes get the same value.
 			SGDelimiterTextBox.Text = curCultInfo.TextInfo.ListSeparator.ToString();
 			BRDelimiterTextBox.Text = curCultInfo.TextInfo.ListSeparator.ToString();

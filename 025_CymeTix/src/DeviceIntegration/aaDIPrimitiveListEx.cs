@@ -17,7 +17,7 @@ namespace DeviceIntegration
 	{
 		protected const string m_Property = "value";
 		protected const string m_PropertyReadOnly = "valuereadonly";
-		private const char DILIMITER = ',';
+		private const char DELIMITER = ',';
 		private System.ComponentModel.IContainer components;
 		public delegate void RenamedEventHandler(object sender, EventArgs e);
 		public event RenamedEventHandler Renamed;
@@ -374,14 +374,14 @@ namespace DeviceIntegration
 		/// is always assumed enabled: if it is off, the first kept field is still appended after
 		/// the untouched original text.
 		/// </summary>
-		private void AdjustAtrributeData(
+		private void AdjustAttributeData(
 				ref string SGAttributes, 
 				ref string SGAttributesEnum, 
 				ref string SGPhraseIDList)
 		{
-			string[] sArr = SGAttributes.Split(DILIMITER);
-			string[] sArrEnum = SGAttributesEnum.Split(DILIMITER);
-			string[] sArrId = SGPhraseIDList.Split(DILIMITER);
+			string[] sArr = SGAttributes.Split(DELIMITER);
+			string[] sArrEnum = SGAttributesEnum.Split(DELIMITER);
+			string[] sArrId = SGPhraseIDList.Split(DELIMITER);
 			int iArrLen = sArr.Length;
 			for (int i = 0; i < iArrLen; i++)
 			{
@@ -468,7 +468,7 @@ namespace DeviceIntegration
 
 				if (SScanGroupAttributes != null && SScanGroupAttributesEnum != null && SScanGroupHeaderPhraseIds != null)
 				{
-					AdjustAtrributeData(
+					AdjustAttributeData(
 						ref SScanGroupAttributes, 
 						ref SScanGroupAttributesEnum, 
 						ref SScanGroupHeaderPhraseIds);
@@ -484,7 +484,7 @@ namespace DeviceIntegration
 					m_AttributeList = SScanGroupAttributes;
 					// Remembers how many leading columns come from the scan group, so their
 					// headers use the SG dictionary.
-					m_SGAttributesCount = SScanGroupAttributes.Split(DILIMITER).Length;
+					m_SGAttributesCount = SScanGroupAttributes.Split(DELIMITER).Length;
 				}
 				if (SScanGroupAttributesEnum != null && SScanGroupAttributesEnum.Length > 0)
 				{
@@ -505,7 +505,7 @@ namespace DeviceIntegration
 			}
 			if (m_AttributeList != null && m_AttributeList.Length > 0)
 			{
-				m_AttributeArray = m_AttributeList.Split(DILIMITER);
+				m_AttributeArray = m_AttributeList.Split(DELIMITER);
 			}
 
 			if (m_AttributeArray != null && m_AttributeArray[0] != "")
@@ -516,7 +516,7 @@ namespace DeviceIntegration
 				}
 				if (m_AttributeEnumList != null && m_AttributeEnumList.Length > 0)
 				{
-					m_AttributeEnumArray = m_AttributeEnumList.Split(DILIMITER);
+					m_AttributeEnumArray = m_AttributeEnumList.Split(DELIMITER);
 				}
 				if (m_DIPhraseIDList != null && m_DIPhraseIDList.Length > 0)
 				{
@@ -524,7 +524,7 @@ namespace DeviceIntegration
 				}
 				if (m_PhraseIDList != null && m_PhraseIDList.Length > 0)
 				{
-					m_PhraseIDArray = m_PhraseIDList.Split(DILIMITER);
+					m_PhraseIDArray = m_PhraseIDList.Split(DELIMITER);
 				}
 				m_SGDictionary = SSGDictionary;
 
@@ -615,11 +615,11 @@ namespace DeviceIntegration
 
 						// AddRemovePrimCmds and RemoveMsgPhraseIDs each need two comma-separated
 						// fields; fewer throws an index exception here.
-						string[] strArray = m_AddRemovePrimCmds.Split(DILIMITER);
+						string[] strArray = m_AddRemovePrimCmds.Split(DELIMITER);
 						m_AddPrimCmd = strArray[0];
 						m_RemovePrimCmd = strArray[1];
 
-						strArray = m_RemoveMsgPhraseIDs.Split(DILIMITER);
+						strArray = m_RemoveMsgPhraseIDs.Split(DELIMITER);
 						m_sRemovePrimMsgText = Convert.ToString(m_ParentForm.GetLocalizedText(strArray[0], m_Dict));
 						m_sRemovePrimMsgCaption = Convert.ToString(m_ParentForm.GetLocalizedText(strArray[1], m_Dict));
 					}

@@ -24,7 +24,7 @@ namespace DDESuiteLinkClientEditor
 
 		#region Class Constants
 
-		private const char DILIMITER = ',';
+		private const char DELIMITER = ',';
 		private const string ITEM_LIST = "ItemList";
 		private const string ALIAS_REF = "_AliasReference";
 		private const string ALIAS_DB = "AliasDatabase";	

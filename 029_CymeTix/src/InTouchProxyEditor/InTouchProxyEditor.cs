@@ -15,7 +15,7 @@ namespace InTouchProxyEditor
 	public class InTouchProxyEditor : ArchestraEditorFramework.aaBaseEditorForm
 	{
 		// our items (AttributeLists) are handled like this: "Item1, Item2, Item3"
-		const char DILIMITER=',';
+		const char DELIMITER=',';
 		private ArchestraEditorFramework.aaTabPage generalTabPage;
 		private ArchestraEditorFramework.aaLabel InTouchApplicationLabel;
 		private ArchestraEditorFramework.aaTextBox InTouchApplicationTextBox;
@@ -573,7 +573,7 @@ namespace InTouchProxyEditor
 			{
 				// The split keeps the spaces around entries. For example, "Item1, Item2" gives
 				// "Item1" and " Item2".
-				string [] sgAttrArray = sgAttrs.Split(DILIMITER);
+				string [] sgAttrArray = sgAttrs.Split(DELIMITER);
 			}
 		}
 
