@@ -109,11 +109,11 @@ namespace ElleLix.HistClient.Util
         /// </summary>
         public String GetString(String name)
         {
-            String resPonse = ResourceManager.GetString(name);
+            String response = ResourceManager.GetString(name);
 
-            Trace.Assert(null != resPonse, "Missing resource!", "'" + name + "' not found!");
+            Trace.Assert(null != response, "Missing resource!", "'" + name + "' not found!");
 
-            return resPonse;
+            return response;
         }
     }
 
