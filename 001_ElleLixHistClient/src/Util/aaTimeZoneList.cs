@@ -169,14 +169,13 @@ namespace ElleLix.HistClient.Util
                 // The assert lets the read succeed under partial trust; the finally block always
                 // reverts it, even when the read throws.
                 new RegistryPermission(RegistryPermissionAccess.Read, TIMEZONEREGISTRYPATH).Assert();
-                string timeZoneKeyName = TIMEZONEREGISTRYPATH;
                 RegistryKey key =
-                    Registry.LocalMachine.OpenSubKey(timeZoneKeyName);
+                    Registry.LocalMachine.OpenSubKey(TIMEZONEREGISTRYPATH);
                 // Without the Windows key (Mono), the stand-in names the machine's zone.
-                String intValue = (key != null ? key.GetValue("StandardName") : WindowsApi.TimeZoneRegistry.GetInformationValue("StandardName")).ToString();
+                String value = (key != null ? key.GetValue("StandardName") : WindowsApi.TimeZoneRegistry.GetInformationValue("StandardName")).ToString();
                 // Registry strings can carry trailing null characters, which would spoil the
                 // lookup key.
-                output = intValue.Trim(new char[] { '\0' });
+                output = value.Trim(new char[] { '\0' });
                 if (key != null) key.Close();
             }
             catch (Exception e)
@@ -197,12 +196,11 @@ namespace ElleLix.HistClient.Util
             {
                 new RegistryPermission(RegistryPermissionAccess.Read, TIMEZONEREGISTRYPATH).Assert();
 
-                string timeZoneKeyName = TIMEZONEREGISTRYPATH;
                 RegistryKey key =
-                    Registry.LocalMachine.OpenSubKey(timeZoneKeyName);
+                    Registry.LocalMachine.OpenSubKey(TIMEZONEREGISTRYPATH);
                 // Without the Windows key (Mono), the stand-in names the machine's zone.
-                String intValue = (key != null ? key.GetValue("TimeZoneKeyName") : WindowsApi.TimeZoneRegistry.GetInformationValue("TimeZoneKeyName")).ToString();
-                output = intValue.Trim(new char[] { '\0' });
+                String value = (key != null ? key.GetValue("TimeZoneKeyName") : WindowsApi.TimeZoneRegistry.GetInformationValue("TimeZoneKeyName")).ToString();
+                output = value.Trim(new char[] { '\0' });
                 if (key != null) key.Close();
             }
             catch (Exception e)
