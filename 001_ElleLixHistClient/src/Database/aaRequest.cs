@@ -536,7 +536,7 @@ namespace ElleLix.HistClient.Database
                     {
                         selectStatement += m_group.SQLString + m_filter.WhereClause;
                     }
-                    m_count = (int)m_server.ExecuteSingleIntValueCommandNoLock(selectStatement);
+                    m_count = m_server.ExecuteSingleIntValueCommandNoLock(selectStatement);
 
                     // Second, get the top few tags and cache them.
                     tagList = new ArrayList();
@@ -856,7 +856,7 @@ namespace ElleLix.HistClient.Database
 #pragma warning restore 0618
             }
 
-            int tagCount = (int)m_server.ExecuteSingleIntValueCommandNoLock(query);
+            int tagCount = m_server.ExecuteSingleIntValueCommandNoLock(query);
             return m_count - tagCount - 1;
         }
 
