@@ -571,11 +571,7 @@ namespace ElleLix.HistClient.Database
             }
             else if (m_filter.SummaryTagType > 0)
             {
-                selectStatement = m_group.SQLString +
-                    " JOIN StructureTag st " +
-                    " ON TagRef.TagName = st.TagName " +
-                    " JOIN StructureType stp " +
-                    " ON st.StructureId = stp.StructureId ";
+                selectStatement = m_group.SQLString + aaTag.structureTagJoins;
 
                 switch (m_filter.SummaryTagType)
                 {
@@ -583,11 +579,11 @@ namespace ElleLix.HistClient.Database
                         // This condition extends the ON clause of the last JOIN, because it
                         // follows it without a new WHERE.
                         selectStatement += " and stp.StructureId = " +
-                            aaQueryBuilder.PlainSingleQuote("05A87510-0594-42CB-B7E8-6567037A8DFC");
+                            aaQueryBuilder.PlainSingleQuote(aaTag.idForStateSummaryTags);
                         break;
                     case ((int)aaSummaryCategory.NonAggregates):
                         selectStatement += " and stp.StructureId != " +
-                            aaQueryBuilder.PlainSingleQuote("05A87510-0594-42CB-B7E8-6567037A8DFC");
+                            aaQueryBuilder.PlainSingleQuote(aaTag.idForStateSummaryTags);
                         break;
                     default:
                         //used to make compiler happy on case statements
