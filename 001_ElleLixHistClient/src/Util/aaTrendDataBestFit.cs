@@ -358,8 +358,8 @@ namespace ElleLix.HistClient.Util
 
                 // set up the timespan interval length, per tick (10,000 ticks per ms).  
                 // 1 millisecond is the minimum interval increment that we use.
-                TimeSpan interval = new TimeSpan(10000 * (long)dMS);
-                TimeSpan spOneMS = new TimeSpan(10000);
+                TimeSpan interval = new TimeSpan(TimeSpan.TicksPerMillisecond * (long)dMS);
+                TimeSpan spOneMS = new TimeSpan(TimeSpan.TicksPerMillisecond);
                 DateTime current = m_timeStart;
                 for (i = 0; i < m_numIntervals; i++)
                 {
