@@ -325,7 +325,7 @@ namespace ElleLix.HistClient.Util {
         /// </summary>
         public ArrayList ConvertToRanges(DateTime start, DateTime end)
         {
-            ArrayList us = new ArrayList();
+            ArrayList ranges = new ArrayList();
 
             if (DstObserved)
             {
@@ -334,17 +334,17 @@ namespace ElleLix.HistClient.Util {
                 while (end.CompareTo(NextThreshold(start)) > 0)
                 {
                     DateTime next = NextThreshold(start);
-                    us.Add(new aaTimeZoneRange(this, start, next));
+                    ranges.Add(new aaTimeZoneRange(this, start, next));
                     start = next;
                 }
-                us.Add(new aaTimeZoneRange(this, start, end));
+                ranges.Add(new aaTimeZoneRange(this, start, end));
             }
             else
             {
-                us.Add(new aaTimeZoneRange(this, start, end));
+                ranges.Add(new aaTimeZoneRange(this, start, end));
             }
 
-            return us;
+            return ranges;
         }
 
         // assumes -12-12 hours
