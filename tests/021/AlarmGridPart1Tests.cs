@@ -231,7 +231,7 @@ namespace ElleLix.Tests.AlarmGrid
                 host.Grid.Favorites.Default();
                 Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 3));
 
-                string folder = Path.Combine(Path.GetTempPath(), "h15-favorites-" + Guid.NewGuid().ToString("N"));
+                string folder = Path.Combine(Path.GetTempPath(), "alarmgrid-favorites-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
                 try
                 {
@@ -269,7 +269,7 @@ namespace ElleLix.Tests.AlarmGrid
             }))
             {
                 string defaultCriteria = host.Grid.QueryFilters.DefaultFilter.FilterCriteria;
-                string folder = Path.Combine(Path.GetTempPath(), "h36-favorites-" + Guid.NewGuid().ToString("N"));
+                string folder = Path.Combine(Path.GetTempPath(), "alarmgrid-default-favorite-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
                 try
                 {

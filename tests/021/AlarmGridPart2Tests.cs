@@ -417,7 +417,7 @@ namespace ElleLix.Tests.AlarmGrid
             // The test runner runs a shadow copy of the assemblies: the language library is loaded
             // from the output folder first, so the grid's import finds it by name.
             dlopen(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LangDll.DLL"), 0x102);
-            string app = Path.Combine(Path.GetTempPath(), "h16-intouch-" + Guid.NewGuid().ToString("N"));
+            string app = Path.Combine(Path.GetTempPath(), "alarmgrid-intouch-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(app);
             File.WriteAllText(Path.Combine(app, "InTouch.ini"), "[InTouch]\nLanguageID=1031\n");
             File.WriteAllText(Path.Combine(app, "AlarmComments.txt"), "1031\tPlant!Area1!Tank1.Level\tTankstand sehr hoch\n1036\tPlant!Area1!Tank1.Level\tNiveau tr\u00e8s haut\n");
