@@ -48,7 +48,7 @@ namespace aaAlarmManagedClient
 			if (consumer != null)
 			{
 				NativeModule.DestructAlarmConsumer(consumer);
-				NativeModule.delete((void*)consumer);
+				NativeModule.delete(consumer);
 			}
 		}
 

@@ -25,9 +25,8 @@ namespace aaAlarmManagedClient
 				}
 				else
 				{
-					CwwAlarmConsumer* created = NativeModule.ConstructAlarmConsumer(memory);
+					consumer = NativeModule.ConstructAlarmConsumer(memory);
 					constructed = true;
-					consumer = created;
 				}
 			}
 			finally
@@ -36,7 +35,7 @@ namespace aaAlarmManagedClient
 				// is never left without an owner.
 				if (!constructed)
 				{
-					NativeModule.delete((void*)memory);
+					NativeModule.delete(memory);
 				}
 			}
 			m_almUnmanaged = consumer;
@@ -50,7 +49,7 @@ namespace aaAlarmManagedClient
 			// call returns, as the call may read it until then.
 			if (subscription != null)
 			{
-				NativeModule.FreeString((void*)subscription);
+				NativeModule.FreeString(subscription);
 			}
 			return result;
 		}
@@ -84,23 +83,23 @@ namespace aaAlarmManagedClient
 			// freed after the call, and none is freed twice.
 			if (comment != null)
 			{
-				NativeModule.FreeString((void*)comment);
+				NativeModule.FreeString(comment);
 			}
 			if (oprName != null)
 			{
-				NativeModule.FreeString((void*)oprName);
+				NativeModule.FreeString(oprName);
 			}
 			if (oprNode != null)
 			{
-				NativeModule.FreeString((void*)oprNode);
+				NativeModule.FreeString(oprNode);
 			}
 			if (oprDomain != null)
 			{
-				NativeModule.FreeString((void*)oprDomain);
+				NativeModule.FreeString(oprDomain);
 			}
 			if (oprFullName != null)
 			{
-				NativeModule.FreeString((void*)oprFullName);
+				NativeModule.FreeString(oprFullName);
 			}
 			return result;
 		}
@@ -118,35 +117,35 @@ namespace aaAlarmManagedClient
 			int result = NativeModule.AlarmConsumerAlarmAckByName(m_almUnmanaged, alarm, provider, group, comment, oprName, oprNode, oprDomain, oprFullName);
 			if (alarm != null)
 			{
-				NativeModule.FreeString((void*)alarm);
+				NativeModule.FreeString(alarm);
 			}
 			if (provider != null)
 			{
-				NativeModule.FreeString((void*)provider);
+				NativeModule.FreeString(provider);
 			}
 			if (group != null)
 			{
-				NativeModule.FreeString((void*)group);
+				NativeModule.FreeString(group);
 			}
 			if (comment != null)
 			{
-				NativeModule.FreeString((void*)comment);
+				NativeModule.FreeString(comment);
 			}
 			if (oprName != null)
 			{
-				NativeModule.FreeString((void*)oprName);
+				NativeModule.FreeString(oprName);
 			}
 			if (oprNode != null)
 			{
-				NativeModule.FreeString((void*)oprNode);
+				NativeModule.FreeString(oprNode);
 			}
 			if (oprDomain != null)
 			{
-				NativeModule.FreeString((void*)oprDomain);
+				NativeModule.FreeString(oprDomain);
 			}
 			if (oprFullName != null)
 			{
-				NativeModule.FreeString((void*)oprFullName);
+				NativeModule.FreeString(oprFullName);
 			}
 			return result;
 		}
