@@ -17,12 +17,12 @@ namespace b
 		internal void AddHandler(EventHandler handler)
 		{
 			object obj = ModuleUninitializer.@lock;
-			bool flag = false;
+			bool lockTaken = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 				RuntimeHelpers.PrepareConstrainedRegions();
-				Monitor.Enter(obj, ref flag);
+				Monitor.Enter(obj, ref lockTaken);
 				// Preparing the delegate ahead of time lets it run at unload without first needing
 				// compilation.
 				RuntimeHelpers.PrepareDelegate(handler);
@@ -30,7 +30,7 @@ namespace b
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}
@@ -58,14 +58,14 @@ namespace b
 		private void SingletonDomainUnload(object source, EventArgs arguments)
 		{
 			object obj = ModuleUninitializer.@lock;
-			bool flag = false;
+			bool lockTaken = false;
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 				RuntimeHelpers.PrepareConstrainedRegions();
 				// Holding the same lock as AddHandler keeps handlers from being added while the
 				// stack is enumerated.
-				Monitor.Enter(obj, ref flag);
+				Monitor.Enter(obj, ref lockTaken);
 				IEnumerator enumerator = this.GetEnumerator();
 				try
 				{
@@ -86,7 +86,7 @@ namespace b
 			}
 			finally
 			{
-				if (flag)
+				if (lockTaken)
 				{
 					Monitor.Exit(obj);
 				}
