@@ -449,7 +449,7 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
             // Hidden rows such as AlarmID do not count as a chosen column.
             foreach (DataGridViewRow row in this.dgColumns.Rows)
             {
-                if (row.Visible && row.Cells[0].Value.ToString().Equals(TRUE_VALUE))
+                if (row.Visible && row.Cells[CHECKBOX_CELL_INDEX].Value.ToString().Equals(TRUE_VALUE))
                 {
                     return true;
                 }
@@ -675,12 +675,12 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
                 }
                 else 
                 {
-                    column.IsVisible = row.Cells[0].Value.ToString().Equals(TRUE_VALUE);
+                    column.IsVisible = row.Cells[CHECKBOX_CELL_INDEX].Value.ToString().Equals(TRUE_VALUE);
                 }
 
                 column.DisplayName = row.Cells[DISPLAY_NAME_CELL_INDEX].Value.ToString();
                 // A width that is not a positive integer leaves the Column's default width.
-                if (StringUtil.IsPositiveInteger(row.Cells[2].Value.ToString()))
+                if (StringUtil.IsPositiveInteger(row.Cells[WIDTH_CELL_INDEX].Value.ToString()))
                 {
                     column.Width = int.Parse(row.Cells[WIDTH_CELL_INDEX].Value.ToString());
                 }
@@ -776,10 +776,10 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
             // init desplayname and width cell's color
             foreach (DataGridViewRow row in this.dgColumns.Rows)
             {
-                row.Cells[1].Style.SelectionBackColor = Color.Blue;
-                row.Cells[1].Style.BackColor = Color.White;
-                row.Cells[2].Style.SelectionBackColor = Color.Blue;
-                row.Cells[2].Style.BackColor = Color.White;
+                row.Cells[DISPLAY_NAME_CELL_INDEX].Style.SelectionBackColor = Color.Blue;
+                row.Cells[DISPLAY_NAME_CELL_INDEX].Style.BackColor = Color.White;
+                row.Cells[WIDTH_CELL_INDEX].Style.SelectionBackColor = Color.Blue;
+                row.Cells[WIDTH_CELL_INDEX].Style.BackColor = Color.White;
             }
 
             // if none of the columns has been checked, the sort order
