@@ -491,7 +491,7 @@ namespace ElleLix.AlarmGrid.UI.PropertyControl
         {
             // In the width column, only digits and Backspace (character 8) get through.
             if (dgColumns.CurrentRow.Index >= 0
-                && (int)(dgColumns.CurrentCell.ColumnIndex) == WIDTH_CELL_INDEX && !Char.IsNumber(e.KeyChar)
+                && dgColumns.CurrentCell.ColumnIndex == WIDTH_CELL_INDEX && !Char.IsNumber(e.KeyChar)
                     && e.KeyChar != 8)
             {
                 e.Handled = true;
