@@ -1053,8 +1053,7 @@ namespace ElleLix.AlarmGrid.UI.Grid
                             // provider's converted script is joined with " OR ".
                             for (j = 0; Ps[j] != null; j++)
                             {
-                                String FilterStr1 = "";
-                                FilterStr1 = Converter.ConvertQuery(Ps[j]).GetScriptForSave();
+                                String FilterStr1 = Converter.ConvertQuery(Ps[j]).GetScriptForSave();
                                 if (j == 0)
                                 {
                                     FilterStr = FilterStr1;
