@@ -93,7 +93,7 @@ namespace ElleLix.HistClient.UI
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // do not pickup shortcut key for CTRL+A, CTRL+A is used for select all 
-            switch ((Keys)keyData)
+            switch (keyData)
             {
                 case Keys.Control | Keys.A:
                 // These combinations are swallowed before any subscriber is asked.
@@ -119,8 +119,7 @@ namespace ElleLix.HistClient.UI
             flag = e.Flag;
             if (flag == true)
             {
-                Keys tempKeyData = keyData;
-                switch ((Keys)keyData)
+                switch (keyData)
                 {
                     case Keys.Control | Keys.C:
                         textBox1.Copy();

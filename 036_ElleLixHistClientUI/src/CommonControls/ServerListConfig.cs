@@ -357,7 +357,7 @@ namespace ElleLix.HistClient.UI.CommonControls
                 // Set wait cursor
                 Cursor oldCursor = aaUtilities.SetWaitCursor();
 
-                bool bUpdated = Servers.Update(rttserver as RTTServer);
+                bool bUpdated = Servers.Update(rttserver);
                 // Logon
                 string strError;
                 if (radioHistorian.Checked)
