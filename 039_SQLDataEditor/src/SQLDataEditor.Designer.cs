@@ -181,7 +181,7 @@ namespace SQLDataEditor
             this.aaLockIcon1 = new aaLockIcon();
             this.aaCheckBox3 = new aaCheckBox();
             this.lbAuthMode = new aaLabel();
-            this.ialo = new Label();
+            this.labelQueryPeriodUnit = new Label();
             this.aaSecurityClassificationIcon4 = new aaSecurityClassificationIcon();
             this.aaLockIcon2 = new aaLockIcon();
             this.aaDBReadOnlyLock = new aaLockIcon();
@@ -457,7 +457,7 @@ namespace SQLDataEditor
             Put(this.gbDCMDiagnostics, this.aaQueryPeriodLabel, 10, 48, 140).Text = "Query period:";
             Put(this.gbDCMDiagnostics, this.aaDCMDiagnosticsQueryPeriod, 160, 46, 80);
             this.aaDCMDiagnosticsQueryPeriod.Attribute = "DCMDiagnostics.QueryPeriod";
-            Put(this.gbDCMDiagnostics, this.ialo, 246, 48, 40).Text = "ms";
+            Put(this.gbDCMDiagnostics, this.labelQueryPeriodUnit, 246, 48, 40).Text = "ms";
 
             Row(this.tabPage1, 392, this.aaLabelTimeoutError, "Write timeout (ms):", this.textBoxTimeoutError, this.aaTimeoutErrorLockIcon, this.aaTimeoutErrorSecurityClassificationIcon);
             Bind("DBWriteTimeout", this.textBoxTimeoutError, this.aaTimeoutErrorLockIcon, this.aaTimeoutErrorSecurityClassificationIcon);

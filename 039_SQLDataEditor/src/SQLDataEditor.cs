@@ -252,7 +252,7 @@ namespace SQLDataEditor
         private aaLockIcon aaLockIcon1;
         private aaCheckBox aaCheckBox3;
         private aaLabel lbAuthMode;
-        private Label ialo;
+        private Label labelQueryPeriodUnit;
         private aaSecurityClassificationIcon aaSecurityClassificationIcon4;
         private aaLockIcon aaLockIcon2;
         private aaLockIcon aaDBReadOnlyLock;
