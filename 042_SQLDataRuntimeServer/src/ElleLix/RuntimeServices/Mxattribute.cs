@@ -48,7 +48,7 @@ namespace ElleLix.RuntimeServices
             switch (Type)
             {
                 case MxDataType.MxInteger:
-                    return (int)0;
+                    return 0;
                 case MxDataType.MxFloat:
                     return float.NaN;
                 case MxDataType.MxString:
