@@ -690,9 +690,9 @@ namespace DCMDiagnosticsRuntimeServer {
 					queryPeriod.Change(0, aaQueryPeriod);
 				}
 				else {
-					// A value of -1 for both arguments is Timeout.Infinite, which stops the timer
-					// without disposing it so that a later on-scan transition can restart it.
-					queryPeriod.Change(-1, -1);
+					// Timeout.Infinite for both arguments stops the timer without disposing it, so
+					// that a later on-scan transition can restart it.
+					queryPeriod.Change(Timeout.Infinite, Timeout.Infinite);
 				}
 			}
 		} // SetScanState
