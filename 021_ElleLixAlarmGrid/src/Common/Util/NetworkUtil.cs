@@ -91,6 +91,15 @@ namespace ElleLix.AlarmGrid.Common.Util
             }
         }
 
+        /// <summary>A fallback account for creating the alarm views, from the settings "AlarmGrid" + role +
+        /// "User" and "AlarmGrid" + role + "Password"; false when its user is not set.</summary>
+        public static bool GetViewAccount(string role, out string userName, out string password)
+        {
+            userName = System.Configuration.ConfigurationManager.AppSettings["AlarmGrid" + role + "User"];
+            password = System.Configuration.ConfigurationManager.AppSettings["AlarmGrid" + role + "Password"];
+            return !string.IsNullOrEmpty(userName);
+        }
+
         /// <summary>Runs the view-creation script in the database; false when it fails.</summary>
         public static bool CreateInitView(string domain, string server, string dbName, string userName, string password,
             SQLServerAuthenticationMode authenticationMode, string script)

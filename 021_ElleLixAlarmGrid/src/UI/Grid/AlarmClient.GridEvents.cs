@@ -384,31 +384,34 @@ namespace ElleLix.AlarmGrid.UI.Grid
             try
             {
                 MessageUtil.LogTraceMessage("prepare CreateInitView");
-                // Accounts are tried in this order: the caller's credentials, then the fixed admin
-                // account, then the fixed user account, and finally a dialog where the user can
-                // create the views. Each fallback connection check overwrites sqlMode, isDbExist
-                // and historianPartner.
+                // Accounts are tried in this order: the caller's credentials, then the admin
+                // account, then the user account of the settings (each skipped when not set), and
+                // finally a dialog where the user can create the views. Each fallback connection
+                // check overwrites sqlMode, isDbExist and historianPartner.
                 if (!NetworkUtil.CreateInitView(domain, server, dbName, userName, password, authenticationMode, sSql))
                 {
                     MessageUtil.LogTraceMessage("after CreateInitView, return false");
-                    bool sqlConnectAdmin = NetworkUtil.CheckSQLConnection(domain, server, dbName, "wwAdmin", "<admin-password>", SQLServerAuthenticationMode.SqlServerMode, out sqlMode, out isDbExist, out historianPartner);
+                    string adminUser, adminPassword, viewUser, viewPassword;
+                    bool hasAdmin = NetworkUtil.GetViewAccount("Admin", out adminUser, out adminPassword);
+                    bool sqlConnectAdmin = hasAdmin && NetworkUtil.CheckSQLConnection(domain, server, dbName, adminUser, adminPassword, SQLServerAuthenticationMode.SqlServerMode, out sqlMode, out isDbExist, out historianPartner);
 
-                    if (!sqlConnectAdmin)
+                    if (hasAdmin && !sqlConnectAdmin)
                     {
-                        RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", "wwAdmin"));
+                        RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", adminUser));
                     }
                     // If the admin account cannot connect, view creation with it is skipped by
                     // short-circuit evaluation and the next account is tried.
                     if (!sqlConnectAdmin ||
-                        !NetworkUtil.CreateInitView(domain, server, dbName, "wwAdmin", "<admin-password>", SQLServerAuthenticationMode.SqlServerMode, sSql))
+                        !NetworkUtil.CreateInitView(domain, server, dbName, adminUser, adminPassword, SQLServerAuthenticationMode.SqlServerMode, sSql))
                     {
-                        bool sqlConnectUser = NetworkUtil.CheckSQLConnection(domain, server, dbName, "wwuser", "<user-password>", SQLServerAuthenticationMode.SqlServerMode, out sqlMode, out isDbExist, out historianPartner);
-                        if (!sqlConnectUser)
+                        bool hasUser = NetworkUtil.GetViewAccount("View", out viewUser, out viewPassword);
+                        bool sqlConnectUser = hasUser && NetworkUtil.CheckSQLConnection(domain, server, dbName, viewUser, viewPassword, SQLServerAuthenticationMode.SqlServerMode, out sqlMode, out isDbExist, out historianPartner);
+                        if (hasUser && !sqlConnectUser)
                         {
-                            RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", "wwuser"));
+                            RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", viewUser));
                         }
                         if (!sqlConnectUser ||
-                            !NetworkUtil.CreateInitView(domain, server, dbName, "wwuser", "<user-password>", SQLServerAuthenticationMode.SqlServerMode, sSql))
+                            !NetworkUtil.CreateInitView(domain, server, dbName, viewUser, viewPassword, SQLServerAuthenticationMode.SqlServerMode, sSql))
                         {
                             CreateAlarmDBViewForm alarmDBForm = new CreateAlarmDBViewForm(this);
                             alarmDBForm.SetData(authenticationMode.ToString()  ,domain, server, dbName, userName, password, sqlMode);
