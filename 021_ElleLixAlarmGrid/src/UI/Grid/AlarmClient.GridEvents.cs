@@ -617,24 +617,27 @@ namespace ElleLix.AlarmGrid.UI.Grid
                     if (!NetworkUtil.CreateInitView(domain, server, dbName, userName, password, authenticationMode, sSql))
                     {
                         MessageUtil.LogTraceMessage("after CreateInitView, return false");
-                        // The fallback checks write sqlMode and IsDbExist straight into the result
-                        // object.
-                        bool sqlConnectAdmin = NetworkUtil.CheckSQLConnection(domain, server, dbName, "wwAdmin", "<admin-password>", SQLServerAuthenticationMode.SqlServerMode, out thisSQLDB.sqlMode, out thisSQLDB.IsDbExist, out historianPartner);
+                        // The fallback accounts come from the settings, as in CheckSQLConnectionAndView.
+                        // Their checks write sqlMode and IsDbExist straight into the result object.
+                        string adminUser, adminPassword, viewUser, viewPassword;
+                        bool hasAdmin = NetworkUtil.GetViewAccount("Admin", out adminUser, out adminPassword);
+                        bool sqlConnectAdmin = hasAdmin && NetworkUtil.CheckSQLConnection(domain, server, dbName, adminUser, adminPassword, SQLServerAuthenticationMode.SqlServerMode, out thisSQLDB.sqlMode, out thisSQLDB.IsDbExist, out historianPartner);
 
-                        if (!sqlConnectAdmin)
+                        if (hasAdmin && !sqlConnectAdmin)
                         {
-                            RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", "wwAdmin"));
+                            RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", adminUser));
                         }
                         if (!sqlConnectAdmin ||
-                            !NetworkUtil.CreateInitView(domain, server, dbName, "wwAdmin", "<admin-password>", SQLServerAuthenticationMode.SqlServerMode, sSql))
+                            !NetworkUtil.CreateInitView(domain, server, dbName, adminUser, adminPassword, SQLServerAuthenticationMode.SqlServerMode, sSql))
                         {
-                            bool sqlConnectUser = NetworkUtil.CheckSQLConnection(domain, server, dbName, "wwuser", "<user-password>", SQLServerAuthenticationMode.SqlServerMode, out thisSQLDB.sqlMode, out thisSQLDB.IsDbExist, out historianPartner);
-                            if (!sqlConnectUser)
+                            bool hasUser = NetworkUtil.GetViewAccount("View", out viewUser, out viewPassword);
+                            bool sqlConnectUser = hasUser && NetworkUtil.CheckSQLConnection(domain, server, dbName, viewUser, viewPassword, SQLServerAuthenticationMode.SqlServerMode, out thisSQLDB.sqlMode, out thisSQLDB.IsDbExist, out historianPartner);
+                            if (hasUser && !sqlConnectUser)
                             {
-                                RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", "wwuser"));
+                                RuntimeBehaviorManager.DisplayErrorMessage(StringUtil.GetErrorMessage("Error_SqlConnection", viewUser));
                             }
                             if (!sqlConnectUser ||
-                                !NetworkUtil.CreateInitView(domain, server, dbName, "wwuser", "<user-password>", SQLServerAuthenticationMode.SqlServerMode, sSql))
+                                !NetworkUtil.CreateInitView(domain, server, dbName, viewUser, viewPassword, SQLServerAuthenticationMode.SqlServerMode, sSql))
                             {
                                 CreateAlarmDBViewForm alarmDBForm = new CreateAlarmDBViewForm(this);
                                 alarmDBForm.SetData(authenticationMode.ToString()  ,domain, server, dbName, userName, password, thisSQLDB.sqlMode);
