@@ -11,22 +11,35 @@ namespace ElleLix.AlarmGrid.UI.Grid
         private const int WM_KEYUP = 0x101; 
 
         /// <summary>
+        /// Set while the Left press sent after a move is on its way back to this grid.
+        /// </summary>
+        private bool m_LeftSent;
+
+        /// <summary>
         /// Arrow keys are never treated as input keys; instead each one moves the active cell,
-        /// Left/Up to the cell above and Right/Down to the cell below.
+        /// Left/Up to the cell above and Right/Down to the cell below. The Left press sent after
+        /// a move goes to the base handling, so it does not move the cell again.
         /// </summary>
         protected override bool IsInputKey(Keys keyData)
         {
+            if (keyData == Keys.Left && m_LeftSent)
+            {
+                m_LeftSent = false;
+                return base.IsInputKey(keyData);
+            }
             switch (keyData)
             {
                 case Keys.Left:
                 case Keys.Up:
                     PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.AboveCell);
                     // Both branches send a Left key press after the move.
+                    m_LeftSent = true;
                     SendKeys.Send("{LEFT}");                                               
                     return false;
                 case Keys.Right:
                 case Keys.Down:
                     PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.BelowCell);
+                    m_LeftSent = true;
                     SendKeys.Send("{LEFT}");
                     return false;
                 default:
