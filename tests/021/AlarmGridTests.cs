@@ -91,6 +91,23 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void AnAcknowledgedRowTakesItsColourAlsoWhenThatIsTheControlsBackColour()
+        {
+            using (var host = new AlarmGridHost(g =>
+            {
+                g.AlarmColor.Unack.BackGround[1] = System.Drawing.Color.Yellow;
+                g.AlarmColor.Ack.BackGround[1] = g.BackColor;
+            }))
+            {
+                AlarmList.Apply("raise Plant Area1 Tank1.Level HiHi 100 98.5 95 Tank level high high");
+                Assert.True(host.WaitFor(() => host.Table.Rows.Count == 1 && host.Table.Rows[0].Appearance.BackColor.ToArgb() == System.Drawing.Color.Yellow.ToArgb()));
+                host.Grid.Ack.Tag(@"\Plant", "Area1", "Tank1.Level", 1, 999, "seen");
+                Assert.True(host.WaitFor(() => host.Grid.GetItem(0, "State") == "ACK"));
+                Assert.Equal(host.Grid.BackColor.ToArgb(), host.Table.Rows[0].Appearance.BackColor.ToArgb());
+            }
+        }
+
+        [Fact]
         public void AcknowledgesSelectedRowsOnlyAndAllTheRest()
         {
             using (var host = new AlarmGridHost())

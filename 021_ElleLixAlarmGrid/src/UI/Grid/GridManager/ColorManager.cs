@@ -44,8 +44,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                 ap.BorderColor = GridControl.GridColor;
                 ap = (Appearance)m_GridFENTEVEX.DisplayLayout.Override.RowAppearance;
                 ap.BorderColor = GridControl.GridColor;
-                // Rows start with the window colour as background; state colouring later may leave
-                // it in place (see the ARGB check below).
+                // Rows start with the window colour as background until state colouring sets theirs.
                 ap.BackColor = GridControl.WindowColor;
             }
             #endregion
@@ -96,7 +95,6 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
             AlarmClient ctrl = GridControl;
             AlarmColor alarmColor = ctrl.AlarmColor;
             EventColor eventColor = ctrl.EventColor;
-            int windowColorARGB = ctrl.BackColor.ToArgb();
             foreach (UltraGridRow gridrow in gridrowlist)
             {
                 if (gridrow.GetType() == typeof(UltraGridGroupByRow))
@@ -107,12 +105,12 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                 }
                 else if (gridrow.IsDataRow)//the gridrow in the end of the Grid
                 {
-                    SetGroupRowColor(gridrow, colorProp, eventColor, alarmColor, windowColorARGB);
+                    SetGroupRowColor(gridrow, colorProp, eventColor, alarmColor);
                 }
             }
         }
 
-        private void SetGroupRowColor(UltraGridRow gridrow, ColorProperties colorProp, EventColor eventColor, AlarmColor alarmColor, int windowColorARGB)
+        private void SetGroupRowColor(UltraGridRow gridrow, ColorProperties colorProp, EventColor eventColor, AlarmColor alarmColor)
         {
             // Group-by or unbound rows have no DataRowView; they are left alone.
             System.Data.DataRowView drv = (System.Data.DataRowView)gridrow.ListObject;
@@ -186,12 +184,7 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                             }
                             break;
                     }
-                    // A background equal to the control's back colour is not assigned, so the row
-                    // keeps whatever background it already has.
-                    if (windowColorARGB != backColor.ToArgb())
-                    {
-                        gridrow.Appearance.BackColor = backColor;
-                    }
+                    gridrow.Appearance.BackColor = backColor;
                     gridrow.Appearance.ForeColor = foreColor;
                 }
             }
