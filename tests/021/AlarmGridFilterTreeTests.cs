@@ -55,6 +55,18 @@ namespace ElleLix.Tests.AlarmGrid
             Assert.Equal("(Priority = '1' AND (Provider = 'b' OR Provider = 'd') AND Provider = 'c')", root.GetScriptForFilter());
         }
 
+        [Fact]
+        public void AReferenceInANameTakesTheExpressionsValueAndTheRestKeepsItsCase()
+        {
+            var columns = new List<Column> { new Column("Name", "Name", ColumnType.String, true, 100, 1) };
+            var unit = new ElleLix.AlarmGrid.UI.Grid.Properties.ExpressionData(new Host.HostExpression { ExpressionString = "Me.Unit" }, 0) { Value = "B" };
+            var all = new Filter("f", "Name = 'Tank<Me.Unit>.Level'", columns);
+            all.ReplaceSqlScript(new List<ElleLix.AlarmGrid.UI.Grid.Properties.ExpressionData> { unit });
+            var one = new Filter("f", "Name = 'Tank<Me.Unit>.Level'", columns);
+            Assert.True(one.ReplaceSqlScriptExpression(unit));
+            Assert.Equal(new[] { "Name = 'TankB.Level'", "Name = 'TankB.Level'" }, new[] { all.FilterScript, one.FilterScript });
+        }
+
         private static IEnumerable<FilterNode> Flatten(FilterNode node) =>
             new[] { node }.Concat(node is FilterAndOrNode andOr ? andOr.ChildNodes.SelectMany(Flatten)
                 : node is FilterRootNode r && r.ChildNode != null ? Flatten(r.ChildNode) : Enumerable.Empty<FilterNode>());

@@ -1,6 +1,7 @@
 using Constants = ElleLix.AlarmGrid.Common.Constants;
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using ElleLix.AlarmGrid.Common;
 using ElleLix.AlarmGrid.UI.Grid.Properties;
 
@@ -72,9 +73,9 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
 
             if (expS == refString)
             {
-                // The result is all lower case, because it is built from the lowered copy. The
-                // original string is returned unchanged only when nothing matches.
-                return document.Replace("<" + expS + ">", expression.Value);
+                // The reference is matched without regard to case; the text around it keeps its
+                // case.
+                return Regex.Replace(singlestr, Regex.Escape("<" + expS + ">"), m => expression.Value, RegexOptions.IgnoreCase);
             }
             return singlestr;
         }
@@ -96,9 +97,8 @@ namespace ElleLix.AlarmGrid.UI.Grid.GridManager
                 string expS = expression.Expression.ExpressionString.Trim().ToLower();
                 if (expS == refString)
                 {
-                    // Only the first matching expression is applied. The replacement is done on
-                    // the lowered copy, so the text around it also comes back in lower case.
-                    return document.Replace("<" + expS + ">", expression.Value);
+                    // Only the first matching expression is applied; the text around it keeps its case.
+                    return Regex.Replace(singlestr, Regex.Escape("<" + expS + ">"), m => expression.Value, RegexOptions.IgnoreCase);
                 }
             }
             return singlestr ;
