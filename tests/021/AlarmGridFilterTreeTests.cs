@@ -38,6 +38,20 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void NotAllAlarmRecordsLeavesTheReturnedRowsOnly()
+        {
+            var table = new DataTable();
+            table.Columns.Add("State");
+            foreach (string state in new[] { "ACK", "UNACK", "ACK_RTN", "UNACK_RTN" })
+            {
+                table.Rows.Add(state);
+            }
+            var node = new FilterCompareNode(new Column("State", "State", ColumnType.String, true, 100, 3)) { Oper = new NotEqualToOper(), NodeValue = "All ALM Records" };
+            table.DefaultView.RowFilter = node.GetScriptForFilter();
+            Assert.Equal(new[] { "ACK_RTN", "UNACK_RTN" }, table.DefaultView.Cast<DataRowView>().Select(r => (string)r["State"]));
+        }
+
+        [Fact]
         public void ACopiedIsNullComparisonStaysIsNull()
         {
             var node = new FilterCompareNode(Columns()[0]) { Oper = new IsNullOper() };

@@ -52,6 +52,21 @@ namespace ElleLix.Tests.AlarmGrid
         }
 
         [Fact]
+        public void AllAlarmRecordsListsTheAlarmsStillInAlarmAcknowledgedOrNot()
+        {
+            using (var host = new AlarmGridHost(g => g.QueryFilters.DefaultFilter.FilterCriteria =
+                "((Provider = 'Plant' AND Group = 'Area1') OR (Provider = 'Plant' AND Group = 'Area2')) AND State = 'All ALM Records'"))
+            {
+                RaiseSample();
+                AlarmList.Apply("rtn Plant Pump1.Flow Lo");
+                Assert.True(host.WaitFor(() => host.Grid.TotalRowCount == 2));
+                host.Grid.Ack.Tag(@"\Plant", "Area1", "Tank1.Level", 1, 999, "seen");
+                Assert.True(host.WaitFor(() => host.Rows().Contains("Tank1.Level:ACK")));
+                Assert.Equal(new[] { "Boiler.Temp:UNACK", "Tank1.Level:ACK" }, host.Rows().OrderBy(r => r));
+            }
+        }
+
+        [Fact]
         public void NewChangedAndReturnedAlarmsUpdateTheRows()
         {
             using (var host = new AlarmGridHost())

@@ -136,7 +136,8 @@ namespace ElleLix.AlarmGrid.Entity.Filter
                 {
                     result = "(" + getscript(column.ColumnName, "<>", AlarmState.ACK_ALM.ToString()) + " and "
                         + getscript(column.ColumnName, "<>", AlarmState.ACK.ToString()) + " and "
-                        + getscript(column.ColumnName, "<>", AlarmState.UNACK_ALM.ToString()) + ")";
+                        + getscript(column.ColumnName, "<>", AlarmState.UNACK_ALM.ToString()) + " and "
+                        + getscript(column.ColumnName, "<>", AlarmState.UNACK.ToString()) + ")";
                 }
                 else if (state == AlarmState.All_RTN_Records)
                 {

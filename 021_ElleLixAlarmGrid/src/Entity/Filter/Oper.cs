@@ -436,8 +436,8 @@ namespace ElleLix.AlarmGrid.Entity.Filter
                 else if (state == Constants.AlarmState.All_ALM_Records)
                 {
                     // The SQL form of All_ALM_Records covers ACK_ALM and UNACK_ALM, while the
-                    // row-filter form below also includes ACK. Keep both in step when changing
-                    // either.
+                    // row-filter form below also covers ACK and UNACK, the names live rows give
+                    // them. Keep both in step when changing either.
                     script = "(" + base.GetSQLScript(column, "ACK_ALM") + " or " + base.GetSQLScript(column, Constants.AlarmState.UNACK_ALM.ToString()) + ")";
                 }
 
@@ -494,7 +494,7 @@ namespace ElleLix.AlarmGrid.Entity.Filter
                 }
                 else if (state == Constants.AlarmState.All_ALM_Records)
                 {
-                    script = "(" + base.GetScriptForFilter(column, Constants.AlarmState.ACK_ALM.ToString()) + " or " + base.GetScriptForFilter(column, Constants.AlarmState.ACK.ToString()) + " or " + base.GetScriptForFilter(column, "UNACK_ALM") + ")";
+                    script = "(" + base.GetScriptForFilter(column, Constants.AlarmState.ACK_ALM.ToString()) + " or " + base.GetScriptForFilter(column, Constants.AlarmState.ACK.ToString()) + " or " + base.GetScriptForFilter(column, "UNACK_ALM") + " or " + base.GetScriptForFilter(column, "UNACK") + ")";
                 }
 
                 else if (state == Constants.AlarmState.All_RTN_Records)
