@@ -1826,7 +1826,7 @@ namespace ElleLix.HistClient.UI
 				{
 					// The highlighted item is read here, because arrow keys step the list with the
 					// change handler detached.
-					aaTimeRangeEnumeration range = (aaTimeRangeEnumeration)((aaStringObjectPair)SelectedValue).Object;
+					aaTimeRangeEnumeration range = (aaTimeRangeEnumeration)SelectedValue;
 					this.Text = m_RetainedText = GetTextForDropDownItems(range);
 					Select (DAYPOSITIONLEFT, 0);
 					DroppedDown = false;

@@ -116,6 +116,13 @@ namespace ElleLix.Tests.HistClientUI
                 Application.DoEvents();
                 Assert.Equal(aaTimeRangeEnumeration.Custom, Assert.Single(changes));
                 Assert.Equal(new TimeSpan(0, 25, 0), duration.ResolutionInTimeSpan);
+
+                // Alt+Down opens the list and steps it; Enter applies the highlighted range.
+                changes.Clear();
+                foreach (Keys key in new[] { Keys.Menu, Keys.Down, Keys.Return })
+                    typeof(aaTimeOffsetControl).GetMethod("cbo_KeyDown", flags).Invoke(duration, new object[] { duration, new KeyEventArgs(key) });
+                Assert.Equal(aaTimeRangeEnumeration.TenMinutes, Assert.Single(changes));
+                Assert.Equal(TimeSpan.FromMinutes(10), duration.ResolutionInTimeSpan);
             }
         }
 
