@@ -931,13 +931,13 @@ namespace ElleLix.HistClient.UI
                 cboInterpolationType.DisplayMember = "DisplayString";
                 cboInterpolationType.ValueMember = "Object";
 
-                // Cleared only on the normal path. The catch below logs the failure and rethrows
-                // nothing.
+                // Also cleared in the catch below, which logs the failure and rethrows nothing.
                 m_bPopulating = false;
             }//try
 
             catch (Exception e)
             {
+                m_bPopulating = false;
                 ElleLix.Diagnostics.Logger.LogWarning(string.Format("Error in PopualteControls : {0}", e.Message));
             }//catch
         } //PopulateControls

@@ -1,4 +1,6 @@
 using System;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.UI;
@@ -36,6 +38,25 @@ namespace ElleLix.Tests.HistClientUI
                 Assert.Equal(aaRetrievalMode.Average, tab.RetrievalMode);
                 Assert.Equal(aaQualityRules.Extended, tab.QualityRule);
                 Assert.False(TagPickerTests.Field<GroupBox>(tab, "grpDeadbands").Enabled);
+
+                // A server failing while the lists fill leaves the tab reporting picks.
+                tab.Server = (IServerBase)new FailingServer().GetTransparentProxy();
+                tab.PopulateControls(false);
+                tab.Server = null;
+                changes = 0;
+                modes.SelectedIndex = 1;
+                Assert.True(changes > 0);
+            }
+        }
+
+        /// <summary>A server whose every call fails, as one that has gone away.</summary>
+        private sealed class FailingServer : RealProxy
+        {
+            public FailingServer() : base(typeof(IServerBase)) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                return new ReturnMessage(new InvalidOperationException("server gone"), (IMethodCallMessage)msg);
             }
         }
     }
