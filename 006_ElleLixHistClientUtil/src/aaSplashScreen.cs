@@ -135,6 +135,8 @@ namespace ElleLix.HistClient.Util {
 			// Start.
 			ms_oThread.SetApartmentState(ApartmentState.STA);
 			ms_oThread.Start();
+			// Wait for the thread's form, so that a CloseForm from now on finds it.
+			SpinWait.SpinUntil(() => ms_frmSplash != null || !ms_oThread.IsAlive);
 		}
 
 		public static aaSplashScreen SplashForm 
@@ -144,9 +146,9 @@ namespace ElleLix.HistClient.Util {
 
 		private static void ShowForm()
 		{
-			ms_frmSplash = new aaSplashScreen();
-            ms_frmSplash.Start(s_Image);
-			Application.Run(ms_frmSplash);
+			aaSplashScreen form = ms_frmSplash = new aaSplashScreen();
+            form.Start(s_Image);
+			Application.Run(form);
 		}
 
 		public static void CloseForm()

@@ -70,6 +70,18 @@ namespace ElleLix.Tests.HistClientUtil
                 Thread.Sleep(50);
             }
             Assert.True(splash.IsDisposed);
+
+            // Closed at once, before its thread runs it, the splash still fades out and closes.
+            aaSplashScreen.ShowSplashScreen(new Bitmap(120, 80));
+            splash = aaSplashScreen.SplashForm;
+            aaSplashScreen.CloseForm();
+            Assert.NotNull(splash);
+            end = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < end && !splash.IsDisposed)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.True(splash.IsDisposed);
         }
 
         [Fact]
