@@ -332,11 +332,11 @@ namespace ElleLix.HistClient.Util
     /// </summary>
     public struct CwPRetStruct
     {
-        public IntPtr hwnd { get; set; }
-        public int lResult;
-        public int lParam;
-        public int wParam;
+        public IntPtr lResult;
+        public IntPtr lParam;
+        public IntPtr wParam;
         public WindowsMessage message;
+        public IntPtr hwnd { get; set; }
     }
     /// <summary>
     /// This hook raises WndProcRet after a window has finished processing a message, either for one
