@@ -143,6 +143,26 @@ namespace ElleLix.Tests.Trend
             });
         }
 
+        /// <summary>A script turns the highlight of the current pen off: the saved settings keep it.</summary>
+        [Fact]
+        public void HighlightCurrentPenSetByAScriptIsSavedWithTheSettings()
+        {
+            string file = Path.GetTempFileName();
+            RunTrend("Tank.Level=42\n", (trend, chart) =>
+            {
+                Assert.True(chart.HighlightCurrentTag);
+                trend.PlotArea.HighlightCurrentPen = false;
+                Host.ClientMode.Save(trend, file);
+            });
+            TrendClient loaded = new TrendClient();
+            ((IWellKnownClientControl)loaded).Initialize(new Host.ClientSite(false, null));
+            Host.ClientMode.Load(loaded, file);
+            File.Delete(file);
+            ((IRuntimeEvents)loaded).OnStartup();
+            Assert.False(loaded.PlotArea.HighlightCurrentPen);
+            ((IRuntimeEvents)loaded).OnShutDown();
+        }
+
         /// <summary>A script reads a time cursor's position, shown in the chart's time zone, and
         /// writes it back: the cursor stays where it was.</summary>
         [Fact]

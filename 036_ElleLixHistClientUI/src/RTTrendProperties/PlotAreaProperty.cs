@@ -309,9 +309,7 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
             set
             {
                 m_highlightCurrentPen = value;
-                // Unlike the other setters this one is not mirrored into the appearance object, so
-                // the highlight flag is not stored with the other appearance settings.
-                m_chartControl.HighlightCurrentTag = m_highlightCurrentPen;
+                m_chartControl.HighlightCurrentTag = m_trendAppearance.AllowHighlightPen = m_highlightCurrentPen;
                 m_chartControl.Refresh();
             }
         }
