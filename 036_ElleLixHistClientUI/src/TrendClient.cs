@@ -2334,14 +2334,14 @@ namespace ElleLix.HistClient.UI
                 case 5:
                     SubscriptionService.Unsubscribe(item.iHistTagHandle);
                     item.HistTagStr = newExpression;
-                    SubscriptionService.Subscribe(item.HistTagExp, this, item.userData[5], out item.iHistTagHandle);
+                    SubscriptionService.Subscribe(item.HistTagExp, this, item.userData[6], out item.iHistTagHandle);
                     SubscriptionService.Activate(item.iHistTagHandle);
                     break;
 
                 case 6:
                     SubscriptionService.Unsubscribe(item.iHistSourceHandle);
                     item.HistSourceStr = newExpression;
-                    SubscriptionService.Subscribe(item.HistSourceExp, this, item.userData[6], out item.iHistSourceHandle);
+                    SubscriptionService.Subscribe(item.HistSourceExp, this, item.userData[5], out item.iHistSourceHandle);
                     SubscriptionService.Activate(item.iHistSourceHandle);
                     break;
             }
