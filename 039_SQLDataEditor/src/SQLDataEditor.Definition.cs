@@ -692,7 +692,7 @@ namespace SQLDataEditor
 
             if (this.tbPassword.Focused && this.tbPassword.Modified)
             {
-                this.aasPassword.Text = this.tbPassword.Text;
+                this.aasPassword.Text = new RandomPermutationCipher().EncryptString(this.tbPassword.Text);
             }
         }
 

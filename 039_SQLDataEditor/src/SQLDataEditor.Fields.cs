@@ -3,6 +3,7 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using ArchestraEditorFramework;
+using SqlDataCommon;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
@@ -187,13 +188,13 @@ namespace SQLDataEditor
         }
         private void tbPassword_Leave(object sender, System.EventArgs e)
         {
-            aasPassword.Text = tbPassword.Text;
+            aasPassword.Text = new RandomPermutationCipher().EncryptString(tbPassword.Text);
             EnableDisableButtons();
         }
         private void tbPassword_TextChanged(object sender, System.EventArgs e)
         {
-            // The password is copied on every keystroke and again when focus leaves.
-            aasPassword.Text = tbPassword.Text;
+            // The password is stored enciphered on every keystroke and again when focus leaves.
+            aasPassword.Text = new RandomPermutationCipher().EncryptString(tbPassword.Text);
             EnableDisableButtons();
         }
         private void aasServerName_TextChanged(object sender, System.EventArgs e)

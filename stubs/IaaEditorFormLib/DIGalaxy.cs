@@ -129,7 +129,7 @@ namespace IaaEditorFormLib
                 XElement root;
                 try
                 {
-                    root = XDocument.Load(file).Root;
+                    root = Read(file).Root;
                 }
                 catch (System.Xml.XmlException)
                 {

@@ -65,10 +65,20 @@ namespace IaaEditorFormLib
 
         /// <summary>Opens the object file at <paramref name="path"/>; read-only (as the IDE opens an
         /// object for viewing), it refuses every write.</summary>
-        public aaCAS(string path, bool readOnly = false) : this(XDocument.Load(path).Root, Path.GetDirectoryName(Path.GetFullPath(path)))
+        public aaCAS(string path, bool readOnly = false) : this(Read(path).Root, Path.GetDirectoryName(Path.GetFullPath(path)))
         {
             FilePath = Path.GetFullPath(path);
             m_ReadOnly = readOnly;
+        }
+
+        /// <summary>An object file; a value may hold control characters (an enciphered password), which
+        /// the file keeps as character references.</summary>
+        private static XDocument Read(string path)
+        {
+            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(path, new System.Xml.XmlReaderSettings { CheckCharacters = false, IgnoreWhitespace = true }))
+            {
+                return XDocument.Load(reader);
+            }
         }
 
         /// <summary>An object from its XML; phrase tables are looked up in <paramref name="folder"/>.</summary>
@@ -549,7 +559,7 @@ namespace IaaEditorFormLib
             {
                 if (FilePath != null)
                 {
-                    using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(FilePath, new System.Xml.XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false) }))
+                    using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(FilePath, new System.Xml.XmlWriterSettings { Indent = true, Encoding = new System.Text.UTF8Encoding(false), CheckCharacters = false }))
                     {
                         m_Object.Document.Save(writer);
                     }

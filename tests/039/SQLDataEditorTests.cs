@@ -73,7 +73,8 @@ namespace ElleLix.Tests.SqlDataEditor
 
                 Assert.Equal("SQL Server Authentication", h.Saved("AuthenicationMode"));
                 Assert.Equal("operator", h.Saved("_UserName"));
-                Assert.Equal("new-secret", h.Saved("_UserPassword"));
+                Type cipher = typeof(_SQLDataEditor).Assembly.GetType("SqlDataCommon.RandomPermutationCipher");
+                Assert.Equal(cipher.GetMethod("EncryptString").Invoke(Activator.CreateInstance(cipher, true), new object[] { "new-secret" }), h.Saved("_UserPassword"));
                 Assert.Equal("127.0.0.1", h.Saved("DBServerName"));
             }
         }
@@ -334,7 +335,7 @@ namespace ElleLix.Tests.SqlDataEditor
                     "<attribute id='103' type='String'>" + SecurityElement.Escape((string)h.Saved("_TableDef")) + "</attribute>" +
                     "<attribute id='105' type='String' /><attribute id='107' type='String' />" +
                     "<attribute id='114' type='Integer'>" + h.Saved("DBWriteTimeout") + "</attribute>" +
-                    "<attribute id='130' type='String'>" + h.Saved("_UserPassword") + "</attribute>" +
+                    "<attribute id='130' type='String'>" + string.Concat(((string)h.Saved("_UserPassword")).Select(c => "&#" + (int)c + ";")) + "</attribute>" +
                     "<attribute id='131' type='String'>" + h.Saved("_UserName") + "</attribute>" +
                     "<attribute id='134' type='String' /><attribute id='135' type='String' />" +
                     "<attribute id='136' type='Boolean' sethandler='false'>true</attribute>" +
