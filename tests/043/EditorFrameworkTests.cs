@@ -85,6 +85,23 @@ namespace ElleLix.Tests.Editors
         }
 
         [Fact]
+        public void SecurityMenuPickSetsTheStateOfThePickedEntry()
+        {
+            using (var h = new EditorHarness(new FieldReferenceEditor.FieldReferenceEditor(), File.ReadAllText(EditorHarness.SampleFile("031-FieldRef.xml"))))
+            {
+                // PV is Operate (state 2) and picks Operate again.
+                aaSecurityClassificationIcon pv = h.Get<aaSecurityClassificationIcon>("security_PV");
+                Menu(pv).MenuItems[1].PerformClick();
+                Assert.Equal(2, pv.GetSecurityState());
+            }
+        }
+
+        private static ContextMenu Menu(Control icon)
+        {
+            return (ContextMenu)icon.GetType().GetField("scMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(icon);
+        }
+
+        [Fact]
         public void ReadOnlyEditorDisablesItsControls()
         {
             using (var h = new EditorHarness(new AreaEditor.AreaEditor(), Area(), readOnly: true))

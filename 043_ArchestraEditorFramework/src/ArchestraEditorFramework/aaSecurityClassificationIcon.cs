@@ -496,12 +496,12 @@ namespace ArchestraEditorFramework
 		private void MenuOnClick(object obj, EventArgs ea)
 		{
 			miSelection = (MenuItem)obj;
-			// The menu item's index is taken as a 0-based position in astrIconName. It is not
-			// shifted by one like the image index set in DataChange.
-			m_CurrentSecurityClassification = miSelection.Index;
+			// Menu item i names astrIconName[i], which is state (image index) i + 1, as in
+			// DataChange.
+			m_CurrentSecurityClassification = miSelection.Index + 1;
 
 			if (m_Attribute != null && m_Attribute != "" && m_ParentForm != null)
-				m_ParentForm.SetData(m_Attribute, m_Property, astrIconName[m_CurrentSecurityClassification]);
+				m_ParentForm.SetData(m_Attribute, m_Property, astrIconName[miSelection.Index]);
 		}
 
 		void MenuOnMeasureItem(Object obj, MeasureItemEventArgs miea)
