@@ -89,10 +89,17 @@ namespace ElleLix.Tests.Editors
         {
             using (var h = new EditorHarness(new FieldReferenceEditor.FieldReferenceEditor(), File.ReadAllText(EditorHarness.SampleFile("031-FieldRef.xml"))))
             {
-                // PV is Operate (state 2) and picks Operate again.
+                // PV is Operate (state 2), the I/O group's input source Free Access (state 1); each picks its own entry again.
                 aaSecurityClassificationIcon pv = h.Get<aaSecurityClassificationIcon>("security_PV");
                 Menu(pv).MenuItems[1].PerformClick();
                 Assert.Equal(2, pv.GetSecurityState());
+                aaSecurityClassificationGroupIcon group = h.Get<aaSecurityClassificationGroupIcon>("aaSecurityClassificationGroupIcon1");
+                Menu(group).MenuItems[0].PerformClick();
+                Assert.Equal(1, h.Get<aaSecurityClassificationIcon>("aaSecurityClassificationIcon2").GetSecurityState());
+                Assert.True(group.Enabled);
+                Menu(group).MenuItems[6].PerformClick();
+                Assert.True(h.Apply());
+                Assert.Equal("mxsecurityreadonly", h.Saved("PV.Input.InputSource", "securityclassification"));
             }
         }
 

@@ -427,7 +427,7 @@ namespace ArchestraEditorFramework
 					// cascade thru this group icon's parent control collection and set the security state
 					// of all security classification icon controls that are to have the security state of
 					// this group icon.
-					int iNewState = miSelection.Index;
+					int iNewState = miSelection.Index + 1;
 					// While this flag is set, GroupSecurityStatusChanged ignores calls from the
 					// grouped icons. The group icon is then refreshed once, at the end, rather
 					// than once for every icon changed.

@@ -683,8 +683,9 @@ namespace ArchestraEditorFramework
             if (m_Attribute != null && m_Attribute != "" && m_ParentForm != null && m_ParentForm.EditorReady == true && m_bDataChange == false)
             {
                 m_CurrentSecurityClassification = State;
-                // State indexes astrIconName, so it must be 0 to 6. Any other value throws.
-                m_ParentForm.SetData(m_Attribute, m_Property, astrIconName[m_CurrentSecurityClassification]);
+                // State is numbered as GetSecurityState gives it, so it must be 1 to 7 and names
+                // astrIconName[State - 1]. Any other value throws.
+                m_ParentForm.SetData(m_Attribute, m_Property, astrIconName[m_CurrentSecurityClassification - 1]);
             }
         }
  
