@@ -167,6 +167,24 @@ namespace ElleLix.Tests.Chart
         }
 
         [Fact]
+        public void LegendPageAppliesToEverySelectedLegend()
+        {
+            var chart = NewChart();
+            var legends = new[] { chart.Legends[0], new Legend("Second") };
+            chart.Legends.Add(legends[1]);
+            using (var form = new PropertyDialogForm())
+            {
+                form.SetContext(chart, legends);
+                TabControl tabs = Field<TabControl>(form, "tabControl");
+                var page = tabs.TabPages.Cast<TabPage>().Select(p => p.Controls.Count > 0 ? p.Controls[0] : null).OfType<LegendProperties>().Single();
+                Field<RadioButton>(page, "radioButtonLeft").Checked = true;
+                Field<CheckBox>(page, "checkBoxPlaceInsideArea").Checked = true;
+                form.GetType().GetMethod("buttonApply_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            Assert.All(legends, l => Assert.Equal("Left Center Default", l.Docking + " " + l.Alignment + " " + l.DockToChartArea));
+        }
+
+        [Fact]
         public void AppearanceStylesAndPalettesRecolourTheChart()
         {
             var chart = NewChart();

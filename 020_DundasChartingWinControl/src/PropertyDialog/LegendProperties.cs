@@ -97,10 +97,6 @@ namespace Dundas.Charting.WinControl.PropertyDialog
 				{
 					legend.DockToChartArea = "NotSet";
 				}
-
-				// This flag is cleared per legend, so with several legends selected only the first
-				// call applies the dock change. ApplyChanges() clears it again after its loop.
-				this.placeInsideAreaChanged = false;
 			}
 
 			// Apply new style
@@ -185,7 +181,6 @@ namespace Dundas.Charting.WinControl.PropertyDialog
 					legend.Docking = LegendDocking.Left;
 					legend.Alignment = StringAlignment.Far;
 				}
-				this.placementChanged = false;
 			}
 		}
 
@@ -368,6 +363,7 @@ namespace Dundas.Charting.WinControl.PropertyDialog
 			this.enabledChanged = false;
 			this.placeInsideAreaChanged = false;
 			this.styleChanged = false;
+			this.placementChanged = false;
 		}
 
 		#endregion
