@@ -22,7 +22,7 @@ namespace melretro.GBI.Common.Models
 
         public GalaxyGraphicBase(string graphicName, IEnumerable<string> attributesKeys = null)
         {
-            m_bindings = new GalaxyBindings(new TemplateBase(graphicName));
+            m_bindings = new GalaxyBindings(attributesKeys == null ? new TemplateBase(graphicName) : new TemplateBase(graphicName, attributesKeys));
             this.DeleteExchangeFileAfterImport = false;
             this.ImportOptions = new ImportOptions();
         }
