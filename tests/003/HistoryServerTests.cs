@@ -114,6 +114,22 @@ namespace ElleLix.Tests.HistData
         }
 
         [Fact]
+        public void ANullSystemParameterReadsAsNotSet()
+        {
+            IServerInterface server = LoggedOn(NewList());
+            m_fx.Exec("INSERT INTO SystemParameter (Name, Value) VALUES ('InterpolationTypeInteger', NULL)");
+            try
+            {
+                Assert.Equal(aaInterpolationType.Stepped, server.InterpolationTypeInteger);
+            }
+            finally
+            {
+                m_fx.Exec("DELETE FROM SystemParameter WHERE Name = 'InterpolationTypeInteger'");
+                server.LogOff();
+            }
+        }
+
+        [Fact]
         public void FailedLogOnsGiveTheReasonAndLeaveTheServerInError()
         {
             IServersInterface servers = NewList();

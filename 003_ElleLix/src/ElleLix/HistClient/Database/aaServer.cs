@@ -2463,9 +2463,9 @@ namespace ElleLix.HistClient.Database
                 DataView dataView = CreateDataViewNoLock(commandText);
                 if (dataView.Count > 0)
                 {
-                    // A non-string or NULL value in the first column throws an
-                    // InvalidCastException. No rows give an empty string.
-                    retvalue = (string)dataView[0][0];
+                    // A non-string value in the first column throws an InvalidCastException.
+                    // A NULL value, like no rows, gives an empty string.
+                    retvalue = (dataView[0][0] == DBNull.Value) ? "" : (string)dataView[0][0];
                 }
                 else
                 {
