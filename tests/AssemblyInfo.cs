@@ -26,6 +26,9 @@ namespace ElleLix.Tests
         internal static void Install()
         {
             Application.ThreadException += (sender, e) => Console.Error.WriteLine("Unhandled UI exception: " + e.Exception);
+            // Mono's file dialogs open in the folder used last, or on the desktop once that folder is gone,
+            // and refuse every file, the tests' too, while the folder they show does not exist.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
     }
 }
