@@ -31,10 +31,12 @@ namespace ElleLix.Tests.SQLData
             "<FIELD fieldname='Quantity' fieldtype='Integer' primary='0' access='2' tag='Line_001.Quantity' />" +
             "<FIELD fieldname='Weight' fieldtype='Float' primary='0' access='2' tag='Line_001.Weight' /></TABLE>";
 
-        /// <summary>An object on its own database, started and connected.</summary>
-        private RuntimeEngine Connected(out string database, bool autoConnect = true, string password = null)
+        /// <summary>An object on its own database (with a table made beforehand, if given), started and connected.</summary>
+        private RuntimeEngine Connected(out string database, bool autoConnect = true, string password = null, string table = null)
         {
             database = "SQLData" + Interlocked.Increment(ref databases) + "_" + Process.GetCurrentProcess().Id;
+            if (table != null)
+                sql.Exec(database, table);
             string xml =
                 "<object tagname='SQLData_001' primitive='100'>" +
                 "<attribute id='100' type='String'>" + database + "</attribute>" +
@@ -238,7 +240,8 @@ namespace ElleLix.Tests.SQLData
         [Fact]
         public void AFailingStatementIsReportedInTheErrorAttributesUntilReset()
         {
-            RuntimeEngine engine = Connected(out string database);
+            // an existing table whose Product column holds numbers
+            RuntimeEngine engine = Connected(out string database, table: "CREATE TABLE Batches ([BatchID] [int] IDENTITY NOT NULL PRIMARY KEY, Product int, Quantity int, Weight float)");
             Set(engine, "QueryStringEnable", "true");
             engine.Write("QueryString", "NoSuchColumn = 1");
             MxStatus failed = Command(engine, "DBToTempCmd");
@@ -254,6 +257,10 @@ namespace ElleLix.Tests.SQLData
             Command(engine, "DiagnosticsResetCmd");
             Assert.Equal("0", Value(engine, "DBReadFailedCnt"));
             Assert.Equal("0", Value(engine, "DBReadCnt"));
+
+            // the text product cannot go into it: the temp-to-database append fails, not succeeds
+            Command(engine, "AttrToTempCmd");
+            Assert.Equal(0, Command(engine, "TempToDBAppendCmd").success);
             engine.Stop();
         }
 

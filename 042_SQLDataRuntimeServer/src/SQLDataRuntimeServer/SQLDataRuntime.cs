@@ -612,6 +612,8 @@ namespace SQLDataRuntimeServer
             catch (Exception ex)
             {
                 Logger.LogError(ex.Message + ": " + System.Environment.NewLine + ex.StackTrace); ;
+                Status.success = VARIANT_FALSE;
+                Status.Category = MxStatusCategory.MxCategoryOperationalError;
             }
         }
 
