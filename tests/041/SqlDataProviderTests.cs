@@ -93,7 +93,7 @@ namespace ElleLix.Tests.SqlDataProvider
         }
 
         [Fact]
-        public void GetHistorianReturnsTheTagsValuesInTheRange()
+        public async Task GetHistorianReturnsTheTagsValuesInTheRange()
         {
             m_sql.Exec("Runtime", "INSERT INTO Tag (TagName, TagType) VALUES ('Prov.Level', 1);" +
                 "INSERT INTO History (DateTime, TagName, Value, vValue, Quality, QualityDetail, OPCQuality) VALUES " +
@@ -109,6 +109,20 @@ namespace ElleLix.Tests.SqlDataProvider
                 DataSet ds = provider.GetHistorian(tags, options, start, start.AddDays(1));
                 Assert.Equal(new[] { 1.5, 2.5 }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToDouble(r["aaDV"])).ToArray());
                 Assert.All(ds.Tables[0].Rows.Cast<DataRow>(), r => Assert.Equal("Prov.Level", r["aaN"]));
+
+                // A second request made before the first completes: each result comes with its own request's id.
+                var last = new System.Collections.Concurrent.ConcurrentDictionary<int, double>();
+                var both = new CountdownEvent(2);
+                provider.GetHistorianCompleted += (s, e) =>
+                {
+                    last[e.RequestId] = Convert.ToDouble(e.DataSet.Tables[0].Rows.Cast<DataRow>().Last()["aaDV"]);
+                    both.Signal();
+                };
+                provider.GetHistorianAsync(1, tags, options, start, start.AddDays(1));
+                provider.GetHistorianAsync(2, tags, options, start.AddDays(1), start.AddDays(2));
+                Assert.True(await Task.Run(() => both.Wait(20000)));
+                Assert.Equal(2.5, last[1]);
+                Assert.Equal(9.0, last[2]);
             }
         }
     }

@@ -24,6 +24,7 @@ namespace ElleLix.HistClient.Database
         private String m_domainPassword;
         private int m_logonTimeout;
         private int m_queryTimeout;
+        private Queue m_requestIds = new Queue();
 
         /// <summary>
         /// Set server names 
@@ -264,8 +265,8 @@ namespace ElleLix.HistClient.Database
         }
 
         /// <summary>
-        /// Results arrive through GetHistorianCompleted. RequestId is stored on the shared server
-        /// object, so a second call before the first completes overwrites it.
+        /// Results arrive through GetHistorianCompleted. The request ids are queued in the order
+        /// of the requests, which the server's one connection runs and completes in turn.
         /// </summary>
         public void GetHistorianAsync(int requestId, ArrayList tags, aaRetrievalOptions options, DateTime startTime, DateTime endTime)
         {
@@ -277,13 +278,17 @@ namespace ElleLix.HistClient.Database
                 // completion event is raised once per result.
                 m_svrDCM.GetHistorianDataCompleted -= new GetHistorianDataCompletedEventHandler(m_svrDCM_GetHistorianDataCompleted);
                 m_svrDCM.GetHistorianDataCompleted += new GetHistorianDataCompletedEventHandler(m_svrDCM_GetHistorianDataCompleted);
-                m_svrDCM.GetHistorianDataAsync(tags, options, startTime, endTime);
+                lock (m_requestIds)
+                {
+                    m_svrDCM.GetHistorianDataAsync(tags, options, startTime, endTime);
+                    m_requestIds.Enqueue(requestId);
+                }
             }
         }
 
         /// <summary>
-        /// The request id is read back from the sender when the completion comes in, not captured
-        /// at request time. It is 0 if the sender is not an IServerDCM.
+        /// The request id is the one queued first by GetHistorianAsync. It is 0 if the sender is
+        /// not an IServerDCM.
         /// </summary>
         void m_svrDCM_GetHistorianDataCompleted(object sender, DataSet ds)
         {
@@ -291,7 +296,10 @@ namespace ElleLix.HistClient.Database
             int nRequestId = 0;
             if (svrDCM != null)
             {
-                nRequestId = svrDCM.RequestId;
+                lock (m_requestIds)
+                {
+                    nRequestId = (int)m_requestIds.Dequeue();
+                }
             }
 
             if (GetHistorianCompleted != null)
