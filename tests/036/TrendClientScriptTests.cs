@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -7,6 +8,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using ElleLix.HistClient;
 using ElleLix.HistClient.UI;
+using ElleLix.HistClient.UI.RTTrendProperties;
 using ElleLix.HistClient.Util;
 using ElleLix.Tests.HistData;
 using ElleLix.Visualization.GraphicLibraryPublic;
@@ -164,7 +166,7 @@ namespace ElleLix.Tests.Trend
         }
 
         /// <summary>A script reads a time cursor's position, shown in the chart's time zone, and
-        /// writes it back: the cursor stays where it was.</summary>
+        /// writes it back, or assigns the cursor a clone of itself: the cursor stays as it was.</summary>
         [Fact]
         public void ACursorPositionWrittenBackAsReadLeavesTheCursorInPlace()
         {
@@ -174,6 +176,14 @@ namespace ElleLix.Tests.Trend
                 chart.Options.TimeZone = new aaTimeZone("Tokyo Standard Time");
                 DateTime pos = trend.TimeAxis.Cursor1.Pos;
                 trend.TimeAxis.Cursor1.Pos = pos;
+                Assert.Equal(pos, trend.TimeAxis.Cursor1.Pos);
+
+                // a clone of the cursor assigned back leaves it as it was
+                trend.TimeAxis.Cursor1.Width = 3;
+                Color color = trend.TimeAxis.Cursor1.Color;
+                trend.TimeAxis.Cursor1 = (CursorProperty)trend.TimeAxis.Cursor1.Clone();
+                Assert.Equal(3, trend.TimeAxis.Cursor1.Width);
+                Assert.Equal(color, trend.TimeAxis.Cursor1.Color);
                 Assert.Equal(pos, trend.TimeAxis.Cursor1.Pos);
             });
         }

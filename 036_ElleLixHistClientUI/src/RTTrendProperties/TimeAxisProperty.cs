@@ -442,9 +442,11 @@ namespace ElleLix.HistClient.UI.RTTrendProperties
 
         public object Clone()
         {
-            // The clone stays bound to the same cursor number but has default colour, position,
-            // style and width.
-            return new CursorProperty(m_rttcontrol, m_cursorNumber);
+            // The clone stays bound to the same cursor number and holds its current colour,
+            // position, style and width, read from the chart.
+            CursorProperty clone = new CursorProperty(m_rttcontrol, m_cursorNumber);
+            ((IBaseProperty)clone).InitializeData();
+            return clone;
         }
     }
 
