@@ -160,12 +160,26 @@ namespace ElleLix.HistClient.UI
                 // before UpdateUI overwrites those fields with the new row's values.
                 m_editingRow = m_aaDataGridHistorySources.DataGrid.CurrentCell.RowNumber;
                 m_editingColumn = m_aaDataGridHistorySources.DataGrid.CurrentCell.ColumnNumber;
+                // The chosen server is taken by name before saving: a renamed server is saved under
+                // its new name, which rebuilds the rows in another order.
+                string serverName = m_dataTable.Rows[m_editingRow][1].ToString();
                 // Update the Server.
                 if (Servers.Count > 0)
                 {
                     AddOrUpdateServer();
                 }
-                string serverName = m_dataTable.Rows[m_editingRow][1].ToString();
+                // The row of the server just renamed was chosen again: show it under its new name.
+                if (Servers.GetServer(serverName) == null)
+                {
+                    serverName = m_prevServer;
+                }
+                for (int row = 0; row < m_dataTable.Rows.Count; row++)
+                {
+                    if (m_dataTable.Rows[row][1].ToString() == serverName)
+                    {
+                        m_editingRow = row;
+                    }
+                }
 
                 // Update the UI with new Server content
                 this.UpdateUI(serverName);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -208,6 +209,18 @@ namespace ElleLix.Tests.Trend
                 Assert.Equal(m_fx.Server.ToUpperInvariant(), pen.HistSourceStr.ToUpperInvariant());
 
                 Host.ClientMode.Save(trend, file);
+
+                // the servers page: the first server renamed, then the next row clicked, loads that row's server
+                Drive(() => Host.ClientMode.ShowPages(trend, site), dialog =>
+                {
+                    Control servers = Page(dialog, 3);
+                    ((ComboBox)Get(servers, "cboServerName")).Text = "ZULU";
+                    DataGrid grid = (DataGrid)Get(servers, "m_aaDataGridHistorySources.DataGrid");
+                    grid.CurrentCell = new DataGridCell(1, 1);
+                    Assert.Equal("LOCALNODE", ((TextBox)Get(servers, "txtLGHServerName")).Text);
+                    Assert.Equal("LOCALNODE", ((DataTable)grid.DataSource).Rows[grid.CurrentCell.RowNumber][1]);
+                    dialog.DialogResult = DialogResult.Cancel;
+                });
             }
 
             // the saved configuration (binary, version 3) loads into another trend, which runs
