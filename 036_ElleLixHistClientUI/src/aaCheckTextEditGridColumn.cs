@@ -242,11 +242,15 @@ namespace ElleLix.HistClient.UI
         {
             PropertyDescriptorCollection col = TypeDescriptor.GetProperties(item, false);
             PropertyDescriptor prop = col.Find(m_propertyName, true);
-            // Int32 properties are parsed from the text. Non-numeric or out-of-range text makes
-            // Int32.Parse throw.
+            // Int32 properties are parsed from the text. Empty, non-numeric or out-of-range text
+            // leaves the value as it was.
             if (prop.PropertyType.ToString() == "System.Int32")
             {
-                prop.SetValue(item, Int32.Parse(value));
+                int number;
+                if (Int32.TryParse(value, out number))
+                {
+                    prop.SetValue(item, number);
+                }
             }
             else
             {
