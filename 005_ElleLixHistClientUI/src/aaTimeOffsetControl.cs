@@ -1188,7 +1188,7 @@ namespace ElleLix.HistClient.UI
 			{
 				case EnumActiveResolutionPart.Day:
 					strText = strText.Substring(DAYPOSITIONLEFT, numChars);
-					iPart = Convert.ToInt64(strText);
+					iPart = String.IsNullOrEmpty(strText) ? 0 : Convert.ToInt64(strText);
 					// The increment is applied only if the total stays non-negative. Otherwise the
 					// value is unchanged.
 					if (iPart < DAYMAX)
@@ -1299,7 +1299,7 @@ namespace ElleLix.HistClient.UI
 			{
 				case EnumActiveResolutionPart.Day:
 					strText = strText.Substring(DAYPOSITIONLEFT, numChars);
-					iPart = Convert.ToInt64(strText);
+					iPart = String.IsNullOrEmpty(strText) ? 0 : Convert.ToInt64(strText);
 					if (iPart > 0)
 						iPart--;
 					// Down pads days to two digits, so "1" becomes "00".
@@ -1574,7 +1574,7 @@ namespace ElleLix.HistClient.UI
 			this.MILLISECONDPOSITIONLEFT = this.SECONDPOSITIONLEFT + 3;
 
 			string pieceOfText = strText.Substring(DAYPOSITIONLEFT, numChars);
-			long days = Convert.ToInt64(pieceOfText);
+			long days = String.IsNullOrEmpty(pieceOfText) ? 0 : Convert.ToInt64(pieceOfText);
 			pieceOfText = strText.Substring(HOURPOSITIONLEFT, 2);
 			long hours = Convert.ToInt64(pieceOfText);
 			pieceOfText = strText.Substring(MINUTEPOSITIONLEFT,2);

@@ -123,6 +123,22 @@ namespace ElleLix.Tests.HistClientUI
                     typeof(aaTimeOffsetControl).GetMethod("cbo_KeyDown", flags).Invoke(duration, new object[] { duration, new KeyEventArgs(key) });
                 Assert.Equal(aaTimeRangeEnumeration.TenMinutes, Assert.Single(changes));
                 Assert.Equal(TimeSpan.FromMinutes(10), duration.ResolutionInTimeSpan);
+
+                // Backspace empties the day field, which then counts as no days: an hour digit
+                // typed after it holds, and Up in the days makes one day.
+                duration.ResolutionInTimeSpan = new TimeSpan(1, 0, 5, 0);
+                duration.Focus();
+                Application.DoEvents();
+                foreach (Keys key in new[] { Keys.Home, Keys.Right, Keys.Left })
+                    typeof(aaTimeOffsetControl).GetMethod("cbo_KeyDown", flags).Invoke(duration, new object[] { duration, new KeyEventArgs(key) });
+                typeof(aaTimeOffsetControl).GetMethod("cbo_KeyPress", flags).Invoke(duration, new object[] { duration, new KeyPressEventArgs('\b') });
+                typeof(aaTimeOffsetControl).GetMethod("cbo_KeyDown", flags).Invoke(duration, new object[] { duration, new KeyEventArgs(Keys.Right) });
+                typeof(aaTimeOffsetControl).GetMethod("cbo_KeyPress", flags).Invoke(duration, new object[] { duration, new KeyPressEventArgs('2') });
+                foreach (Keys key in new[] { Keys.Home, Keys.Up })
+                    typeof(aaTimeOffsetControl).GetMethod("cbo_KeyDown", flags).Invoke(duration, new object[] { duration, new KeyEventArgs(key) });
+                next.Focus();
+                Application.DoEvents();
+                Assert.Equal(new TimeSpan(1, 20, 5, 0), duration.ResolutionInTimeSpan);
             }
         }
 
