@@ -191,9 +191,9 @@ namespace ElleLix.HistClient.UI
             {
                 if (cboAnalogFilters.SelectedValue.ToString().Equals(aaDBModules.aaAnalogFilter.SnapTo.ToString()))
                 {
-                    // Only the SnapTo base-value box is parsed here, item by item, in the current
-                    // culture. Example in de-DE: "1,5;2" parses as 1.5 and 2, while "1,5;" fails
-                    // on the empty last item.
+                    // The SnapTo base-value box is parsed item by item, in the current culture.
+                    // Example in de-DE: "1,5;2" parses as 1.5 and 2, while "1,5;" fails on the
+                    // empty last item.
                     if (textFilterSecondParam.Name.Equals(tb.Name))
                     {
                         //Check if we can accept space delimited base values
@@ -204,6 +204,11 @@ namespace ElleLix.HistClient.UI
                             double val = double.Parse(str);
                         }
                     }
+                }
+                // The Sigma, cut-off and tolerance boxes each hold one number.
+                if (!textFilterSecondParam.Name.Equals(tb.Name))
+                {
+                    double val = double.Parse(tb.Text);
                 }
 
                 if (cboAnalogFilters.SelectedValue.ToString().Equals(aaDBModules.aaAnalogFilter.Sigma.ToString()))

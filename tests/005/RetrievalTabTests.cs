@@ -1,9 +1,11 @@
 using System;
+using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Windows.Forms;
 using ElleLix.HistClient.Database;
 using ElleLix.HistClient.UI;
+using ElleLix.HistClient.Util;
 using Xunit;
 
 namespace ElleLix.Tests.HistClientUI
@@ -46,6 +48,19 @@ namespace ElleLix.Tests.HistClientUI
                 changes = 0;
                 modes.SelectedIndex = 1;
                 Assert.True(changes > 0);
+
+                // A Sigma value that is no number is put back to the last one taken on leaving it.
+                ComboBox filters = TagPickerTests.Field<ComboBox>(tab, "cboAnalogFilters");
+                filters.DataSource = Array.ConvertAll(aaPopulationServer.GetAnalogFilters(false), f => (aaStringObjectPair)f);
+                filters.ValueMember = "Object";
+                filters.SelectedValue = aaAnalogFilter.Sigma;
+                tab.EnableAnalogFilter = true;
+                TextBox sigma = TagPickerTests.Field<TextBox>(tab, "textFilterFirstParam");
+                string taken = sigma.Text;
+                sigma.Text = "e-e";
+                typeof(aaRetrievalTabControl).GetMethod("AnalogFilterParam_Validated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { sigma, EventArgs.Empty });
+                Assert.Equal(taken, sigma.Text);
+                Assert.Equal("SigmaLimit(2.0)", tab.AnalogFilter);
             }
         }
 
