@@ -4092,12 +4092,14 @@ namespace ElleLix.HistClient.UI
             {
                 DateTime present = DateUtil.GetLocalCurrentTime();
                 // The DateTime is read as an OLE automation date, so its numeric value is a length
-                // in days. Only the hours, minutes, seconds and milliseconds of the result are
-                // summed, so whole days add nothing. Example: 0.5 gives 12 hours, or 43,200,000
-                // ms, and 1.25 also gives 6 hours.
+                // in days. Example: 0.5 gives 12 hours, or 43,200,000 ms, and 1.25 gives 30 hours.
                 DateTime past = present.AddDays(-duration.ToOADate());
                 TimeSpan temp = present.Subtract(past);
 
+                if (temp.Days > 0)
+                {
+                    msDuration = ((long)temp.Days * 24 * 60 * 60 * 1000) + msDuration;
+                }
                 if (temp.Hours > 0)
                 {
                     msDuration = (temp.Hours * 60 * 60 * 1000) + msDuration;

@@ -126,9 +126,11 @@ namespace ElleLix.Tests.Trend
                     Assert.Equal(50, item.TopY);
                 }
 
-                // the duration comes as an OLE date: a quarter day is six hours
+                // the duration comes as an OLE date: a quarter day is six hours, whole days count too
                 Assert.True(trend.SetDuration(DateTime.FromOADate(0.25)));
                 Assert.Equal(TimeSpan.FromHours(6), chart.TimeSpan);
+                Assert.True(trend.SetDuration(DateTime.FromOADate(1.25)));
+                Assert.Equal(TimeSpan.FromHours(30), chart.TimeSpan);
 
                 // removing by name, the current pen, then all
                 Assert.True(trend.RemovePen("LEVEL"));
