@@ -140,7 +140,7 @@ namespace ElleLix.HistClient.UI
 
         //Indicate if the current expression has owning object references
         internal static bool m_hasMeReferences = false;
-        internal static bool m_owningObjectChanged = false;
+        internal bool m_owningObjectChanged = false;
         internal static string m_currentObjectName = string.Empty;
 
         //INSQL only

@@ -63,5 +63,50 @@ namespace ElleLix.Tests.Trend
                 }
             }
         }
+
+        /// <summary>Two trends in one process, one of them moved to another owning object: that
+        /// trend reloads its relative pens on its next value, even when the other trend gets a
+        /// value first.</summary>
+        [Fact]
+        public void AnOwningObjectChangeReloadsThePensOfItsOwnTrend()
+        {
+            var trends = new TrendClient[2];
+            var sites = new Host.ClientSite[2];
+            using (Form window = new Form { Width = 800, Height = 500, ShowInTaskbar = false })
+            {
+                try
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        trends[i] = new TrendClient { Dock = i == 0 ? DockStyle.Top : DockStyle.Bottom, Height = 230 };
+                        sites[i] = new Host.ClientSite(false, null);
+                        ((IWellKnownClientControl)trends[i]).Initialize(sites[i]);
+                        window.Controls.Add(trends[i]);
+                    }
+                    window.Show();
+                    foreach (TrendClient trend in trends)
+                    {
+                        ((IRuntimeEvents)trend).OnStartup();
+                        ((IRuntimeEvents)trend).OnShow();
+                        Assert.True(trend.AddPen("Level", "Me.Level", "", "", 0));
+                    }
+                    aaTrendItem level = (aaTrendItem)FindChart(trends[0]).Items[0];
+                    Assert.True(TrendClientScriptTests.WaitFor(() => level.Samples.Count > 0, 15), "live value plotted");
+
+                    ((IRuntimeEvents)trends[0]).OnOwningObjectChange("Tank2");
+                    sites[1].Feed();
+                    sites[0].Feed();
+                    Assert.Empty(level.Samples);
+                }
+                finally
+                {
+                    foreach (TrendClient trend in trends)
+                    {
+                        ((IRuntimeEvents)trend).OnHide();
+                        ((IRuntimeEvents)trend).OnShutDown();
+                    }
+                }
+            }
+        }
     }
 }
