@@ -34,6 +34,8 @@ namespace ElleLix.Tests.AlarmGrid
             Seed("Tank1.Level", "VALUE", "Area1", 100, 0.2);
             Seed("Boiler.Temp", "VALUE", "Area2", 250, 0.1);
             Seed("Op.Event", "EVENT", "Area1", 100, 0.1);
+            // An alarm without user values is shown like the others.
+            m_sql.Exec("WWAlmDb", "UPDATE AlarmEventHistory SET User1 = NULL, User2 = NULL WHERE TagName = 'Tank1.Level'");
             using (var host = new AlarmGridHost(g =>
             {
                 g.ClientMode = (int)ClientMode.HistoryQuery;

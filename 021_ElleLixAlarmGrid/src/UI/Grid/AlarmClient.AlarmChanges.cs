@@ -417,8 +417,9 @@ namespace ElleLix.AlarmGrid.UI.Grid
         private List<Entity.Alarm.Alarm> ConvertDatasetToAlarmList(DataSet dsResult)
         {
             List<Entity.Alarm.Alarm> alarmList = new List<Entity.Alarm.Alarm>();
-            // Only the first table of the result is read. A null value in Priority, User1, User2
-            // or any of the time columns throws, and the whole conversion is then lost.
+            // Only the first table of the result is read. An empty User1 or User2 reads as zero; a
+            // null value in Priority or any of the time columns throws, and the whole conversion
+            // is then lost.
             DataTable table = dsResult.Tables[0];
             Entity.Alarm.Alarm record;
             foreach (DataRow dr in table.Rows)
@@ -437,8 +438,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
                 record.Provider = dr["Provider"].ToString();
                 record.TagName = dr["TagName"].ToString();
                 record.UnAckDuration = dr["UnAckDuration"].ToString();
-                record.User1 = Convert.ToDecimal(dr["User1"]);
-                record.User2 = Convert.ToDecimal(dr["User2"]);
+                record.User1 = dr["User1"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["User1"]);
+                record.User2 = dr["User2"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["User2"]);
                 record.User3 = dr["User3"].ToString();
                 record.UTCTime = Convert.ToDateTime(dr["UTCTime"]);
                 record.LastChangedTime = Convert.ToDateTime(dr["TimeLCT"]);

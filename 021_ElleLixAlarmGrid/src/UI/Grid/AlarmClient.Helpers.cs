@@ -279,9 +279,9 @@ namespace ElleLix.AlarmGrid.UI.Grid
                     DataSet ds = sqlAlarmProvider.GetSQLDataSet(sqlQuery);
                     if (ds != null)
                     {
-                    // Only the first table of the result is read; a missing column or a DBNull in
-                    // a numeric or date column throws, and the catch below returns only the alarms
-                    // built so far.
+                    // Only the first table of the result is read; an empty User1 or User2 reads as
+                    // zero, but a missing column or a DBNull in Priority or a date column throws,
+                    // and the catch below returns only the alarms built so far.
                     DataTable dt = ds.Tables[0];
 
                     foreach (DataRow dr in dt.Rows)
@@ -300,8 +300,8 @@ namespace ElleLix.AlarmGrid.UI.Grid
                         alarm.Provider = dr["Provider"].ToString();
                         alarm.TagName = dr["TagName"].ToString();
                         alarm.UnAckDuration = dr["UnAckDuration"].ToString();
-                        alarm.User1 = Convert.ToDecimal(dr["User1"]);
-                        alarm.User2 = Convert.ToDecimal(dr["User2"]);
+                        alarm.User1 = dr["User1"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["User1"]);
+                        alarm.User2 = dr["User2"] == DBNull.Value ? 0 : Convert.ToDecimal(dr["User2"]);
                         alarm.User3 = dr["User3"].ToString();
                         alarm.UTCTime = Convert.ToDateTime(dr["UTCTime"]);
                         alarm.LastChangedTime = Convert.ToDateTime(dr["TimeLCT"]);
