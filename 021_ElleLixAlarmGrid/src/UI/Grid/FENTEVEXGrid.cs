@@ -62,16 +62,16 @@ namespace ElleLix.AlarmGrid.UI.Grid
                     break;
                 default:
                     {
-                        // Other key downs and ups are raised straight as KeyDown/KeyUp and marked
-                        // handled, so base preprocessing never sees them.
+                        // Other key downs and ups are raised straight as KeyDown/KeyUp, with the
+                        // modifier keys held, and marked handled, so base preprocessing never sees them.
                         if (msg.Msg == WM_KEYUP)
                         {
-                            this.OnKeyUp(new KeyEventArgs(keydata));
+                            this.OnKeyUp(new KeyEventArgs(keydata | ModifierKeys));
                             return true;
                         }
                         else if (msg.Msg == WM_KEYDOWN)
                         {
-                            this.OnKeyDown(new KeyEventArgs(keydata));
+                            this.OnKeyDown(new KeyEventArgs(keydata | ModifierKeys));
                             return true;
                         }
                     }
