@@ -251,7 +251,7 @@ namespace ElleLix.Tests.Trend
                     trend.HistorySources.Items[0].UNCPath = folder;
                     Assert.True(trend.AddPen("Level", "Tank.Level", "LOCALNODE", "Tank.Level", 3));
                     aaTrendItem pen = (aaTrendItem)chart.Items[0];
-                    Assert.True(WaitFor(() => pen.ValueAt(now.AddSeconds(-45)) == 20, 30), "history file plotted");
+                    Assert.True(WaitFor(() => pen.ValueAt(now.AddSeconds(-45)) == 20 && pen.ValueAt(now.AddSeconds(-15)) == 40.5, 30), "history file plotted");
                     Assert.Equal(30, pen.ValueAt(now.AddSeconds(-35)));
                     Assert.Equal(40.5, pen.ValueAt(now.AddSeconds(-15)));
                     Assert.True(double.IsNaN(pen.ValueAt(now.AddSeconds(-55))));
