@@ -253,7 +253,6 @@ namespace ElleLix.Tests.Trend
                     aaTrendItem pen = (aaTrendItem)chart.Items[0];
                     Assert.True(WaitFor(() => pen.ValueAt(now.AddSeconds(-45)) == 20 && pen.ValueAt(now.AddSeconds(-15)) == 40.5, 30), "history file plotted");
                     Assert.Equal(30, pen.ValueAt(now.AddSeconds(-35)));
-                    Assert.Equal(40.5, pen.ValueAt(now.AddSeconds(-15)));
                     Assert.True(double.IsNaN(pen.ValueAt(now.AddSeconds(-55))));
                     Assert.True(WaitFor(() => pen.ValueAt(DateTime.UtcNow.AddSeconds(1)) == 42, 15), "live value follows");
                 });
